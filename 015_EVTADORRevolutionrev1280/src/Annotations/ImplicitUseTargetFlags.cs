@@ -1,0 +1,24 @@
+using System;
+
+namespace EVTADOR.Revolution.rev1280.Annotations
+{
+    /// <summary>
+    /// Specify what is considered used implicitly when marked with <see cref="MeansImplicitUseAttribute"/> or <see cref="UsedImplicitlyAttribute"/>.
+    /// </summary>
+    [Flags]
+    public enum ImplicitUseTargetFlags
+    {
+        /// <summary>
+        /// By default only the marked entity itself counts as used, not its members.
+        /// </summary>
+        Default = Itself,
+        /// <summary>Entity marked with attribute is considered used.</summary>
+        Itself = 1,
+
+        /// <summary> Members of entity marked with attribute are considered used. </summary>
+        Members = 2,
+
+        /// <summary> Entity marked with attribute and all its members considered used. </summary>
+        WithMembers = Itself | Members
+    }
+}

@@ -1,0 +1,10 @@
+namespace iRiteEditor.Models.Projects
+{
+    /// <summary>
+    /// Creates empty projects.
+    /// </summary>
+    public interface IProjectFactory
+    {
+        IProject CreateProject();
+    }
+}

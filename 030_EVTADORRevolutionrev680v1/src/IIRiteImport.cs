@@ -1,0 +1,10 @@
+namespace EVTADOR.Revolution.rev680.v1
+{
+    interface IIRiteImport
+    {
+        /// <summary>
+        /// Returns the configuration text used for an import.
+        /// </summary>
+        string GetImportConfig();
+    }
+}

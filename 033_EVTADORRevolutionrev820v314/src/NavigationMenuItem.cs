@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace EVTADOR.Revolution.rev820.v314 
+{
+	/// <summary>
+	/// Another globally accessable object.
+	/// </summary>
+	public class NavigationMenuItem : MenuItem
+	{
+        /// <summary>
+        /// Adds no behaviour; the menu click handler casts its sender to this type.
+        /// </summary>
+        public NavigationMenuItem(string text): base(text){}
+
+        public NavigationMenuItem(string text, System.EventHandler onClick) : base(text, onClick) { }
+
+        public NavigationMenuItem(string text, System.EventHandler onClick, Shortcut shortCut) : base(text, onClick, shortCut) { }
+	}
+}

@@ -1,0 +1,29 @@
+namespace EVTADOR.Revolution.rev820.v314.Ticket
+{
+	/// <summary>
+	/// Ticket kinds the indicator can print. None stays last and marks no ticket.
+	/// </summary>
+	public enum TicketType
+	{
+		Gross,
+		Net,
+		Count,
+		EDP,
+		Setpoint,
+		Header,
+		TruckIn,
+		TruckOut,
+		Auxiliary,
+		Header1,
+		Header2,
+        Accumulator,
+        TruckRegister,
+        Alert,
+        Audit,
+        Buffer,
+        Pallet,
+        Total,
+        PartCount,
+        None
+	}
+}

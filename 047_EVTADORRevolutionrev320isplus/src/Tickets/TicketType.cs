@@ -1,0 +1,11 @@
+using System;
+
+namespace EVTADOR.Revolution.rev320isplus.Tickets
+{
+	public enum TicketType {Gross, Net, Count, EDP, Setpoint, Header, TruckIn, TruckOut, Auxiliary, 
+		/// <summary>
+		/// None is the last member. The values follow declaration order, starting with Gross at
+		/// zero.
+		/// </summary>
+		Header1, Header2, Accumulator, TruckRegister, Alert, Audit, Buffer, Pallet, Total, PartCount, None};
+}

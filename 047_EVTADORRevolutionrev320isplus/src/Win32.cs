@@ -1,0 +1,27 @@
+using System.Runtime.InteropServices;
+
+namespace EVTADOR.Revolution.rev320isplus
+{
+	/// <summary>
+	/// Summary description for Win32.
+	/// </summary>
+	public sealed class Win32
+	{
+		private Win32()
+		{
+		}
+
+		/// <summary>
+		/// Milliseconds since Windows started. Read as int, values turn negative after 2^31 ms
+		/// (about 24.8 days), so compare differences rather than absolute values.
+		/// </summary>
+		[DllImport("winmm.dll")]
+        public static extern int timeGetTime();
+
+		/// <summary>
+		/// freq is in hertz and dur in milliseconds. The call blocks until the tone ends.
+		/// </summary>
+		[DllImport("kernel32.dll")]
+		public static extern bool Beep(int freq, int dur);    
+    }
+}

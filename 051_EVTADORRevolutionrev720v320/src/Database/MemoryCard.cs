@@ -1,0 +1,15 @@
+using EVTADOR.Revolution.rev720.v320.Base;
+using EVTADOR.Revolution.Interfaces;
+
+namespace EVTADOR.Revolution.rev720.v320.Database
+{
+    /// <summary>
+    /// Holds no state or behaviour; the constructor does nothing.
+    /// </summary>
+    public class MemoryCard  
+    {
+        public MemoryCard()
+        {
+        }
+    }
+}

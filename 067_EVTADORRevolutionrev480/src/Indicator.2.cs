@@ -1,0 +1,5 @@
+namespace EVTADOR.Revolution.rev480
+{
+    using EVTADOR.Revolution.rev480.Analog;
+    using EVTADOR.Revolution.rev480.Base;
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Reflection;
+using System.Text;
+using EVTADOR.Revolution.Interfaces;
+
+namespace EVTADOR.Revolution.rev420.v313
+{
+	public class Support
+	{
+		private Support()
+		{
+		}
+
+		/// <summary>
+		/// Appends a backslash only when missing, so "C:\App" and "C:\App\" both give "C:\App\".
+		/// </summary>
+		public static string AddFinalSlash(string data)
+		{
+			if (data.EndsWith("\\") == false)
+			{
+				data += "\\";
+				return data;
+			}
+
+			return data;
+		}
+
+		/// <summary>
+		/// Folder of the executing assembly with a trailing backslash, found by cutting the
+		/// location at its last backslash.
+		/// </summary>
+		public static string AppPath
+		{
+			get
+			{
+				Assembly CurAssm = Assembly.GetExecutingAssembly();
+				return AddFinalSlash(CurAssm.Location.Substring(0, CurAssm.Location.LastIndexOf("\\")));
+			}
+		}
+
+		public static string AppVersion
+		{
+			get
+			{
+				StringBuilder version = new StringBuilder();
+				System.Reflection.AssemblyName name = System.Reflection.Assembly.GetExecutingAssembly().GetName();
+
+				version.Append(name.Version.Major);
+				version.Append(".");
+				version.Append(name.Version.Minor);
+				version.Append(".");
+				version.Append(name.Version.Build);
+				version.Append(".");
+				version.Append(name.Version.Revision);
+
+				return version.ToString();
+			}
+		}
+
+		public static string AppEXEName
+		{
+			get
+			{
+				return Assembly.GetExecutingAssembly().Location;
+			}
+		}
+	}
+}
