@@ -1,0 +1,46 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using _88xFirmwareUpdater;
+using Xunit;
+
+namespace Revolution.Tests
+{
+    public class FirmwareUpdaterTests
+    {
+        /// <summary>An S0 record carrying <paramref name="text"/> the way LoadSRecords decodes it.</summary>
+        internal static string S0(string text)
+        {
+            var hex = string.Concat(Encoding.ASCII.GetBytes(text).Select(b => b.ToString("X2")));
+            return "S0" + (text.Length + 3).ToString("X2") + "0000" + hex + "00";
+        }
+
+        internal static string WriteS19(string device)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".S19");
+            File.WriteAllLines(path, new[] { S0("DEVICE-" + device), S0("TYPE-APPLICATION"), S0("RUNS_VIA-BOOTLOADER"),
+                "S1130000285F245F2212226A000424290008237C2A", "S9030000FC" });
+            return path;
+        }
+
+        internal static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+
+        internal static void Click(object form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, System.EventArgs.Empty });
+
+        [Fact]
+        public void UpdateRefusesAFileForAnotherDevice()
+        {
+            using (var form = new FirmwareUpdater88x())
+            {
+                Field<TextBox>(form, "Box_S19File").Text = WriteS19("1280CPU");
+                Click(form, "button_Program_Click");
+                Assert.Equal("Error - File not meant for this device", Field<Label>(form, "Box_Status").Text);
+                Assert.Equal("", Field<TextBox>(form, "Box_S19File").Text);
+            }
+        }
+    }
+}
