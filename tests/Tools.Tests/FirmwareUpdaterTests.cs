@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using _88xFirmwareUpdater;
 using Xunit;
 
-namespace Revolution.Tests
+namespace Tools.Tests
 {
     public class FirmwareUpdaterTests
     {
