@@ -150,7 +150,7 @@ namespace RVTICKETLib
     [ComSourceInterfaces("RVTICKETLib._DRvTicketEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("0206BAD6-7D81-4746-9F97-1537D17389C4")]
-    public class RvTicketClass : _DRvTicket, RvTicket, _DRvTicketEvents_Event
+    public partial class RvTicketClass : _DRvTicket, RvTicket, _DRvTicketEvents_Event
     {
         /// <summary>
         /// The attributes here have to stay the same as the matching member on _DRvTicket, or calls
