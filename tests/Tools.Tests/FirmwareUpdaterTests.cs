@@ -1,9 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using _88xFirmwareUpdater;
+using IndicatorStandIn;
 using Xunit;
 
 namespace Tools.Tests
@@ -25,6 +27,15 @@ namespace Tools.Tests
             return path;
         }
 
+        /// <summary>The stand-in device on a pseudo-terminal linked at a temporary path, as the port box names it.</summary>
+        internal static StandInDevice Device(out string link)
+        {
+            link = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var device = new StandInDevice { Version = "880_BOOT" };
+            device.StartPty(link);
+            return device;
+        }
+
         internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
 
@@ -40,6 +51,42 @@ namespace Tools.Tests
                 Click(form, "button_Program_Click");
                 Assert.Equal("Error - File not meant for this device", Field<Label>(form, "Box_Status").Text);
                 Assert.Equal("", Field<TextBox>(form, "Box_S19File").Text);
+            }
+        }
+
+        [Fact]
+        public void UpdateSendsEveryRecordToTheBootloader()
+        {
+            var file = WriteS19("880CPU");
+            using (var device = Device(out var link))
+            using (var form = new FirmwareUpdater88x())
+            {
+                Field<TextBox>(form, "Box_S19File").Text = file;
+                Field<ComboBox>(form, "Box_CommPort").Text = link;
+                Click(form, "button_Program_Click");
+
+                Assert.Equal("Success", Field<Label>(form, "Box_Status").Text);
+                Assert.True(Field<ProgressBar>(form, "progressBar1").Value > 0);
+                var expected = new[] { "VERSION", "UPDATECPUSTART" }
+                    .Concat(File.ReadAllLines(file).Select(line => "UPDATECPUDATA=" + line)).Concat(new[] { "UPDATECPUEND" });
+                Assert.Equal(expected, device.Commands.Where(c => c.Trim().Length > 0));
+            }
+        }
+
+        [Fact]
+        public void DisplayUpdateRetriesAt9600AndStopsWhenTheDeviceRefuses()
+        {
+            using (var device = Device(out var link))
+            using (var form = new FirmwareUpdater88x())
+            {
+                device.Refuse = true;
+                form.GetType().GetField("IndicatorType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, "880Display");
+                Field<TextBox>(form, "Box_S19File").Text = WriteS19("880DISPLAY");
+                Field<ComboBox>(form, "Box_CommPort").Text = link;
+                Click(form, "button_Program_Click");
+
+                Assert.Equal("Fail - CPU Board not detected or not in Setup Mode", Field<Label>(form, "Box_Status").Text);
+                Assert.Equal(new[] { "KNIX", "KNIX" }, device.Commands.Where(c => c.Trim().Length > 0));
             }
         }
     }
