@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using iRite_preprocessor.Communications;
+using Communications;
 
 namespace iRite_preprocessor
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using iRite_preprocessor.Communications;
+using Communications;
 
 namespace iRite_preprocessor
 {

@@ -17,7 +17,8 @@ namespace EVTADOR.Revolution.Interfaces
 		/// <summary>
 		/// Each value names which check on a loaded file failed.
 		/// </summary>
-		AssemblyVersion, IndicatorVersion, IndicatorType, HashValue
+		AssemblyVersion, IndicatorVersion, IndicatorType, HashValue,
+		FileContainsNewerVersion, FileIsCurrent, FileMarkedForUpgrade, FileOpenedSuccessfully
 	}
 
 	public delegate void LoadErrorEventHandler(object sender, LoadErrorEventArgs e);

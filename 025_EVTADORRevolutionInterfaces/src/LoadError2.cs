@@ -82,7 +82,8 @@ namespace EVTADOR.Revolution.Interfaces
 	public enum ChildViewType
 	{
 		EditView,
-		TextView
+		TextView,
+		ControllerText, ControllerGraphics
 	}
 	public delegate void ConnectedEventHandler(object sender, ConnectedEventArgs e);
 	public delegate void DisconnectedEventHandler(object sender, System.EventArgs e);

@@ -89,7 +89,16 @@ namespace cyleDex2FirmwareUpdate.Services
 
       void Disconnect()
       {
-         m_device.Disconnect();
+         // Caught like the other steps, so a failing disconnect (e.g. after a failed connect)
+         // cannot stop the complete message and leave the window in "programming".
+         try
+         {
+            m_device.Disconnect();
+         }
+         catch( Exception ex )
+         {
+            m_logger.Error( ex );
+         }
       }
 
       bool Erase()

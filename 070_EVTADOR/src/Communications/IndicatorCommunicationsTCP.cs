@@ -192,7 +192,9 @@ namespace Communications
 		{
 			get
 			{
-				if (m_socket == null)
+				// Mono answers the zero-byte probe below with success on a socket that never connected,
+				// so a socket that is not connected counts as closed first.
+				if (m_socket == null || !m_socket.Connected)
 				{
 					return false;
 				}

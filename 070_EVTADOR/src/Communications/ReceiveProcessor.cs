@@ -97,8 +97,8 @@ namespace Communications
 
 		protected static class NativeMethods
 		{
-			[DllImport("winmm.dll", EntryPoint = "timeGetTime")]
-			public static extern int timeGetTime();
+			// winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+			public static int timeGetTime() => Environment.TickCount;
 		}
 	}
 }

@@ -22,7 +22,8 @@ namespace EVTADOR.Windows.Forms
                 // Runs the form's message loop on this thread and blocks it until the form closes.
                 _splashForm.ShowDialog();
 
-                _splashForm.Refresh();
+                // Hide sets _splashForm to null as the dialog ends, so it is read once here.
+                _splashForm?.Refresh();
 
                 for (int i = 0; i < 12; i++)
                 {

@@ -78,7 +78,7 @@ namespace EVTADOR.Revolution.Library
 
             try
             {
-                string command = VerifyCommand + EVTADOR.Revolution.Interfaces.Constants.CARRIAGE_RETURN;
+                string command = VerifyCommand + Constants.CARRIAGE_RETURN;
                 StringBuilder inputBuffer = new StringBuilder(5000);
 
                 if (!ignoreStreamCheck && IsStreaming)
@@ -88,7 +88,7 @@ namespace EVTADOR.Revolution.Library
                 }
 
                 //    Sending empty characters to flush through a semaphore issue on the PC side
-                SendData(" " + EVTADOR.Revolution.Interfaces.Constants.CARRIAGE_RETURN, 0);
+                SendData(" " + Constants.CARRIAGE_RETURN, 0);
                 //    *********************************************************************************
                 Delay((int)(250f * GetBaudTimeFactor(baud)));
                 // Discards the echo and any reply to the flush line so they cannot be matched as
@@ -155,8 +155,8 @@ namespace EVTADOR.Revolution.Library
                 outputString.Append((char)2);
                 outputString.Append(m_targetAddress.ToString());
                 outputString.Append(outgoingData);
-                if (!outgoingData.EndsWith(EVTADOR.Revolution.Interfaces.Constants.CARRIAGE_RETURN))
-                    outputString.Append(EVTADOR.Revolution.Interfaces.Constants.CARRIAGE_RETURN);
+                if (!outgoingData.EndsWith(Constants.CARRIAGE_RETURN))
+                    outputString.Append(Constants.CARRIAGE_RETURN);
                 return outputString.ToString();
             }
             finally

@@ -200,7 +200,7 @@ namespace EVTADOR.Revolution.Library
             }
         }
 
-        public string GetSetting(string sectionName, string keyName, string defaultValue)
+        public string GetSettingStr(string sectionName, string keyName, string defaultValue)
         {
             if (m_logger.IsInfoEnabled) m_logger.Info("Entering GetSetting");
             try
@@ -218,7 +218,7 @@ namespace EVTADOR.Revolution.Library
             }
         }
 
-        public void SaveSetting(string sectionName, string keyName, string setting)
+        public void SaveSettingStr(string sectionName, string keyName, string setting)
         {
             if (m_logger.IsInfoEnabled) m_logger.Info("Entering SaveSetting");
             try

@@ -2,6 +2,7 @@ namespace EVTADOR.Windows.Forms.Licensing
 {
     using System.ComponentModel;
     using System.Drawing;
+    using GradientLabel = EVTADOR.Revolution.Library.GradientLabel;
 
     /// <summary>
     /// Shown when no valid licence file is found at startup. The application then runs with limited
@@ -52,10 +53,10 @@ namespace EVTADOR.Windows.Forms.Licensing
             label2.EnableGradient = true;
             label2.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             label2.ForeColor = System.Drawing.SystemColors.Highlight;
-            label2.LeftColor = System.Drawing.SystemColors.Window;
+            label2.ColorLeft = System.Drawing.SystemColors.Window;
             label2.Location = new System.Drawing.Point(57, 144);
             label2.Name = "label2";
-            label2.RightColor = System.Drawing.SystemColors.Control;
+            label2.ColorRight = System.Drawing.SystemColors.Control;
             label2.Size = new System.Drawing.Size(288, 24);
             label2.TabIndex = 2;
             label2.Text = "Machine ID";

@@ -1,0 +1,7 @@
+namespace EVTADOR.Data.UnitOfWork
+{
+	public interface IUnitOfWorkFactory
+	{
+		IUnitOfWork Create();
+	}
+}

@@ -1,0 +1,7 @@
+namespace EVTADOR.IO.Net
+{
+	public interface ITcpConnectionFactory
+	{
+		ITcpConnection Create(ICustomTcpClient client);
+	}
+}
