@@ -1,0 +1,45 @@
+// Stand-in for namespaces that parts import with a using directive and never use (no library serves
+// them): TorteTia.DownloadControls (038 DigitalIOControl), Revo_Calc_Params.VBModule and
+// Revo_Calc_Interfaces (093 Support), IndicatorXML (016 EthernetTCPData), Flow.Lib.Serializer and
+// Flow.Lib.Helpers (015 PromptsData). An internal placeholder makes each namespace exist.
+namespace TorteTia.DownloadControls
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace Revo_Calc_Params.VBModule
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace Revo_Calc_Interfaces
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace IndicatorXML
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace Flow.Lib.Serializer
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace Flow.Lib.Helpers
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
