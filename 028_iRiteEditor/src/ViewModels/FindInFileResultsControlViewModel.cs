@@ -65,9 +65,9 @@ namespace iRiteEditor.ViewModels
             {
                 return _goToFileAndLine ?? (_goToFileAndLine = new RelayCommand<FindInFilesResults>(results =>
                 {
-                    // Sends both path and line index, so the receiver can open a file that is not
-                    // already loaded.
-                    _messenger.Send(new RibbonMessages(results.FilePath, results.LineIndex, @"OPEN_FILE_GOTO_LINE"));
+                    // Sends both path and line, so the receiver can open a file that is not
+                    // already loaded; the zero-based index becomes the one-based line GoToLine takes.
+                    _messenger.Send(new RibbonMessages(results.FilePath, results.LineIndex + 1, @"OPEN_FILE_GOTO_LINE"));
                 }));
             }
         }

@@ -1,5 +1,4 @@
 using System;
-using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using iRiteEditor.Messages;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using iRiteEditor.Messages;

@@ -1,12 +1,16 @@
 namespace iRiteEditor.Views
 {
     using System;
+    using System.Collections.Specialized;
     using System.IO;
+    using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Data;
     using GalaSoft.MvvmLight.Messaging;
     using Infragistics.Windows.DockManager;
     using iRiteEditor.Messages;
+    using iRiteEditor.Models.Documents;
     using iRiteEditor.ViewModels;
     using log4net;
 
@@ -88,6 +92,7 @@ namespace iRiteEditor.Views
             // messenger.
             _messenger.Register<FindInFilesMessage>(this, this.ActivateResultPane);
             _messenger.Register<RibbonMessages>(this, this.ActivateOutputResultsPane);
+            ((INotifyCollectionChanged)_viewModel.Documents).CollectionChanged += DocumentsChanged;
         }
 
         private void ActivateResultPane(FindInFilesMessage msg)
@@ -126,6 +131,31 @@ namespace iRiteEditor.Views
             if (_viewModel.ChangeDocumentCommand.CanExecute(e))
             {
                 _viewModel.ChangeDocumentCommand.Execute(e);
+            }
+        }
+
+        /// <summary>
+        /// Each open document is a content pane in the document host: a new one is brought forward,
+        /// a closed one removed; closing its pane closes the document.
+        /// </summary>
+        private void DocumentsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            foreach (var pane in DocumentTabs.Items.OfType<ContentPane>().Where(p => e.OldItems != null && e.OldItems.OfType<IDocument>().Any(d => d.DocumentControl == p.Content)).ToList())
+            {
+                DocumentTabs.Items.Remove(pane);
+            }
+            foreach (var document in (e.NewItems ?? new IDocument[0]).OfType<IDocument>())
+            {
+                var pane = new ContentPane { Content = document.DocumentControl };
+                pane.SetBinding(ContentPane.HeaderProperty, new Binding("Header") { Source = document });
+                pane.Closing += (s, args) =>
+                {
+                    args.Cancel = true;
+                    pane.Activate();
+                    _messenger.Send(new RibbonMessages(RibbonMessages.CLOSE_FILE));
+                };
+                DocumentTabs.Items.Add(pane);
+                pane.Activate();
             }
         }
     }

@@ -18,6 +18,8 @@ namespace iRiteEditor.Views
             // from the XAML; a missing or different DataContext throws here or leaves the field
             // null.
             _viewModel = (IDocumentControlViewModel) DataContext;
+            _viewModel.SyntaxMap = Editor.ClassificationAppearanceMap;
+            _viewModel.CustomMargins = Editor.CustomMargins;
 
             Editor.ActiveDocumentViewChanged += ActiveDocumentLoaded;
             Editor.Loaded += EditorLoaded;
@@ -34,6 +36,8 @@ namespace iRiteEditor.Views
         private void ActiveDocumentLoaded(object sender, ActiveDocumentViewChangedEventArgs e) {
             // The whole event args object is passed so the view model can read the new active
             // document view.
+            _viewModel.ActiveDocumentView = e.NewValue;
+            _viewModel.Caret = e.NewValue.Caret;
             if (_viewModel.ActiveDocumentLoadedCommand.CanExecute(e)) {
                 _viewModel.ActiveDocumentLoadedCommand.Execute(e);
             }

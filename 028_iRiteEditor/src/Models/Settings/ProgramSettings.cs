@@ -461,7 +461,7 @@ namespace iRiteEditor.Models.Settings {
                                                        PersistSettings.GetSetting(RECENT_FILES, "RecentFile10", "")};
                 // Entries are appended to the collection created by LoadDefaults, and the order of
                 // the slots is kept.
-                recentFiles.ForEach(rf => { if(rf.Length > 0) RecentFiles.Add(rf); });
+                recentFiles.ForEach(rf => { if(rf.Length > 0 && !RecentFiles.Contains(rf)) RecentFiles.Add(rf); });
 
                 // Five folder slots are read, RecentFolder1 to RecentFolder5. Empty ones are
                 // skipped in the same way as recent files.
@@ -470,7 +470,7 @@ namespace iRiteEditor.Models.Settings {
                                                          PersistSettings.GetSetting(FIND_IN_FILES_FOLDERS, "RecentFolder3", ""),
                                                          PersistSettings.GetSetting(FIND_IN_FILES_FOLDERS, "RecentFolder4", ""),
                                                          PersistSettings.GetSetting(FIND_IN_FILES_FOLDERS, "RecentFolder5", "")};
-                recentFolders.ForEach(rf => { if(rf.Length > 0) FindInFilesRecentFolders.Add(rf); });
+                recentFolders.ForEach(rf => { if(rf.Length > 0 && !FindInFilesRecentFolders.Contains(rf)) FindInFilesRecentFolders.Add(rf); });
                 
                 return true;
 
