@@ -8,7 +8,7 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 rm -f bin/tests/*.results.xml
 rc=0
 for dll in bin/tests/*.Tests.dll; do
-  LD_PRELOAD="$PWD/bin/stubs/libptyshim.so" MONO_IOMAP=all xvfb-run -a -s '-screen 0 1280x1024x24' mono "$runner" "$dll" -parallel none -noshadow -appdomains denied \
+  LD_PRELOAD="$PWD/bin/stubs/libptyshim.so" MONO_IOMAP=all MONO_MWF_SCALING=disable xvfb-run -a -s '-screen 0 1280x1024x24' mono "$runner" "$dll" -parallel none -noshadow -appdomains denied \
     -xml "${dll%.dll}.results.xml" "$@" || rc=1
   [ -f "${dll%.dll}.results.xml" ] || { echo "$dll: no results"; rc=1; }
 done

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using System.Runtime.CompilerServices;
+using FormPos = EVTADOR.Windows.Forms.FormPos;
 
 namespace EVTADOR.Revolution.Updates
 {
@@ -33,7 +34,7 @@ namespace EVTADOR.Revolution.Updates
             // saved: it goes to Top/Left 50,50 and keeps its own client size. A return of false,
             // which leads to centring, happens only when no saved position exists and UseDefault
             // is false.
-            if (!m_formPos.RestoreForm(true, false))
+            if (!m_formPos.RestoreForm(true))
             {
                 m_formPos.CenterForm();
             }

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using log4net;
+using FormPos = EVTADOR.Windows.Forms.FormPos;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -37,6 +38,11 @@ namespace EVTADOR.Revolution.Updates
         private bool m_cancelDownload;
         private bool m_downloadInProgress;
 
+        private delegate void UpdateProgressBarInvoker(int byteCount);
+        private delegate void UpdateStatusBarInvoker(string text);
+        private delegate void LoadAvailableUpdatesInvoker();
+        private delegate void DisplayDetailsInvoker(string text);
+
         [System.Diagnostics.DebuggerNonUserCode]
         public UpdatesForm()
         {
@@ -53,7 +59,7 @@ namespace EVTADOR.Revolution.Updates
                 //Restore the saved window state, or center the form
                 //when there is none.
                 m_formPos = new FormPos(this);
-                if (!m_formPos.RestoreForm(true, false))
+                if (!m_formPos.RestoreForm(true))
                 {
                     m_formPos.CenterForm();
                 }

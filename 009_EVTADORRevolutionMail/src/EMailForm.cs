@@ -3,6 +3,7 @@ namespace EVTADOR.Revolution.Mail
 	using System;
 	using System.Windows.Forms;
 	using Library;
+	using FormPos = EVTADOR.Windows.Forms.FormPos;
 	using System.Net.Mail;
 	using System.ComponentModel;
 	using System.Diagnostics;
@@ -1156,7 +1157,8 @@ namespace EVTADOR.Revolution.Mail
                         smtp.Timeout = 150000;
                         // The server is given the credentials of the signed-in Windows user. No
                         // name or password is taken from the options.
-                        smtp.UseDefaultCredentials = true;
+                        // Mono has no Windows logon credentials to hand the host (setting true throws there).
+                        smtp.UseDefaultCredentials = Environment.OSVersion.Platform != PlatformID.Unix;
 
                         try
                         {

@@ -128,6 +128,10 @@ namespace EVTADOR.Revolution.Printing
                 {
                     oGraphics.ReleaseHdc(hDc);
                 }
+                // gdi32 is absent under Mono, so nothing usable was measured: the printer's printable area
+                // gives the same hard margins.
+                if (!(oHardMargins.Right > oHardMargins.Left && oHardMargins.Bottom > oHardMargins.Top))
+                    oHardMargins.CalcMarginInfo(ev.PageSettings);
 
                 // All page coordinates from here on are in hundredths of an inch, the same unit as
                 // MarginBounds and the HardMargins values. For example, 150 means 1.5 inches.
@@ -690,6 +694,21 @@ namespace EVTADOR.Revolution.Printing
                     ProjectData.ClearProjectError();
                 }
 
+            }
+
+            public void CalcMarginInfo(PageSettings pageSettings)
+            {
+                RectangleF area = pageSettings.PrintableArea;
+                m_leftMargin = pageSettings.HardMarginX;
+                m_topMargin = pageSettings.HardMarginY;
+                m_rightMargin = m_leftMargin + (pageSettings.Landscape ? area.Height : area.Width);
+                m_bottomMargin = m_topMargin + (pageSettings.Landscape ? area.Width : area.Height);
+                // Mono reports no printable area: the whole page is printable.
+                if (area.IsEmpty)
+                {
+                    m_rightMargin = m_leftMargin + pageSettings.Bounds.Width;
+                    m_bottomMargin = m_topMargin + pageSettings.Bounds.Height;
+                }
             }
 
             public float Left

@@ -8,6 +8,8 @@ using Microsoft.VisualBasic;
 using System.Reflection;
 using log4net;
 
+namespace EVTADOR.Revolution {
+
 public enum ElementStyle : byte
 {
     Square = 0,
@@ -511,4 +513,5 @@ public class PerpetualProgressBar : System.Windows.Forms.UserControl
             }
         }
     }
+}
 }

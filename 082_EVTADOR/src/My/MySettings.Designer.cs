@@ -1,4 +1,4 @@
-namespace My {
+namespace EVTADOR.Revolution.My {
     
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "14.0.0.0")]

@@ -3,7 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.ComponentModel.Design;
 using System.Diagnostics;
 
-namespace My
+namespace EVTADOR.Revolution.My
 {
     [StandardModule, HideModuleName, DebuggerNonUserCode]
     internal sealed class MySettingsProperty

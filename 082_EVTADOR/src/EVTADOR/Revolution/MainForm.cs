@@ -2526,7 +2526,7 @@ namespace EVTADOR.Revolution
                         // below only logs that, so m_indicator stays null, and Open checks for
                         // this before loading.
                         IIndicator3 i = (IIndicator3)ad.CreateInstance("EVTADOR.Revolution." +
-                                                                     child + ".Indicator");
+                                                                     child + ".Indicator", true);
                         // The explorer bar must exist before Initialize runs. The indicator gets
                         // this form as its host, and AddGroup/AddItem return null while
                         // m_explorerBarControl is null.
@@ -2552,7 +2552,7 @@ namespace EVTADOR.Revolution
                             // CreateExplorerBar disposes any bar made in the first attempt before
                             // building a fresh one.
                             IIndicator2 i2 = (IIndicator2)ad.CreateInstance("EVTADOR.Revolution." +
-                                                                         child + ".Indicator");
+                                                                         child + ".Indicator", true);
                             this.CreateExplorerBar();
                             i2.Initialize(this, this, this.pnlHost);
                             m_indicator = i2;

@@ -27,8 +27,8 @@ namespace EVTADOR.Revolution
 	/// The Windows multimedia timer returns milliseconds since system start. Delay compares against
 	/// it.
 	/// </summary>
-	[DllImport("winmm.dll", EntryPoint = "timeGetTime", CharSet = CharSet.Auto, ExactSpelling = false, SetLastError = true)]
-	private static extern int timeGetTime();
+	// winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+	private static int timeGetTime() => System.Environment.TickCount;
 
 		private delegate void UpdateViewInvoker(string text);
 

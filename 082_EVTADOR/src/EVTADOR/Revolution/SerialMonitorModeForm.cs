@@ -269,8 +269,8 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
     /// <summary>
     /// timeGetTime gives milliseconds since Windows started, and Delay compares it as a signed int.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("winmm.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
-    private extern static int timeGetTime();
+    // winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+    private static int timeGetTime() => System.Environment.TickCount;
 
     /// <summary>
     /// Disconnect the IndicatorComm subsystem.  If we don't have an active connection (to anything), then
@@ -518,6 +518,7 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
                 // A new client is built on every connect, configured from the same AppSettings
                 // port and settings as the indicator link.
                 this.m_localClient = new ObdeRex.JalvaNiaClass();
+                this.m_localClient.Receive += this.m_localClient_Receive;
                 // We need to do an extra connect to handle local communications -- this uses the settings defined for connection via IndicatorComm
                 // Set our properties
                 {

@@ -15,6 +15,7 @@ namespace EVTADOR.Revolution
     using System.Windows.Forms;
     using System.Threading;
     using log4net;
+    using EVTADOR.Windows.Forms;
 
     /// <summary>
     /// Runs before anything else in the application, so the trust check and error handlers are in
@@ -54,8 +55,10 @@ namespace EVTADOR.Revolution
                 // A splash screen failure is only logged, and startup goes on to the main form.
                 try
                 {
+                    splashForm.StatusLocation = new System.Drawing.Rectangle(184, 153, 300, 20);
+                    splashForm.SetStatus(string.Format(Revolution.My.Resources.Resources.VersionX0X1, Microsoft.VisualBasic.Strings.Space(1), Support.AppVersion));
                     // poll for preference change interval and use in display call
-                    SplashScreenController.Show(ref splashForm, Revolution.My.MySettingsProperty.Settings.SplashScreenTime);
+                    SplashScreenController.Show(splashForm, Revolution.My.MySettingsProperty.Settings.SplashScreenTime);
                 }
                 catch (Exception ex)
                 {

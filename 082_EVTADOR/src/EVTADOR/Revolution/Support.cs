@@ -120,7 +120,7 @@ namespace EVTADOR.Revolution
                 Assembly a = Assembly.GetExecutingAssembly();
                 // Location is the full file path. Cutting it at the last backslash leaves the
                 // directory, for example "C:\App\Revolution.exe" gives "C:\App\".
-                return Support.AddFinalSlash(a.Location.Substring(0, a.Location.LastIndexOf(@"\")));
+                return Path.GetDirectoryName(a.Location) + Path.DirectorySeparatorChar;
             }
 
         }

@@ -40,8 +40,8 @@ namespace EVTADOR.Revolution
         internal System.Windows.Forms.Timer Timer1;
 
         // WINMM Function
-        [System.Runtime.InteropServices.DllImport("winmm.dll", EntryPoint = "timeGetTime", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
-        private static extern int timeGetTime();
+        // winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+        private static int timeGetTime() => System.Environment.TickCount;
 
         // Constructor
         public UploadForm()

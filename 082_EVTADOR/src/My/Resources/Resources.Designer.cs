@@ -1,4 +1,4 @@
-namespace My.Resources {
+namespace EVTADOR.Revolution.My.Resources {
     using System;
     
     /// <summary>
