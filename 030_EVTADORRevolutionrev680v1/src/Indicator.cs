@@ -405,7 +405,7 @@ namespace EVTADOR.Revolution.rev680.v1
                 // tell whoever is listening
                 if (LoadError != null)
                 {
-                    LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.ApplicationRevision };
+                    LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.AssemblyVersion };
                     LoadError(this, lea);
                     // With no LoadError subscriber, cont stays true and every mismatch is accepted
                     // silently.
@@ -428,7 +428,7 @@ namespace EVTADOR.Revolution.rev680.v1
                 // tell whoever is listening
                 if (LoadError != null)
                 {
-                    LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.FirmwareRevision };
+                    LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.IndicatorVersion };
                     LoadError(this, lea);
                     cont = lea.Continue;
                 }
@@ -449,7 +449,7 @@ namespace EVTADOR.Revolution.rev680.v1
                 // tell whoever is listening
                 if (LoadError != null)
                 {
-                    LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.IndModel };
+                    LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.IndicatorType };
                     LoadError(this, lea);
                     cont = lea.Continue;
                 }
@@ -485,7 +485,7 @@ namespace EVTADOR.Revolution.rev680.v1
                         // tell whoever is listening
                         if (LoadError != null)
                         {
-                            LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.FileChanged };
+                            LoadErrorEventArgs lea = new LoadErrorEventArgs { ErrorType = LoadErrors.HashValue };
                             LoadError(this, lea);
                             cont = lea.Continue;
                         }
@@ -730,7 +730,8 @@ namespace EVTADOR.Revolution.rev680.v1
             {
                 // Beep is the kernel32 tone call: 700 Hz for 800 ms. It blocks the calling thread
                 // while the tone plays.
-                Beep(700, 800);
+                // kernel32 exists on Windows only; elsewhere the console bell sounds.
+                try { Beep(700, 800); } catch (TypeLoadException) { Console.Write('\a'); }
             }
         }
         #endregion
@@ -836,6 +837,9 @@ namespace EVTADOR.Revolution.rev680.v1
                 // clear the child list
                 m_children = null;
                 // dispose the children
+                // The ticket collection is shared like the stream formats until disposed, so the
+                // next document builds its own.
+                Tickets.Dispose();
                 Tickets = null;
                 GeneralFeatures = null;
                 DigitalIo = null;

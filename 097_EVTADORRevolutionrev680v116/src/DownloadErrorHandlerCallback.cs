@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev680.v116
+namespace EVTADOR.Revolution.rev680.v1
 {
     /// <summary>
     /// Delegate used in SendToIndicator methods.

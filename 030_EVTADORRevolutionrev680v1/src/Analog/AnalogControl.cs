@@ -34,7 +34,7 @@ namespace EVTADOR.Revolution.rev680.v1.Analog
 
             // Going back to Normal removes and disposes the text view, so the next switch builds a
             // new one with fresh text.
-            if (newView == ChildViewType.Normal)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {
@@ -89,7 +89,7 @@ namespace EVTADOR.Revolution.rev680.v1.Analog
 
         bool IClipboard.CanCut => (ActiveControl as TextBoxBase)?.SelectionLength > 0;
 
-        bool IClipboard.CanPaste => Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+        bool IClipboard.CanPaste => Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;
 
         bool IClipboard.CanUndo => (ActiveControl as TextBoxBase)?.CanUndo ?? false;
 

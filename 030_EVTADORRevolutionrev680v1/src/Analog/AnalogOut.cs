@@ -4,7 +4,6 @@ using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev680.v1.Base;
 using System.Xml;
 using System.Windows.Forms;
-using Revolution.Library.Enums;
 
 namespace EVTADOR.Revolution.rev680.v1.Analog
 {

@@ -95,7 +95,7 @@ namespace EVTADOR.Revolution.rev680.v1.Communications
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.GridView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {
@@ -208,7 +208,7 @@ namespace EVTADOR.Revolution.rev680.v1.Communications
             {
                 // Reports the clipboard only, even when no text box is active. Paste itself still
                 // checks the active control.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;
             }
         }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev680.v1.Base;
-using EVTADOR.Revolution.rev680.v1.Utilities;
 using System.Windows.Forms;
 using System.Xml;
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev680.v1.Base;
-using EVTADOR.Revolution.rev680.v1.Utilities;
 
 namespace EVTADOR.Revolution.rev680.v1.General
 {

@@ -8,7 +8,7 @@ namespace EVTADOR.Revolution.rev680.v1.General
 		public IndustrialModeDataForm(Indicator indicator)
 		{
 			InitializeComponent();
-			EVTADOR.Revolution.Library.FormPosManager.GetInstance().RegisterForm(this);
+			EVTADOR.Windows.Forms.FormPosManager.GetInstance().RegisterForm(this);
 			
 			m_indicator = indicator;
 			m_generalData = m_indicator.GeneralFeatures;

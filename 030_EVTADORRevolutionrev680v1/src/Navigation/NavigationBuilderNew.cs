@@ -59,7 +59,7 @@ namespace EVTADOR.Revolution.rev680.v1.Navigation
             {
                 // A missing resource yields a null stream, which is traced and gives an item with
                 // no icon instead of an exception.
-                Stream s = thisExe.GetManifestResourceStream(resourcePath);
+                System.IO.Stream s = thisExe.GetManifestResourceStream(resourcePath);
                 if (s != null)
                 {
                     return Image.FromStream(s);
@@ -101,7 +101,7 @@ namespace EVTADOR.Revolution.rev680.v1.Navigation
             this.m_navHost.AddItem((int)IndicatorFeature.General,"Features", GetItemImage(GENERAL_ICON_PATH), group);       
             
             this.m_navHost.AddItem((int)IndicatorFeature.Communications,"Comm Ports", GetItemImage(COMMUNICATIONS_ICON_PATH), group);
-            this.m_navHost.AddItem((int)IndicatorFeature.Eth_Tcp, "Ethernet TCP", GetItemImage(NETWORK_ICON_PATH), group);
+            this.m_navHost.AddItem((int)IndicatorFeature.EthernetTCP, "Ethernet TCP", GetItemImage(NETWORK_ICON_PATH), group);
                 
             this.m_navHost.AddItem((int)IndicatorFeature.DigitalIO ,  "Digital I/O", GetItemImage(DIGITALIO_ICON_PATH), group);        
             

@@ -170,7 +170,7 @@ namespace EVTADOR.Revolution.rev680.v1.Network
 		void IChildView.SetView( ChildViewType newView )
 		{
 			this.SuspendLayout();
-			if( newView == ChildViewType.TreeView )
+			if( newView == ChildViewType.ControllerGraphics )
 			{
 				if( m_rtfTextView != null )
 				{

@@ -382,7 +382,7 @@ namespace EVTADOR.Revolution.rev680.v1.Scale
             this.SuspendLayout();
             // In Form view the text box is fully disposed, so every switch back to Text view
             // rebuilds it from current scale data.
-            if (newView == ChildViewType.Form)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 //--- If a Text box exists, remove it from the control. ---
                 if ((this.m_rtfTextView != null))
@@ -484,7 +484,7 @@ namespace EVTADOR.Revolution.rev680.v1.Scale
             get
             {
                 IDataObject da = Clipboard.GetDataObject();
-                return da.GetDataPresent(DataFormats.Text);
+                return da != null && da.GetDataPresent(DataFormats.Text);
             }
         }
 

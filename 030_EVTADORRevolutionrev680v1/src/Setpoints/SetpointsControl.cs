@@ -264,7 +264,7 @@ namespace EVTADOR.Revolution.rev680.v1.Setpoints
             SuspendLayout();
             // In the editor view, any text view is removed and disposed. In the text view it is
             // built once, from the setpoint data at the time of the switch.
-            if (newView == ChildViewType.GUIEditor)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -195,7 +195,7 @@ namespace EVTADOR.Revolution.rev680.v1.Stream
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.Normal)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (this.m_rtfTextView != null)
                 {
@@ -466,7 +466,8 @@ namespace EVTADOR.Revolution.rev680.v1.Stream
             foreach (CommPort commPort in this.m_indicator.CommPorts)
             {
                 ListViewItem item;
-                var commOut = commPort["EDP.INPUT"].ToString();
+                // Port "#4" (USB) holds no EDP.* settings; its input is read in its case below.
+                var commOut = commPort.CommandSuffix == "#4" ? string.Empty : commPort["EDP.INPUT"].ToString();
                 switch (commPort.CommandSuffix)
                 {
                     case "#3":

@@ -9,10 +9,8 @@ using System.Xml;
 using System.Diagnostics;
 using System.Linq;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev680.v116.Indicator.IO;
-using EVTADOR.Revolution.rev680.v116.Printer;
 
-namespace EVTADOR.Revolution.rev680.v116.Base
+namespace EVTADOR.Revolution.rev680.v1.Base
 {
     /// <summary>
     /// Base for one configuration section: builds its parameters from the XML Dataset at an XPath,
@@ -367,6 +365,8 @@ namespace EVTADOR.Revolution.rev680.v116.Base
 
         protected virtual string SaveImpl()
         {
+            // Saved values are the clean baseline again, as after a load.
+            MarkAsNotDirty();
             return GetConfigData();
         }
 

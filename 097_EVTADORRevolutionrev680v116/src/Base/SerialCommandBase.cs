@@ -7,7 +7,7 @@ using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev680.v116.Base
+namespace EVTADOR.Revolution.rev680.v1.Base
 {
     [Serializable]
     public abstract class SerialCommandBase

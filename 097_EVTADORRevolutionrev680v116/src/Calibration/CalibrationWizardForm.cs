@@ -1,11 +1,11 @@
-namespace EVTADOR.Revolution.rev680.v116.Calibration
+namespace EVTADOR.Revolution.rev680.v1.Calibration
 {
     using System;
     using System.Drawing;
     using System.Windows.Forms;
     using System.Globalization;
     using EVTADOR.Revolution.Interfaces;
-    using EVTADOR.Revolution.rev680.v116.Scale;
+    using EVTADOR.Revolution.rev680.v1.Scale;
 
     /// <summary>
     /// Wizard that calibrates the indicator one step at a time. Each calibration button sends its

@@ -5,9 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev680.v116.Base;
+using EVTADOR.Revolution.rev680.v1.Base;
 
-namespace EVTADOR.Revolution.rev680.v116.DigitalIO
+namespace EVTADOR.Revolution.rev680.v1.DigitalIO
 {
     /// <summary>
     /// Editor for the onboard digital I/O points; every edit goes straight into the DigitalIO
@@ -122,7 +122,7 @@ namespace EVTADOR.Revolution.rev680.v116.DigitalIO
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.Normal)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // From Text to Form...
                 if (m_rtfTextView != null)
@@ -189,7 +189,7 @@ namespace EVTADOR.Revolution.rev680.v116.DigitalIO
             {
                 // Asks the clipboard only, so paste can be offered while no text box has focus;
                 // Paste itself checks the active control again.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;
             }
         }
 

@@ -4,9 +4,9 @@ using System.Globalization;
 using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev680.v116.Base;
+using EVTADOR.Revolution.rev680.v1.Base;
 
-namespace EVTADOR.Revolution.rev680.v116.DigitalIO
+namespace EVTADOR.Revolution.rev680.v1.DigitalIO
 {
     /// <summary>
     /// Model for the four onboard digital I/O points, each held as one list parameter under a key

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev680.v116.Properties
+namespace EVTADOR.Revolution.rev680.v1.Properties
 {
     using System;
     
@@ -30,7 +30,7 @@ namespace EVTADOR.Revolution.rev680.v116.Properties
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EVTADOR.Revolution.rev680.v116.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EVTADOR.Revolution.rev680.v1.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

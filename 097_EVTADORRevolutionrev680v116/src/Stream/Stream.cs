@@ -5,16 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using EVTADOR.Revolution.rev680.v116.Base;
-using EVTADOR.Revolution.rev680.v116.Communications;
-using EVTADOR.Revolution.rev680.v116.Properties;
+using EVTADOR.Revolution.rev680.v1.Base;
+using EVTADOR.Revolution.rev680.v1.Communications;
+using EVTADOR.Revolution.rev680.v1.Properties;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.Library.Configuration;
-using EVTADOR.Revolution.Library.Logging;
-using EVTADOR.Revolution.Library.Xml;
-using EVTADOR.Revolution.Library.Interfaces;
 
-namespace EVTADOR.Revolution.rev680.v116.Stream
+namespace EVTADOR.Revolution.rev680.v1.Stream
 {
     #region Public Structures
     

@@ -6,10 +6,10 @@ using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev680.v116.Base;
-using Resources = EVTADOR.Revolution.rev680.v116.Properties.Resources;
+using EVTADOR.Revolution.rev680.v1.Base;
+using Resources = EVTADOR.Revolution.rev680.v1.Properties.Resources;
 
-namespace EVTADOR.Revolution.rev680.v116.Ticket
+namespace EVTADOR.Revolution.rev680.v1.Ticket
 {
 	public sealed class Ticket : IndicatorChildBase, IReloadDefaults, IChildPrint, IChildCustomPersist
 	{

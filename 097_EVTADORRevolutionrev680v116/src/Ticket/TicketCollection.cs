@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using EVTADOR.Revolution.rev680.v116.Base;
-using EVTADOR.Revolution.rev680.v116.Properties;
+using EVTADOR.Revolution.rev680.v1.Base;
+using EVTADOR.Revolution.rev680.v1.Properties;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev680.v116.Ticket
+namespace EVTADOR.Revolution.rev680.v1.Ticket
 {
   public sealed class TicketCollection : IndicatorChildBase, IEnumerable<Ticket>, IDisposable, IChildPrint, IReloadDefaults, IChildCustomPersist
   {

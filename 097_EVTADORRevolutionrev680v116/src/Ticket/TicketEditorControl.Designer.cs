@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev680.v116.Ticket
+namespace EVTADOR.Revolution.rev680.v1.Ticket
 {
     partial class TicketEditorControl 
     {

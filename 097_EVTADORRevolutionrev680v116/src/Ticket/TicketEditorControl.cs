@@ -6,7 +6,7 @@ using AxRVTICKETLib;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev680.v116.Ticket
+namespace EVTADOR.Revolution.rev680.v1.Ticket
 {
     public partial class TicketEditorControl : UserControl, IChildView, IChildPrint, IClipboard, IChildSync
     {
@@ -75,7 +75,7 @@ namespace EVTADOR.Revolution.rev680.v116.Ticket
         void IChildView.SetView(ChildViewType newView)
         {
             SuspendLayout();
-            if(ChildViewType.Formatted == newView)
+            if(ChildViewType.ControllerGraphics == newView)
             {
                 if(m_rtfTextView != null)
                 {

@@ -1,7 +1,7 @@
-namespace EVTADOR.Revolution.rev680.v116.Ticket
+namespace EVTADOR.Revolution.rev680.v1.Ticket
 {
     using EVTADOR.Revolution.Library;
-    using EVTADOR.Revolution.rev680.v116.Base;
+    using EVTADOR.Revolution.rev680.v1.Base;
     using System;
     using System.ComponentModel;
     using System.Diagnostics;
