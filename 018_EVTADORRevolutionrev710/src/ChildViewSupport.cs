@@ -345,7 +345,7 @@ namespace EVTADOR.Revolution.rev710
 				System.Reflection.Assembly CurAssembly = System.Reflection.Assembly.GetExecutingAssembly();
 				// Strips the file name from the executing assembly's path and keeps a trailing
 				// backslash. For example, "C:\App\x.exe" gives "C:\App\".
-				return AddFinalSlash(CurAssembly.Location.Substring(0,CurAssembly.Location.LastIndexOf("\\")));
+				return AddFinalSlash(System.IO.Path.GetDirectoryName(CurAssembly.Location));
 			}
 		}
 		public static string AppVersion

@@ -885,7 +885,7 @@ namespace EVTADOR.Revolution.rev710
 		void IChildView.SetView( ChildViewType newView )
 		{
 			this.SuspendLayout();
-			if( newView == ChildViewType.FormView )
+			if( newView == ChildViewType.ControllerGraphics )
 			{
 				if( m_rtfTextView != null )
 				{
@@ -995,7 +995,7 @@ namespace EVTADOR.Revolution.rev710
 			// see if control with focus is a text box
 			if( this.ActiveControl is TextBoxBase )
 			{
-				if( Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) )
+				if( Clipboard.ContainsText() )
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -1046,7 +1046,7 @@ namespace EVTADOR.Revolution.rev710
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 		bool IClipboard.CanUndo

@@ -19,8 +19,10 @@ namespace EVTADOR.Revolution.rev710
 		/// timeGetTime returns milliseconds as an int and is used only for the elapsed time
 		/// display.
 		/// </summary>
-		[DllImport("winmm.dll")] private static extern int timeGetTime();
-		[DllImport("kernel32.dll")] private static extern bool Beep(int freq, int dur);
+		// winmm.dll and kernel32.dll are absent under Mono; Environment.TickCount counts the same
+		// milliseconds and Console.Beep sounds the tone.
+		private static int timeGetTime() => Environment.TickCount;
+		private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 
         private IIndicatorComm m_IndicatorComm;
         private Indicator m_Indicator;
@@ -399,7 +401,7 @@ namespace EVTADOR.Revolution.rev710
                 // run.
                 m_startTime = timeGetTime();
 
-				EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback callback = new EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback(this.DownloadErrorHandler);
+				DownloadErrorHandlerCallback callback = new DownloadErrorHandlerCallback(this.DownloadErrorHandler);
 
 				#region Standard Data
 

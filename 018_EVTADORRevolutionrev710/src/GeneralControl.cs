@@ -766,7 +766,7 @@ namespace EVTADOR.Revolution.rev710
             // Layout is suspended while the tab pages and the text view are swapped, and
             // ResumeLayout(true) then lays out the result once.
             this.SuspendLayout();
-            if (newView == Interfaces.ChildViewType.UserView)
+            if (newView == Interfaces.ChildViewType.ControllerGraphics)
             {
                 // The text view is disposed rather than hidden. The next switch builds a new one
                 // from m_General, so it shows the data as it stands at that moment.
@@ -906,7 +906,7 @@ namespace EVTADOR.Revolution.rev710
             if (this.ActiveControl is TextBoxBase)
             {
                 // Paste happens only when the clipboard holds text.
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     ((TextBoxBase)this.ActiveControl).Paste();
                 }
@@ -974,7 +974,7 @@ namespace EVTADOR.Revolution.rev710
             {
                 bool enable = false;
 
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     enable = true;
                 }

@@ -157,7 +157,7 @@ namespace EVTADOR.Revolution.rev710
 
 		private void LoadFeatures()
 		{
-			TreeNode root, node;
+			TreeNode root; int node;
 
 			tvwSections.BeginUpdate();
 			//

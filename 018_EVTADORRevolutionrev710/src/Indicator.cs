@@ -60,8 +60,8 @@ namespace EVTADOR.Revolution.rev710
 		private string				m_OldRevolutionVer = string.Empty;
 		private string				m_SoftwareRev = string.Empty;
 
-		[System.Runtime.InteropServices.DllImport("kernel32.dll")]
-		private static extern bool Beep( int freq , int dur );
+		// kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+		private static bool Beep( int freq , int dur ) { Console.Beep( freq , dur ); return true; }
 		
 		public Indicator()
 		{
@@ -317,7 +317,7 @@ namespace EVTADOR.Revolution.rev710
 			if( oldData != Support.AppVersion )
 			{
 				LoadErrorEventArgs e = new LoadErrorEventArgs();
-				e.ErrorType = LoadErrors.RevVersionMismatch;
+				e.ErrorType = LoadErrors.AssemblyVersion;
 				OnLoadError( e );
 				cancelLoad = e.Continue;
 			}
@@ -334,7 +334,7 @@ namespace EVTADOR.Revolution.rev710
 			if( oldData != m_SoftwareRev )
 			{
 				LoadErrorEventArgs e = new LoadErrorEventArgs();
-				e.ErrorType = LoadErrors.IndicatorVersionMismatch;
+				e.ErrorType = LoadErrors.IndicatorVersion;
 				OnLoadError( e );
 				cancelLoad = e.Continue;
 			}
@@ -351,7 +351,7 @@ namespace EVTADOR.Revolution.rev710
 			if( oldData != m_ModelName )
 			{
 				LoadErrorEventArgs e = new LoadErrorEventArgs();
-				e.ErrorType = LoadErrors.IndicatorModelMismatch;
+				e.ErrorType = LoadErrors.IndicatorType;
 				OnLoadError( e );
 				cancelLoad = e.Continue;
 			}
@@ -372,7 +372,7 @@ namespace EVTADOR.Revolution.rev710
 			if( GenerateHash( configData ).Trim() != Hash )
 			{
 				LoadErrorEventArgs e = new LoadErrorEventArgs();
-				e.ErrorType = LoadErrors.FingerprintMismatch;
+				e.ErrorType = LoadErrors.HashValue;
 				OnLoadError( e );
 				cancelLoad = e.Continue;
 			}
@@ -683,12 +683,12 @@ namespace EVTADOR.Revolution.rev710
 		}
 
 		/// <summary>
-		/// The filename argument is not used. The file read is the current Filename, and afterwards
-		/// the editor is marked dirty rather than clean.
+		/// Reads the configuration of the chosen file into the current document, which keeps its own
+		/// file name and is marked dirty rather than clean.
 		/// </summary>
 		public bool Import( string filename )
 		{
-			if( !File.Exists( this.Filename ) )
+			if( !File.Exists( filename ) )
 				throw new System.IO.FileNotFoundException();
 
 			try
@@ -696,7 +696,7 @@ namespace EVTADOR.Revolution.rev710
 				string configData = "";
 
 				XmlDocument xmlDoc = new XmlDocument();
-				xmlDoc.Load( this.Filename );
+				xmlDoc.Load( filename );
 
 				// Check for Import Data
 				configData = ((XmlElement)xmlDoc.SelectSingleNode( @"//Indicator/Config" )).InnerText;;

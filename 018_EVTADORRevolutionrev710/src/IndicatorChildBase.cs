@@ -74,9 +74,21 @@ namespace EVTADOR.Revolution.rev710
 
 		#region " Members "
 
-		public readonly int DEFINDEX = 0;
+		public const int DEFINDEX = 0;
 
-		public readonly int USRINDEX = 1;
+		public const int USRINDEX = 1;
+
+		/// <summary>
+		/// Length of each parameter's array: the default and the user slot.
+		/// </summary>
+		public const int OPARRAYSIZE = 2;
+
+		/// <summary>
+		/// What stands between a parameter's name and its value in config lines (NAME=VALUE),
+		/// and what ends each line.
+		/// </summary>
+		protected const string DELIMITER = "=";
+		protected const string CRLF = "\r\n";
 
 		private const int MAX_CONFIG_DATA_LEN = 10000;
 		private const int MAX_PRINTOUT_LEN = 2000;

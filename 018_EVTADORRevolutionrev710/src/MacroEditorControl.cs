@@ -372,7 +372,7 @@ namespace EVTADOR.Revolution.rev710
 				{
 					try
 					{
-						m_parentToolbar.UpdateStatusText("");
+						(m_parentToolbar as IChildStatus)?.UpdateStatusText("");
 					}
 					catch
 					{}
@@ -436,7 +436,7 @@ namespace EVTADOR.Revolution.rev710
 				m_insertModeButton.Pushed = true;
 				try
 				{
-					m_parentToolbar.UpdateStatusText("Insert");
+					(m_parentToolbar as IChildStatus)?.UpdateStatusText("Insert");
 				}
 				catch{}
 
@@ -671,7 +671,7 @@ namespace EVTADOR.Revolution.rev710
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if (newView == ChildViewType.Prestyle)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// The text view is built once on switching to Prestyle and removed on switching
 				// back. Repeated calls in the same mode do nothing.
@@ -768,7 +768,7 @@ namespace EVTADOR.Revolution.rev710
 				m_swapModeButton.Pushed = false;
 				try
 				{
-					m_parentToolbar.UpdateStatusText("Insert");
+					(m_parentToolbar as IChildStatus)?.UpdateStatusText("Insert");
 				}
 				catch{}
 			}
@@ -780,7 +780,7 @@ namespace EVTADOR.Revolution.rev710
 				m_insertModeButton.Pushed = false;
 				try
 				{
-					m_parentToolbar.UpdateStatusText("Swap");
+					(m_parentToolbar as IChildStatus)?.UpdateStatusText("Swap");
 				}
 				catch{}
 			}

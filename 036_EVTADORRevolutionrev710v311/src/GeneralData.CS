@@ -8,7 +8,7 @@ using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev710.v311
+namespace EVTADOR.Revolution.rev710
 {
 	#region GENERAL
 	/// <remarks>

@@ -5,7 +5,7 @@ using System.Globalization;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev710.v311
+namespace EVTADOR.Revolution.rev710
 {
 	public partial class ScalesControl : System.Windows.Forms.UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync, IScaleWizard
 	{
@@ -482,7 +482,7 @@ namespace EVTADOR.Revolution.rev710.v311
             try
             {
                 // Help failures are only traced, not shown to the user.
-                Help.ShowHelp( this, m_Scales.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm" );
+                System.Windows.Forms.Help.ShowHelp( this, m_Scales.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm" );
             }
             catch ( System.Exception ex )
             {
@@ -528,7 +528,7 @@ namespace EVTADOR.Revolution.rev710.v311
 			// Layout is held until the views are swapped, so the tabs and the text box are not
 			// laid out half-changed.
 			this.SuspendLayout();
-			if ( newView == ChildViewType.StandardView )
+			if ( newView == ChildViewType.ControllerGraphics )
 			{
 				if ( m_rtfTextView != null )
 				{
@@ -627,7 +627,7 @@ namespace EVTADOR.Revolution.rev710.v311
 		{
 			if (ActiveControl is TextBoxBase)
 			{
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					((TextBoxBase)ActiveControl).Paste();
 			}
 		}
@@ -652,7 +652,7 @@ namespace EVTADOR.Revolution.rev710.v311
 
 		bool IClipboard.CanPaste { 
 			// Unlike the other properties, this does not check which control is active.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);}
+			get { return Clipboard.ContainsText();}
 		}
 
 		bool IClipboard.CanUndo { 

@@ -9,7 +9,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.IO;
 
-namespace EVTADOR.Revolution.rev710.v311
+namespace EVTADOR.Revolution.rev710
 {
 	public partial class ScalesControl : System.Windows.Forms.UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync, IScaleWizard
 	{

@@ -17,6 +17,8 @@ namespace Library.Tests
             Assert.False(list.IsMachineReadablePresent("On"));
             // A value the template does not name is shown as the indicator holds it.
             Assert.Equal("SEMI", list.GetHumanReadable("SEMI"));
+            // A text not in the list is refused.
+            Assert.Equal("", list.GetMachineReadable("Semi"));
 
             // A setpoint renamed by the user keeps its indicator value.
             list.SetHumanReadableValue("AUTO", "Automatic");

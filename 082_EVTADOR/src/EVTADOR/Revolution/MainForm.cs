@@ -3370,7 +3370,7 @@ namespace EVTADOR.Revolution
             this.asciiChartMenuItem,
             this.mnuToolsOptions});
             this.mnuTools.Text = "&Tools";
-            this.mnuTools.Click += new System.EventHandler(this.SetToolsMenuState);
+            this.mnuTools.Popup += new System.EventHandler(this.SetToolsMenuState);
             // 
             // mnuToolsScaleWizard
             // 

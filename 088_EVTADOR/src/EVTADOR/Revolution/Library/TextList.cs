@@ -62,15 +62,15 @@ namespace EVTADOR.Revolution.Library
         }
 
         /// <summary>
-        /// The indicator value for a text the user chose. A text not in the list is returned as
-        /// it is.
+        /// The indicator value for a text the user chose. A text not in the list gives "", which
+        /// the callers' setters take as a refusal and keep the old value.
         /// </summary>
         public string GetMachineReadable(string humanReadable)
         {
             string machine;
             if (humanReadable != null && m_humanToMachine.TryGetValue(humanReadable.Trim(), out machine))
                 return machine;
-            return humanReadable;
+            return string.Empty;
         }
 
         /// <summary>True when the indicator value is one of the list's values.</summary>
