@@ -70,7 +70,7 @@ namespace EVTADOR.Revolution.rev680.v1.Base
             set
             {
                 string text = Convert.ToString(value) ?? "";
-                string machine = ParameterList.GetMachineReadable(text);
+                string machine = ParameterList.IsMachineReadablePresent(text) ? text.Trim() : ParameterList.GetMachineReadable(text);
                 if (!ParameterList.IsMachineReadablePresent(machine))
                 {
                     throw new ArgumentException(text + " is not a value of " + EdpCommand);
