@@ -137,6 +137,8 @@ namespace EVTADOR.Revolution.Printing
                 // MarginBounds and the HardMargins values. For example, 150 means 1.5 inches.
                 oGraphics.PageUnit = GraphicsUnit.Inch;
                 oGraphics.PageScale = 0.01f;
+                // Line heights are taken as Font.GetHeight(100f), pixels at 100 dpi, which are these
+                // hundredths of an inch (Mono's GetHeight(Graphics) leaves PageScale out).
                 // The Graphics origin is the corner of the printable area, not the paper edge.
                 // Shifting back by the hard margins lets MarginBounds, which is measured from the
                 // paper edge, land in the right place. This must come after the unit is set so the
@@ -178,14 +180,14 @@ namespace EVTADOR.Revolution.Printing
                 // Number of body rows on this page, less two spare rows. Convert.ToInt32 rounds
                 // rather than truncates. Example: a 900 body height with an 18 line height gives
                 // 50, so maxLines is 48.
-                int maxLines = Convert.ToInt32(bodyRect.Height / m_bodyFont.GetHeight(oGraphics)) -2;
+                int maxLines = Convert.ToInt32(bodyRect.Height / m_bodyFont.GetHeight(100f)) -2;
                 // i counts rows used on this page, not lines consumed. Each branch advances it by
                 // the rows its line takes up.
                 for (int i = 0; i < maxLines; )
                 {
                     // Rows are drawn at i + 1, so the first body row sits one line height below
                     // the header.
-                    float yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(oGraphics));
+                    float yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
 
                     if (m_Lines[m_CurrentLine].Length > 0)
                     {
@@ -197,7 +199,7 @@ namespace EVTADOR.Revolution.Printing
 
                             // move down 1 line and detemine position
                             i += 1;
-                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(oGraphics));
+                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
                             // Headings switch the body font to bold. Plain lines set it back to
                             // regular.
                             m_bodyFont = new Font(m_bodyFontName, (float)m_bodyFontSize, FontStyle.Bold);
@@ -205,7 +207,7 @@ namespace EVTADOR.Revolution.Printing
 
                             // move "down" 1 line and underline text that spans 50% of the line
                             i += 1;
-                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(oGraphics));
+                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
                             // The underline is drawn on the row below the heading text.
                             oGraphics.DrawLine(m_defaultPen, singleIndentRect.Left, yCoordinate, (bodyRect.Width / 2), yCoordinate);
 
@@ -223,7 +225,7 @@ namespace EVTADOR.Revolution.Printing
 
                             // move "down" 1 line and underline text that spans 50% of the line
                             i += 1;
-                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(oGraphics));
+                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
                             oGraphics.DrawLine(m_defaultPen, doubleIndentRect.Left, yCoordinate, (doubleIndentRect.Width / 2), yCoordinate);
 
                             // move "down" 1 line to leave a space between this line and the next
@@ -312,7 +314,7 @@ namespace EVTADOR.Revolution.Printing
                 float yCoordinate;
                 // A band one header line high. The date is drawn right-aligned and the
                 // product/version left-aligned in the same band, so both share the first line.
-                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(g));
+                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(100f));
                 string strDateNow = Microsoft.VisualBasic.Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "Short Date");
                 using (StringFormat sFormat = new StringFormat())
                 {
@@ -340,7 +342,7 @@ namespace EVTADOR.Revolution.Printing
                 }
                 // Row 1 is skipped to leave a gap under the product line.
                 checked { currentLine += 2; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(g));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
                 g.DrawString(string.Format(Resources.FilenameX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 strHeaderText = "";
@@ -355,7 +357,7 @@ namespace EVTADOR.Revolution.Printing
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(g));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
                 g.DrawString(string.Format(Resources.LocationX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 strHeaderText = "";
@@ -371,7 +373,7 @@ namespace EVTADOR.Revolution.Printing
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(g));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
                 g.DrawString(string.Format(Resources.DateCreatedX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 strHeaderText = "";
@@ -385,7 +387,7 @@ namespace EVTADOR.Revolution.Printing
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(g));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
                 g.DrawString(string.Format(Resources.DateModifiedX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 // Each sign-off field prints only when its setting is non-empty, so blank settings
@@ -397,9 +399,9 @@ namespace EVTADOR.Revolution.Printing
                     if (strHeaderText.Length > 0)
                     {
                         checked { currentLine += 1; }
-                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(g));
+                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate1 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(g));
+                        float yCoordinate1 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(100f));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
                         g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate1, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate1);
                     }
@@ -408,9 +410,9 @@ namespace EVTADOR.Revolution.Printing
                     if (strHeaderText.Length > 0)
                     {
                         checked { currentLine += 1; }
-                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(g));
+                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate2 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(g));
+                        float yCoordinate2 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(100f));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
                         g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate2, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate2);
                     }
@@ -419,9 +421,9 @@ namespace EVTADOR.Revolution.Printing
                     if (strHeaderText.Length > 0)
                     {
                         checked { currentLine += 1; }
-                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(g));
+                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate3 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(g));
+                        float yCoordinate3 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(100f));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
                         g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate3, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate3);
                     }
@@ -450,7 +452,7 @@ namespace EVTADOR.Revolution.Printing
 
                 g.DrawLine(m_defaultPen, headerRect.Left, headerRect.Top, headerRect.Right, headerRect.Top);
 
-                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(g));
+                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(100f));
                 string strDateNow = Microsoft.VisualBasic.Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "Short Date");
                 using (StringFormat sFormat = new StringFormat())
                 {
@@ -497,7 +499,7 @@ namespace EVTADOR.Revolution.Printing
             try
             {
                 g.DrawLine(m_defaultPen, footerRect.Left, footerRect.Top, footerRect.Right, footerRect.Top);
-                RectangleF footerRect1 = new RectangleF(footerRect.Left, footerRect.Top, footerRect.Width, m_headerFont.GetHeight(g));
+                RectangleF footerRect1 = new RectangleF(footerRect.Left, footerRect.Top, footerRect.Width, m_headerFont.GetHeight(100f));
                 using (StringFormat sFormat = new StringFormat())
                 {
                     sFormat.Alignment = StringAlignment.Far;
@@ -528,9 +530,9 @@ namespace EVTADOR.Revolution.Printing
             try
             {
                 if (m_CurrentPage == 1 && m_FullHeader == true)
-                    return 10 * m_headerFont.GetHeight(g);
+                    return 10 * m_headerFont.GetHeight(100f);
                 else
-                    return m_headerFont.GetHeight(g);
+                    return m_headerFont.GetHeight(100f);
             }
             finally
             {
@@ -550,7 +552,7 @@ namespace EVTADOR.Revolution.Printing
             try
             {
                 if (m_PageFooter == true)
-                    return m_headerFont.GetHeight(g);
+                    return m_headerFont.GetHeight(100f);
                 else
                     return 0;
             }
