@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Xml.Schema;
 
-namespace EVTADOR.Revolution.rev1280.v304
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Support for working within the Indicator environment.
@@ -95,7 +95,7 @@ namespace EVTADOR.Revolution.rev1280.v304
                 string sfullPath = oExecutingAssembly.Location;
                 // Takes the directory part of the assembly location and ensures a trailing
                 // backslash. For example, "C:\\App\\x.exe" gives "C:\\App\\".
-                return (AddFinalSlash(sfullPath.Substring(0, sfullPath.LastIndexOf("\\"))));
+                return (AddFinalSlash(System.IO.Path.GetDirectoryName(sfullPath)));
             }
 
         }

@@ -27,7 +27,11 @@ namespace EVTADOR.Revolution.rev1280.v308
             // BindingList wraps the indicator's FeatureFlags list rather than copying it, so a
             // flag added here is also added to that list.
             m_binding = new BindingList<string>(m_indicator.FeatureFlags);
+            // Mono selects the bound list's first row and refuses that on a SelectionMode.None list,
+            // so the mode is set once the list is bound.
+            featureFlagList.SelectionMode = SelectionMode.One;
             featureFlagList.DataSource = m_binding;
+            featureFlagList.SelectionMode = SelectionMode.None;
 
             // When someone presses Enter, call the submit_Click function.
             AcceptButton = submit;

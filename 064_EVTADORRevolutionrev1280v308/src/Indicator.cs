@@ -64,6 +64,14 @@ namespace EVTADOR.Revolution.rev1280.v308
 
         private const string XML_FILENAME = "1280std.v308.xml";
 
+        /// <summary>
+        /// Table sizes of the sections that hold no template settings of their own.
+        /// </summary>
+        public static class SectionType
+        {
+            public const int LoadCells = 16;
+        }
+
         public int MaxAnalogInputs = 8;
 
         public int MaxSerialPorts = 16;
@@ -352,7 +360,7 @@ namespace EVTADOR.Revolution.rev1280.v308
             {
                 if (LoadError != null)
                 {
-                    var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.VersionMismatch };
+                    var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.AssemblyVersion };
                     LoadError(this, eventArgs);
                     allOk = eventArgs.Continue;
                 }
@@ -367,7 +375,7 @@ namespace EVTADOR.Revolution.rev1280.v308
             {
                 if (LoadError != null)
                 {
-                    var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.FirmwareRevMismatch };
+                    var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.IndicatorVersion };
                     LoadError(this, eventArgs);
                     allOk = eventArgs.Continue;
                 }
@@ -382,7 +390,7 @@ namespace EVTADOR.Revolution.rev1280.v308
             {
                 if (LoadError != null)
                 {
-                    var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.ModelMismatch };
+                    var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.IndicatorType };
                     LoadError(this, eventArgs);
                     allOk = eventArgs.Continue;
                 }
@@ -417,7 +425,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                     {
                         if (LoadError != null)
                         {
-                            var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.ModifiedSource };
+                            var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.HashValue };
                             LoadError(this, eventArgs);
                             allOk = eventArgs.Continue;
                         }
@@ -911,7 +919,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                 {
                     if (LoadError != null)
                     {
-                        var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.ModifiedSource };
+                        var eventArgs = new LoadErrorEventArgs { ErrorType = LoadErrors.HashValue };
                         LoadError(this, eventArgs);
                         allOk = eventArgs.Continue;
                     }

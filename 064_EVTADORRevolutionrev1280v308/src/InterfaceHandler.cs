@@ -424,7 +424,7 @@ namespace EVTADOR.Revolution.rev1280.v308
 
                 // Placed under the Tools menu that IParentMenu exposes. RemoveGotoMenu takes it
                 // out again by reference.
-                navMenu.AddMenuItem(HelpMenu.KnownMenus.Tools, m_navMenu);
+                navMenu.AddMenuItem(4, m_navMenu);
             }
         }
 

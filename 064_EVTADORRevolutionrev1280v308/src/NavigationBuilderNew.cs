@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using InterfaceHandler;
+using static EVTADOR.Revolution.rev1280.v308.InterfaceHandler;
 using EVTADOR.Revolution.Interfaces;
 
 namespace EVTADOR.Revolution.rev1280.v308
@@ -80,7 +80,7 @@ namespace EVTADOR.Revolution.rev1280.v308
             Assembly asm = GetType().Assembly;
             if (string.IsNullOrEmpty(resourcePath) == false)
             {
-                Stream res = asm.GetManifestResourceStream(resourcePath);
+                System.IO.Stream res = asm.GetManifestResourceStream(resourcePath);
                 if (res != null)
                     return Image.FromStream(res);
                 else

@@ -74,8 +74,7 @@ namespace EVTADOR.Revolution.rev1280.v308
             get
             {
                 Assembly asm = Assembly.GetExecutingAssembly();
-                return AddFinalSlash(asm.Location.Substring
-                    (0, asm.Location.LastIndexOf(@"\")));
+                return AddFinalSlash(System.IO.Path.GetDirectoryName(asm.Location));
             }
         }
 

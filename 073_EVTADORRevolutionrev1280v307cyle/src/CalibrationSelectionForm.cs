@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     public partial class CalibrationSelectionForm : Form
     {

@@ -7,7 +7,7 @@ using EVTADOR.Revolution.Library;
 using System.Globalization;
 using System.Text;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 public class CalibrationWizardForm : Form
 {
@@ -257,14 +257,14 @@ public class CalibrationWizardForm : Form
         this.pnlTheoretical = new System.Windows.Forms.Panel();
         this.btnCalTheoretical = new System.Windows.Forms.Button();
         this.pnlSection = new System.Windows.Forms.Panel();
-        this.sectionCalibrationControl1 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-        this.sectionCalibrationControl2 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-        this.sectionCalibrationControl3 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-        this.sectionCalibrationControl4 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-        this.sectionCalibrationControl5 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-        this.sectionCalibrationControl6 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-        this.sectionCalibrationControl7 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-        this.sectionCalibrationControl8 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl1 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl2 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl3 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl4 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl5 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl6 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl7 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+        this.sectionCalibrationControl8 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
         this.label17 = new System.Windows.Forms.Label();
         this.label18 = new System.Windows.Forms.Label();
         this.label19 = new System.Windows.Forms.Label();

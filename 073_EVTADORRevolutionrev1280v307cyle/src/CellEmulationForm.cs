@@ -4,7 +4,7 @@ using System.Drawing;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Dialog for choosing which load cell a multi-cell scale simulates and sending that choice to
@@ -225,7 +225,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			// Connection is checked again here because the button state was set only once.
 			if (m_IndicatorComm.IsConnected)
 			{
-				if (m_IndicatorComm.SendCommand(command, out strResponse, 250, 3, System.Text.Encoding.UTF8))
+				if (m_IndicatorComm.SendCommand(command, 0, 250, 3, System.Text.Encoding.UTF8))
 				{
 					MessageBox.Show("Download Complete");
 				}

@@ -6,7 +6,7 @@ using System.Globalization;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     public class CommControl : UserControl, IChildView, IReloadDefaults, IChildPrint, IChildSync, IClipboard
     {
@@ -111,7 +111,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(EVTADOR.Revolution.rev1280.v307.cyleDex.CommControl));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(EVTADOR.Revolution.rev1280.v308.cyleDex.CommControl));
             this.Panel1 = new System.Windows.Forms.Panel();
             this.lblTitle = new EVTADOR.Revolution.Library.TileLabel();
             this.Panel2 = new System.Windows.Forms.Panel();
@@ -727,7 +727,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
         public void SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.WindowView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text view is discarded rather than hidden, so the next switch to text builds
                 // it again with fresh data.

@@ -6,7 +6,7 @@ using System.Resources;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex {
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex {
     /// <summary>
     /// One serial port's settings. Each field is a two-slot array: UserIndex holds the value being
     /// edited and uploaded, and DefaultIndex holds the factory default read from the dataset, so

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using WizardWorks;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Wizard that calibrates a corner matched scale.
@@ -99,22 +99,22 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		private System.Windows.Forms.Label label20;
 		private WizardWorks.WizardWorksPage calibrateSpanPage;
 		private System.Windows.Forms.Button uxCalibrateSpan;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl1;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl2;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl3;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl4;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl5;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl6;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl7;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl8;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl9;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl10;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl11;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl12;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl13;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl14;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl15;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl cornerCalibrationControl16;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl1;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl2;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl3;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl4;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl5;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl6;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl7;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl8;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl9;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl10;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl11;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl12;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl13;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl14;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl15;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl cornerCalibrationControl16;
 		private WizardWorks.WizardWorksPage calibrateCornerPage;
 
 		/// <summary>
@@ -228,22 +228,22 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.uxUseLastZero = new System.Windows.Forms.Button();
 			this.uxCalibrateZero = new System.Windows.Forms.Button();
 			this.calibrateCornerPage = new WizardWorks.WizardWorksPage();
-			this.cornerCalibrationControl16 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl15 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl14 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl13 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl12 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl11 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl10 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl9 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl8 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl7 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl6 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl5 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl4 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl3 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl2 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
-			this.cornerCalibrationControl1 = new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl16 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl15 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl14 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl13 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl12 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl11 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl10 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl9 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl8 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl7 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl6 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl5 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl4 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl3 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl2 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
+			this.cornerCalibrationControl1 = new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl();
 			this.label17 = new System.Windows.Forms.Label();
 			this.label18 = new System.Windows.Forms.Label();
 			this.label19 = new System.Windows.Forms.Label();
@@ -510,7 +510,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl16.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl16.Status = "Status";
 			this.cornerCalibrationControl16.TabIndex = 92;
-			this.cornerCalibrationControl16.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl16.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl15
 			// 
@@ -521,7 +521,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl15.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl15.Status = "Status";
 			this.cornerCalibrationControl15.TabIndex = 91;
-			this.cornerCalibrationControl15.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl15.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl14
 			// 
@@ -532,7 +532,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl14.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl14.Status = "Status";
 			this.cornerCalibrationControl14.TabIndex = 90;
-			this.cornerCalibrationControl14.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl14.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl13
 			// 
@@ -543,7 +543,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl13.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl13.Status = "Status";
 			this.cornerCalibrationControl13.TabIndex = 89;
-			this.cornerCalibrationControl13.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl13.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl12
 			// 
@@ -554,7 +554,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl12.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl12.Status = "Status";
 			this.cornerCalibrationControl12.TabIndex = 88;
-			this.cornerCalibrationControl12.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl12.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl11
 			// 
@@ -565,7 +565,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl11.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl11.Status = "Status";
 			this.cornerCalibrationControl11.TabIndex = 87;
-			this.cornerCalibrationControl11.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl11.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl10
 			// 
@@ -576,7 +576,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl10.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl10.Status = "Status";
 			this.cornerCalibrationControl10.TabIndex = 86;
-			this.cornerCalibrationControl10.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl10.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl9
 			// 
@@ -587,7 +587,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl9.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl9.Status = "Status";
 			this.cornerCalibrationControl9.TabIndex = 85;
-			this.cornerCalibrationControl9.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl9.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl8
 			// 
@@ -598,7 +598,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl8.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl8.Status = "Status";
 			this.cornerCalibrationControl8.TabIndex = 84;
-			this.cornerCalibrationControl8.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl8.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl7
 			// 
@@ -609,7 +609,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl7.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl7.Status = "Status";
 			this.cornerCalibrationControl7.TabIndex = 83;
-			this.cornerCalibrationControl7.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl7.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl6
 			// 
@@ -620,7 +620,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl6.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl6.Status = "Status";
 			this.cornerCalibrationControl6.TabIndex = 82;
-			this.cornerCalibrationControl6.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl6.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl5
 			// 
@@ -631,7 +631,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl5.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl5.Status = "Status";
 			this.cornerCalibrationControl5.TabIndex = 81;
-			this.cornerCalibrationControl5.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl5.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl4
 			// 
@@ -642,7 +642,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl4.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl4.Status = "Status";
 			this.cornerCalibrationControl4.TabIndex = 80;
-			this.cornerCalibrationControl4.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl4.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl3
 			// 
@@ -653,7 +653,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl3.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl3.Status = "Status";
 			this.cornerCalibrationControl3.TabIndex = 79;
-			this.cornerCalibrationControl3.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl3.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl2
 			// 
@@ -664,7 +664,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl2.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl2.Status = "Status";
 			this.cornerCalibrationControl2.TabIndex = 78;
-			this.cornerCalibrationControl2.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl2.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// cornerCalibrationControl1
 			// 
@@ -675,7 +675,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.cornerCalibrationControl1.Size = new System.Drawing.Size( 480, 24 );
 			this.cornerCalibrationControl1.Status = "Status";
 			this.cornerCalibrationControl1.TabIndex = 77;
-			this.cornerCalibrationControl1.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
+			this.cornerCalibrationControl1.CornerMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.CornerCalibrationControl.CornerMeasurePressEventHandler( this.cornerCalibrationControl_CornerMeasurePress );
 			// 
 			// label17
 			// 

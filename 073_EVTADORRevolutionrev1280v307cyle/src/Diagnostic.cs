@@ -6,7 +6,7 @@ using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// One instance holds the diagnostic settings of one scale; each setting is a two-slot array

@@ -7,7 +7,7 @@ using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// Holds one Diagnostic per scale plus the noise threshold and time shared by all scales, which

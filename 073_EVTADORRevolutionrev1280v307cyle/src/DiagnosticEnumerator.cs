@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// Walks a Diagnostic array in order; Current is valid only after MoveNext has returned true.

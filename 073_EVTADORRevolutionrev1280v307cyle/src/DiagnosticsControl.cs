@@ -9,7 +9,7 @@ using System.Globalization;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class DiagnosticsControl : System.Windows.Forms.UserControl, IChildView, IReloadDefaults, IChildPrint, IChildSync, IClipboard
 	{
@@ -744,7 +744,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		public void SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if (newView == ChildViewType.Edit)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// Leaving text mode removes and disposes the text box, so the next switch to text
 				// view rebuilds it with current data.

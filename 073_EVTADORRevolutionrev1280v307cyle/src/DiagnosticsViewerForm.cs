@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     using System;
     using System.Text;

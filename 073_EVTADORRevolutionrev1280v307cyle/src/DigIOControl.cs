@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Editor for the indicator's digital I/O settings.
@@ -422,7 +422,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		{
 			// change views
 			this.SuspendLayout();
-			if(newView == ChildViewType.Normal)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				// Leaving text view throws away the text box, so a new one is built with fresh
 				// text on the next switch.

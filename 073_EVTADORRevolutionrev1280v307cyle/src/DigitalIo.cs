@@ -7,7 +7,7 @@ using System.Diagnostics;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class DigitalIo : IndicatorChildBase, IReloadDefaults, IChildPrint
 	{

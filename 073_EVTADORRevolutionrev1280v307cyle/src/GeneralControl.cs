@@ -5,7 +5,7 @@ using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 using WizardWorks;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Summary description for GeneralControl.
@@ -589,7 +589,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if(newView == ChildViewType.Normal)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{

@@ -7,7 +7,7 @@ using System.Text;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Holds the unit's general settings. Each value sits in a two-slot array: DefaultIndex keeps

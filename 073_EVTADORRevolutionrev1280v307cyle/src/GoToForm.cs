@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Dialog that lists configuration sections as a two-level tree. The caller reads
@@ -161,29 +161,29 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 
 			TreeNode indicatorType = tvwSections.Nodes.Add("Indicator");
 			indicatorType.Tag = SECTION_ID;
-			indicatorType.Nodes.Add(CreateNavigationItem("Indicator Info", InterfaceHandler.IndicatorFeature.eIndicatorInfo, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.IndicatorInfoL.ico"));
+			indicatorType.Nodes.Add(CreateNavigationItem("Indicator Info", InterfaceHandler.IndicatorFeature.eIndicatorInfo, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.IndicatorInfoL.ico"));
 
 			TreeNode baseConfigurationNode = tvwSections.Nodes.Add("Base Configuration");
 			baseConfigurationNode.Tag = SECTION_ID;
-			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Primary Secondary", InterfaceHandler.IndicatorFeature.eMasterSlave, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.MasterSlaveL.ico"));
-			baseConfigurationNode.Nodes.Add(CreateNavigationItem("General", InterfaceHandler.IndicatorFeature.eGeneral, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.GeneralL.ico"));
-			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Load Cells", InterfaceHandler.IndicatorFeature.eLoadcells, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.Cell.ico"));
-			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Load Cell Assignment", InterfaceHandler.IndicatorFeature.eLoadcellAssignment, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.PlatformL.ico"));
-			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Comm Ports", InterfaceHandler.IndicatorFeature.eCommunications, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.CommL.ico"));
-			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Digital I/O", InterfaceHandler.IndicatorFeature.eDigitalIO, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.DigioL.ico"));
-			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Diagnostics", InterfaceHandler.IndicatorFeature.eDiagnostics, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.AnalogOutputL.ico"));
+			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Primary Secondary", InterfaceHandler.IndicatorFeature.eMasterSlave, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.MasterSlaveL.ico"));
+			baseConfigurationNode.Nodes.Add(CreateNavigationItem("General", InterfaceHandler.IndicatorFeature.eGeneral, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.GeneralL.ico"));
+			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Load Cells", InterfaceHandler.IndicatorFeature.eLoadcells, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.Cell.ico"));
+			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Load Cell Assignment", InterfaceHandler.IndicatorFeature.eLoadcellAssignment, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.PlatformL.ico"));
+			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Comm Ports", InterfaceHandler.IndicatorFeature.eCommunications, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.CommL.ico"));
+			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Digital I/O", InterfaceHandler.IndicatorFeature.eDigitalIO, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.DigioL.ico"));
+			baseConfigurationNode.Nodes.Add(CreateNavigationItem("Diagnostics", InterfaceHandler.IndicatorFeature.eDiagnostics, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.AnalogOutputL.ico"));
 
 			TreeNode scaleConfigurationNode = tvwSections.Nodes.Add("Scale Configuration");
 			scaleConfigurationNode.Tag = SECTION_ID;
-			scaleConfigurationNode.Nodes.Add(CreateNavigationItem("Scales", InterfaceHandler.IndicatorFeature.eScales, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.ScalesL.ico"));
+			scaleConfigurationNode.Nodes.Add(CreateNavigationItem("Scales", InterfaceHandler.IndicatorFeature.eScales, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.ScalesL.ico"));
 
 			TreeNode formattingNode = tvwSections.Nodes.Add("Formatting");
 			formattingNode.Tag = SECTION_ID;
-			formattingNode.Nodes.Add(CreateNavigationItem("Format Editor", InterfaceHandler.IndicatorFeature.eTicketEditor, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.TicketEditorL.ico"));
+			formattingNode.Nodes.Add(CreateNavigationItem("Format Editor", InterfaceHandler.IndicatorFeature.eTicketEditor, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.TicketEditorL.ico"));
 
 			TreeNode setpointsNode = tvwSections.Nodes.Add("Setpoints");
 			setpointsNode.Tag = SECTION_ID;
-			setpointsNode.Nodes.Add(CreateNavigationItem("Setpoint Definition", InterfaceHandler.IndicatorFeature.eSetpointDefinition, "EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.LargeIcons.SetpointL.ico"));
+			setpointsNode.Nodes.Add(CreateNavigationItem("Setpoint Definition", InterfaceHandler.IndicatorFeature.eSetpointDefinition, "EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.LargeIcons.SetpointL.ico"));
 
 			#region dynamic sizing
 			// Counts each group plus its direct children, which covers the whole tree because it

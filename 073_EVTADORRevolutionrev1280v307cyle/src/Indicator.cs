@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Application = System.Windows.Forms.Application;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
     {
@@ -594,7 +594,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             {
                 if (this.LoadError != null)
                 {
-                    var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.BadRevision };
+                    var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.AssemblyVersion };
                     this.LoadError(this, leea);
                     cont = leea.Continue;
                 }
@@ -609,7 +609,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             {
                 if (this.LoadError != null)
                 {
-                    var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.BadIndRevision };
+                    var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.IndicatorVersion };
                     this.LoadError(this, leea);
                     cont = leea.Continue;
                 }
@@ -624,7 +624,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             {
                 if (this.LoadError != null)
                 {
-                    var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.BadModel };
+                    var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.IndicatorType };
                     this.LoadError(this, leea);
                     cont = leea.Continue;
                 }
@@ -647,7 +647,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
                     {
                         if (this.LoadError != null)
                         {
-                            var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.BadConfig };
+                            var leea = new LoadErrorEventArgs { ErrorType = LoadErrors.HashValue };
                             this.LoadError(this, leea);
                             cont = leea.Continue;
                         }
@@ -724,7 +724,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             xmlWriter.WriteAttributeString("value", this.SoftwareRevision);
             xmlWriter.WriteEndElement();
             xmlWriter.WriteStartElement(HEADER_ASSEMBLY_NAME);
-            xmlWriter.WriteAttributeString("value", Path.GetFileName(Support.AppExeName));
+            xmlWriter.WriteAttributeString("value", Path.GetFileName(Support.AppEXEName));
             xmlWriter.WriteEndElement();
             xmlWriter.WriteStartElement(HEADER_HASH);
             xmlWriter.WriteAttributeString("value", GenerateHash(allConfigData));

@@ -8,7 +8,7 @@ using System.Text;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// ***********************************************************************************
     /// <summary>

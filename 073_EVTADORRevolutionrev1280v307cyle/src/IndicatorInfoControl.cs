@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Utility;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     public class IndicatorInfoControl : UserControl
     {
@@ -52,7 +52,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 
         private void linkAllDiagrams_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            var stream = GetType().Assembly.GetManifestResourceStream("EVTADOR.Revolution.rev1280.v307.cyleDex.Resources.popups.109344_cyleDex2_label.jpg");
+            var stream = GetType().Assembly.GetManifestResourceStream("EVTADOR.Revolution.rev1280.v308.cyleDex.Resources.popups.109344_cyleDex2_label.jpg");
             if (stream != null)
             {
                 var picture = Image.FromStream(stream);

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex {
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex {
     using EVTADOR.Revolution.Interfaces;
     using EVTADOR.Revolution.Library;
     using System;

@@ -8,7 +8,7 @@ using System.Diagnostics.CodeAnalysis;
 
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 
 	#region Loadcell Collection

@@ -10,7 +10,7 @@ using System.Diagnostics.CodeAnalysis;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	#region Loadcells Control Class
 
@@ -458,7 +458,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		{
 			this.SuspendLayout();
 
-			if ( newView == ChildViewType.Default )
+			if ( newView == ChildViewType.ControllerGraphics )
 			{
 				// Going back to the default view disposes the text view, so each switch to the
 				// text view builds it again from current data.

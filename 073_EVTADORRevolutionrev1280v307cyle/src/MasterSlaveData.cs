@@ -10,7 +10,7 @@ using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
 // @MyNameSpace@
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>MasterSlaveData</summary>
 	public sealed class MasterSlaveData : IndicatorChildBase, IReloadDefaults, IChildPrint

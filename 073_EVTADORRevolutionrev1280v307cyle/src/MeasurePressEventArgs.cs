@@ -1,7 +1,7 @@
 using System;
 
 // @MyNameSpace@
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	// @revlang@
 	/// <summary>

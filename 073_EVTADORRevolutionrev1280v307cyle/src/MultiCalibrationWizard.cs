@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Summary description for MultiCalibrationWizard.
@@ -29,11 +29,11 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		private WizardWorks.WizardWorksPage calibrateLinearPage;
 		private WizardWorks.WizardWorksPage finishPage;
 		private System.Windows.Forms.Label label2;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl linearCalPointControl1;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl linearCalPointControl2;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl linearCalPointControl3;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl linearCalPointControl4;
-		private EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl linearCalPointControl5;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl linearCalPointControl1;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl linearCalPointControl2;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl linearCalPointControl3;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl linearCalPointControl4;
+		private EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl linearCalPointControl5;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label5;
@@ -102,11 +102,11 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			this.label5 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
-			this.linearCalPointControl5 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-			this.linearCalPointControl4 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-			this.linearCalPointControl3 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-			this.linearCalPointControl2 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-			this.linearCalPointControl1 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
+			this.linearCalPointControl5 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+			this.linearCalPointControl4 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+			this.linearCalPointControl3 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+			this.linearCalPointControl2 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+			this.linearCalPointControl1 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
 			this.calibrateRezeroPage = new WizardWorks.WizardWorksPage();
 			this.uxCalibrateRezero = new System.Windows.Forms.Button();
 			this.finishPage = new WizardWorks.WizardWorksPage();
@@ -124,7 +124,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			// 
 			// wizardWorksControl1
 			// 
-			this.wizardWorksControl1.AccessibleRole = "-1";
+			this.wizardWorksControl1.AccessibleRole = System.Windows.Forms.AccessibleRole.Default;
 			this.wizardWorksControl1.AllowDrop = true;
 			this.wizardWorksControl1.BackgroundImage = null;
 			this.wizardWorksControl1.CausesValidation = true;

@@ -7,7 +7,7 @@ using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex {
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex {
     /// <summary>
     /// Holds one ScaleData per scale, created once in the constructor. The array never changes
     /// size, so every loop below visits the scales in index order.

@@ -3,7 +3,7 @@ using System.Collections;
 
 
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	///    IEnumerator implementation for the ScaleDataCollection

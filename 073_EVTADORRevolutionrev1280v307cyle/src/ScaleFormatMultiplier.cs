@@ -1,9 +1,9 @@
 using System.Windows.Forms;
-using EVTADOR.Revolution.rev1280.v307.cyleDex;
+using EVTADOR.Revolution.rev1280.v308.cyleDex;
 
 
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class ScaleFormatMultiplier
     {

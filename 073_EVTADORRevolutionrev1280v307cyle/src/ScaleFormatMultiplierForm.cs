@@ -7,7 +7,7 @@ using EVTADOR.Revolution.Library;
 
 
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class ScaleFormatMultiplierForm : Form {
 

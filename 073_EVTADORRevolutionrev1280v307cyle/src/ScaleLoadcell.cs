@@ -8,7 +8,7 @@ using System.Globalization;
 using System.Text;
 using System.Xml;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class ScaleLoadcellAssignment
 		: IndicatorChildBase, IReloadDefaults, IChildPrint

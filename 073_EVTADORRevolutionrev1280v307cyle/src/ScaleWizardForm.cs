@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class ScaleWizardForm : System.Windows.Forms.Form
 	{

@@ -8,8 +8,9 @@ using System.Globalization;
 using System.Text;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
+using Help = System.Windows.Forms.Help;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class ScalesControl : UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync, ICalibration
 	{
@@ -1651,9 +1652,9 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			foreach(ScaleData scale in m_scales)
 			{
 				ListViewItem item = new ListViewItem();
-				if(scale.HasLoadcells || scale.ScaleNumber == EVTADOR.Revolution.Interfaces.Indicator.TotalScaleIndex)
+				if(scale.HasLoadcells || scale.ScaleNumber == Indicator.TotalScaleIndex)
 				{
-					if(scale.ScaleNumber == EVTADOR.Revolution.Interfaces.Indicator.TotalScaleIndex)
+					if(scale.ScaleNumber == Indicator.TotalScaleIndex)
 					{
 						item.Text = "Total Scale";
 					}
@@ -1695,7 +1696,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			uxConsecutiveNumberStart.Enabled = true;
 			uxConsecutiveNumberStart.Text = m_currentScale.ConsecutiveNumberStart.ToString();
 
-			if(m_currentScale.ScaleNumber != EVTADOR.Revolution.Interfaces.Indicator.TotalScaleIndex)
+			if(m_currentScale.ScaleNumber != Indicator.TotalScaleIndex)
 			{
 				uxGraduations.Enabled = true;
 				uxGraduations.Text	= m_currentScale.Grads.ToString();
@@ -1764,7 +1765,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 
 				foreach (ScaleData scale in m_scales) 
 				{ 
-					if (scale.HasLoadcells && (scale.ScaleNumber != EVTADOR.Revolution.Interfaces.Indicator.TotalScaleIndex)) 
+					if (scale.HasLoadcells && (scale.ScaleNumber != Indicator.TotalScaleIndex)) 
 					{ 
 						uxAssignedScales.Items.Add("Scale #" + (scale.ScaleNumber + 1).ToString()); 
 						al.Add((scale.ScaleNumber + 1).ToString()); 
@@ -1803,7 +1804,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			uxSecUnits.Items.AddRange(m_currentScale.SecondaryUnitsList.HumanReadableArray);
 			uxSecUnits.SelectedIndex = uxSecUnits.FindStringExact(m_currentScale.SecondaryUnits);
 
-			if(m_currentScale.ScaleNumber != EVTADOR.Revolution.Interfaces.Indicator.TotalScaleIndex)
+			if(m_currentScale.ScaleNumber != Indicator.TotalScaleIndex)
 			{
 				uxPriDecPoint.Enabled = true;
 				uxPriDecPoint.Items.Clear();
@@ -1846,7 +1847,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 				uxSecMultiplier.Enabled = false;
 			}
 
-			if(m_currentScale.ScaleNumber != EVTADOR.Revolution.Interfaces.Indicator.TotalScaleIndex)
+			if(m_currentScale.ScaleNumber != Indicator.TotalScaleIndex)
 			{
 				uxDfSensitivity.Enabled = true;
 				uxDfSensitivity.Items.Clear();
@@ -1896,7 +1897,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			uxPrintDestination.Items.AddRange(m_currentScale.PrintDestinations.HumanReadableArray);
 			uxPrintDestination.SelectedIndex = uxPrintDestination.FindStringExact(m_currentScale.PrintDestination);
 
-			if(m_currentScale.ScaleNumber != EVTADOR.Revolution.Interfaces.Indicator.TotalScaleIndex)
+			if(m_currentScale.ScaleNumber != Indicator.TotalScaleIndex)
 			{							
 				uxZeroCoefficient.Enabled = true;
 				uxZeroCoefficient.Text = m_currentScale.ZeroCounts.ToString();
@@ -2565,7 +2566,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		{
 			if(uxAssignedScales.SelectedItems.Count > 0)
 			{
-				StringBuilder stemp = new StringBuilder(EVTADOR.Revolution.Interfaces.IndicatorChildBase.MaxDataLength);
+				StringBuilder stemp = new StringBuilder(IndicatorChildBase.MaxDataLength);
 				
 				foreach(string tempstring in uxAssignedScales.SelectedItems)
 				{ 
@@ -2967,7 +2968,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		{
 			SuspendLayout();
 
-			if(newView == ChildViewType.Form)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 #endregion
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
   /// -------------------------------------------------------------------------------
   /// <summary>
@@ -293,4 +293,4 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
     
 	}// class SectionCalibrationControl 
 
-}// namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+}// namespace EVTADOR.Revolution.rev1280.v308.cyleDex

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using EVTADOR.Revolution.Interfaces;
 
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     public class SectionCalibrationWizard : System.Windows.Forms.Form
     {
@@ -282,25 +282,25 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.label18 = new System.Windows.Forms.Label();
             this.label19 = new System.Windows.Forms.Label();
             this.label20 = new System.Windows.Forms.Label();
-            this.sectionCalibrationControl8 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-            this.sectionCalibrationControl7 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-            this.sectionCalibrationControl6 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-            this.sectionCalibrationControl5 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-            this.sectionCalibrationControl4 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-            this.sectionCalibrationControl3 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-            this.sectionCalibrationControl2 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
-            this.sectionCalibrationControl1 = new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl8 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl7 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl6 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl5 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl4 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl3 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl2 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
+            this.sectionCalibrationControl1 = new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl();
             this.calibrateSpanPage = new WizardWorks.WizardWorksPage();
             this.uxCalibrateSpan = new System.Windows.Forms.Button();
             this.calibrateLinearPage = new WizardWorks.WizardWorksPage();
             this.label5 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.linearCalPointControl5 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl4 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl3 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl2 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl1 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl5 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl4 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl3 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl2 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl1 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
             this.calibrateRezeroPage = new WizardWorks.WizardWorksPage();
             this.uxCalibrateRezero = new System.Windows.Forms.Button();
             this.finishPage = new WizardWorks.WizardWorksPage();
@@ -592,7 +592,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl8.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl8.Status = "Status";
             this.sectionCalibrationControl8.TabIndex = 72;
-            this.sectionCalibrationControl8.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl8.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // sectionCalibrationControl7
             // 
@@ -603,7 +603,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl7.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl7.Status = "Status";
             this.sectionCalibrationControl7.TabIndex = 71;
-            this.sectionCalibrationControl7.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl7.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // sectionCalibrationControl6
             // 
@@ -614,7 +614,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl6.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl6.Status = "Status";
             this.sectionCalibrationControl6.TabIndex = 70;
-            this.sectionCalibrationControl6.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl6.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // sectionCalibrationControl5
             // 
@@ -625,7 +625,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl5.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl5.Status = "Status";
             this.sectionCalibrationControl5.TabIndex = 69;
-            this.sectionCalibrationControl5.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl5.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // sectionCalibrationControl4
             // 
@@ -636,7 +636,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl4.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl4.Status = "Status";
             this.sectionCalibrationControl4.TabIndex = 68;
-            this.sectionCalibrationControl4.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl4.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // sectionCalibrationControl3
             // 
@@ -647,7 +647,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl3.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl3.Status = "Status";
             this.sectionCalibrationControl3.TabIndex = 67;
-            this.sectionCalibrationControl3.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl3.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // sectionCalibrationControl2
             // 
@@ -658,7 +658,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl2.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl2.Status = "Status";
             this.sectionCalibrationControl2.TabIndex = 66;
-            this.sectionCalibrationControl2.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl2.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // sectionCalibrationControl1
             // 
@@ -669,7 +669,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.sectionCalibrationControl1.Size = new System.Drawing.Size(528, 45);
             this.sectionCalibrationControl1.Status = "Status";
             this.sectionCalibrationControl1.TabIndex = 65;
-            this.sectionCalibrationControl1.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
+            this.sectionCalibrationControl1.SectionMeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.SectionCalibrationControl.SectionMeasurePressEventHandler(this.sectionCalibrationControl_SectionMeasurePress);
             // 
             // calibrateSpanPage
             // 
@@ -765,7 +765,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl5.Status = "";
             this.linearCalPointControl5.TabIndex = 4;
             this.linearCalPointControl5.Weight = 0F;
-            this.linearCalPointControl5.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
+            this.linearCalPointControl5.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
             // 
             // linearCalPointControl4
             // 
@@ -778,7 +778,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl4.Status = "";
             this.linearCalPointControl4.TabIndex = 3;
             this.linearCalPointControl4.Weight = 0F;
-            this.linearCalPointControl4.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
+            this.linearCalPointControl4.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
             // 
             // linearCalPointControl3
             // 
@@ -791,7 +791,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl3.Status = "";
             this.linearCalPointControl3.TabIndex = 2;
             this.linearCalPointControl3.Weight = 0F;
-            this.linearCalPointControl3.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
+            this.linearCalPointControl3.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
             // 
             // linearCalPointControl2
             // 
@@ -804,7 +804,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl2.Status = "";
             this.linearCalPointControl2.TabIndex = 1;
             this.linearCalPointControl2.Weight = 0F;
-            this.linearCalPointControl2.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
+            this.linearCalPointControl2.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
             // 
             // linearCalPointControl1
             // 
@@ -817,7 +817,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl1.Status = "";
             this.linearCalPointControl1.TabIndex = 0;
             this.linearCalPointControl1.Weight = 0F;
-            this.linearCalPointControl1.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
+            this.linearCalPointControl1.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.linearCalPointControl_MeasurePress);
             // 
             // calibrateRezeroPage
             // 

@@ -6,7 +6,7 @@ using System.Text;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// Class to model a collection of Setpoint objects.
@@ -34,8 +34,8 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
         {
             // One Setpoint per indicator setpoint, with the array index used as the zero-based
             // setpoint number.
-            m_childList = new Setpoint[Revolution.rev1280.v307.cyleDex.Indicator.NumberOfSetpoints];
-            for (int i = 0; i < Revolution.rev1280.v307.cyleDex.Indicator.NumberOfSetpoints; i++)
+            m_childList = new Setpoint[Revolution.rev1280.v308.cyleDex.Indicator.NumberOfSetpoints];
+            for (int i = 0; i < Revolution.rev1280.v308.cyleDex.Indicator.NumberOfSetpoints; i++)
             {
                 m_childList[i] = new Setpoint(i, xmlDoc, indicator);
             }

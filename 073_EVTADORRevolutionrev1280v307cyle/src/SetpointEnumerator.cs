@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// Enumerator used by the IEnumerable implementation in the SetpointCollection class.

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	/// <summary>
 	/// Editor for one setpoint collection: a list of setpoints on the left, the fields of the
@@ -480,7 +480,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		{
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.Normal)
+			if (newView == ChildViewType.ControllerGraphics)
 			{	//Show Normal view
 				if (m_rtfTextView != null)
 				{

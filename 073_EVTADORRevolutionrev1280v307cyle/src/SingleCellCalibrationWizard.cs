@@ -4,10 +4,9 @@ using System.Windows.Forms;
 using System.Text;
 
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Library;
 using WizardWorks;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class SingleCellCalibrationWizard : Form
 	{
@@ -120,11 +119,11 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.label5 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.linearCalPointControl5 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl4 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl3 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl2 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
-            this.linearCalPointControl1 = new EVTADOR.Revolution.rev1280.v307.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl5 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl4 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl3 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl2 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
+            this.linearCalPointControl1 = new EVTADOR.Revolution.rev1280.v308.cyleDex.LinearCalPointControl();
             this.calibrateRezeroPage = new WizardWorks.WizardWorksPage();
             this.uxCalibrateRezero = new System.Windows.Forms.Button();
             this.finishPage = new WizardWorks.WizardWorksPage();
@@ -398,7 +397,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl5.Status = "";
             this.linearCalPointControl5.TabIndex = 4;
             this.linearCalPointControl5.Weight = 0F;
-            this.linearCalPointControl5.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
+            this.linearCalPointControl5.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
             // 
             // linearCalPointControl4
             // 
@@ -411,7 +410,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl4.Status = "";
             this.linearCalPointControl4.TabIndex = 3;
             this.linearCalPointControl4.Weight = 0F;
-            this.linearCalPointControl4.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
+            this.linearCalPointControl4.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
             // 
             // linearCalPointControl3
             // 
@@ -424,7 +423,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl3.Status = "";
             this.linearCalPointControl3.TabIndex = 2;
             this.linearCalPointControl3.Weight = 0F;
-            this.linearCalPointControl3.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
+            this.linearCalPointControl3.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
             // 
             // linearCalPointControl2
             // 
@@ -437,7 +436,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl2.Status = "";
             this.linearCalPointControl2.TabIndex = 1;
             this.linearCalPointControl2.Weight = 0F;
-            this.linearCalPointControl2.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
+            this.linearCalPointControl2.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
             // 
             // linearCalPointControl1
             // 
@@ -450,7 +449,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
             this.linearCalPointControl1.Status = "";
             this.linearCalPointControl1.TabIndex = 0;
             this.linearCalPointControl1.Weight = 0F;
-            this.linearCalPointControl1.MeasurePress += new EVTADOR.Revolution.rev1280.v307.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
+            this.linearCalPointControl1.MeasurePress += new EVTADOR.Revolution.rev1280.v308.cyleDex.FactoryCalibrationControlMeasurePressEventHandler(this.factoryCalibrationControl_MeasurePress);
             // 
             // calibrateRezeroPage
             // 

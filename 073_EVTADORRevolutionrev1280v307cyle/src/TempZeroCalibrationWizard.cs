@@ -6,7 +6,7 @@ using System.Text;
 
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// This wizard snapshots the indicator's calibration on leaving the first page and then runs

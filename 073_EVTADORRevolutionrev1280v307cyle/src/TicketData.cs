@@ -7,7 +7,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Text;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// Five ticket formats, FMT2 through FMT6. Each is kept twice: a two-slot string array holds

@@ -6,7 +6,7 @@ using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 using WizardWorks;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class TicketEditorControl : UserControl, IChildView, IChildPrint, IReloadDefaults, IClipboard, IChildSync
 	{
@@ -141,7 +141,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 			// again. Any other view builds the text view once from GetTextViewData. Repeated calls
 			// for the same view do nothing, so the text is not refreshed while the view stays
 			// open.
-			if (newView == ChildViewType.Normal)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
@@ -468,7 +468,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
 		{
 			if (state == ChildEditorStates.Ascii)
 			{
-				m_asciiEditorControl = new AsciiEditorControl(true)
+				m_asciiEditorControl = new AsciiEditorControl()
 				{
 					Location = new Point(18, 120),
 					Size = new Size(440, 264),

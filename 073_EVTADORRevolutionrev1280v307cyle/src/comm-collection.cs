@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
     /// <summary>
     /// Holds exactly one CommData per serial port and forwards print, save, load, read-back and

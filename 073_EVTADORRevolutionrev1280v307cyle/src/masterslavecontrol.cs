@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v307.cyleDex
+namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 {
 	public class MasterSlaveControl : UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync
 	{
@@ -538,7 +538,7 @@ namespace EVTADOR.Revolution.rev1280.v307.cyleDex
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.Controls)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The box is removed from the panel and disposed, not just hidden. The null
                 // reference is what makes the next text view build fresh data.

@@ -1,9 +1,9 @@
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev1280.v303.Base;
-using EVTADOR.Revolution.rev1280.v303.Display.Widgets;
-using EVTADOR.Revolution.rev1280.v303.General;
-using EVTADOR.Revolution.rev1280.v303.Properties;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Display.Widgets;
+using EVTADOR.Revolution.rev1280.v308.General;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,7 +15,7 @@ using System.Text;
 using System.Windows.Forms;
 using Plasmoid.Extensions;
 
-namespace EVTADOR.Revolution.rev1280.v303.Display
+namespace EVTADOR.Revolution.rev1280.v308.Display.SevenInch
 {
 	public class DisplayControl : UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync
 	{
@@ -24,7 +24,7 @@ namespace EVTADOR.Revolution.rev1280.v303.Display
 		private const int BLANK_SOFTKEY = 2;
 		private const int MAX_SCREENS = 99;
 
-		private readonly Revolution.rev1280.v303.General.GeneralData m_generalData;
+		private readonly Revolution.rev1280.v308.General.GeneralData m_generalData;
 		private readonly Indicator m_indicator;
 		private readonly SnapToWidgetCoordinator m_snapToWidgetCoordinator;
 		private readonly WidgetCollection m_widgets;
@@ -81,9 +81,10 @@ namespace EVTADOR.Revolution.rev1280.v303.Display
 		private Label label41;
 		private ListBox displaySoftkeysList;
 
-		public DisplayControl(Indicator indicator, IParentToolbar parentToolbar)
+		public DisplayControl(Indicator indicator, IParentToolbar parentToolbar, Form parent)
 		{
 			InitializeComponent();
+			DisplayRepository.GetInstance().Display = DisplayRepository.DisplaySize.Display7Inch;
 			m_indicator = indicator;
 			m_generalData = indicator.GeneralFeatures;
 			m_widgets = indicator.Widgets;
@@ -115,7 +116,7 @@ namespace EVTADOR.Revolution.rev1280.v303.Display
 			// fails.
 			if (indicatorComm.SendCommand("WDGT.CLR", 0, 10000, 5, Encoding.UTF8))
 			{
-				foreach (var widget in m_widgets)
+				foreach (WidgetData widget in m_widgets)
 				{
 					// Every widget is sent, whatever screen it is on.
 					widget.SendToIndicator(indicatorComm, s => false);
@@ -150,7 +151,7 @@ namespace EVTADOR.Revolution.rev1280.v303.Display
 		{
 			SuspendLayout();
 
-			if (newView == ChildViewType.ControlAreaView)
+			if (newView == ChildViewType.ControllerGraphics)
 				ShowControlView();
 			else
 				ShowTextView();
@@ -1132,7 +1133,7 @@ namespace EVTADOR.Revolution.rev1280.v303.Display
 			// a softkey widget, so none can be added.
 			if (IsDisplaySoftkeysOnAllScreensEnabled())
 				return true;
-			foreach (var widgetData in m_widgets)
+			foreach (WidgetData widgetData in m_widgets)
 			{
 				if (widgetData.Widget.Screen == m_selectedScreen && widgetData.Widget.Type == WidgetType.SoftkeyWidget)
 					return true;
@@ -1225,7 +1226,7 @@ namespace EVTADOR.Revolution.rev1280.v303.Display
 		{
 			if (selectedWidget.Type == WidgetType.ScaleWidget)
 			{
-				foreach (var widgetData in m_widgets)
+				foreach (WidgetData widgetData in m_widgets)
 				{
 					if (widgetData.Widget.Type == WidgetType.ScaleWidget
 							&& widgetData.Widget.Index != selectedWidget.Index

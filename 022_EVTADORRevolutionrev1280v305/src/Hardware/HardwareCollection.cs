@@ -5,9 +5,9 @@ using System.Xml;
 using System.Text;
 using System.ComponentModel;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev1280.v305.Base;
+using EVTADOR.Revolution.rev1280.v308.Base;
 
-namespace EVTADOR.Revolution.rev1280.v305.Hardware
+namespace EVTADOR.Revolution.rev1280.v308.Hardware
 {
     /// <summary>
     /// Records which option card sits in each of the six hardware slots, keyed "#0" to "#5". The
@@ -140,7 +140,7 @@ namespace EVTADOR.Revolution.rev1280.v305.Hardware
                 if (kp.Key != ("#" + (MAX_HARDWARE_SLOTS - 1)))
                     dataSb.Append(",");
             }
-            dataSb.Append(Environment.NewLine);
+            dataSb.Append("\r\n");
 
             return dataSb.ToString();
         }

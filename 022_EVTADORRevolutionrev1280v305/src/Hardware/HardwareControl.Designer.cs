@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v305.Hardware
+namespace EVTADOR.Revolution.rev1280.v308.Hardware
 {
     partial class HardwareControl
     {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v305.Hardware
+namespace EVTADOR.Revolution.rev1280.v308.Hardware
 {
     public partial class HardwareControl : UserControl, IChildView, IChildSync
     {
@@ -56,7 +56,7 @@ namespace EVTADOR.Revolution.rev1280.v305.Hardware
         void IChildView.SetView(ChildViewType newView)
         {
             SuspendLayout();
-            if (newView == ChildViewType.Tree)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Set up Tree View
                 if (m_rtfTextView != null)

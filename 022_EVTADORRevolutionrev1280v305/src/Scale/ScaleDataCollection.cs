@@ -6,10 +6,10 @@ using System.Text;
 using System.Xml;
 
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev1280.v305.Base;
-using EVTADOR.Revolution.rev1280.v305.Properties;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 
-namespace EVTADOR.Revolution.rev1280.v305.Scale
+namespace EVTADOR.Revolution.rev1280.v308.Scale
 {
     /// <summary>
     /// Singleton holding the eight scale channels, keyed "#1" to "#8". Printing, export, load,

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace EVTADOR.Revolution.rev1280.v305.Scale
+namespace EVTADOR.Revolution.rev1280.v308.Scale
 {
 	/// <summary>
 	/// Static helpers for the multiplier dialog and for converting between weight units.

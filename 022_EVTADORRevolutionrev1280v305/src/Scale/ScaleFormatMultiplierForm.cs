@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v305.Scale
+namespace EVTADOR.Revolution.rev1280.v308.Scale
 {
 	public class ScaleFormatMultiplierForm : Form
 	{

@@ -6,12 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.Base;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.Main;
-using EVTADOR.Revolution.rev1280.v305.Base;
+using EVTADOR.Revolution.rev1280.v308.Base;
 
-namespace EVTADOR.Revolution.rev1280.v305.Setpoints
+namespace EVTADOR.Revolution.rev1280.v308.Setpoints
 {
     /// <summary>
     /// Modal wizard that rebuilds the indicator's setpoint list as a batching sequence. Nothing is

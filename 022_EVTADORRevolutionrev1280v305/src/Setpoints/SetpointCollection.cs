@@ -7,9 +7,9 @@ using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev1280.v305.Base;
+using EVTADOR.Revolution.rev1280.v308.Base;
 
-namespace EVTADOR.Revolution.rev1280.v305.Setpoints
+namespace EVTADOR.Revolution.rev1280.v308.Setpoints
 {
     public sealed class SetpointCollection : IndicatorChildBase, IChildPrint, IDisposable,
                                              IEnumerable<Setpoint>, IEnumerable, IReloadDefaults,
@@ -159,6 +159,9 @@ namespace EVTADOR.Revolution.rev1280.v305.Setpoints
             {
                 setpoint.Load(dicConfig);
             }
+            // Loaded values, with the defaults a setpoint fills in (an empty alias becomes "SPn"),
+            // are the clean state.
+            MarkAsNotDirty();
         }
 
         protected override bool SendToIndicatorImpl(IIndicatorComm indicatorComm,

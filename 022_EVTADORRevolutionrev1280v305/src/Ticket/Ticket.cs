@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using EVTADOR.Revolution.rev1280.v305.Base;
-using EVTADOR.Revolution.rev1280.v305.Properties;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v305.Ticket
+namespace EVTADOR.Revolution.rev1280.v308.Ticket
 {
     /// <summary>
     /// One configurable ticket format, together with the ports, printer and page size attached to
@@ -32,6 +32,13 @@ namespace EVTADOR.Revolution.rev1280.v305.Ticket
         private SerialCommandInt m_horz;
         private SerialCommandInt m_printer;
         private SerialCommandInt m_vert;
+
+        /// <summary>
+        /// The ticket's ports and page settings, as the Ticket Formatting screen lists them (the
+        /// format itself is edited in the Ticket Editor).
+        /// </summary>
+        internal override IEnumerable<SerialCommandBase> Settings =>
+            new SerialCommandBase[] { Port1List, Port2List, m_printer, m_vert, m_horz }.Where(setting => setting != null);
 
         // The index for an auxiliary format
         private readonly int m_formatIndex = -1;

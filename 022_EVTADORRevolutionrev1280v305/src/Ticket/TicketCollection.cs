@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using EVTADOR.Revolution.rev1280.v305.Base;
-using EVTADOR.Revolution.rev1280.v305.Properties;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev1280.v305.Ticket
+namespace EVTADOR.Revolution.rev1280.v308.Ticket
 {
     /// <summary>
     /// Holds every ticket, keyed by its Name, as a single shared instance. Every load, save,

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace EVTADOR.Revolution.rev1280.v301.Analog {
+namespace EVTADOR.Revolution.rev1280.v308.Analog {
     partial class AnalogControl {
         /// <summary>
         /// Required designer variable.
@@ -129,7 +129,6 @@ namespace EVTADOR.Revolution.rev1280.v301.Analog {
             this.TabPage1.Controls.Add(this.lstSource);
             this.TabPage1.Controls.Add(this.label1);
             this.TabPage1.Controls.Add(this.txtNoAnalog);
-            this.ErrorProvider1.SetIconAlignment(this.TabPage1, System.Windows.Forms.ErrorIconAlignment.TopLeft);
             this.TabPage1.Location = new System.Drawing.Point(4, 22);
             this.TabPage1.Name = "TabPage1";
             this.TabPage1.Size = new System.Drawing.Size(578, 525);

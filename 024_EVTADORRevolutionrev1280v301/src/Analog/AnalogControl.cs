@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev1280.v301.Base;
+using EVTADOR.Revolution.rev1280.v308.Base;
 
-namespace EVTADOR.Revolution.rev1280.v301.Analog {
+namespace EVTADOR.Revolution.rev1280.v308.Analog {
   public partial class AnalogControl : UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard {
 
     #region Members
@@ -67,7 +67,7 @@ namespace EVTADOR.Revolution.rev1280.v301.Analog {
 
       // Switching to grid view disposes the text box, so each switch to text view builds a new one
       // and reads fresh text from the collection.
-      if (newView == ChildViewType.GridView) {
+      if (newView == ChildViewType.ControllerGraphics) {
         if (m_rtfTextView != null) {
           m_rtfTextView.Visible = false;
           Panel2.Controls.Remove(m_rtfTextView);
@@ -150,7 +150,7 @@ namespace EVTADOR.Revolution.rev1280.v301.Analog {
     /// Fills a ListBox or ComboBox with the command's human readable choices; any other control
     /// type throws.
     /// </summary>
-    void LoadList(ListControl listControl, SerialCommandList command) {
+    void LoadList(ListControl listControl, SerialCommandBase command) {
       var pListBox = listControl as ListBox;
       if (pListBox != null) {
         pListBox.BeginUpdate();

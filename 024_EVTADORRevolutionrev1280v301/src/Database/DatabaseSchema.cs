@@ -9,9 +9,9 @@ using System.IO;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev1280.v301.Properties;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 
-namespace EVTADOR.Revolution.rev1280.v301.Database {
+namespace EVTADOR.Revolution.rev1280.v308.Database {
 	/// <summary>
 	/// DatabaseField
 	/// </summary>
@@ -308,7 +308,7 @@ namespace EVTADOR.Revolution.rev1280.v301.Database {
 			this.SuspendLayout();
 
 			// are we setting to data view
-			if(newView == ChildViewType.Data) {
+			if(newView == ChildViewType.ControllerGraphics) {
 				// does the textview have anything
 				if(m_rtfTextView != null) {
 					// remove it from the controls

@@ -1,6 +1,6 @@
 using System;
 
-namespace EVTADOR.Revolution.rev1280.v301.Database {
+namespace EVTADOR.Revolution.rev1280.v308.Database {
 
 	/// <summary>
 	/// DatabaseType

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
+namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
 {
     using System;
     using System.Collections.Generic;
@@ -9,16 +9,15 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
     using System.Text.RegularExpressions;
     using System.Xml;
 
-    using rev1280.v301.Base;
-    using rev1280.v301.CommSetup;
-    using rev1280.v301.Hardware;
-    using rev1280.v301.Network;
+    using rev1280.v308.Base;
+    using rev1280.v308.Hardware;
+    using rev1280.v308.Network;
 
     using Library;
 
     using Interfaces;
 
-    using static rev1280.v301.Properties.Resources;
+    using static rev1280.v308.Properties.Resources;
     
     /// <summary>
     /// One set of digital I/O ports: the onboard block when the suffix is "#0", otherwise one
@@ -410,6 +409,39 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
         /// instance.
         /// </summary>
         public bool IsRelayCard { get; }
+
+        /// <summary>
+        /// The kinds of digital I/O the Digital I/O screen lays out: the onboard ports, the
+        /// 24-channel card, the 24 V card and the relay card.
+        /// </summary>
+        public enum DIOTypes
+        {
+            DIO_ONBOARD,
+            DIO_24CHAN_CARD,
+            DIO_24VOLT_CARD,
+            DIO_RELAY_CARD
+        }
+
+        /// <summary>
+        /// "#0" is the onboard ports; an option card slot holds a relay card or a 24-channel card.
+        /// </summary>
+        public DIOTypes DIOType => IsRelayCard ? DIOTypes.DIO_RELAY_CARD : CommandSuffix == "#0" ? DIOTypes.DIO_ONBOARD : DIOTypes.DIO_24CHAN_CARD;
+
+        /// <summary>
+        /// The number of ports of a kind of digital I/O.
+        /// </summary>
+        public int GetDIOBits(DIOTypes dioType)
+        {
+            switch (dioType)
+            {
+                case DIOTypes.DIO_RELAY_CARD:
+                    return MAX_RELAY_IO;
+                case DIOTypes.DIO_ONBOARD:
+                    return MAX_ONBOARD_IO;
+                default:
+                    return MAX_ADDON_IO;
+            }
+        }
         
     }
 }

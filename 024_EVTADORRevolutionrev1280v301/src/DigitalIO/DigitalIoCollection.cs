@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
+namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
 {
     using System;
     using System.Collections;
@@ -8,16 +8,14 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
     using System.Text;
     using System.Xml;
 
-    using rev1280.v301.Base;
-    using rev1280.v301.CommSetup;
-    using rev1280.v301.Hardware;
-    using rev1280.v301.Network;
+    using rev1280.v308.Base;
+    using rev1280.v308.Hardware;
+    using rev1280.v308.Network;
     
     
     using Interfaces;
 
-    using static Configuration.RevolutionConfiguration;
-    using static rev1280.v301.Properties.Resources;
+    using static rev1280.v308.Properties.Resources;
 
     
     /// <summary>

@@ -6,14 +6,12 @@ using System.Drawing.Design;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using EVTADOR.Revolution.rev1280.v301.Base;
-using EVTADOR.Revolution.rev1280.v301;
-using EVTADOR.Revolution.rev1280.v301.Checkweighing;
-using EVTADOR.Revolution.rev1280.v301.Scale;
-using EVTADOR.Revolution.Library.Resource;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308;
+using EVTADOR.Revolution.rev1280.v308.Scale;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v301.Setpoints
+namespace EVTADOR.Revolution.rev1280.v308.Setpoints
 {
     /// <summary>
     /// Setpoint configuration of one indicator setpoint. It holds the serial parameters, prints
@@ -241,7 +239,7 @@ namespace EVTADOR.Revolution.rev1280.v301.Setpoints
             foreach (ScaleData scale in m_indicator.Scales)
             {
                 // Combined scales are never offered as a setpoint source.
-                if (scale.ScaleType != ScaleType.ScaleCombined)
+                if (scale.ScaleType != ScaleData.ScaleOperatingType.Total)
                 {
                     // A scale suffix of "#2" gives the machine value "SCALE2" and the display text
                     // "Scale 2".

@@ -9,10 +9,10 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev1280.v301.Communications;
-using EVTADOR.Revolution.rev1280.v301.Properties;
+using EVTADOR.Revolution.rev1280.v308.Communications;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 
-namespace EVTADOR.Revolution.rev1280.v301.Stream
+namespace EVTADOR.Revolution.rev1280.v308.Stream
 {
     public class StreamControl : UserControl, IChildPrint, IChildView, IReloadDefaults, IClipboard, IChildSync
     {
@@ -153,7 +153,7 @@ namespace EVTADOR.Revolution.rev1280.v301.Stream
         {
             SuspendLayout();
 
-            if (newView == ChildViewType.Graphical)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

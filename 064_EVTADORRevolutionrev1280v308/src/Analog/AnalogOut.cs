@@ -95,9 +95,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Analog
 			// here and the loop fails.
 			var cmd = this[ANALOG_SOURCE_COMMAND] as SerialCommandList;
 
-			foreach (var scale in this.m_indicator.Scales)
+			foreach (ScaleData scale in this.m_indicator.Scales)
 			{
-				if (scale.ScaleType != ScaleData.Type.NotInstalled)
+				if (scale.ScaleType != ScaleData.ScaleOperatingType.None)
 				{
 					// For scale "#2" this maps machine value "SCALE2" to the display text "Scale
 					// 2", and the next lines register both directions.

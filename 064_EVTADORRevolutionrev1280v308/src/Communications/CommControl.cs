@@ -112,7 +112,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Communications {
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm) {
 			// The editors are reloaded even when the read fails, so they show whatever the
 			// collection holds now.
-			bool result = m_commPorts.GetFromIndicator(indicatorComm, refresh: true);
+			bool result = m_commPorts.GetFromIndicator(indicatorComm, true);
 			LoadData();
 			return result;
 		}
@@ -128,7 +128,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Communications {
 		void IChildView.SetView(ChildViewType newView) {
 			SuspendLayout();
 			switch (newView) {
-				case ChildViewType.View:
+				case ChildViewType.ControllerGraphics:
 					if (m_rtfTextView != null) {
 						m_rtfTextView.Visible = false;
 						Panel2.Controls.Remove(m_rtfTextView);

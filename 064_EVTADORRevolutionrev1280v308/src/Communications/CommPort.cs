@@ -125,7 +125,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Communications
         MarkAsNotDirty();
       }
 
-      TextList inputTypes = new TextList();
+      TextList inputTypes;
 
       // Ports #3 and #4 offer only the program and command inputs. All other ports also offer
       // scale, cyleDex 2 and load cell inputs.

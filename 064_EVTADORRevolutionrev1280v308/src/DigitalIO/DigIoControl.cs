@@ -62,7 +62,7 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
 
             // The designer's child controls are hidden, not removed, when the text view is shown.
             // Switching back only has to make them visible again and drop the text box.
-            if (newView == ChildViewType.GridView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Switch to grid view
                 if (m_rtfTextView != null)

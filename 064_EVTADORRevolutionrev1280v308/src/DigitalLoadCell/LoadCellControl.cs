@@ -86,7 +86,7 @@ public class LoadCellControl : UserControl, IChildView, IReloadDefaults, IChildP
     void IChildView.SetView(ChildViewType newView)
     {
         SuspendLayout();
-        if (newView == ChildViewType.Graphical)
+        if (newView == ChildViewType.ControllerGraphics)
         {
             if (m_rtfTextView != null)
             {

@@ -12,17 +12,6 @@ using EVTADOR.Revolution.rev1280.v308.Display;
 using EVTADOR.Revolution.rev1280.v308.Display.Widgets;
 using EVTADOR.Revolution.rev1280.v308.Properties;
 using EVTADOR.Revolution.rev1280.v308.Scale;
-using EVTADOR.Revolution.rev1280.v908a;
-using EVTADOR.Revolution.rev1280.v908a.IRite;
-using EVTADOR.Revolution.rev1280.v908a.Menu;
-using EVTADOR.Revolution.rev1280.v916;
-using EVTADOR.Revolution.rev1280.v918.Menu;
-using EVTADOR.Revolution.rev1280.v918.Menu.Field;
-using EVTADOR.Revolution.rev1280.v918.Menu.Page;
-using EVTADOR.Revolution.rev1280.v918.System;
-using EVTADOR.Revolution.rev1280.v924.IRite;
-using EVTADOR.Revolution.rev1280.v927.App;
-using EVTADOR.Revolution.rev1280.v927.App.IRite;
 using EVTADOR.Revolution.Interfaces;
 
 namespace EVTADOR.Revolution.rev1280.v308.Display
@@ -208,7 +197,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
         {
             // Scales set to use the assigned range are left out; the id is the scale's index
             // parsed from its command suffix.
-            foreach (var id in m_singletonInstance.Indicator.Scales.Cast<ScaleData>().Where(scale => scale.ScaleType != ScaleRangeType.useAssigned).Select(scale => int.Parse(scale.CommandSuffix.TrimStart('#'))))
+            foreach (var id in m_singletonInstance.Indicator.Scales.Cast<ScaleData>().Where(scale => scale.ScaleType != ScaleData.ScaleOperatingType.None).Select(scale => int.Parse(scale.CommandSuffix.TrimStart('#'))))
             {
                 dataFields.Add(id, string.Format("Scale {0}", id));
             }
@@ -225,7 +214,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
         /// <param name="dataFields">The key/value pair list of the valid sources for the dio widget.</param>
         public static void GetAvailableDioSources(Dictionary<int, string> dataFields)
         {
-            foreach (var dio in m_singletonInstance.Indicator.DigitalIo)
+            foreach (DigitalIo dio in m_singletonInstance.Indicator.DigitalIo)
             {
                 // A suffix containing "#0" is taken as onboard I/O, any other as a slot card; both
                 // use the parsed suffix as the id, so two entries with the same number would throw

@@ -538,7 +538,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Fieldbus
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.Graphical)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

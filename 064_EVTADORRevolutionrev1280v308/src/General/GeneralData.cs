@@ -1,4 +1,4 @@
-using Revolution.Library;
+using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev1280.v308.Base;
 using EVTADOR.Revolution.rev1280.v308.Properties;

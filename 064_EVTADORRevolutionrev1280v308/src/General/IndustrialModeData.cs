@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Text;
-using Revolution.Library;
+using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev1280.v308.Base;
 using EVTADOR.Revolution.rev1280.v308.Properties;

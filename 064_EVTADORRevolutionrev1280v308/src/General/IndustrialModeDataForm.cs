@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev1280.v308.Base;
-using EVTADOR.Revolution.rev1280.v308.Base.Parameters;
 
 namespace EVTADOR.Revolution.rev1280.v308.General {
     /// <summary>

@@ -239,7 +239,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.TabView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Going back to tabs removes and disposes the RichTextBox. The next text view
                 // therefore builds a new one from the current data.

@@ -26,15 +26,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			return str;
 		}
 
-		private void informatList_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			// Programmatic selection during a load raises this event too. Skipping it then keeps
-			// the stored value from being rewritten with what was just read from it.
-			if (!m_isLoading)
-			{
-				((SerialCommandList)(object)m_currentScale["SC.INFORMAT"]).Value = informatList.Text;
-			}
-		}
 
 		private void initialZeroRange_Leave(object sender, EventArgs e)
 		{

@@ -12,25 +12,12 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
-using EVTADOR.Library;
-using EVTADOR.Library.Controls.Wizard;
-using EVTADOR.Library.DataServices;
-using EVTADOR.Library.Wizard;
 using EVTADOR.Revolution.rev1280.v308.Base;
-using EVTADOR.Revolution.rev1280.v308.Controls.Wizards;
-using EVTADOR.Revolution.rev1280.v308.GenericWizard;
-using EVTADOR.Revolution.IO;
-using EVTADOR.Revolution.rev1280.v308.LegacySupport;
 using EVTADOR.Revolution.rev1280.v308.Properties;
-using EVTADOR.Revolution.rev1280.v308.Resources;
-using EVTADOR.Revolution.rev1280.v308.Revolution.Wizards;
-using EVTADOR.Revolution.rev1280.v308.ScaleComm;
 using EVTADOR.Revolution.Interfaces;
 
 namespace EVTADOR.Revolution.rev1280.v308.Scale
 {
-    using EVTADOR.Library.Utilities;
-    using EVTADOR.Revolution.rev1280.v308.Utilities;
 
     /// <summary>
     /// Control to configure connected scales in a Revolution scale setup file.
@@ -483,15 +470,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             }
         }
 
-        private void lstOverload_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (this.m_isLoading || this.m_currentScale == null)
-            {
-                return;
-            }
-
-            this.m_currentScale["SC.OVERLOAD"].Value = this.lstOverload.Text;
-        }
 
         private void lstPriDecPoint_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -515,15 +493,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.m_currentScale["SC.PRI.FMT"].Value = ScaleData.GetRangeFormatString(this.lstPriDecPoint.Text, this.lstPriDspDiv.Text);
         }
 
-        private void lstPriUnits_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (this.m_isLoading || this.m_currentScale == null)
-            {
-                return;
-            }
-
-            this.m_currentScale["SC.PRI.UNITS"].Value = this.lstPriUnits.Text;
-        }
 
         private void lstRocDecimal_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -557,15 +526,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.m_currentScale["SC.SEC.FMT"].Value = ScaleData.GetRangeFormatString(this.lstSecDecPoint.Text, this.lstSecDspDiv.Text);
         }
 
-        private void lstSecUnits_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (this.m_isLoading || this.m_currentScale == null)
-            {
-                return;
-            }
-
-            this.m_currentScale["SC.SEC.UNITS"].Value = this.lstSecUnits.Text;
-        }
 
         private void lstTerDecPoint_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -596,19 +556,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             }
         }
 
-        private void lstTerUnits_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (this.m_isLoading || this.m_currentScale == null)
-            {
-                return;
-            }
-
-            var listChanged = sender as ListBox;
-            if (listChanged != null)
-            {
-                this.m_currentScale["SC.TER.UNITS"].Value = listChanged.Text;
-            }
-        }
 
         private void minPrintWeight_Leave(object sender, EventArgs e)
         {

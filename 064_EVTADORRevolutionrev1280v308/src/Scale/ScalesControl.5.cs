@@ -19,8 +19,6 @@ using System.Globalization;
 using Infragistics.Win.UltraWinGrid;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.Library.Scale;
-using EVTADOR.Revolution.Library.Reporting;
 using EVTADOR.Revolution.rev1280.v308.Base;
 #endregion Imports
 
@@ -175,15 +173,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
       SetStringDataValue("SC.SIM", ((ComboBox)sender).Text, (Control)sender);
     }
 
-    private void standstillTime_Leave(object sender, EventArgs e)
-    {
-      UpdateControl("SC.SSTIME", sender);
-    }
 
-    private void standstillTime_TextChanged(object sender, EventArgs e)
-    {
-      SetIntDataValue("SC.SSTIME", ((TextBoxBase)sender).Text, (Control)sender);
-    }
 
     private void tareFunctionList_SelectedIndexChanged(object sender, EventArgs e)
     {
@@ -210,10 +200,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
       tertiaryEnabledCommandList.Value = tertiaryEnabledCommandList.ParameterList.GetHumanReadable(terUnitsEnabled.Checked ? "ON" : "OFF");
     }
 
-    private void txtCapacity_Leave(object sender, EventArgs e)
-    {
-      UpdateControl("SC.CAPACITY", sender);
-    }
 
     private void txtCapacity_TextChanged(object sender, EventArgs e)
     {
@@ -308,15 +294,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
       SetIntDataValue("SC.LC.CD", ((TextBoxBase)sender).Text, (Control)sender);
     }
 
-    private void zeroRange_Leave(object sender, EventArgs e)
-    {
-      UpdateControl("SC.ZRANGE", sender);
-    }
 
-    private void zeroRange_TextChanged(object sender, EventArgs e)
-    {
-      SetDoubleDataValue("SC.ZRANGE", ((TextBoxBase)sender).Text, (Control)sender);
-    }
 
     private void zeroTrackBand_Leave(object sender, EventArgs e)
     {

@@ -7,10 +7,9 @@ using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.Library.PrintDistribution;
+using Help = System.Windows.Forms.Help;
 using EVTADOR.Revolution.rev1280.v308.Base;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev1280.v308.Calibration;
 
 namespace EVTADOR.Revolution.rev1280.v308.Scale
 {
@@ -255,7 +254,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             // Layout is suspended so that adding or removing the docked text box and toggling the
             // tabs produce a single layout pass.
             SuspendLayout();
-            if (newView == ChildViewType.ControlView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Returning to the control view disposes the text view, so the next switch to text
                 // rebuilds it with fresh data.
@@ -522,57 +521,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             ShowConfigureScale();
         }
 
-        private void rattleTrapEnabled_CheckedChanged(object sender, System.EventArgs e)
-        {
-            // m_isLoading blocks writes back to the scale while controls are being filled
-            // programmatically. Without it, loading would overwrite stored values with
-            // intermediate control states.
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            // Check boxes map to the parameter's own human-readable text for the ON and OFF
-            // tokens, so the stored Value matches the list's display form.
-            SerialCommandList rattleTrapEnabledParam = (SerialCommandList)m_currentScale["SC.RTENABLED"];
 
-            string rattleTrapSettings = rattleTrapEnabled.Checked
-                                            ? rattleTrapEnabledParam.ParameterList.GetHumanReadable("ON")
-                                            : rattleTrapEnabledParam.ParameterList.GetHumanReadable("OFF");
-
-            rattleTrapEnabledParam.Value = rattleTrapSettings;
-        }
-
-        private void scaleVisible_CheckedChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            SerialCommandList scaleVisibleParam = (SerialCommandList)m_currentScale["SC.VIS.SCALE"];
-
-            // VIS and INV are looked up in the parameter's list rather than written directly, so
-            // the stored value uses the list's display text.
-            string scaleVisibleSetting = scaleVisible.Checked
-                                             ? scaleVisibleParam.ParameterList.GetHumanReadable("VIS")
-                                             : scaleVisibleParam.ParameterList.GetHumanReadable("INV");
-            scaleVisibleParam.Value = scaleVisibleSetting;
-        }
-
-        private void sampleRateList_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.SAMPRATE"].Value = listBox.Text;
-            }
-        }
 
         private void lstPriUnits_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -596,36 +546,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             }
         }
 
-        private void lstPriDspDiv_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.PRI.DSPDIV"].Value = listBox.Text;
-            }
-        }
-
-        private void lstPriDecPoint_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.PRI.DECPT"].Value = listBox.Text;
-                // The decimal point changes how calibration values are shown, so that section is
-                // reloaded.
-                LoadCalibrationControls();
-            }
-        }
 
         private void lstSecUnits_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -641,33 +562,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             }
         }
 
-        private void lstSecDspDiv_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.SEC.DIVISION"].Value = listBox.Text;
-            }
-        }
-
-        private void lstSecDecPoint_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.SEC.DECPT"].Value = listBox.Text;
-            }
-        }
 
         private void lstTerUnits_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -683,124 +578,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             }
         }
 
-        private void lstTerDspDiv_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.TER.DSPDIV"].Value = listBox.Text;
-            }
-        }
 
-        private void lstTerDecPoint_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.TER.DECPT"].Value = listBox.Text;
-            }
-        }
 
-        /// <summary>
-        /// Shared TextChanged helper for numeric tags. It does nothing while controls are being
-        /// filled or when no scale is selected, and clears the error icon only on a successful
-        /// parse.
-        /// </summary>
-        private void SetDoubleDataValue(string tag, string value, Control control)
-        {
-            double val; // not used, but required in TryParse
-
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            // Parsing uses the current culture, so a decimal separator valid on one machine may be
-            // rejected on another. Failure stores "0" and marks the control, but the typed text
-            // stays in the box.
-            if (string.IsNullOrEmpty(value) || !double.TryParse(value, out val))
-            {
-                m_currentScale[tag].Value = "0";
-                ErrorProvider1.SetIconAlignment(control, ErrorIconAlignment.MiddleLeft);
-                ErrorProvider1.SetError(control, @"Invalid value");
-                return;
-            }
-
-            ErrorProvider1.SetError(control, String.Empty);
-            // The raw text is stored as typed, not the parsed double, so formatting such as
-            // leading zeros reaches the scale data unchanged.
-            m_currentScale[tag].Value = value;
-        }
-
-        /// <summary>
-        /// Integer counterpart of SetDoubleDataValue, with an additional 0..65535 range check.
-        /// </summary>
-        private void SetIntDataValue(string tag, string value, Control control)
-        {
-            int val;
-
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            // Empty or non-numeric text stores "0" in the tag rather than leaving the previous
-            // value, so the scale data never holds unparsable text for this tag.
-            if (string.IsNullOrEmpty(value) || !int.TryParse(value, out val))
-            {
-                m_currentScale[tag].Value = "0";
-                ErrorProvider1.SetIconAlignment(control, ErrorIconAlignment.MiddleLeft);
-                ErrorProvider1.SetError(control, "Invalid value");
-                return;
-            }
-
-            // Integer tags are limited to 0..65535. For example, "70000" stores "0" and shows "Max
-            // is 65535", while the text box keeps what the user typed.
-            if (val > 65535)
-            {
-                m_currentScale[tag].Value = "0";
-                ErrorProvider1.SetIconAlignment(control, ErrorIconAlignment.MiddleLeft);
-                ErrorProvider1.SetError(control, "Max is 65535");
-                return;
-            }
-
-            // Negative numbers such as "-5" parse fine, so they are rejected here instead: the tag
-            // gets "0" and the error says "Min is zero".
-            if (val < 0)
-            {
-                m_currentScale[tag].Value = "0";
-                ErrorProvider1.SetIconAlignment(control, ErrorIconAlignment.MiddleLeft);
-                ErrorProvider1.SetError(control, "Min is zero");
-                return;
-            }
-
-            ErrorProvider1.SetError(control, String.Empty);
-            m_currentScale[tag].Value = value;
-        }
-
-        /// <summary>
-        /// Stores text without any validation, so checks for these tags rest with the scale data
-        /// itself.
-        /// </summary>
-        private void SetStringDataValue(string tag, string value, Control control)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            m_currentScale[tag].Value = value;
-        }
 
         private void aliasTextbox_TextChanged(object sender, EventArgs e)
         {
@@ -906,45 +687,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             }
         }
 
-        private void tareFunctionList_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.TARE"].Value = listBox.Text;
-                // The tare setting affects other general controls, so that section is reloaded.
-                LoadGeneralControls();
-            }
-        }
 
-        private void powerUpModeList_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.PZMEAS"].Value = listBox.Text;
-            }
-        }
-
-        private void zeroTrackBand_TextChanged(object sender, System.EventArgs e)
-        {
-            SetDoubleDataValue("SC.ZTBAND", (((TextBoxBase)sender).Text), (Control)sender);
-        }
-
-        private void zeroTrackBand_Leave(object sender, System.EventArgs e)
-        {
-            UpdateControl("SC.ZTBAND", sender);
-        }
 
         private void zeroRange_TextChanged(object sender, System.EventArgs e)
         {
@@ -956,15 +701,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             UpdateControl("SC.ZRANGE", sender);
         }
 
-        private void motionBand_TextChanged(object sender, System.EventArgs e)
-        {
-            SetDoubleDataValue("SC.SMBAND", (((TextBoxBase)sender).Text), (Control)sender);
-        }
 
-        private void motionBand_Leave(object sender, System.EventArgs e)
-        {
-            UpdateControl("SC.SMBAND", sender);
-        }
 
         private void standstillTime_TextChanged(object sender, System.EventArgs e)
         {
@@ -976,15 +713,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             UpdateControl("SC.SSTIME", sender);
         }
 
-        private void minPrintWeight_TextChanged(object sender, System.EventArgs e)
-        {
-            SetDoubleDataValue("SC.MINPRNTWGT", (((TextBoxBase)sender).Text), (Control)sender);
-        }
 
-        private void minPrintWeight_Leave(object sender, System.EventArgs e)
-        {
-            UpdateControl("SC.MINPRNTWGT", sender);
-        }
 
         private void lstOverload_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -1014,15 +743,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             LoadFilteringControls();
         }
 
-        private void txtDampingTime_TextChanged(object sender, System.EventArgs e)
-        {
-            SetDoubleDataValue("SC.DAMPTIME", (((TextBoxBase)sender).Text), (Control)sender);
-        }
 
-        private void txtDampingTime_Leave(object sender, System.EventArgs e)
-        {
-            UpdateControl("SC.DAMPTIME", sender);
-        }
 
         private void abFilterThreshold_TextChanged(object sender, System.EventArgs e)
         {
@@ -1049,68 +770,15 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             UpdateControl("SC.CAPACITY", sender);
         }
 
-        private void weighmentThreshold_TextChanged(object sender, System.EventArgs e)
-        {
-            SetDoubleDataValue("SC.THRESH.MULTI", (((TextBoxBase)sender).Text), (Control)sender);
-        }
 
-        private void weighmentThreshold_Leave(object sender, System.EventArgs e)
-        {
-            UpdateControl("SC.THRESH.MULTI", sender);
-        }
 
-        private void lowRangeDecimalList_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.FIRST.DECPT"].Value = listBox.Text;
-                // The low-range decimal point changes calibration display, so that section is
-                // reloaded.
-                LoadCalibrationControls();
-            }
-        }
-
-        private void lowRangeDisplayDivList_SelectedIndexChanged(object sender, System.EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.FIRST.DIVISION"].Value = listBox.Text;
-            }
-        }
 
         private void lowRangeCapacity_Leave(object sender, EventArgs e)
         {
             UpdateControl("SC.FIRST.CAPACITY", sender);
         }
 
-        private void multiRangeList_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.MULTIRANGE"].Value = listBox.Text;
-                // The multi-range choice decides which range groups apply, so those controls are
-                // reloaded.
-                LoadMrmiControls();
-            }
-        }
 
         private void numberOfWeighings_TextChanged(object sender, EventArgs e)
         {
@@ -1123,52 +791,13 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             UpdateControl("SC.WGHSPERCHUTE", sender);
         }
 
-        private void midRangeDecimalList_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.SECOND.DECPT"].Value = listBox.Text;
-            }
-        }
-
-        private void midRangeDisplayDivList_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.SECOND.DIVISION"].Value = listBox.Text;
-            }
-        }
 
         private void midRangeCapacity_Leave(object sender, EventArgs e)
         {
             UpdateControl("SC.SECOND.CAPACITY", sender);
         }
 
-        private void peakHoldList_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.ZERO.PEAKHOLD"].Value = listBox.Text;
-            }
-        }
         private void accumulator_CheckedChanged(object sender, System.EventArgs e)
         {
             if (m_isLoading || (m_currentScale == null))
@@ -1184,44 +813,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             accumulatorParam.Value = accumulatorSetting;
         }
 
-        private void rocInterval_TextChanged(object sender, EventArgs e)
-        {
-            // The interval is an integer tag and is checked against 0..65535.
-            SetIntDataValue("SC.ROCINTRVL", (((TextBoxBase)sender).Text), (Control)sender);
-        }
 
-        private void rocInterval_Leave(object sender, EventArgs e)
-        {
-            UpdateControl("SC.ROCINTRVL", sender);
-        }
 
-        private void rocUnitsList_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.ROCUNITS"].Value = listBox.Text;
-            }
-        }
-
-        private void lstRocDecimal_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            ListBox listBox = sender as ListBox;
-            if ((listBox != null))
-            {
-                m_currentScale["SC.ROCDECPT"].Value = listBox.Text;
-            }
-        }
 
         private void digitalFilter1_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -1235,7 +829,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             {
                 // The combo does not write a fixed tag. FILTER1.NAME holds the tag of the
                 // parameter this filter stage edits, and that parameter gets the text.
-                m_currentScale[m_currentScale["FILTER1.NAME"].Value].Value = comboBox.Text;
+                m_currentScale[m_currentScale["FILTER1.NAME"].ToString()].Value = comboBox.Text;
             }
         }
 
@@ -1251,7 +845,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             {
                 // Same indirection as stage 1: FILTER2.NAME names the parameter that receives the
                 // selection.
-                m_currentScale[m_currentScale["FILTER2.NAME"].Value].Value = comboBox.Text;
+                m_currentScale[m_currentScale["FILTER2.NAME"].ToString()].Value = comboBox.Text;
             }
         }
 
@@ -1267,7 +861,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             {
                 // Same indirection as stage 1: FILTER3.NAME names the parameter that receives the
                 // selection.
-                m_currentScale[m_currentScale["FILTER3.NAME"].Value].Value = comboBox.Text;
+                m_currentScale[m_currentScale["FILTER3.NAME"].ToString()].Value = comboBox.Text;
             }
 
         }
@@ -1316,67 +910,13 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             UpdateControl("SC.MAXWGHMT", sender);
         }
 
-        private void initialZeroRange_TextChanged(object sender, EventArgs e)
-        {
-            TextBoxBase currentTextBox = sender as TextBoxBase;
 
-            if ((currentTextBox != null))
-            {
-                // Stored as free text with no numeric check, unlike the other zero settings.
-                SetStringDataValue("SC.INITZERO.RANGE", currentTextBox.Text, (Control)sender);
-            }
-        }
 
-        private void initialZeroRange_Leave(object sender, EventArgs e)
-        {
-            UpdateControl("SC.INITZERO.RANGE", sender);
-        }
 
-        private void wZero_TextChanged(object sender, EventArgs e)
-        {
-            TextBoxBase currentTextBox = sender as TextBoxBase;
 
-            if ((currentTextBox != null))
-            {
-                // Stored as text without numeric validation.
-                SetStringDataValue("SC.WZERORNG", currentTextBox.Text, (Control)sender);
-            }
-        }
 
-        private void wZero_Leave(object sender, EventArgs e)
-        {
-            UpdateControl("SC.WZERORNG", sender);
-        }
 
-        private void wSpan_TextChanged(object sender, EventArgs e)
-        {
-            TextBoxBase currentTextBox = sender as TextBoxBase;
 
-            if ((currentTextBox != null))
-            {
-                SetStringDataValue("SC.WSPANRNG", currentTextBox.Text, (Control)sender);
-            }
-        }
-
-        private void wSpan_Leave(object sender, EventArgs e)
-        {
-            UpdateControl("SC.WSPANRNG", sender);
-        }
-
-        private void wVal_TextChanged(object sender, EventArgs e)
-        {
-            TextBoxBase currentTextBox = sender as TextBoxBase;
-
-            if ((currentTextBox != null))
-            {
-                SetStringDataValue("SC.WVALID", currentTextBox.Text, (Control)sender);
-            }
-        }
-
-        private void wVal_Leave(object sender, EventArgs e)
-        {
-            UpdateControl("SC.WVALID", sender);
-        }
 
         private void linWeight1_TextChanged(object sender, EventArgs e)
         {
@@ -1571,19 +1111,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             UpdateControl("SC.LINCOUNT4", sender);
         }
 
-        private void simulatedCell_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            // This handler checks only for a missing scale, so it also writes during loading.
-            if (m_currentScale == null)
-                return;
-
-            ComboBox currentComboBox = sender as ComboBox;
-
-            if (currentComboBox != null)
-            {
-                m_currentScale["SC.SIMCELL"].Value = currentComboBox.Text;
-            }
-        }
 
         private void availableCellsList_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -1757,15 +1284,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                 : fixedKvp.Value.Value;
         }
 
-        private void totalScaleSumInternal_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            SetStringDataValue("SC.TSLABSIC.TSCALE", (((ComboBox)sender).Text), (Control)sender);
-        }
 
-        private void totalScaleMatchSource_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            SetStringDataValue("SC.TSLABSIC.MATCH", (((ComboBox)sender).Text), (Control)sender);
-        }
 
         private void radioButton_MRMI_3Range_CheckedChanged(object sender, EventArgs e)
         {
@@ -1780,53 +1299,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             toolTip1.SetToolTip(this, radioButton_MRMI_2Range.Checked.ToString());
         }
 
-        private void priUnitsEnabled_CheckedChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
 
-            SerialCommandList priUnitsParam = (SerialCommandList)m_currentScale["SC.PRI.UNITS.ENABLE"];
 
-            string priUnitsSettings = priUnitsEnabled.Checked
-                                          ? priUnitsParam.ParameterList.GetHumanReadable("ON")
-                                          : priUnitsParam.ParameterList.GetHumanReadable("OFF");
-
-            priUnitsParam.Value = priUnitsSettings;
-        }
-
-        private void secUnitsEnabled_CheckedChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            SerialCommandList secUnitsParam = (SerialCommandList)m_currentScale["SC.SEC.UNITS.ENABLE"];
-
-            string secUnitsSettings = secUnitsEnabled.Checked
-                                          ? secUnitsParam.ParameterList.GetHumanReadable("ON")
-                                          : secUnitsParam.ParameterList.GetHumanReadable("OFF");
-
-            secUnitsParam.Value = secUnitsSettings;
-        }
-
-        private void terUnitsEnabled_CheckedChanged(object sender, EventArgs e)
-        {
-            if (m_isLoading || (m_currentScale == null))
-            {
-                return;
-            }
-
-            SerialCommandList terUnitsParam = (SerialCommandList)m_currentScale["SC.TER.UNITS.ENABLE"];
-
-            string terUnitsSettings = terUnitsEnabled.Checked
-                                          ? terUnitsParam.ParameterList.GetHumanReadable("ON")
-                                          : terUnitsParam.ParameterList.GetHumanReadable("OFF");
-
-            terUnitsParam.Value = terUnitsSettings;
-        }
 
     }
 }

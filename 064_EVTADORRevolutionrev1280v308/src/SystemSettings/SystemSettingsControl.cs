@@ -75,7 +75,7 @@ namespace EVTADOR.Revolution.rev1280.v308.SystemSettings
 		void IChildView.SetView(ChildViewType newView) {
 			SuspendLayout();
 			
-			if (newView == ChildViewType.Default) {
+			if (newView == ChildViewType.ControllerGraphics) {
 				if (m_rtfTextView != null) {
 					m_rtfTextView.Visible = false;
 					// The text box is removed and disposed, so the next switch away from the

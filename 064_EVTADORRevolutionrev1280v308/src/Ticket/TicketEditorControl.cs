@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using Revolution;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.rev1280.v308.Properties;
@@ -18,7 +17,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 	{
 		#region Private Constants/Properties
 
-		private Revolution.Ticket m_currentTicket;
+		private Ticket m_currentTicket;
 		private bool m_isLoading;
 		private RichTextBox m_rtfTextView;
 		private string m_copyTicketFormat;
@@ -98,7 +97,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 
 			switch(newView)
 			{
-				case ChildViewType.Visual:
+				case ChildViewType.ControllerGraphics:
 					if(m_rtfTextView != null)
 					{
 						m_rtfTextView.Visible = false;
@@ -113,7 +112,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 					}
 					break;
 
-				case ChildViewType.Text:
+				case ChildViewType.ControllerText:
 				default:
 					if(m_rtfTextView == null)
 					{
@@ -197,7 +196,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 			lvwTktType.BeginUpdate();
 
 			lvwTktType.Items.Clear();
-			foreach(Revolution.Ticket tkt in m_tickets)
+			foreach(Ticket tkt in m_tickets)
 			{
 				// Audit tickets are kept out of the list and so cannot be selected, edited or
 				// pasted over here.
@@ -318,7 +317,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 		{
 			if(lvwTktType.SelectedItems.Count == 0)
 				return;
-			m_currentTicket = (Revolution.Ticket)lvwTktType.SelectedItems[0].Tag;
+			m_currentTicket = (Ticket)lvwTktType.SelectedItems[0].Tag;
 			LoadData();
 		}
 
@@ -348,8 +347,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 		{
 			// Header number 1 gets the Header1 format; any other number gets Header2.
 			e.sHeaderFmt = (e.iHeaderNbr == 1) ?
-				m_tickets.GetTicket(Revolution.Ticket.GetNameForType(TicketType.Header1)).Format :
-				m_tickets.GetTicket(Revolution.Ticket.GetNameForType(TicketType.Header2)).Format;
+				m_tickets.GetTicket(Ticket.GetNameForType(TicketType.Header1)).Format :
+				m_tickets.GetTicket(Ticket.GetNameForType(TicketType.Header2)).Format;
 		}
 
 		private void CopyTicketButton_Click(object sender, EventArgs e)
@@ -366,10 +365,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 		{
 			if(lvwTktType.SelectedItems.Count == 0)
 				return;
-			PasteTicket((Revolution.Ticket)lvwTktType.SelectedItems[0].Tag);
+			PasteTicket((Ticket)lvwTktType.SelectedItems[0].Tag);
 		}
 
-		private void PasteTicket(Revolution.Ticket ticket)
+		private void PasteTicket(Ticket ticket)
 		{
 			// The target is looked up by name in the collection, so the paste changes the stored
 			// ticket and not only the list item's reference.

@@ -10,9 +10,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 	public class TicketEnumerator : IEnumerator
 	{
 		private int Cursor;
-		private readonly Revolution.Ticket[] m_array;
+		private readonly Ticket[] m_array;
 
-		public TicketEnumerator(Revolution.Ticket[] ticketArray)
+		public TicketEnumerator(Ticket[] ticketArray)
 		{
 			this.m_array = ticketArray;
 			this.Cursor = -1;

@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using System.Xml;
 
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev1280.v307.Base;
-using EVTADOR.Revolution.rev1280.v307.Properties;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 
-namespace EVTADOR.Revolution.rev1280.v307.Database
+namespace EVTADOR.Revolution.rev1280.v308.Database
 {
     /// <summary>
     /// Holds the onboard database tables for one memory card, keyed from 1 upward by table index.

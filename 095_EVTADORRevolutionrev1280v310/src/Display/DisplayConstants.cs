@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace EVTADOR.Revolution.rev1280.v310.Display
+namespace EVTADOR.Revolution.rev1280.v308.Display
 {
     /// <summary>
     /// Static color values for widgets.

@@ -1,7 +1,7 @@
 using System.Drawing;
-using EVTADOR.Revolution.rev1280.v310.Display.Widgets;
+using EVTADOR.Revolution.rev1280.v308.Display.Widgets;
 
-namespace EVTADOR.Revolution.rev1280.v310.Display
+namespace EVTADOR.Revolution.rev1280.v308.Display
 {
     /// <summary>
     /// Singleton that supplies screen dimensions for the selected display size. Every property
@@ -59,7 +59,7 @@ namespace EVTADOR.Revolution.rev1280.v310.Display
         #region Constructors
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="T:EVTADOR.Revolution.rev1280.v310.Display.DisplayRepository"/> class.
+        /// Initializes a new instance of the <see cref="T:EVTADOR.Revolution.rev1280.v308.Display.DisplayRepository"/> class.
         /// </summary>
         protected DisplayRepository()
         {

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v310.Display
+namespace EVTADOR.Revolution.rev1280.v308.Display
 {
     partial class ImportWidgetForm
     {

@@ -4,9 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using EVTADOR.Revolution.rev1280.v310.Display.Widgets;
+using EVTADOR.Revolution.rev1280.v308.Display.Widgets;
 
-namespace EVTADOR.Revolution.rev1280.v310.Display
+namespace EVTADOR.Revolution.rev1280.v308.Display
 {
     public partial class ImportWidgetForm : Form
     {

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Drawing;
-using EVTADOR.Revolution.rev1280.v310.Display.Widgets;
+using EVTADOR.Revolution.rev1280.v308.Display.Widgets;
 
-namespace EVTADOR.Revolution.rev1280.v310.Display
+namespace EVTADOR.Revolution.rev1280.v308.Display
 {
     /// <summary>
     /// Finds alignment between the selected widget and the other widgets on the same screen. It

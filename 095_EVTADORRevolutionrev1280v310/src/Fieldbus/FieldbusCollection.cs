@@ -2,13 +2,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
-using EVTADOR.Revolution.rev1280.v310.Base;
-using EVTADOR.Revolution.rev1280.v310.Hardware;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Hardware;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev1280.v310.Properties;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 using System;
 
-namespace EVTADOR.Revolution.rev1280.v310.Fieldbus
+namespace EVTADOR.Revolution.rev1280.v308.Fieldbus
 {
     /// <summary>
     /// Creates a collection of fieldbus cards.

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v310.General
+namespace EVTADOR.Revolution.rev1280.v308.General
 {
 #region Namespace Imports
 
@@ -10,9 +10,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 
-using EVTADOR.Revolution.rev1280.v310.Base;
-using EVTADOR.Revolution.rev1280.v310.Fieldbus;
-using EVTADOR.Revolution.rev1280.v310.Hardware;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Fieldbus;
+using EVTADOR.Revolution.rev1280.v308.Hardware;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 

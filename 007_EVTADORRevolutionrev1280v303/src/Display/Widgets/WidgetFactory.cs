@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
 {
     public static class WidgetFactory
     {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev1280.v305.Communications.JunctionBox
+namespace EVTADOR.Revolution.rev1280.v308.Communications.JunctionBox
 {
 	/// <summary>
 	/// The Custom 'Navigation Group' class for the Junction Box's nav panel.

@@ -10,18 +10,17 @@ using AxRVTICKETLib;
 using Infragistics.Win.UltraWinTabControl;
 using Plasmoid.Extensions;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev1280.v305.Base;
-using EVTADOR.Revolution.rev1280.v305.Display.Widgets;
-using EVTADOR.Revolution.rev1280.v305.General;
-using EVTADOR.Revolution.rev1280.v305.Printing;
-using EVTADOR.Revolution.rev1280.v305.Properties;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Display.Widgets;
+using EVTADOR.Revolution.rev1280.v308.General;
+using EVTADOR.Revolution.rev1280.v308.Properties;
 using EVTADOR.Revolution.Interfaces;
 using Font = System.Drawing.Font;
 using ContentAlignment = System.Drawing.ContentAlignment;
 using System.Windows.Forms.VisualStyles;
 using System.Text;
 
-namespace EVTADOR.Revolution.rev1280.v305.Display.TwelveInch
+namespace EVTADOR.Revolution.rev1280.v308.Display.TwelveInch
 {
     /// <summary>
     /// Screen and softkey editor for the 12-inch display. The code here treats widget Top/Bottom as
@@ -233,7 +232,7 @@ namespace EVTADOR.Revolution.rev1280.v305.Display.TwelveInch
             // Layout is suspended while panel2's children are hidden or shown, so the swap lays
             // out once.
             SuspendLayout();
-            if (newView == ChildViewType.Control)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 ShowControlView();
             }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Text;
 using EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters;
-using EVTADOR.Revolution.rev1280.v308.Plasmoid.Extensions;
+using Plasmoid.Extensions;
 using EVTADOR.Revolution.rev1280.v308.Properties;
 using EVTADOR.Revolution.Interfaces;
 

@@ -7,16 +7,16 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
 	/// </summary>
 	public enum WidgetType
 	{
-		ScaleWidget = 0,
-		BitmapWidget = 1,
-		BargraphWidget = 2,
-		LabelWidget = 3,
-		NumericWidget = 4,
-		SymbolWidget = 5,
-		ImageWidget = 6,
-		ChartWidget = 7,
-		LineWidget = 8,
+		ScaleWidget = 1,
+		BitmapWidget = 2,
+		BargraphWidget = 3,
+		LabelWidget = 4,
+		NumericWidget = 5,
+		SymbolWidget = 6,
+		ImageWidget = 7,
+		ChartWidget = 8,
+		LineWidget = 10,
 		SoftkeyWidget = 9,
-		MonospaceLabelWidget = 10
+		MonospaceLabelWidget = 11
 	}
 }

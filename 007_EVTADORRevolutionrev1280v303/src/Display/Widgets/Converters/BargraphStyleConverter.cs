@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets.Converters
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters
 {
     /// <summary>
     /// Bargraph styles offered in the property editor; only style 1 exists.

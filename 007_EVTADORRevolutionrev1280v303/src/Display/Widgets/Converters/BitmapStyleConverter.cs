@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets.Converters
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters
 {
     /// <summary>
     /// Maps the bitmap Style values 1 to 3 to their names, in the same order.

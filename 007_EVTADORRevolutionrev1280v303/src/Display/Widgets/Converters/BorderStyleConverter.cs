@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets.Converters
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters
 {
     /// <summary>
     /// The constants match the values in MachineReadables. Both arrays must stay the same length

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets.Converters
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters
 {
     /// <summary>
     /// LINE and BAR match the values 1 and 2, paired by position with the names.

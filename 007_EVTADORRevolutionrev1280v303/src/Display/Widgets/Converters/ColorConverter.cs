@@ -2,7 +2,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System;
 
-namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets.Converters
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters
 {
 
     /// <summary>

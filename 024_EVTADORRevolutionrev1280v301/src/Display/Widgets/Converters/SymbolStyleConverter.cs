@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace EVTADOR.Revolution.rev1280.v301.Display.Widgets.Converters
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters
 {
     /// <summary>
     /// SymbolStyleConverter

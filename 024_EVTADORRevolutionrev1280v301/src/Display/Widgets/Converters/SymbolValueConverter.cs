@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev1280.v301.Display.Widgets.Converters
+namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets.Converters
 {
     /// <summary>
     /// SymbolValueConverter

@@ -1,0 +1,87 @@
+using System;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using EVTADOR.Revolution.Interfaces;
+using EVTADOR.Revolution.Library;
+
+namespace EVTADOR.Revolution.rev1280.v308
+{
+    /// <summary>
+    /// The "Audit Trail Info" screen: reads the connected indicator's audit trail (DUMPAUDIT) and
+    /// shows it. Nothing of it is part of the setup.
+    /// </summary>
+    public class AuditControl : UserControl
+    {
+        private readonly IParentComm m_parentComm;
+        private readonly AppSettings m_settings;
+        private readonly TileLabel lblTitle = new TileLabel();
+        private readonly Button btnGetAudit = new Button();
+        private readonly RichTextBox rtfAudit = new RichTextBox();
+
+        public AuditControl(IParentComm parentComm, IParentToolbar parentToolbar)
+        {
+            m_parentComm = parentComm;
+
+            SuspendLayout();
+            lblTitle.Text = " Audit Trail Information";
+            lblTitle.Dock = DockStyle.Top;
+            lblTitle.Height = 32;
+            lblTitle.Font = new Font("Tahoma", 14.25F, FontStyle.Bold);
+            lblTitle.ForeColor = Color.White;
+            btnGetAudit.Text = "Get Audit Trail";
+            btnGetAudit.Dock = DockStyle.Top;
+            btnGetAudit.Height = 28;
+            btnGetAudit.Click += (s, e) => GetAuditTrail();
+            rtfAudit.Dock = DockStyle.Fill;
+            rtfAudit.ReadOnly = true;
+            rtfAudit.BackColor = SystemColors.Window;
+            Controls.Add(rtfAudit);
+            Controls.Add(btnGetAudit);
+            Controls.Add(lblTitle);
+            Size = new Size(744, 468);
+            ResumeLayout(false);
+
+            m_settings = AppSettings.Create();
+            m_settings.SettingsChanged += SettingsChanged;
+            SettingsChanged(null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Without a connection the text says so.
+        /// </summary>
+        public void GetAuditTrail()
+        {
+            IIndicatorComm comm = m_parentComm?.GetCommReference();
+            if (comm == null || !comm.IsConnected)
+            {
+                rtfAudit.Text = "Connect to the indicator to read its audit trail.";
+                return;
+            }
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                rtfAudit.Text = comm.GetData("DUMPAUDIT", 0, 500, true, true, Encoding.UTF8).Replace("\r\n", "\n").Replace('\r', '\n');
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+        }
+
+        private void SettingsChanged(object sender, EventArgs e)
+        {
+            lblTitle.TileImage = m_settings.TileBackgrounds;
+            lblTitle.TileImageIndex = m_settings.TileImageIndex;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_settings.SettingsChanged -= SettingsChanged;
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EVTADOR.Revolution.Interfaces;
+using EVTADOR.Revolution.Library;
+using EVTADOR.Revolution.rev1280.v308.Base;
+using IndicatorStandIn;
+using Xunit;
+
+namespace rev1280.Tests
+{
+    /// <summary>
+    /// The rules the module's settings and sections hold (Base: IndicatorChildBase,
+    /// SerialCommandBase and its kinds), on the document Revolution loads from the template.
+    /// </summary>
+    [Collection("Revolution")]
+    public class RuleTests : IDisposable
+    {
+        private readonly Revolution m_revolution = new Revolution();
+        // The document made from the template on first use.
+        private object m_document;
+
+        // No member signature names a module type: xunit reads them before the resolver is hooked,
+        // and a failed load would stick. Each test takes the document into a local.
+        private T Document<T>() where T : class => (T)(m_document ?? (m_document = m_revolution.NewDocument()));
+
+        public void Dispose() => m_revolution.Dispose();
+
+        /// <summary>
+        /// A number takes only values within the template's Min..Max, a list only its entries
+        /// (shown or indicator form), a text at most Max characters; a refused value throws and
+        /// the old one stays.
+        /// </summary>
+        [Fact]
+        public void ASettingTakesOnlyValuesInItsRangeOrList()
+        {
+            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            SerialCommandBase port = m_module.SysSettings["EMAIL.SERVER_PORT"];
+            Assert.Equal(1, ((SerialCommandInt)port).MinValue);
+            Assert.Equal(65535, ((SerialCommandInt)port).MaxValue);
+            Assert.Throws<ArgumentOutOfRangeException>(() => port.Value = "70000");
+            Assert.Throws<ArgumentOutOfRangeException>(() => port.Value = 0);
+            Assert.Throws<FormatException>(() => port.Value = "twenty");
+            port.Value = "587";
+            Assert.Equal("587", port.MachineValue);
+
+            var bits = (SerialCommandList)m_module.CommPorts.GetCommPort("#1")["EDP.BITS"];
+            Assert.Equal(new[] { "8 None", "7 Even", "7 Odd" }, bits.ParameterList.HumanReadableArray);
+            bits.Value = "7 Even";
+            Assert.Equal("7EVEN", bits.MachineValue);
+            bits.Value = "8NONE";
+            Assert.Equal("8 None", bits.ToString());
+            Assert.Throws<ArgumentException>(() => bits.Value = "9 Mark");
+            Assert.Equal("8NONE", bits.MachineValue);
+
+            SerialCommandBase alias = m_module.Scales.GetScaleData("#1")["SC.ALIAS"];
+            Assert.Throws<ArgumentOutOfRangeException>(() => alias.Value = "ABCDEFGHI");
+            Assert.Equal("Scale1", alias.ToString());
+        }
+
+        /// <summary>A section's own check refuses a value before it is stored.</summary>
+        [Fact]
+        public void ASectionsCheckRefusesAValue()
+        {
+            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            SerialCommandBase toAddress = m_module.SysSettings["EMAIL.DEFAULT_TOADDRESS"];
+            Assert.Throws<ArgumentException>(() => toAddress.Value = "not an address");
+            toAddress.Value = "scale@example.com";
+            Assert.Equal("scale@example.com", toAddress.ToString());
+
+            Assert.Throws<ArgumentException>(() => m_module.GeneralFeatures["CFGPWD"].Value = "999999");
+            Assert.Equal("", m_module.GeneralFeatures["CFGPWD"].ToString());
+
+            Assert.Throws<ArgumentException>(() => m_module.Scales.GetScaleData("#1")["SC.ALIAS"].Value = "1abc");
+        }
+
+        /// <summary>
+        /// A change marks its setting, section and document changed; setting the same value does
+        /// not; saving and loading make the values the clean state; Reload Defaults is a change.
+        /// Numbered sections made from the first one's copy keep their own values.
+        /// </summary>
+        [Fact]
+        public void ChangesAreTrackedUntilSavedOrLoaded()
+        {
+            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            SerialCommandBase baud1 = m_module.CommPorts.GetCommPort("#1")["EDP.BAUD"];
+            SerialCommandBase baud2 = m_module.CommPorts.GetCommPort("#2")["EDP.BAUD"];
+            baud1.Value = baud1.Value;
+            Assert.False(m_module.IsDirty);
+
+            baud1.Value = "19200";
+            Assert.True(baud1.IsDirty);
+            Assert.True(m_module.CommPorts.IsDirty);
+            Assert.True(m_module.IsDirty);
+            Assert.Equal("9600", baud2.MachineValue);
+            Assert.False(baud2.IsDirty);
+
+            string saved = m_module.CommPorts.Save();
+            Assert.False(m_module.CommPorts.IsDirty);
+            Assert.Contains("EDP.BAUD#1=19200\r\n", saved);
+            Assert.Contains("EDP.BAUD#2=9600\r\n", saved);
+
+            m_module.SysSettings["BKLGHT"].Value = "9";
+            m_module.SysSettings.Load(new Dictionary<string, string> { { "BKLGHT", "3" } });
+            Assert.False(m_module.SysSettings.IsDirty);
+            Assert.Equal("3", m_module.SysSettings["BKLGHT"].MachineValue);
+
+            ((IReloadDefaults)m_module.SysSettings).ReloadDefaults();
+            Assert.Equal("5", m_module.SysSettings["BKLGHT"].MachineValue);
+            Assert.True(m_module.SysSettings.IsDirty);
+        }
+
+        /// <summary>
+        /// A dump loads line by line ("\r\n" or "\r"), each line split at its first '=';
+        /// "SETPOINT=n" numbers the setpoint lines after it until HARDWARE; the first of two equal
+        /// names wins; a setting the dump does not name keeps its value.
+        /// </summary>
+        [Fact]
+        public void ADumpLoadsByNameWithSetpointNumbering()
+        {
+            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            m_module.Scales.GetScaleData("#2")["SC.ALIAS"].Value = "Bin";
+            ((IIndicator)m_module).Convert("EMAIL.DEFAULT_SUBJECT=a=b\r\nSC.ALIAS#1=Hopper\rSC.ALIAS#1=Other\r\n" +
+                                           "SETPOINT=3\r\nSP.KIND=GROSS\r\nSP.VALUE=250\r\nHARDWARE=0,0,0,0,0,0\r\nUID=12\r\n");
+
+            Assert.Equal("a=b", m_module.SysSettings["EMAIL.DEFAULT_SUBJECT"].ToString());
+            Assert.Equal("Hopper", m_module.Scales.GetScaleData("#1")["SC.ALIAS"].ToString());
+            Assert.Equal("Bin", m_module.Scales.GetScaleData("#2")["SC.ALIAS"].ToString());
+            Assert.Equal("GROSS", m_module.Setpoints.GetSetpoint(3)["SP.KIND"].MachineValue);
+            Assert.Equal("250", m_module.Setpoints.GetSetpoint(3)["SP.VALUE"].MachineValue);
+            Assert.Equal("OFF", m_module.Setpoints.GetSetpoint(1)["SP.KIND"].MachineValue);
+            Assert.Equal("12", m_module.GeneralFeatures["UID"].MachineValue);
+        }
+
+        /// <summary>
+        /// A section is sent as one "NAME=VALUE" command per setting, each ended by CR; when the
+        /// indicator refuses a line the download goes on or stops as the error handler answers.
+        /// </summary>
+        [Fact]
+        public void ASectionIsSentAsOneCommandPerSettingAndARefusalStopsItWhenTheHandlerSaysSo()
+        {
+            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            using (var device = new StandInDevice { Version = "3.08.00" })
+            {
+                Revolution.UseTcp(device);
+                m_revolution.Click("mnuCommConnect_Click");
+                IIndicatorComm comm = m_revolution.Comm;
+                m_module.SysSettings["EMAIL.SERVER_PORT"].Value = "2525";
+                int before = device.Commands.Length;
+
+                Assert.True(m_module.SysSettings.SendToIndicator(comm, failed => true));
+                string[] sent = device.Commands.Skip(before).ToArray();
+                Assert.Equal(12, sent.Length);
+                Assert.Contains("EMAIL.SERVER_PORT=2525", sent);
+                Assert.Contains("BKLGHT=5", sent);
+
+                device.Refuse = true;
+                var failures = new List<string>();
+                Assert.False(m_module.SysSettings.SendToIndicator(comm, failed => { failures.Add(failed); return true; }));
+                Assert.Single(failures);
+                failures.Clear();
+                Assert.True(m_module.SysSettings.SendToIndicator(comm, failed => { failures.Add(failed); return false; }));
+                Assert.Equal(12, failures.Count);
+            }
+        }
+    }
+}
