@@ -158,6 +158,24 @@ namespace rev1280.Tests
             Assert.True(m_revolution.Module.IsDirty);
         }
 
+        /// <summary>The display editor places a label widget; the setup saves it, and Open brings back a label at the same place.</summary>
+        [Fact]
+        public void TheDisplayEditorsWidgetIsSavedAndOpenedAgain()
+        {
+            var module = m_revolution.NewDocument();
+            Control screen = m_revolution.Open("7 Inch Display Editor");
+            Revolution.Call(screen, "InsertNewWidget", EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, new System.Drawing.Point(120, 142));
+            var placed = module.Widgets.Cast<EVTADOR.Revolution.rev1280.v308.Display.WidgetData>().Single().Widget;
+            string path = m_revolution.SaveAs(Path.Combine(m_folder, "display.rev"));
+
+            m_revolution.Click("mnuFileClose_Click");
+            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, path));
+            m_revolution.Click("mnuFileOpen_Click");
+            var opened = m_revolution.Module.Widgets.Cast<EVTADOR.Revolution.rev1280.v308.Display.WidgetData>().Single().Widget;
+            Assert.Equal(EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, opened.Type);
+            Assert.Equal(new[] { placed.Left, placed.Top }, new[] { opened.Left, opened.Top });
+        }
+
         /// <summary>
         /// Connect verifies the indicator (VERSION against the template's pattern) and reads its
         /// firmware; the configuration-mode check (KNIX) lets a section through when the indicator
