@@ -39,6 +39,15 @@ namespace rev1280.Tests
             return device;
         }
 
+        /// <summary>A click on the toolbar button with this tool tip, as MainForm's toolbar reports it.</summary>
+        private void PressToolbarButton(string toolTip)
+        {
+            ToolBar toolbar = Revolution.Field<ToolBar>(m_revolution.Form, "tbToolbar");
+            ToolBarButton button = toolbar.Buttons.Cast<ToolBarButton>().Single(b => b.ToolTipText == toolTip);
+            Revolution.Call(m_revolution.Form, "tbToolbar_ButtonClick", toolbar, new ToolBarButtonClickEventArgs(button));
+            Application.DoEvents();
+        }
+
         /// <summary>
         /// File, New: the model picker reads each template's header in the program folder (the
         /// same way SelectIndicatorForm.LoadIndicators does; under the test runner its own start
@@ -490,6 +499,148 @@ namespace rev1280.Tests
             file.MenuItems.Cast<MenuItem>().First(m => m.Text == "Import 920i File").PerformClick();
             Assert.Equal("42", module.GeneralFeatures["CONSNUM"].MachineValue);
             Assert.Equal("7", module.GeneralFeatures["UID"].MachineValue);
+        }
+
+        /// <summary>Firmware Versions, Refresh: the screen shows what the indicator answers to DUMPVERSIONS.</summary>
+        [Fact]
+        public void TheFirmwareVersionsRefreshButtonReadsTheIndicatorsVersions()
+        {
+            using (var device = new StandInDevice())
+            {
+                m_revolution.NewDocument();
+                Control screen = m_revolution.Open("Firmware Versions");
+                RichTextBox output = Revolution.Field<RichTextBox>(screen, "versionOutput");
+                Assert.DoesNotContain("Core 3.08.00", output.Text);
+                Connect(device);
+                device.Seed(new[] { "DUMPVERSIONS=Core 3.08.00" });
+
+                PressToolbarButton("Refresh Firmware Version Info");
+                for (int i = 0; i < 100 && !output.Text.Contains("Core 3.08.00"); i++)
+                    Revolution.Pump(50);
+
+                Assert.Contains("DUMPVERSIONS", device.Commands);
+                Assert.Contains("Core 3.08.00", output.Text);
+            }
+        }
+
+        /// <summary>Table Editor: Add Table adds a table, Edit Table's dialog names it and gives it fields, Delete Table removes it.</summary>
+        [Fact]
+        public void TheTableEditorsButtonsAddEditAndDeleteATable()
+        {
+            var module = m_revolution.NewDocument();
+            var database = module.Database.Single();
+            Control screen = m_revolution.Open("Table Editor");
+            DataGridView tables = Revolution.Field<DataGridView>(screen, "m_tableList");
+
+            PressToolbarButton("Add Table");
+            var table = database.Cast<EVTADOR.Revolution.rev1280.v308.Database.Table>().Single();
+            Assert.Equal(1, tables.Rows.Count);
+
+            tables.CurrentCell = tables.Rows[0].Cells[0];
+            Revolution.WhenShown("DatabaseConfigForm", form =>
+            {
+                Revolution.Field<TextBox>(form, "tableName").Text = "Trucks";
+                Revolution.Field<NumericUpDown>(form, "maxRecords").Value = 50;
+                Revolution.Field<DataGridView>(form, "fields").Rows.Add("PLATE", "Fixed Length String", "12");
+                Revolution.Press(form, "OK");
+            });
+            PressToolbarButton("Edit Table");
+            Assert.Equal("Trucks", table.TableName);
+            Assert.Equal("50,1,PLATE,6,12", table.SchemaString);
+            Assert.Equal("Trucks", tables.Rows[0].Cells[1].Value);
+
+            tables.CurrentCell = tables.Rows[0].Cells[0];
+            PressToolbarButton("Delete Table");
+            Assert.Empty(database.Cast<object>());
+            Assert.Equal(0, tables.Rows.Count);
+        }
+
+        /// <summary>The Data Editor's table: one with a key and a name field, chosen in the screen's tree.</summary>
+        private System.Data.DataTable OpenDataEditorTable(out Control screen)
+        {
+            var database = m_revolution.Module.Database.Single();
+            database.AddTable();
+            var table = database.Cast<EVTADOR.Revolution.rev1280.v308.Database.Table>().Single();
+            table.MaxRecords = 3;
+            table.Schema.Add(new EVTADOR.Revolution.rev1280.v308.Database.DatabaseField("ID", EVTADOR.Revolution.rev1280.v308.Database.DatabaseType.DBType.LongInt));
+            table.Schema.Add(new EVTADOR.Revolution.rev1280.v308.Database.DatabaseField("NAME", EVTADOR.Revolution.rev1280.v308.Database.DatabaseType.DBType.FixedString));
+            screen = m_revolution.Open("Data Editor");
+            TreeView tree = Revolution.Field<TreeView>(screen, "memoryList");
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
+            Revolution.Call(screen, "memoryList_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            return table.DataTable;
+        }
+
+        /// <summary>
+        /// Data Editor, Download sends each filled record of the table to the indicator, Upload
+        /// fills the table with the indicator's records, Clear All clears the indicator's table and
+        /// the editor's.
+        /// </summary>
+        [Fact]
+        public void TheDataEditorsDownloadUploadAndClearAllButtonsTalkToTheIndicator()
+        {
+            using (var device = new StandInDevice())
+            {
+                m_revolution.NewDocument();
+                Control screen;
+                System.Data.DataTable records = OpenDataEditorTable(out screen);
+                records.Rows[0].ItemArray = new object[] { 1, "Apple" };
+                records.Rows[1].ItemArray = new object[] { 2, "Pear" };
+                Connect(device);
+
+                PressToolbarButton("Download");
+                Assert.Equal(new[] { "DB.ADD#1=1,Apple", "DB.ADD#1=2,Pear" }, device.Commands.Where(c => c.StartsWith("DB.ADD")).ToArray());
+
+                device.Seed(new[] { "DB.DATA#1=7,Plum" });
+                PressToolbarButton("Upload");
+                var grid = Revolution.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
+                var uploaded = (System.Data.DataTable)grid.DataSource;
+                Assert.Equal(new object[] { 7, "Plum" }, uploaded.Rows.Cast<System.Data.DataRow>().Single().ItemArray);
+
+                device.ModeCommands.Add("DB.CLEAR#*");
+                PressToolbarButton("Clear All");
+                Assert.Contains("DB.CLEAR#1", device.Commands);
+                Assert.True(((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().All(r => r.IsNull(0)), string.Join(" | ", m_revolution.Messages));
+            }
+        }
+
+        /// <summary>Data Editor: Export writes the table's records to a file, Clear Table empties the editor's table, Import reads the file back.</summary>
+        [Fact]
+        public void TheDataEditorsExportClearTableAndImportButtons()
+        {
+            m_revolution.NewDocument();
+            Control screen;
+            System.Data.DataTable records = OpenDataEditorTable(out screen);
+            records.Rows[0].ItemArray = new object[] { 1, "Apple" };
+            string file = Path.Combine(m_folder, "fruit.txt");
+
+            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, file));
+            PressToolbarButton("Export");
+            Assert.Equal(new[] { "ID,NAME", "1,Apple" }, File.ReadAllLines(file));
+
+            var grid = Revolution.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
+            PressToolbarButton("Clear Table");
+            Assert.True(((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().All(r => r.IsNull(0)));
+
+            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, file));
+            Revolution.WhenShown("ImportWizard", wizard => Revolution.Press(wizard, "Import"));
+            PressToolbarButton("Import");
+            Assert.Equal(new object[] { 1, "Apple" }, ((System.Data.DataTable)grid.DataSource).Rows[0].ItemArray);
+        }
+
+        /// <summary>7 Inch Display Editor: Delete Widget removes the selected widget from the screen and the setup.</summary>
+        [Fact]
+        public void TheDisplayEditorsDeleteWidgetButtonRemovesTheSelectedWidget()
+        {
+            var module = m_revolution.NewDocument();
+            Control screen = m_revolution.Open("7 Inch Display Editor");
+            Revolution.Call(screen, "InsertNewWidget", EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, new System.Drawing.Point(120, 142));
+            Assert.Single(module.Widgets);
+
+            PressToolbarButton("Delete Widget");
+
+            Assert.Empty(module.Widgets);
+            Assert.Equal(0, Revolution.Field<ComboBox>(screen, "addedWidgetList").Items.Count);
         }
     }
 }

@@ -237,6 +237,11 @@ namespace rev1280.Tests
         /// <summary>Answers a Mono file dialog: types the file name and presses its Open/Save button.</summary>
         public static void AnswerFileDialog(Form dialog, string path)
         {
+            // A dialog given no start folder opens in the one last used (~/.mono/mwf_config, which
+            // every run here shares and tests leave pointing at deleted folders), else in ~/Desktop,
+            // which does not exist here, and refuses every name while the folder shown is missing;
+            // so the file's folder is picked first, as a user picks it in the dialog.
+            Call(Find<Control>(dialog, c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(path));
             ComboBox name = Find<ComboBox>(dialog, c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
             Button accept = Find<Button>(dialog, b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save");
             // The process's first Mono file dialog may still be filling its folder view and ignore
