@@ -18,24 +18,36 @@ namespace EVTADOR.Revolution.rev1280.v308.Database
     // DB.DATA#n with them, and takes each record as DB.ADD#n=field,field,...
 
     /// <summary>
-    /// Reads the chosen table's records from the indicator into the editor's grid.
+    /// The progress window of a table's upload or download: the grid, the table, the connection
+    /// and a status line.
     /// </summary>
-    public class UploadData : Form
+    public abstract class TableTransferForm : Form
     {
-        private readonly UltraGrid m_grid;
-        private readonly Table m_table;
-        private readonly IIndicatorComm m_comm;
-        private readonly Label lblStatus = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
+        protected readonly UltraGrid m_grid;
+        protected readonly Table m_table;
+        protected readonly IIndicatorComm m_comm;
+        protected readonly Label lblStatus = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
 
-        public UploadData(UltraGrid grid, Table table, IIndicatorComm comm)
+        protected TableTransferForm(string title, UltraGrid grid, Table table, IIndicatorComm comm)
         {
             m_grid = grid;
             m_table = table;
             m_comm = comm;
-            Text = "Upload " + table.TableName;
+            Text = title + " " + table.TableName;
             ClientSize = new Size(320, 80);
             StartPosition = FormStartPosition.CenterParent;
             Controls.Add(lblStatus);
+        }
+    }
+
+    /// <summary>
+    /// Reads the chosen table's records from the indicator into the editor's grid.
+    /// </summary>
+    public class UploadData : TableTransferForm
+    {
+        public UploadData(UltraGrid grid, Table table, IIndicatorComm comm)
+            : base("Upload", grid, table, comm)
+        {
         }
 
         /// <summary>
@@ -71,22 +83,11 @@ namespace EVTADOR.Revolution.rev1280.v308.Database
     /// <summary>
     /// Sends the grid's filled records to the indicator, one DB.ADD#n command each.
     /// </summary>
-    public class DownloadData : Form
+    public class DownloadData : TableTransferForm
     {
-        private readonly UltraGrid m_grid;
-        private readonly Table m_table;
-        private readonly IIndicatorComm m_comm;
-        private readonly Label lblStatus = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
-
         public DownloadData(UltraGrid grid, Table table, IIndicatorComm comm)
+            : base("Download", grid, table, comm)
         {
-            m_grid = grid;
-            m_table = table;
-            m_comm = comm;
-            Text = "Download " + table.TableName;
-            ClientSize = new Size(320, 80);
-            StartPosition = FormStartPosition.CenterParent;
-            Controls.Add(lblStatus);
         }
 
         /// <summary>
