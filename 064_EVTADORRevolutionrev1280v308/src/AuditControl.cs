@@ -11,24 +11,18 @@ namespace EVTADOR.Revolution.rev1280.v308
     /// The "Audit Trail Info" screen: reads the connected indicator's audit trail (DUMPAUDIT) and
     /// shows it. Nothing of it is part of the setup.
     /// </summary>
-    public class AuditControl : UserControl
+    public class AuditControl : TitledControl
     {
         private readonly IParentComm m_parentComm;
-        private readonly AppSettings m_settings;
-        private readonly TileLabel lblTitle = new TileLabel();
         private readonly Button btnGetAudit = new Button();
         private readonly RichTextBox rtfAudit = new RichTextBox();
 
         public AuditControl(IParentComm parentComm, IParentToolbar parentToolbar)
+            : base("Audit Trail Information")
         {
             m_parentComm = parentComm;
 
             SuspendLayout();
-            lblTitle.Text = " Audit Trail Information";
-            lblTitle.Dock = DockStyle.Top;
-            lblTitle.Height = 32;
-            lblTitle.Font = new Font("Tahoma", 14.25F, FontStyle.Bold);
-            lblTitle.ForeColor = Color.White;
             btnGetAudit.Text = "Get Audit Trail";
             btnGetAudit.Dock = DockStyle.Top;
             btnGetAudit.Height = 28;
@@ -41,10 +35,6 @@ namespace EVTADOR.Revolution.rev1280.v308
             Controls.Add(lblTitle);
             Size = new Size(744, 468);
             ResumeLayout(false);
-
-            m_settings = AppSettings.Create();
-            m_settings.SettingsChanged += SettingsChanged;
-            SettingsChanged(null, EventArgs.Empty);
         }
 
         /// <summary>
@@ -67,21 +57,6 @@ namespace EVTADOR.Revolution.rev1280.v308
             {
                 Cursor = Cursors.Default;
             }
-        }
-
-        private void SettingsChanged(object sender, EventArgs e)
-        {
-            lblTitle.TileImage = m_settings.TileBackgrounds;
-            lblTitle.TileImageIndex = m_settings.TileImageIndex;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                m_settings.SettingsChanged -= SettingsChanged;
-            }
-            base.Dispose(disposing);
         }
     }
 }

@@ -10,23 +10,17 @@ namespace EVTADOR.Revolution.rev1280.v308
     /// The first screen of the module: the indicator model, the firmware the setup is for and
     /// the firmware of the connected indicator, and the file the setup came from.
     /// </summary>
-    public class IndicatorInfoControl : UserControl
+    public class IndicatorInfoControl : TitledControl
     {
         private readonly Indicator m_indicator;
-        private readonly AppSettings m_settings;
-        private readonly TileLabel lblTitle = new TileLabel();
         private readonly ListView lvwInfo = new ListView();
 
         public IndicatorInfoControl(Indicator indicator)
+            : base("Indicator Information")
         {
             m_indicator = indicator;
 
             SuspendLayout();
-            lblTitle.Text = " Indicator Information";
-            lblTitle.Dock = DockStyle.Top;
-            lblTitle.Height = 32;
-            lblTitle.Font = new Font("Tahoma", 14.25F, FontStyle.Bold);
-            lblTitle.ForeColor = Color.White;
             lvwInfo.Dock = DockStyle.Fill;
             lvwInfo.View = View.Details;
             lvwInfo.HeaderStyle = ColumnHeaderStyle.None;
@@ -37,10 +31,6 @@ namespace EVTADOR.Revolution.rev1280.v308
             Controls.Add(lblTitle);
             Size = new Size(744, 468);
             ResumeLayout(false);
-
-            m_settings = AppSettings.Create();
-            m_settings.SettingsChanged += SettingsChanged;
-            SettingsChanged(null, EventArgs.Empty);
 
             LoadData();
         }
@@ -62,21 +52,6 @@ namespace EVTADOR.Revolution.rev1280.v308
         private void AddItem(string item, string value)
         {
             lvwInfo.Items.Add(new ListViewItem(new[] { item, value }));
-        }
-
-        private void SettingsChanged(object sender, EventArgs e)
-        {
-            lblTitle.TileImage = m_settings.TileBackgrounds;
-            lblTitle.TileImageIndex = m_settings.TileImageIndex;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                m_settings.SettingsChanged -= SettingsChanged;
-            }
-            base.Dispose(disposing);
         }
     }
 }

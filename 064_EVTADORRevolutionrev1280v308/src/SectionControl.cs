@@ -17,31 +17,23 @@ namespace EVTADOR.Revolution.rev1280.v308
     /// the row and the value goes back. The screens the v308 code names but that no rev1280 part
     /// holds (Features, Ticket Formatting, Setpoint Definition) are built on it.
     /// </summary>
-    public class SectionControl : UserControl, IChildView, IChildPrint, IReloadDefaults, IChildSync
+    public class SectionControl : TitledControl, IChildView, IChildPrint, IReloadDefaults, IChildSync
     {
         private readonly IList<IndicatorChildBase> m_sections;
         private readonly Func<IndicatorChildBase, string> m_sectionName;
-        private readonly AppSettings m_settings;
         private readonly ListBox lstSections = new ListBox();
         private readonly DataGridView grdSettings = new DataGridView();
         private readonly Panel pnlBody = new Panel();
         private RichTextBox m_rtfTextView;
         private bool m_isLoading;
 
-        protected readonly TileLabel lblTitle = new TileLabel();
-
         public SectionControl(string title, IList<IndicatorChildBase> sections, Func<IndicatorChildBase, string> sectionName)
+            : base(title)
         {
             m_sections = sections;
             m_sectionName = sectionName;
 
             SuspendLayout();
-            lblTitle.Text = " " + title;
-            lblTitle.Dock = DockStyle.Top;
-            lblTitle.Height = 32;
-            lblTitle.Font = new Font("Tahoma", 14.25F, FontStyle.Bold);
-            lblTitle.ForeColor = Color.White;
-
             pnlBody.Dock = DockStyle.Fill;
             grdSettings.Dock = DockStyle.Fill;
             grdSettings.AllowUserToAddRows = false;
@@ -78,10 +70,6 @@ namespace EVTADOR.Revolution.rev1280.v308
             Controls.Add(lblTitle);
             Size = new Size(744, 468);
             ResumeLayout(false);
-
-            m_settings = AppSettings.Create();
-            m_settings.SettingsChanged += SettingsChanged;
-            SettingsChanged(null, EventArgs.Empty);
 
             if (sections.Count > 0)
             {
@@ -148,12 +136,6 @@ namespace EVTADOR.Revolution.rev1280.v308
             }
         }
 
-        private void SettingsChanged(object sender, EventArgs e)
-        {
-            lblTitle.TileImage = m_settings.TileBackgrounds;
-            lblTitle.TileImageIndex = m_settings.TileImageIndex;
-        }
-
         void IChildView.SetView(ChildViewType newView)
         {
             SuspendLayout();
@@ -210,15 +192,6 @@ namespace EVTADOR.Revolution.rev1280.v308
             bool result = m_sections.All(section => section.GetFromIndicator(indicatorComm, true));
             LoadData();
             return result;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                m_settings.SettingsChanged -= SettingsChanged;
-            }
-            base.Dispose(disposing);
         }
     }
 }
