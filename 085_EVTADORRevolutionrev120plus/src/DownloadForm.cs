@@ -15,11 +15,10 @@ namespace EVTADOR.Revolution.rev120plus {
   /// object and shows progress, retries and errors.
   /// </summary>
   public class DownloadForm : System.Windows.Forms.Form {
-    [DllImport("winmm.dll")]
-    static extern int timeGetTime();
-
-    [DllImport("kernel32.dll")]
-    static extern bool Beep(int freq, int dur);
+    // winmm.dll and kernel32.dll are absent under Mono; Environment.TickCount counts the same
+    // milliseconds and Console.Beep sounds the tone.
+    static int timeGetTime() => Environment.TickCount;
+    static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 
     private IIndicatorComm            m_IndicatorComm;
     private Indicator                 m_Indicator;
@@ -306,7 +305,7 @@ namespace EVTADOR.Revolution.rev120plus {
     #endregion
 
     /// <summary>
-    /// Sends the selected sections in a fixed order: scale, program and comm port (together under
+    /// Sends the selected sections in a fixed order: scale, program, comm port and setpoints (together under
     /// Standard), then ticket formats, then calibration. The first section that fails stops the run
     /// and names itself in lblSending.
     /// </summary>
@@ -317,7 +316,7 @@ namespace EVTADOR.Revolution.rev120plus {
         MessageBox.Show(this, "Please select a section to download.");
         return;
       }
-      if (m_Indicator.IsInConfigMode(m_IndicatorComm)) {
+      if (((IIndicator)m_Indicator).IsInConfigMode(m_IndicatorComm)) {
         MessageBox.Show(this, "Please place the indicator into configuration mode to continue.");
         return;
       }
@@ -357,6 +356,16 @@ namespace EVTADOR.Revolution.rev120plus {
           this.lblSending.Refresh();
           if (!m_Indicator.CommChild.SendToIndicator(m_IndicatorComm, errorHandler)) {
             this.lblSending.Text = "Download Error. (Comm Port data)";
+            return;
+          }
+          if (this.m_abortDownload) {
+            return;
+          }
+
+          this.lblSending.Text = "Sending Setpoint parameters";
+          this.lblSending.Refresh();
+          if (!m_Indicator.Setpoints.SendToIndicator(m_IndicatorComm, errorHandler)) {
+            this.lblSending.Text = "Download Error. (Setpoint data)";
             return;
           }
           if (this.m_abortDownload) {

@@ -648,7 +648,7 @@ namespace EVTADOR.Revolution.rev120plus
         void EVTADOR.Revolution.Interfaces.IChildView.SetView(EVTADOR.Revolution.Interfaces.ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == EVTADOR.Revolution.Interfaces.ChildViewType.attributes)
+            if (newView == EVTADOR.Revolution.Interfaces.ChildViewType.ControllerGraphics)
             {
                 // remove text data view control, if available
                 if (m_rtfTextView != null)
@@ -763,7 +763,7 @@ namespace EVTADOR.Revolution.rev120plus
             {
                 // Paste only when the clipboard holds text. This keeps non-text data out of the
                 // consecutive-number box.
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                     ((TextBoxBase)(this.ActiveControl)).Paste();
             }
         }
@@ -802,7 +802,7 @@ namespace EVTADOR.Revolution.rev120plus
             {
                 // Unlike the other Can properties, this does not check the focused control. It can
                 // report true while Paste does nothing.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

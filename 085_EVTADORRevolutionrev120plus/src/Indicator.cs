@@ -73,8 +73,8 @@ namespace EVTADOR.Revolution.rev120plus
 		/// Win32 Beep takes a frequency in hertz and a duration in milliseconds, and it blocks
 		/// until the tone ends.
 		/// </summary>
-		[DllImport("kernel32.dll", EntryPoint = "Beep")]
-		private static extern bool Beep(int freq, int dur);
+		// kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+		private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 
 		#region "Construction, Initialization, Destruction"
 		/// <summary>
@@ -214,7 +214,7 @@ namespace EVTADOR.Revolution.rev120plus
 			if (revision != compatRev && LoadError != null)
 			{
 				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-				eventArgs.ErrorType = LoadErrors.DocRevisionMismatch;
+				eventArgs.ErrorType = LoadErrors.AssemblyVersion;
 				LoadError(this, eventArgs);
 				proceed = eventArgs.Continue;
 			}
@@ -226,7 +226,7 @@ namespace EVTADOR.Revolution.rev120plus
 			if (frev != m_softwareRev && LoadError != null)
 			{
 				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-				eventArgs.ErrorType = LoadErrors.MajorRevisionMismatch;
+				eventArgs.ErrorType = LoadErrors.IndicatorVersion;
 				LoadError(this, eventArgs);
 				proceed = eventArgs.Continue;
 			}
@@ -236,7 +236,7 @@ namespace EVTADOR.Revolution.rev120plus
 			if (model != m_modelName && LoadError != null)
 			{
 				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-				eventArgs.ErrorType = LoadErrors.ModelMismatch;
+				eventArgs.ErrorType = LoadErrors.IndicatorType;
 				LoadError(this, eventArgs);
 				proceed = eventArgs.Continue;
 			}
@@ -249,7 +249,7 @@ namespace EVTADOR.Revolution.rev120plus
 			if (GenerateHash(configData).Trim() != configHash && LoadError != null)
 			{
 				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-				eventArgs.ErrorType = LoadErrors.ConfigDataCorrupted;
+				eventArgs.ErrorType = LoadErrors.HashValue;
 				LoadError(this, eventArgs);
 				proceed = eventArgs.Continue;
 			}
@@ -336,7 +336,7 @@ namespace EVTADOR.Revolution.rev120plus
 		/// </returns>
 		public bool Import(string filename)
 		{
-			if (!File.Exists(this.Filename))
+			if (!File.Exists(filename))
 			{
 				throw new FileNotFoundException();
 			}
@@ -346,7 +346,7 @@ namespace EVTADOR.Revolution.rev120plus
 				{
 					// Read file.
 				    XmlDocument xmlDoc = new XmlDocument();
-				    xmlDoc.Load(this.Filename);
+				    xmlDoc.Load(filename);
 				    string configData = ((XmlElement) (xmlDoc.SelectSingleNode("//Indicator/Config"))).InnerText;
 
 					// Decode file.
@@ -931,7 +931,7 @@ namespace EVTADOR.Revolution.rev120plus
 				if (GenerateHash(customData).Trim() != readHash && LoadError != null)
 				{
 					LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-					eventArgs.ErrorType = LoadErrors.ConfigDataCorrupted;
+					eventArgs.ErrorType = LoadErrors.HashValue;
 					LoadError(this, eventArgs);
 					kickOn = eventArgs.Continue;
 				}

@@ -398,7 +398,7 @@ namespace EVTADOR.Revolution.rev120plus {
 		void IChildView.SetView(EVTADOR.Revolution.Interfaces.ChildViewType newView)
 		{
 			SuspendLayout();
-			if(newView == ChildViewType.ViewNormal)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{
@@ -503,7 +503,7 @@ namespace EVTADOR.Revolution.rev120plus {
 		void IClipboard.Paste()
 		{
 			// Only text clipboard content is pasted. Other formats are ignored.
-			if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if(Clipboard.ContainsText())
 			{
 				AXRevTicket.PasteFromClipboard();
 			}
@@ -538,7 +538,7 @@ namespace EVTADOR.Revolution.rev120plus {
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) ? true : false;
+				return Clipboard.ContainsText() ? true : false;
 			}
 		}
 

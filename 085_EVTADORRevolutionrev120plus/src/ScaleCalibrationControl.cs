@@ -467,7 +467,7 @@ namespace EVTADOR.Revolution.rev120plus {
 			
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.Regular) {
+			if (newView == ChildViewType.ControllerGraphics) {
 				if (m_rtfTextView != null){
 					m_rtfTextView.Visible = false;
 					// Removed from Panel2 before Dispose so the panel does not keep a disposed

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.ComponentModel;  
 using System.Windows.Forms;  
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.Interface;
+using EVTADOR.Revolution.Interfaces;
 
 
 namespace EVTADOR.Revolution.rev120plus  
@@ -80,7 +80,7 @@ namespace EVTADOR.Revolution.rev120plus
         // True if we're currently looking at the Finish panel; false otherwise
 		private bool m_atFinish;
         // Reference to the ScalesData object that describes this scale
-        private EVTADOR.Revolution.Library.ScalesData m_scaleData;
+        private ScalesData m_scaleData;
 
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Label label1;

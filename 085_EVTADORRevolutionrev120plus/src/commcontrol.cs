@@ -315,7 +315,7 @@ namespace EVTADOR.Revolution.rev120plus
 			//suspend redrawing layout
 			this.SuspendLayout();
 
-			if(newView == ChildViewType.cvtGui)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				// Deselect the text ones
 				if(m_rtfTextView != null)
@@ -430,7 +430,7 @@ namespace EVTADOR.Revolution.rev120plus
 		void IClipboard.Paste()
 		{
 			// Paste is attempted only when the clipboard holds text.
-			if( this.ActiveControl is System.Windows.Forms.TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if( this.ActiveControl is System.Windows.Forms.TextBoxBase && Clipboard.ContainsText())
 			{
 				((System.Windows.Forms.TextBoxBase)this.ActiveControl).Paste();
 			}
@@ -465,7 +465,7 @@ namespace EVTADOR.Revolution.rev120plus
 		{
 			get
 			{
-				return (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				return (System.Windows.Forms.Clipboard.ContainsText());
 			}
 		}
 		bool IClipboard.CanUndo

@@ -94,7 +94,7 @@ namespace EVTADOR.Revolution.rev120plus
 				Assembly a = Assembly.GetExecutingAssembly(); 
 				// This keeps the folder of the executing assembly, up to its last backslash, and
 				// ends it with a backslash.
-				return Support.AddFinalSlash((a.Location).Substring(0,(a.Location).LastIndexOf("\\")));
+				return Support.AddFinalSlash(Path.GetDirectoryName(a.Location));
 			}
 		}
 
@@ -176,8 +176,8 @@ namespace EVTADOR.Revolution.rev120plus
 			m_singletonInstance = null;
 		}
 
-		[DllImport("winmm.dll", SetLastError=false)]
-		static extern int timeGetTime();
+		// winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+		static int timeGetTime() => Environment.TickCount;
 
 		/// <summary>
 		/// The first five characters of the config line are the "WWPF=" prefix written by
