@@ -30,6 +30,7 @@ namespace iRiteEditor.Views
             RibbonHost.Content = ribbonControlFactory();
             DockManagerHost.Content = dockManagerControlFactory();
 
+            // The handlers need the factories: the messenger keeps them alive (it holds a handler weakly otherwise).
             _messenger.Register<NotificationMessage>(this, msg =>
             {
                 switch (msg.Notification)
@@ -47,7 +48,7 @@ namespace iRiteEditor.Views
                         Close();
                         break;
                 }
-            });
+            }, true);
             _messenger.Register<ShowFindAndReplaceDialogsMessage>(this, msg =>
             {
                 Window dialog = msg.Content == FindAndReplaceMessage.SHOW_FIND_REPLACE_DIALOG ? findReplaceDialogFactory()
@@ -56,20 +57,20 @@ namespace iRiteEditor.Views
                 _messenger.Send(new FindAndReplaceMessage(msg.Content, msg.DefaultFind, msg.SelectionEnabled));
                 dialog.Owner = this;
                 dialog.Show();
-            });
+            }, true);
             _messenger.Register<ShowProjectSettingsDialogMessage>(this, msg =>
             {
                 var dialog = projectSettingsDialogFactory();
                 _messenger.Send(new ProjectSettingsMessage(msg.Settings));
                 ShowDialog(dialog);
-            });
+            }, true);
             _messenger.Register<ShowSendToIndicatorDialog>(this, msg =>
             {
                 var dialog = downloadDialogFactory();
                 dialog.Owner = this;
                 dialog.Show();
-            });
-            _messenger.Register<ErrorMessage>(this, msg => MessageBox.Show(this, msg.Content, "iRite Editor"));
+            }, true);
+            _messenger.Register<ErrorMessage>(this, msg => MessageBox.Show(this, msg.Content, "iRite Editor"), true);
         }
 
         private void ShowDialog(Window dialog)

@@ -26,6 +26,7 @@ namespace iRiteEditor.Views
             _messenger = messenger;
             var viewModel = (IProgramSettingsDialogViewModel) DataContext;
             viewModel.RequestClose += () => Close();
+            // The handler needs the factories: the messenger keeps it alive until Closing unregisters it.
             _messenger.Register<NotificationMessage>(this, msg =>
             {
                 switch (msg.Notification)
@@ -43,7 +44,7 @@ namespace iRiteEditor.Views
                         TopicHost.Content = communicationSettingsControlFactory();
                         break;
                 }
-            });
+            }, true);
         }
 
         private void WindowBase_Closing(object sender, CancelEventArgs e)
