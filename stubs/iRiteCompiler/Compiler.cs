@@ -2,11 +2,12 @@
 // iRite preprocessor (019) runs it as "compile.exe -I [flags] <folder>\abc.src". Like the real one it
 // writes abc.cod beside its input and ERRORS.txt into the source folder, but it only checks the program
 // frame: a "program Name;" header, that each block (program, begin, if, loop, record) has its end, and
-// that no preprocessor line (#...) is left. Each error is reported as "<file>(<line>): error: <text>",
-// with file and line traced back through the preprocessor's --$START/--$END markers, and no abc.cod is
-// written. Without errors abc.cod holds one line per statement
-// line of the source (comments and blank lines left out): "P<number>=<hex of the line's text>", a form the
-// indicator stand-in keeps as a setting; it is not the real object code.
+// that no preprocessor line (#...) is left. Each error is one line "<file>:<line>:1: <text>" (the line,
+// column 1), the form the editor's output pane reads, with file and line traced back through the
+// preprocessor's --$START/--$END markers to the source the user compiled, and no abc.cod is written;
+// every other line begins with "*" (the closing "*N error(s)"). Without errors abc.cod holds one line per
+// statement line of the source (comments and blank lines left out): "P<number>=<hex of the line's text>",
+// a form the indicator stand-in keeps as a setting; it is not the real object code.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -40,15 +41,19 @@ namespace iRiteCompiler
             var bases = new List<int> { -1 };
             bool header = false;
             int depth = 0;
+            // Where the last statement stands; before the first, line 1 of the compiled source.
+            string last = source + ":1:1";
 
             for (int n = 0; n < lines.Length; n++)
             {
                 string line = lines[n].Trim();
-                string where = files[files.Count - 1] + "(" + (n - bases[bases.Count - 1]) + ")";
+                string where = files[files.Count - 1] + ":" + (n - bases[bases.Count - 1]) + ":1";
                 if (line.StartsWith("--$START", StringComparison.Ordinal))
                 {
                     files.Add(line.Substring("--$START".Length).Trim());
                     bases.Add(n);
+                    if (files.Count == 2)
+                        last = files[1] + ":1:1";
                     continue;
                 }
                 if (line.StartsWith("--$END", StringComparison.Ordinal))
@@ -68,9 +73,9 @@ namespace iRiteCompiler
                 if (text.Length == 0)
                     continue;
                 if (text.StartsWith("#", StringComparison.Ordinal))
-                    errors.Add(where + ": error: unknown directive " + text.Split(' ')[0]);
+                    errors.Add(where + ": unknown directive " + text.Split(' ')[0]);
                 if (!header && !Regex.IsMatch(text, @"^program\s+\w+\s*;", RegexOptions.IgnoreCase))
-                    errors.Add(where + ": error: program header expected");
+                    errors.Add(where + ": program header expected");
                 header = true;
 
                 // program, begin, if, loop and record open a block; end (end if, end loop, end record) closes one.
@@ -79,24 +84,25 @@ namespace iRiteCompiler
                     depth += word.Value.StartsWith("end", StringComparison.OrdinalIgnoreCase) ? -1 : 1;
                     if (depth < 0)
                     {
-                        errors.Add(where + ": error: 'end' without an open block");
+                        errors.Add(where + ": 'end' without an open block");
                         depth = 0;
                     }
                 }
                 code.Add(text);
+                last = where;
             }
 
             if (!header)
-                errors.Add(source + "(1): error: program header expected");
+                errors.Add(last + ": program header expected");
             if (depth > 0)
-                errors.Add(files[files.Count - 1] + "(" + (lines.Length - 1 - bases[bases.Count - 1]) + "): error: 'end' expected");
+                errors.Add(last + ": 'end' expected");
 
             if (errors.Count == 0)
             {
                 File.WriteAllLines(cod, code.Select((text, i) => "P" + (i + 1).ToString("D4") + "=" +
                     BitConverter.ToString(Encoding.UTF8.GetBytes(text)).Replace("-", "")));
             }
-            errors.Add(errors.Count + " error(s)");
+            errors.Add("*" + errors.Count + " error(s)");
             File.WriteAllLines(errorsFile, errors);
             return errors.Count > 1 ? 1 : 0;
         }
