@@ -108,7 +108,7 @@ namespace Preprocessor.Tests
             var output = Run("build");
 
             Assert.Contains("Compile Successful...", output);
-            Assert.Contains("0 error(s)", output);
+            Assert.Contains("*0 error(s)", output);
             var expanded = File.ReadAllText(Path.Combine(m_folder, "prog.src.out"));
             Assert.StartsWith("--$START  " + Source, expanded);
             Assert.Contains("--$START  " + Path.Combine(m_folder, "lib/display.iri"), expanded);
@@ -130,8 +130,8 @@ namespace Preprocessor.Tests
 
             var output = Run("build");
 
-            Assert.Contains(Path.Combine(m_folder, "lib/display.iri") + "(1): error: unknown directive #include", output);
-            Assert.Contains("1 error(s)", output);
+            Assert.Contains(Path.Combine(m_folder, "lib/display.iri") + ":1:1: unknown directive #include", output);
+            Assert.Contains("*1 error(s)", output);
             Assert.Contains("Intermediate COD file not found...", output);
             Assert.False(File.Exists(Path.Combine(m_folder, "prog.cod")));
         }

@@ -42,7 +42,8 @@ namespace iRiteEditor.Tests
             "begin\n" +
             "end;\n";
 
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        // One colon in the path, as a Windows drive gives it: the output pane splits an error line on ':'.
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "C:" + Path.GetRandomFileName());
         private readonly ILog _log = LogManager.GetLogger(typeof(EditorTests));
         private readonly IMessenger _messenger;
 
@@ -94,15 +95,29 @@ namespace iRiteEditor.Tests
             Assert.True(File.Exists(cod));
             Assert.Equal(results, output.CompileResults);
             Assert.Equal(results, manager.CompilerResults);
-            Assert.Contains("0 error(s)", results);
+            Assert.Contains("*0 error(s)", results);
+        }
 
-            File.Delete(cod);
+        [Fact]
+        public void OutputPane_JumpsToTheCompiledSource_AtTheLineOfItsError()
+        {
+            var output = new OutputResultsViewModel(_log, _messenger, null);
+            var manager = Manager();
             File.WriteAllText(Source, Program.Replace("#include display.iri\n", Display).Replace("end Hello;\n", ""));
-            results = manager.Compile(Source, new ProjectSettings());
+            manager.Compile(Source, new ProjectSettings());
+            // The manager opens the file in a document, a WPF control: the test takes the request instead.
+            _messenger.Unregister<RibbonMessages>(manager);
+            var requests = Received<RibbonMessages>();
 
-            Assert.False(File.Exists(cod));
-            Assert.Contains(results, line => line.Contains("error: 'end' expected"));
-            Assert.Equal(results, output.CompileResults);
+            foreach (var line in output.CompileResults)
+                output.GoToCompileErrorCommand.Execute(line);
+
+            Assert.False(File.Exists(Path.ChangeExtension(Source, ".cod")));
+            Assert.EndsWith(": 'end' expected", output.CompileResults.First());
+            var request = Assert.Single(requests);
+            Assert.Equal(RibbonMessages.OPEN_FILE_GOTO_LINE, request.Notification);
+            Assert.Equal(Source, request.Data);
+            Assert.Equal(File.ReadAllLines(Source).Length, request.LineNumber);
         }
 
         [Fact]
@@ -208,21 +223,6 @@ namespace iRiteEditor.Tests
             var target = reopened.Settings.GetTarget();
             Assert.Equal(Path.Combine(IndicatorTarget.CompilerRoot, "920Compiler", "compile.exe"), target.CompilerPath);
             Assert.Equal("-V2.0", target.AdditionalSwitches);
-        }
-
-        [Fact]
-        public void OutputPane_OpensTheFileOfACompileError_AtItsLine()
-        {
-            var output = new OutputResultsViewModel(_log, _messenger, null);
-            var requests = Received<RibbonMessages>();
-
-            output.GoToCompileErrorCommand.Execute("*Processing Include File: C:\\iRite\\display.iri");
-            output.GoToCompileErrorCommand.Execute("C:\\iRite\\prog.src:12:4: error: 'end' expected");
-
-            var request = Assert.Single(requests);
-            Assert.Equal(RibbonMessages.OPEN_FILE_GOTO_LINE, request.Notification);
-            Assert.Equal("C:\\iRite\\prog.src", request.Data);
-            Assert.Equal(12, request.LineNumber);
         }
 
         [Fact]
