@@ -347,7 +347,7 @@ namespace EVTADOR.Revolution.rev120
 			this.SuspendLayout();
 			// Switching back to the section view disposes the text view, so the next text view is
 			// rebuilt from the current data.
-			if(newView == ChildViewType.SectionView)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{
@@ -429,7 +429,7 @@ namespace EVTADOR.Revolution.rev120
 			// Only pastes when the clipboard holds text, so other formats never reach the text
 			// box.
 			if(this.ActiveControl is System.Windows.Forms.TextBoxBase)
-				if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) == true)
+				if(Clipboard.ContainsText() == true)
 				((TextBoxBase)this.ActiveControl).Paste();
 		}
 
@@ -469,7 +469,7 @@ namespace EVTADOR.Revolution.rev120
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

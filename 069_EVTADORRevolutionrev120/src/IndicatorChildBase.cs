@@ -26,6 +26,13 @@ namespace EVTADOR.Revolution.rev120
 		public readonly int DEFINDEX = 0;
 		public readonly int USRINDEX = 1;
 
+		/// <summary>
+		/// What ends each config and print line, and what stands between a printed setting's name
+		/// and its value (CommData writes with them).
+		/// </summary>
+		protected const string CRLF = "\r\n";
+		protected const string COLON = ": ";
+
 		// **********************************************************************************************
 		//	Initialization routines
 		// **********************************************************************************************

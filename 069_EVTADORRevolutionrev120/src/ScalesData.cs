@@ -932,7 +932,7 @@ namespace EVTADOR.Revolution.rev120
 
         public int MaxWeightValue
         {
-            get { return MaxWeightValue; }
+            get { return base.MaxWeightValue; }
         }
 
         /// <summary>

@@ -107,7 +107,7 @@ namespace EVTADOR.Revolution.rev120
                 Assembly assembly = Assembly.GetExecutingAssembly();
                 // Cuts off the file name after the last backslash and gives back the directory
                 // with a trailing backslash, for example "C:\App\tool.exe" becomes "C:\App\".
-                return AddFinalSlash(assembly.Location.Substring(0, assembly.Location.LastIndexOf("\\")));
+                return AddFinalSlash(Path.GetDirectoryName(assembly.Location));
 			}
 		}
 

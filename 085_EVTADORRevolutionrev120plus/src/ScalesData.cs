@@ -933,7 +933,7 @@ namespace EVTADOR.Revolution.rev120plus
 
         public int MaxWeightValue
         {
-            get { return MaxWeightValue; }
+            get { return base.MaxWeightValue; }
         }
 
         /// <summary>
