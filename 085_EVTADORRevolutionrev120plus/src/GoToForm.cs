@@ -190,6 +190,10 @@ namespace EVTADOR.Revolution.rev120plus
             node3.Nodes.Add(CreateNavigationItem("Program", InterfaceHandler.IndicatorFeature.eGeneral, "EVTADOR.Revolution.rev120plus.Resources.LargeIcons.GeneralL.ico"));
             node3.Nodes.Add(CreateNavigationItem("Comm Ports", InterfaceHandler.IndicatorFeature.eCommunications, "EVTADOR.Revolution.rev120plus.Resources.LargeIcons.CommL.ico"));
 
+            TreeNode node5 = tvwSections.Nodes.Add("Setpoints");
+            node5.Tag = SECTION_ID;
+            node5.Nodes.Add(CreateNavigationItem("Setpoints", InterfaceHandler.IndicatorFeature.eSetpoints, "EVTADOR.Revolution.rev120plus.Resources.LargeIcons.SetpointL.ico"));
+
             // Ticket
             TreeNode node4 = tvwSections.Nodes.Add("Ticket Formatting");
             node4.Tag = SECTION_ID;
@@ -201,7 +205,7 @@ namespace EVTADOR.Revolution.rev120plus
             
             // count how many nodes we have
             int cnt = 0;
-            // With the designer values: 4 headings + 7 leaves = 11 rows, 11 × (16 + 2) = 198
+            // With the designer values: 5 headings + 8 leaves = 13 rows, 13 × (16 + 2) = 234
             // pixels. That is less than the tree's 240, so nothing is resized.
             foreach (TreeNode tnode in tvwSections.Nodes)
             {

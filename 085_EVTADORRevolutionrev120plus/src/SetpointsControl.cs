@@ -70,25 +70,25 @@ namespace EVTADOR.Revolution.rev120plus
 			Panel1.Height = 40;
 
 			TabPage page = AddPage( "Setpoint 1" );
-			lstS1Kind = AddList( page, "Kind:", 16, 12, value => m_Setpoints.S1Kind = value );
-			lstS1Contact = AddList( page, "Contact:", 16, 100, value => m_Setpoints.S1Contact = value );
-			lstS1Condition = AddList( page, "Condition:", 16, 188, value => m_Setpoints.S1Condition = value );
-			txtS1Value = AddValue( page, value => m_Setpoints.S1Value = value, () => m_Setpoints.S1Value );
-			lstS1Hysteresis = AddList( page, "Hysteresis:", 260, 56, value => m_Setpoints.S1Hysteresis = value );
-			lstS1Timer = AddList( page, "Timer:", 260, 144, value => m_Setpoints.S1Timer = value );
-			lstS1Delay = AddList( page, "Delay:", 260, 232, value => m_Setpoints.S1Delay = value );
+			lstS1Kind = AddList( page, "lstS1Kind", "Kind:", 16, 12, value => m_Setpoints.S1Kind = value );
+			lstS1Contact = AddList( page, "lstS1Contact", "Contact:", 16, 100, value => m_Setpoints.S1Contact = value );
+			lstS1Condition = AddList( page, "lstS1Condition", "Condition:", 16, 188, value => m_Setpoints.S1Condition = value );
+			txtS1Value = AddValue( page, "txtS1Value", value => m_Setpoints.S1Value = value, () => m_Setpoints.S1Value );
+			lstS1Hysteresis = AddList( page, "lstS1Hysteresis", "Hysteresis:", 260, 56, value => m_Setpoints.S1Hysteresis = value );
+			lstS1Timer = AddList( page, "lstS1Timer", "Timer:", 260, 144, value => m_Setpoints.S1Timer = value );
+			lstS1Delay = AddList( page, "lstS1Delay", "Delay:", 260, 232, value => m_Setpoints.S1Delay = value );
 
 			page = AddPage( "Setpoint 2" );
-			lstS2Kind = AddList( page, "Kind:", 16, 12, value => m_Setpoints.S2Kind = value );
-			lstS2Contact = AddList( page, "Contact:", 16, 100, value => m_Setpoints.S2Contact = value );
-			lstS2Condition = AddList( page, "Condition:", 16, 188, value => m_Setpoints.S2Condition = value );
-			txtS2Value = AddValue( page, value => m_Setpoints.S2Value = value, () => m_Setpoints.S2Value );
-			lstS2Hysteresis = AddList( page, "Hysteresis:", 260, 56, value => m_Setpoints.S2Hysteresis = value );
-			lstS2Timer = AddList( page, "Timer:", 260, 144, value => m_Setpoints.S2Timer = value );
-			lstS2Delay = AddList( page, "Delay:", 260, 232, value => m_Setpoints.S2Delay = value );
+			lstS2Kind = AddList( page, "lstS2Kind", "Kind:", 16, 12, value => m_Setpoints.S2Kind = value );
+			lstS2Contact = AddList( page, "lstS2Contact", "Contact:", 16, 100, value => m_Setpoints.S2Contact = value );
+			lstS2Condition = AddList( page, "lstS2Condition", "Condition:", 16, 188, value => m_Setpoints.S2Condition = value );
+			txtS2Value = AddValue( page, "txtS2Value", value => m_Setpoints.S2Value = value, () => m_Setpoints.S2Value );
+			lstS2Hysteresis = AddList( page, "lstS2Hysteresis", "Hysteresis:", 260, 56, value => m_Setpoints.S2Hysteresis = value );
+			lstS2Timer = AddList( page, "lstS2Timer", "Timer:", 260, 144, value => m_Setpoints.S2Timer = value );
+			lstS2Delay = AddList( page, "lstS2Delay", "Delay:", 260, 232, value => m_Setpoints.S2Delay = value );
 
 			page = AddPage( "Remote Switch" );
-			lstSwitchDefinition = AddList( page, "Switch Definition:", 16, 12, value => m_Setpoints.SwitchDefinition = value );
+			lstSwitchDefinition = AddList( page, "lstSwitchDefinition", "Switch Definition:", 16, 12, value => m_Setpoints.SwitchDefinition = value );
 
 			tabSections.Dock = DockStyle.Fill;
 			Panel2.Controls.Add( tabSections );
@@ -111,9 +111,10 @@ namespace EVTADOR.Revolution.rev120plus
 		/// <summary>
 		/// A caption over a list box whose choice, once the user makes it, goes to the setter.
 		/// </summary>
-		private ListBox AddList( TabPage page, string caption, int left, int top, Action<string> setter )
+		private ListBox AddList( TabPage page, string name, string caption, int left, int top, Action<string> setter )
 		{
 			ListBox list = new ListBox();
+			list.Name = name;
 			list.Location = new Point( left, top + 18 );
 			list.Size = new Size( 200, 64 );
 			AddCaption( page, caption, left, top );
@@ -130,9 +131,10 @@ namespace EVTADOR.Revolution.rev120plus
 		/// The setpoint's weight value: a number the setter refuses out of range is marked with the
 		/// error icon, and on leaving the box it shows the value held again.
 		/// </summary>
-		private TextBox AddValue( TabPage page, Action<float> setter, Func<float> getter )
+		private TextBox AddValue( TabPage page, string name, Action<float> setter, Func<float> getter )
 		{
 			TextBox text = new TextBox();
+			text.Name = name;
 			text.Location = new Point( 260, 30 );
 			text.Size = new Size( 180, 21 );
 			AddCaption( page, "Value:", 260, 12 );
