@@ -1076,7 +1076,7 @@ namespace EVTADOR.Revolution.rev120
 			try
 			{
 				// All navigation is disabled while the indicator is being read. SetButtonStates in
-				// the finally block restores Next and Back even if a read throws.
+				// the finally block restores the buttons even if a read throws.
 				btnNext.Enabled = false;
 				btnBack.Enabled = false;
 				btnCancel.Enabled = false;
@@ -1307,6 +1307,7 @@ namespace EVTADOR.Revolution.rev120
 		
 		private void SetButtonStates()
 		{
+			btnCancel.Enabled = true;
 			if (!m_atFinish)
 			{
 				btnNext.Text = "&Next >";

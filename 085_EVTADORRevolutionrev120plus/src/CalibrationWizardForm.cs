@@ -1,4 +1,4 @@
-// From 068_EVTADORRevolutionrev420v313/src/CalibrationWizardForm.cs, namespace renamed, its Themed controls (defined nowhere) made the plain Windows Forms ones this model's screens use, and the storing of linear points dropped (this calibration has none): ScaleCalibrationControl's ICalibration opens it and no rev120plus part holds it.
+// From 068_EVTADORRevolutionrev420v313/src/CalibrationWizardForm.cs, namespace renamed, its Themed controls (defined nowhere) made the plain Windows Forms ones this model's screens use, the storing of linear points dropped (this calibration has none), and Cancel enabled again once the calibration is read (else its restore of the old calibration could never run): ScaleCalibrationControl's ICalibration opens it and no rev120plus part holds it.
 namespace EVTADOR.Revolution.rev120plus
 {
 	using System;
@@ -1076,7 +1076,7 @@ namespace EVTADOR.Revolution.rev120plus
 			try
 			{
 				// All navigation is disabled while the indicator is being read. SetButtonStates in
-				// the finally block restores Next and Back even if a read throws.
+				// the finally block restores the buttons even if a read throws.
 				btnNext.Enabled = false;
 				btnBack.Enabled = false;
 				btnCancel.Enabled = false;
@@ -1307,6 +1307,7 @@ namespace EVTADOR.Revolution.rev120plus
 		
 		private void SetButtonStates()
 		{
+			btnCancel.Enabled = true;
 			if (!m_atFinish)
 			{
 				btnNext.Text = "&Next >";
