@@ -8,6 +8,7 @@ using EVTADOR.Revolution;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 using IndicatorStandIn;
+using Revolution.Testing;
 using Xunit;
 using TestIndicator = EVTADOR.Revolution.Revolution.Tests.Indicator;
 
@@ -22,85 +23,32 @@ namespace Revolution.Tests
     public class MainFormTests : IDisposable
     {
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "revtests-" + Path.GetRandomFileName());
-        private MainForm m_form;
+        /// <summary>Revolution.exe started from the tests' folder, where the test module stands beside it.</summary>
+        private readonly RevolutionApp m_app = new RevolutionApp(TestIndicator.DLL_NAME, RevolutionApp.TestsFolder);
 
         public MainFormTests()
         {
-            // As the README starts the program: no legacy font scaling, which under Mono's fonts
-            // would grow the saved window size on every start.
-            Environment.SetEnvironmentVariable("MONO_MWF_SCALING", "disable");
-            // Each test starts from the designed window, not from where the last one left it.
-            File.Delete(Path.Combine(Application.LocalUserAppDataPath, "formpos.xml"));
             Directory.CreateDirectory(m_folder);
-            using (AppSettings settings = AppSettings.Create())
-            {
-                settings.ShowFirmwareSupportedDialog = false;
-                settings.LogCommunications = false;
-                settings.ViewToolbar = true;
-                settings.ViewStatusbar = true;
-                settings.SaveSettings();
-            }
         }
 
         public void Dispose()
         {
-            if (m_form != null && !m_form.IsDisposed)
-            {
-                if (Module != null)
-                    Module.IsDirty = false;
-                m_form.Close();
-                m_form.Dispose();
-            }
+            m_app.Dispose();
             Directory.Delete(m_folder, true);
         }
 
-        private MainForm Form
-        {
-            get { return m_form ?? (m_form = new MainForm()); }
-        }
+        private Form Form => m_app.Form;
 
-        private IIndicator2 Indicator
-        {
-            get { return Ui.Field<IIndicator2>(Form, "m_indicator"); }
-        }
+        private IIndicator2 Indicator => m_app.Indicator;
 
-        private TestIndicator Module
-        {
-            get { return m_form == null ? null : Indicator as TestIndicator; }
-        }
+        private TestIndicator Module => Indicator as TestIndicator;
 
-        private IIndicatorComm Comm
-        {
-            get { return Ui.Field<IIndicatorComm>(Form, "m_indicatorComm"); }
-        }
+        private IIndicatorComm Comm => m_app.Comm;
 
         /// <summary>A new document of the test module, as File, New makes it once a model is picked.</summary>
-        private TestIndicator NewDocument()
-        {
-            Ui.Call(Form, "CreateNewFromDefault", TestIndicator.DLL_NAME);
-            Assert.NotNull(Module);
-            return Module;
-        }
+        private TestIndicator NewDocument() => m_app.NewDocument<TestIndicator>();
 
-        private string SaveAs(string name)
-        {
-            string path = Path.Combine(m_folder, name);
-            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, path));
-            Ui.Click(Form, "mnuFileSaveAs_Click");
-            return path;
-        }
-
-        private static void UseTcp(StandInDevice device)
-        {
-            int port = device.StartTcp(0);
-            using (AppSettings settings = AppSettings.Create())
-            {
-                settings.CommunicationsType = CommunicationsTypesEnum.Ethernet;
-                settings.LastTCPAddress = "127.0.0.1";
-                settings.LastTCPPort = port.ToString();
-                settings.SaveSettings();
-            }
-        }
+        private string SaveAs(string name) => m_app.SaveAs(Path.Combine(m_folder, name));
 
         [Fact]
         public void StartShowsTheStartPageAndKeepsTheWindowPosition()
@@ -108,11 +56,8 @@ namespace Revolution.Tests
             Assert.True(Ui.Field<Panel>(Form, "pnlBrowser").Visible);
             Assert.False(Ui.Field<Panel>(Form, "pnlNavigation").Visible);
             Form.Location = new Point(131, 77);
-            Form.Close();
-            Form.Dispose();
-
-            m_form = new MainForm();
-            Assert.Equal(new Point(131, 77), m_form.Location);
+            m_app.Restart();
+            Assert.Equal(new Point(131, 77), Form.Location);
         }
 
         [Fact]
@@ -124,14 +69,12 @@ namespace Revolution.Tests
             Assert.Contains("<ChildAssembly value=\"" + TestIndicator.DLL_NAME + "\"", File.ReadAllText(path));
             Assert.Equal("Revolution scale.rev", Form.Text);
 
-            Ui.Click(Form, "mnuFileClose_Click");
+            m_app.Click("mnuFileClose_Click");
             Assert.Null(Indicator);
             Assert.True(Ui.Field<Panel>(Form, "pnlBrowser").Visible);
 
             // The recent-files list survives a restart and opens the document with its module.
-            Form.Close();
-            Form.Dispose();
-            m_form = new MainForm();
+            m_app.Restart();
             MenuItem recent = Ui.Field<MenuItem>(Form, "mnuFileRecent").MenuItems.Cast<MenuItem>().First(m => m is MRUMenuItem);
             Assert.Equal("&1. " + path, recent.Text);
             recent.PerformClick();
@@ -145,7 +88,7 @@ namespace Revolution.Tests
             NewDocument().View.Text = "GRADS=2000";
             string path = SaveAs("save.rev");
             Module.View.Text = "GRADS=3000";
-            Ui.Click(Form, "mnuFileSave_Click");
+            m_app.Click("mnuFileSave_Click");
             Assert.Contains("GRADS=3000", File.ReadAllText(path));
             Assert.False(Module.IsDirty);
         }
@@ -155,10 +98,9 @@ namespace Revolution.Tests
         {
             NewDocument().View.Text = "GRADS=4000";
             string path = SaveAs("open.rev");
-            Ui.Click(Form, "mnuFileClose_Click");
+            m_app.Click("mnuFileClose_Click");
 
-            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, path));
-            Ui.Click(Form, "mnuFileOpen_Click");
+            m_app.OpenFile(path);
             Assert.Equal("GRADS=4000", Module.View.Text);
             Assert.False(Ui.Field<Panel>(Form, "pnlBrowser").Visible);
         }
@@ -168,9 +110,9 @@ namespace Revolution.Tests
         {
             string path = Path.Combine(m_folder, "elsewhere.rev");
             File.WriteAllText(path, "<Indicator><IndicatorModel value=\"X9\"/><ChildAssembly value=\"../" + TestIndicator.DLL_NAME + "\"/></Indicator>");
-            Ui.WhenShown("MessageBoxForm", box => Ui.Press(box, "OK"));
             Ui.Call(Form, "Open", path);
             Assert.Null(Indicator);
+            Assert.NotEmpty(m_app.Messages);
         }
 
         [Fact]
@@ -179,8 +121,7 @@ namespace Revolution.Tests
             NewDocument();
             string path = Path.Combine(m_folder, "import.txt");
             File.WriteAllText(path, "SC.CAPAC#1=750");
-            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, path));
-            Ui.Click(Form, "importMenuItem_Click");
+            m_app.ImportFile(path);
             Assert.Equal("SC.CAPAC#1=750", Module.View.Text);
         }
 
@@ -190,13 +131,13 @@ namespace Revolution.Tests
             TextBox view = NewDocument().View;
             view.Text = "GRADS=10000";
             view.Select(0, 5);
-            Ui.Click(Form, "mnuEditCut_Click");
+            m_app.Click("mnuEditCut_Click");
             Assert.Equal("=10000", view.Text);
             view.Select(view.TextLength, 0);
-            Ui.Click(Form, "mnuEditPaste_Click");
+            m_app.Click("mnuEditPaste_Click");
             Assert.Equal("=10000GRADS", view.Text);
             view.Text = "SC.CAPAC#1=1";
-            Ui.Click(Form, "mnuEditReloadDefaults_Click");
+            m_app.Click("mnuEditReloadDefaults_Click");
             Assert.Equal(EVTADOR.Revolution.Revolution.Tests.ModuleView.DEFAULTS, view.Text);
         }
 
@@ -204,18 +145,18 @@ namespace Revolution.Tests
         public void ViewCommandsToggleTheBarsAndTheTextView()
         {
             NewDocument();
-            Ui.Click(Form, "mnuViewToolbar_Click");
+            m_app.Click("mnuViewToolbar_Click");
             Assert.False(Ui.Field<ToolBar>(Form, "tbToolbar").Visible);
-            Ui.Click(Form, "mnuViewStatusbar_Click");
+            m_app.Click("mnuViewStatusbar_Click");
             Assert.False(Ui.Field<StatusBar>(Form, "sbStatusbar").Visible);
             using (AppSettings settings = AppSettings.Create())
             {
                 Assert.False(settings.ViewToolbar);
                 Assert.False(settings.ViewStatusbar);
             }
-            Ui.Click(Form, "mnuViewTextView_Click");
+            m_app.Click("mnuViewTextView_Click");
             Assert.Equal(ChildViewType.ControllerText, Module.View.CurrentView);
-            Ui.Click(Form, "mnuViewTextView_Click");
+            m_app.Click("mnuViewTextView_Click");
             Assert.Equal(ChildViewType.ControllerGraphics, Module.View.CurrentView);
         }
 
@@ -223,8 +164,8 @@ namespace Revolution.Tests
         public void ToolsWizardsOpenTheModulesWizards()
         {
             NewDocument();
-            Ui.Click(Form, "mnuToolsScaleWizard_Click");
-            Ui.Click(Form, "mnuToolsBatchWizard_Click");
+            m_app.Click("mnuToolsScaleWizard_Click");
+            m_app.Click("mnuToolsBatchWizard_Click");
             Assert.Equal(new[] { "Scale", "Batch" }, Module.View.WizardsShown);
         }
 
@@ -233,16 +174,15 @@ namespace Revolution.Tests
         {
             using (var device = new StandInDevice())
             {
-                UseTcp(device);
                 NewDocument();
-                Ui.Click(Form, "mnuCommConnect_Click");
+                m_app.Connect(device);
 
                 Assert.True(Comm.IsConnected);
                 Assert.Equal("1.00", Module.FirmwareRevision);
                 Assert.Contains("VERSION", device.Commands);
                 Assert.False(Ui.Field<MenuItem>(Form, "mnuCommConnect").Enabled);
 
-                Ui.Click(Form, "mnuCommDisconnect_Click");
+                m_app.Click("mnuCommDisconnect_Click");
                 Assert.Null(Comm);
                 Assert.True(Ui.Field<MenuItem>(Form, "mnuCommConnect").Enabled);
             }
@@ -253,10 +193,10 @@ namespace Revolution.Tests
         {
             using (var device = new StandInDevice { Version = "2.50" })
             {
-                UseTcp(device);
+                RevolutionApp.UseTcp(device);
                 NewDocument();
                 Ui.WhenShown("ConnectForm", connect => Ui.Press(connect, "Close"));
-                Ui.Click(Form, "mnuCommConnect_Click");
+                m_app.Click("mnuCommConnect_Click");
                 Assert.False(Comm.IsConnected);
             }
         }
@@ -264,24 +204,14 @@ namespace Revolution.Tests
         [Fact]
         public void ConnectOverRs232ThroughTheSerialPort()
         {
-            string link = Path.Combine(m_folder, "ttyRev");
             using (var device = new StandInDevice())
             {
-                device.StartPty(link);
-                using (AppSettings settings = AppSettings.Create())
-                {
-                    settings.CommunicationsType = CommunicationsTypesEnum.Rs232;
-                    settings.CommPort = link;
-                    settings.CommPortSettings = "9600,N,8,1";
-                    settings.AutoDetectCommunications = false;
-                    settings.SaveSettings();
-                }
                 NewDocument();
-                Ui.Click(Form, "mnuCommConnect_Click");
+                m_app.Connect(device, Path.Combine(m_folder, "ttyRev"));
                 Assert.True(Comm.IsConnected);
                 Assert.Equal("9600,N,8,1", Ui.Field<StatusBarPanel>(Form, "sbpConnected").ToolTipText);
 
-                Ui.Click(Form, "mnuCommDownload_Click");
+                m_app.Click("mnuCommDownload_Click");
                 Assert.Equal("10000", device.GetValue("GRADS"));
             }
         }
@@ -291,25 +221,24 @@ namespace Revolution.Tests
         {
             using (var device = new StandInDevice())
             {
-                UseTcp(device);
                 NewDocument().View.Text = "GRADS=2500\r\nSC.CAPAC#1=60";
-                Ui.Click(Form, "mnuCommConnect_Click");
+                m_app.Connect(device);
 
-                Ui.Click(Form, "mnuCommDownload_Click");
+                m_app.Click("mnuCommDownload_Click");
                 Assert.Equal("2500", device.GetValue("GRADS"));
                 Assert.Equal("60", device.GetValue("SC.CAPAC#1"));
 
                 device.Seed(new[] { "GRADS=3000" });
                 Module.IsDirty = false;
-                Ui.Click(Form, "mnuCommUpload_Click");
+                m_app.Click("mnuCommUpload_Click");
                 Assert.Contains("GRADS=3000", Module.View.Text);
 
                 Module.View.Text = "SC.CAPAC#1=75";
-                Ui.Click(Form, "mnuCommDownloadSection_Click");
+                m_app.Click("mnuCommDownloadSection_Click");
                 Assert.Equal("75", device.GetValue("SC.CAPAC#1"));
 
                 device.Seed(new[] { "SC.CAPAC#1=80" });
-                Ui.Click(Form, "mnuCommUploadSection_Click");
+                m_app.Click("mnuCommUploadSection_Click");
                 Assert.Contains("SC.CAPAC#1=80", Module.View.Text);
             }
         }
@@ -325,7 +254,7 @@ namespace Revolution.Tests
                 Ui.Field<TextBox>(options, "txtHostName").Text = "127.0.0.1";
                 Ui.Press(options, "OK");
             });
-            Ui.Click(Form, "mnuToolsOptions_Click");
+            m_app.Click("mnuToolsOptions_Click");
             using (AppSettings settings = AppSettings.Create())
             {
                 Assert.Equal(CommunicationsTypesEnum.Ethernet, settings.CommunicationsType);
@@ -348,7 +277,7 @@ namespace Revolution.Tests
             string terminal = null;
             bool echoBefore = false, echoAfter = false;
 
-            Ui.Click(Form, "mnuCommConnect_Click");
+            m_app.Click("mnuCommConnect_Click");
             Assert.True(Comm.IsConnected);
             Ui.WhenShown(formType, monitor =>
             {
@@ -387,7 +316,7 @@ namespace Revolution.Tests
                 Ui.Click(monitor, "mnuCaptureEnd_Click");
                 monitor.Close();
             });
-            Ui.Click(Form, "mnuCommMonitor_Click");
+            m_app.Click("mnuCommMonitor_Click");
 
             Assert.Contains("1.00", terminal);
             Assert.False(echoBefore);
@@ -406,7 +335,7 @@ namespace Revolution.Tests
         {
             using (var device = new StandInDevice())
             {
-                UseTcp(device);
+                RevolutionApp.UseTcp(device);
                 NewDocument();
                 RunMonitor("NetMonitorModeForm", device, m_folder);
             }
@@ -415,18 +344,9 @@ namespace Revolution.Tests
         [Fact]
         public void SerialMonitorModeTerminalCaptureTextFileAndMacroKeys()
         {
-            string link = Path.Combine(m_folder, "ttyMonitor");
             using (var device = new StandInDevice())
             {
-                device.StartPty(link);
-                using (AppSettings settings = AppSettings.Create())
-                {
-                    settings.CommunicationsType = CommunicationsTypesEnum.Rs232;
-                    settings.CommPort = link;
-                    settings.CommPortSettings = "9600,N,8,1";
-                    settings.AutoDetectCommunications = false;
-                    settings.SaveSettings();
-                }
+                RevolutionApp.UseRs232(device, Path.Combine(m_folder, "ttyMonitor"));
                 NewDocument();
                 RunMonitor("SerialMonitorModeForm", device, m_folder);
             }
@@ -515,7 +435,7 @@ namespace Revolution.Tests
                 Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
                 Ui.Press(print, "OK");
             });
-            Ui.Click(Form, "mnuFilePrint_Click");
+            m_app.Click("mnuFilePrint_Click");
             Assert.StartsWith("%!PS", File.ReadAllText(output));
         }
 
@@ -531,7 +451,7 @@ namespace Revolution.Tests
                 Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
                 Ui.Press(print, "OK");
             });
-            Ui.Click(Form, "mnuFilePrintSection_Click");
+            m_app.Click("mnuFilePrintSection_Click");
             Assert.StartsWith("%!PS", File.ReadAllText(output));
         }
 
@@ -545,7 +465,7 @@ namespace Revolution.Tests
                 Ui.Find<RadioButton>(setup, r => r.Text.Replace("&", "") == "Landscape").Checked = true;
                 Ui.Press(setup, "OK");
             });
-            Ui.Click(Form, "mnuFilePrintPageSetup_Click");
+            m_app.Click("mnuFilePrintPageSetup_Click");
             using (AppSettings settings = AppSettings.Create())
             {
                 Assert.True(settings.LandscapePrinting);
@@ -563,14 +483,14 @@ namespace Revolution.Tests
                 version = Ui.Field<Label>(about, "lblVersion").Text;
                 Ui.Press(about, "OK");
             });
-            Ui.Click(Form, "mnuHelpAbout_Click");
+            m_app.Click("mnuHelpAbout_Click");
             Assert.Equal("Version " + typeof(MainForm).Assembly.GetName().Version, version);
         }
 
         [Fact]
         public void AsciiChartListsTheAsciiCodes()
         {
-            Ui.Click(Form, "asciiChartMenuItem_Click");
+            m_app.Click("asciiChartMenuItem_Click");
             Form chart = Application.OpenForms.Cast<Form>().First(f => f is AsciiCharacterSelectorForm);
             ListView list = Ui.Field<ListView>(chart, "lvwChart");
             Assert.Equal(128, list.Items.Count);

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using EVTADOR.Revolution;
 using EVTADOR.Revolution.Library;
+using Revolution.Testing;
 using Xunit;
 using TestIndicator = EVTADOR.Revolution.Revolution.Tests.Indicator;
 
@@ -25,7 +26,6 @@ namespace Revolution.Tests
 
         public RulesTests()
         {
-            Environment.SetEnvironmentVariable("MONO_MWF_SCALING", "disable");
             Directory.CreateDirectory(m_folder);
         }
 
@@ -85,21 +85,20 @@ namespace Revolution.Tests
             m_programFiles.Add(Path.Combine(flagsFolder, "featureflags.txt"));
             File.WriteAllText(m_programFiles.Last(), "WIDGETS\r\n\r\nSCALES\n");
 
-            using (var form = new MainForm())
+            using (var app = new RevolutionApp(TestIndicator.DLL_NAME, RevolutionApp.TestsFolder))
             {
                 Ui.WhenShown("SelectIndicatorForm", picker =>
                 {
                     Ui.Field<ListView>(picker, "lvwIndicators").Items.Cast<ListViewItem>().First(i => i.Text == "Test" + m_id + " v1").Selected = true;
                     Ui.Press(picker, "OK");
                 });
-                Ui.Click(form, "mnuFileNew_Click");
+                app.Click("mnuFileNew_Click");
 
-                var module = Ui.Field<object>(form, "m_indicator") as TestIndicator;
+                var module = app.Indicator as TestIndicator;
                 Assert.NotNull(module);
                 Assert.Equal(new[] { "WIDGETS", "SCALES" }, module.FeatureFlags);
-                Assert.Contains(module.View, Ui.Field<Panel>(form, "pnlHost").Controls.Cast<Control>());
-                Assert.Equal("Revolution {0} - New", form.Text);
-                form.Close();
+                Assert.Contains(module.View, Ui.Field<Panel>(app.Form, "pnlHost").Controls.Cast<Control>());
+                Assert.Equal("Revolution {0} - New", app.Form.Text);
             }
         }
 

@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev1280.v308.Scale;
 using IndicatorStandIn;
+using Revolution.Testing;
 using Xunit;
+using Rev1280 = EVTADOR.Revolution.rev1280.v308.Indicator;
 
 namespace rev1280.Tests
 {
@@ -16,7 +18,8 @@ namespace rev1280.Tests
     [Collection("Revolution")]
     public class JobTests : IDisposable
     {
-        private readonly Revolution m_revolution = new Revolution();
+        internal const string Dll = "rev1280.v308.dll";
+        private readonly RevolutionApp m_revolution = new RevolutionApp(Dll);
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "rev1280-" + Path.GetRandomFileName());
 
         public JobTests()
@@ -33,19 +36,8 @@ namespace rev1280.Tests
         private StandInDevice Connect(StandInDevice device)
         {
             device.Version = "3.08.00";
-            Revolution.UseTcp(device);
-            m_revolution.Click("mnuCommConnect_Click");
-            Assert.True(m_revolution.Comm != null && m_revolution.Comm.IsConnected);
+            m_revolution.Connect(device);
             return device;
-        }
-
-        /// <summary>A click on the toolbar button with this tool tip, as MainForm's toolbar reports it.</summary>
-        private void PressToolbarButton(string toolTip)
-        {
-            ToolBar toolbar = Revolution.Field<ToolBar>(m_revolution.Form, "tbToolbar");
-            ToolBarButton button = toolbar.Buttons.Cast<ToolBarButton>().Single(b => b.ToolTipText == toolTip);
-            Revolution.Call(m_revolution.Form, "tbToolbar_ButtonClick", toolbar, new ToolBarButtonClickEventArgs(button));
-            Application.DoEvents();
         }
 
         /// <summary>
@@ -57,20 +49,20 @@ namespace rev1280.Tests
         public void FileNewListsThe1280InThePickerAndLoadsItsNavigationAndFirstScreen()
         {
             var template = new System.Xml.XmlDocument();
-            template.Load(Revolution.ProgramFolder + "1280std.v308.xml");
+            template.Load(Path.Combine(RevolutionApp.ProgramFolder, "1280std.v308.xml"));
             using (var picker = (Form)Activator.CreateInstance(m_revolution.Form.GetType().Assembly.GetType("EVTADOR.Revolution.SelectIndicatorForm")))
             {
-                Func<string, string, string> read = (path, attribute) => (string)Revolution.Call(picker, "ExtractXMLValue", template, path, attribute);
+                Func<string, string, string> read = (path, attribute) => (string)Ui.Call(picker, "ExtractXMLValue", template, path, attribute);
                 Assert.Equal(new[] { "1280", "1280", "3.08", "VERSION", "3.08" },
                              new[] { read("//Revolution/ModelNbr", "Number"), read("//Revolution/ModelName", "Name"), read("//Revolution/ModelRev", "Version"),
                                      read("//Revolution/VerifyCommand", "Value"), read("//Revolution/VerifyPattern", "Value") });
-                Assert.True(File.Exists(Revolution.ProgramFolder + read("//Revolution/ChildDLL", "Name")));
-                Assert.Equal(Revolution.MODULE, read("//Revolution/ChildDLL", "Name"));
+                Assert.True(File.Exists(Path.Combine(RevolutionApp.ProgramFolder, read("//Revolution/ChildDLL", "Name"))));
+                Assert.Equal(Dll, read("//Revolution/ChildDLL", "Name"));
             }
 
-            m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
 
-            Assert.Equal("1280", m_revolution.Module.IndicatorName);
+            Assert.Equal("1280", module.IndicatorName);
             Assert.Equal(new[] { "Indicator", "Scale", "Base Configuration", "Stream Formatting", "Database Formatting", "Ticket Formatting", "Display Formatting", "Setpoints" },
                          m_revolution.ExplorerBar.Groups.Select(g => g.Text).ToArray());
             Assert.Equal("IndicatorInfoControl", m_revolution.Screen.GetType().Name);
@@ -88,11 +80,18 @@ namespace rev1280.Tests
             new[] { "Setpoint Definition", "SetpointsControl" },
         };
 
+        /// <summary>The InterfaceHandler feature a navigation item stands for (its item ID).</summary>
+        private string FeatureOf(string itemText)
+        {
+            int id = Ui.Field<int>(m_revolution.NavigationItems.First(i => i.Text == itemText), "ID");
+            return Enum.GetName(typeof(EVTADOR.Revolution.rev1280.v308.InterfaceHandler.IndicatorFeature), id);
+        }
+
         /// <summary>Every navigation item opens its screen, and the Go To menu opens the same ones.</summary>
         [Fact]
         public void EveryScreenOpensFromTheNavigationAndFromGoTo()
         {
-            m_revolution.NewDocument();
+            m_revolution.NewDocument<Rev1280>();
             MenuItem navigation = m_revolution.Form.Menu.MenuItems.Cast<MenuItem>().First(menu => menu.Text == "&Navigation");
             foreach (string[] pair in SCREENS)
             {
@@ -102,7 +101,7 @@ namespace rev1280.Tests
 
                 m_revolution.Open("Indicator Info");
                 MenuItem entry = navigation.MenuItems.Cast<MenuItem>().Where(e => e.Tag != null && !(e.Tag is int))
-                                           .First(e => e.Tag.ToString() == Revolution.FeatureOf(m_revolution, item));
+                                           .First(e => e.Tag.ToString() == FeatureOf(item));
                 entry.PerformClick();
                 Assert.Equal(screen, m_revolution.Screen.GetType().Name);
             }
@@ -112,17 +111,17 @@ namespace rev1280.Tests
         [Fact]
         public void AnEditOnAScreenIsKeptAndMarksTheDocumentChanged()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             Assert.False(module.IsDirty);
 
             Control screen = m_revolution.Open("System Settings");
-            Assert.Equal("25", Revolution.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text);
-            Revolution.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text = "2525";
+            Assert.Equal("25", Ui.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text);
+            Ui.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text = "2525";
             Assert.True(module.IsDirty);
 
             m_revolution.Open("Scale");
             screen = m_revolution.Open("System Settings");
-            Assert.Equal("2525", Revolution.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text);
+            Assert.Equal("2525", Ui.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text);
             Assert.Equal("2525", module.SysSettings["EMAIL.SERVER_PORT"].MachineValue);
         }
 
@@ -133,7 +132,7 @@ namespace rev1280.Tests
         [Fact]
         public void SaveAndOpenRoundTripTheSetupAndImportTakesAnotherFilesValues()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             module.SysSettings["EMAIL.SERVER_PORT"].Value = "2525";
             module.Scales.GetScaleData("#1")["SC.ALIAS"].Value = "Hopper";
             string path = m_revolution.SaveAs(Path.Combine(m_folder, "setup.rev"));
@@ -147,12 +146,12 @@ namespace rev1280.Tests
 
             m_revolution.Click("mnuFileClose_Click");
             Assert.Null(m_revolution.Indicator);
-            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, path));
-            m_revolution.Click("mnuFileOpen_Click");
-            module = m_revolution.Module;
+            m_revolution.OpenFile(path);
+            module = (Rev1280)m_revolution.Indicator;
             Assert.Equal("2525", module.SysSettings["EMAIL.SERVER_PORT"].MachineValue);
             Assert.Equal("Hopper", module.Scales.GetScaleData("#1")["SC.ALIAS"].ToString());
-            Assert.Equal("", m_revolution.DirtySections());
+            Assert.Equal("", string.Join(",", Ui.Field<System.Collections.Generic.List<EVTADOR.Revolution.rev1280.v308.Base.IndicatorChildBase>>(module, "m_children")
+                .Where(child => child.IsDirty).Select(child => child.GetType().Name)));
             Assert.False(module.IsDirty);
 
             string tampered = Path.Combine(m_folder, "tampered.rev");
@@ -160,27 +159,26 @@ namespace rev1280.Tests
             Assert.False(module.Load(tampered));
 
             m_revolution.Click("mnuFileClose_Click");
-            m_revolution.NewDocument();
-            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, path));
-            m_revolution.Click("importMenuItem_Click");
-            Assert.Equal("2525", m_revolution.Module.SysSettings["EMAIL.SERVER_PORT"].MachineValue);
-            Assert.True(m_revolution.Module.IsDirty);
+            m_revolution.NewDocument<Rev1280>();
+            m_revolution.ImportFile(path);
+            module = (Rev1280)m_revolution.Indicator;
+            Assert.Equal("2525", module.SysSettings["EMAIL.SERVER_PORT"].MachineValue);
+            Assert.True(module.IsDirty);
         }
 
         /// <summary>The display editor places a label widget; the setup saves it, and Open brings back a label at the same place.</summary>
         [Fact]
         public void TheDisplayEditorsWidgetIsSavedAndOpenedAgain()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             Control screen = m_revolution.Open("7 Inch Display Editor");
-            Revolution.Call(screen, "InsertNewWidget", EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, new System.Drawing.Point(120, 142));
+            Ui.Call(screen, "InsertNewWidget", EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, new System.Drawing.Point(120, 142));
             var placed = module.Widgets.Cast<EVTADOR.Revolution.rev1280.v308.Display.WidgetData>().Single().Widget;
             string path = m_revolution.SaveAs(Path.Combine(m_folder, "display.rev"));
 
             m_revolution.Click("mnuFileClose_Click");
-            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, path));
-            m_revolution.Click("mnuFileOpen_Click");
-            var opened = m_revolution.Module.Widgets.Cast<EVTADOR.Revolution.rev1280.v308.Display.WidgetData>().Single().Widget;
+            m_revolution.OpenFile(path);
+            var opened = ((Rev1280)m_revolution.Indicator).Widgets.Cast<EVTADOR.Revolution.rev1280.v308.Display.WidgetData>().Single().Widget;
             Assert.Equal(EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, opened.Type);
             Assert.Equal(new[] { placed.Left, placed.Top }, new[] { opened.Left, opened.Top });
         }
@@ -195,7 +193,7 @@ namespace rev1280.Tests
         {
             using (var device = new StandInDevice())
             {
-                var module = m_revolution.NewDocument();
+                var module = m_revolution.NewDocument<Rev1280>();
                 Connect(device);
                 Assert.Equal("3.08.00", module.FirmwareRevision);
 
@@ -215,7 +213,7 @@ namespace rev1280.Tests
         {
             using (var device = new StandInDevice())
             {
-                var module = m_revolution.NewDocument();
+                var module = m_revolution.NewDocument<Rev1280>();
                 Connect(device);
                 device.Seed(new[] { "EMAIL.SERVER_PORT=587", "SC.ALIAS#1=Hopper", "EDP.BAUD#1=19200", "SP.KIND#2=GROSS", "HARDWARE=5,0,0,0,0,0" });
                 Control screen = m_revolution.Open("System Settings");
@@ -227,7 +225,7 @@ namespace rev1280.Tests
                 Assert.Equal("Hopper", module.Scales.GetScaleData("#1")["SC.ALIAS"].ToString());
                 Assert.Equal("19200", module.CommPorts.GetCommPort("#1")["EDP.BAUD"].MachineValue);
                 Assert.Equal("GROSS", ((EVTADOR.Revolution.rev1280.v308.Base.SerialCommandList)module.Setpoints.GetSetpoint(2)["SP.KIND"]).MachineValue);
-                Assert.Equal("587", Revolution.Find<TextBox>(m_revolution.Screen, t => t.Name == "serverPortTextBox").Text);
+                Assert.Equal("587", Ui.Find<TextBox>(m_revolution.Screen, t => t.Name == "serverPortTextBox").Text);
                 Assert.False(module.IsDirty);
             }
         }
@@ -241,17 +239,17 @@ namespace rev1280.Tests
         {
             using (var device = new StandInDevice())
             {
-                var module = m_revolution.NewDocument();
+                var module = m_revolution.NewDocument<Rev1280>();
                 module.SysSettings["EMAIL.SERVER_PORT"].Value = "2525";
                 module.Scales.GetScaleData("#2")["SC.ALIAS"].Value = "Hopper";
                 Connect(device);
 
-                Revolution.WhenShown("DownloadForm", form =>
+                Ui.WhenShown("DownloadForm", form =>
                 {
                     foreach (string section in new[] { "chkStandard", "networkConfigurationCheckBox", "chkTicketFormats", "chkWidgets" })
-                        Revolution.Field<CheckBox>(form, section).Checked = true;
-                    Revolution.Call(form, "btnBegin_Click", null, EventArgs.Empty);
-                    Revolution.Call(form, "btnClose_Click", null, EventArgs.Empty);
+                        Ui.Field<CheckBox>(form, section).Checked = true;
+                    Ui.Call(form, "btnBegin_Click", null, EventArgs.Empty);
+                    Ui.Call(form, "btnClose_Click", null, EventArgs.Empty);
                 });
                 m_revolution.Click("mnuCommDownload_Click");
 
@@ -272,7 +270,7 @@ namespace rev1280.Tests
         {
             using (var device = new StandInDevice())
             {
-                var module = m_revolution.NewDocument();
+                var module = m_revolution.NewDocument<Rev1280>();
                 module.SysSettings["EMAIL.SERVER_PORT"].Value = "2525";
                 module.Scales.GetScaleData("#1")["SC.ALIAS"].Value = "Hopper";
                 Connect(device);
@@ -284,16 +282,16 @@ namespace rev1280.Tests
 
                 device.Seed(new[] { "EMAIL.SERVER_PORT=465" });
                 m_revolution.Click("mnuCommUploadSection_Click");
-                Assert.Equal("465", Revolution.Find<TextBox>(m_revolution.Screen, t => t.Name == "serverPortTextBox").Text);
+                Assert.Equal("465", Ui.Find<TextBox>(m_revolution.Screen, t => t.Name == "serverPortTextBox").Text);
                 Assert.Equal("465", module.SysSettings["EMAIL.SERVER_PORT"].MachineValue);
             }
         }
 
-        private static IPrintController PrintDocumentOf(Revolution revolution, IChildPrint child)
+        private static IPrintController PrintDocumentOf(IChildPrint child)
         {
             // The page renderer of the program's printing library, which is also the token source
             // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Revolution.ProgramFolder + "EVTADOR.Revolution.Printing.dll");
+            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
             return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
         }
 
@@ -304,10 +302,10 @@ namespace rev1280.Tests
         [Fact]
         public void PrintCoversTheSetupAndPrintSectionTheScreenShown()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             module.Scales.GetScaleData("#1").ScaleType = ScaleData.ScaleOperatingType.LoadCell;
             module.Scales.GetScaleData("#1")["SC.ALIAS"].Value = "Hopper";
-            IPrintController pc = PrintDocumentOf(m_revolution, (IChildPrint)module);
+            IPrintController pc = PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             Assert.Contains("Hopper", all);
@@ -323,25 +321,25 @@ namespace rev1280.Tests
         [Fact]
         public void ReloadDefaultsRestoresTheTemplatesValues()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             Control screen = m_revolution.Open("System Settings");
-            Revolution.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text = "2525";
-            Revolution.Call(m_revolution.Form, "SetEditMenuState", null, EventArgs.Empty);
-            Assert.True(Revolution.Field<MenuItem>(m_revolution.Form, "mnuEditReloadDefaults").Enabled);
+            Ui.Find<TextBox>(screen, t => t.Name == "serverPortTextBox").Text = "2525";
+            Ui.Call(m_revolution.Form, "SetEditMenuState", null, EventArgs.Empty);
+            Assert.True(Ui.Field<MenuItem>(m_revolution.Form, "mnuEditReloadDefaults").Enabled);
 
             m_revolution.Click("mnuEditReloadDefaults_Click");
 
             Assert.Equal("25", module.SysSettings["EMAIL.SERVER_PORT"].MachineValue);
-            Assert.Equal("25", Revolution.Find<TextBox>(m_revolution.Screen, t => t.Name == "serverPortTextBox").Text);
+            Assert.Equal("25", Ui.Find<TextBox>(m_revolution.Screen, t => t.Name == "serverPortTextBox").Text);
         }
 
         /// <summary>Edit, Copy and Paste move text between the screen's boxes, and the pasted text is the setting's.</summary>
         [Fact]
         public void EditCopyAndPasteMoveTextBetweenTheScreensBoxes()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             var screen = (ContainerControl)m_revolution.Open("System Settings");
-            TextBox from = Revolution.Field<TextBox>(screen, "accountNameTextBox"), to = Revolution.Field<TextBox>(screen, "defaultSubjectTextBox");
+            TextBox from = Ui.Field<TextBox>(screen, "accountNameTextBox"), to = Ui.Field<TextBox>(screen, "defaultSubjectTextBox");
             from.Text = "scales";
             screen.ActiveControl = from;
             from.SelectAll();
@@ -365,7 +363,7 @@ namespace rev1280.Tests
         {
             using (var device = new StandInDevice())
             {
-                var module = m_revolution.NewDocument();
+                var module = m_revolution.NewDocument<Rev1280>();
                 ScaleData scale = module.Scales.GetScaleData("#1");
                 scale.ScaleType = ScaleData.ScaleOperatingType.LoadCell;
                 Connect(device);
@@ -374,20 +372,20 @@ namespace rev1280.Tests
                 device.Seed(new[] { "SC.LC.CD#1=8000", "SC.LC.CW#1=80000" });
                 m_revolution.Open("Scale");
 
-                Revolution.WhenShown("ScaleWizardForm", wizard =>
+                Ui.WhenShown("ScaleWizardForm", wizard =>
                 {
-                    Revolution.Find<TextBox>(wizard, t => t.Name == "SC.CAPACITY").Text = "500";
-                    Revolution.Press(wizard, "Finish");
+                    Ui.Find<TextBox>(wizard, t => t.Name == "SC.CAPACITY").Text = "500";
+                    Ui.Press(wizard, "Finish");
                 });
                 m_revolution.Click("mnuToolsScaleWizard_Click");
                 Assert.Equal("500", scale["SC.CAPACITY"].MachineValue);
 
-                Revolution.WhenShown("CalibrationWizardForm", wizard =>
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
                 {
-                    Revolution.Press(wizard, "Zero");
-                    Revolution.Find<TextBox>(wizard, t => true).Text = "100";
-                    Revolution.Press(wizard, "Span");
-                    Revolution.Press(wizard, "Close");
+                    Ui.Press(wizard, "Zero");
+                    Ui.Find<TextBox>(wizard, t => true).Text = "100";
+                    Ui.Press(wizard, "Span");
+                    Ui.Press(wizard, "Close");
                 });
                 m_revolution.Click("mnuToolsCalWizard_Click");
                 Assert.Equal("8000", scale["SC.LC.CD"].MachineValue);
@@ -397,7 +395,7 @@ namespace rev1280.Tests
 
                 m_revolution.Open("Setpoint Definition");
                 bool opened = false;
-                Revolution.WhenShown("BatchingWizardForm", wizard => { opened = true; wizard.Close(); });
+                Ui.WhenShown("BatchingWizardForm", wizard => { opened = true; wizard.Close(); });
                 m_revolution.Click("mnuToolsBatchWizard_Click");
                 Assert.True(opened);
             }
@@ -411,29 +409,29 @@ namespace rev1280.Tests
         [Fact]
         public void TheCyleDexConfigurationButtonOpensTheJunctionBoxModule()
         {
-            m_revolution.NewDocument();
+            m_revolution.NewDocument<Rev1280>();
             Control screen = m_revolution.Open("Comm Ports");
-            ListView ports = Revolution.Field<ListView>(screen, "lvwPorts");
+            ListView ports = Ui.Field<ListView>(screen, "lvwPorts");
             ports.Items.Cast<ListViewItem>().First(i => (string)i.Tag == "#1").Selected = true;
-            ListBox input = Revolution.Field<ListBox>(screen, "inputTypeList");
+            ListBox input = Ui.Field<ListBox>(screen, "inputTypeList");
             input.SelectedIndex = input.FindStringExact("cyleDex 2");
-            Button configure = Revolution.Field<Button>(screen, "cyledexConfigurationButton");
+            Button configure = Ui.Field<Button>(screen, "cyledexConfigurationButton");
             Assert.True(configure.Enabled);
 
             string[] items = null;
             string shown = null;
-            Revolution.WhenShown("JunctionBoxHostForm", host =>
+            Ui.WhenShown("JunctionBoxHostForm", host =>
             {
-                var bar = Revolution.Find<Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(host, b => true);
+                var bar = Ui.Find<Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(host, b => true);
                 items = bar.Groups.SelectMany(g => g.Items).Select(i => i.Text).ToArray();
-                Revolution.Call(bar, "OnItemClicked", bar.Groups.SelectMany(g => g.Items).First(i => i.Text == "General"));
+                Ui.Call(bar, "OnItemClicked", bar.Groups.SelectMany(g => g.Items).First(i => i.Text == "General"));
                 Application.DoEvents();
-                NumericUpDown warmup = Revolution.Find<NumericUpDown>(host, n => n.Name == "warmupSpinControl");
+                NumericUpDown warmup = Ui.Find<NumericUpDown>(host, n => n.Name == "warmupSpinControl");
                 shown = warmup?.Value.ToString();
                 warmup.Value = 7;
-                Revolution.Press(host, "Close");
+                Ui.Press(host, "Close");
             });
-            Revolution.Call(screen, "cyledexConfigurationButton_Click", configure, EventArgs.Empty);
+            Ui.Call(screen, "cyledexConfigurationButton_Click", configure, EventArgs.Empty);
 
             Assert.Contains("Load Cells", items);
             Assert.Contains("Scales", items);
@@ -450,15 +448,15 @@ namespace rev1280.Tests
         [Fact]
         public void TheFeatureFlagsItemTurnsOnTheDigitalLoadCellInput()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             Control screen = m_revolution.Open("Comm Ports");
-            Assert.Equal(-1, Revolution.Field<ListBox>(screen, "inputTypeList").FindStringExact("Digital Load Cell"));
+            Assert.Equal(-1, Ui.Field<ListBox>(screen, "inputTypeList").FindStringExact("Digital Load Cell"));
 
             MenuItem tools = m_revolution.Form.Menu.MenuItems[3];
-            Revolution.WhenShown("FeatureFlagsForm", form =>
+            Ui.WhenShown("FeatureFlagsForm", form =>
             {
-                Revolution.Field<TextBox>(form, "featureFlagEntry").Text = "DlcEnable";
-                Revolution.Call(form, "submit_Click", null, EventArgs.Empty);
+                Ui.Field<TextBox>(form, "featureFlagEntry").Text = "DlcEnable";
+                Ui.Call(form, "submit_Click", null, EventArgs.Empty);
                 form.Close();
             });
             tools.MenuItems.Cast<MenuItem>().First(m => m.Text == "Feature Flags").PerformClick();
@@ -466,7 +464,7 @@ namespace rev1280.Tests
             Assert.Contains("DlcEnable", module.FeatureFlags);
             m_revolution.Open("Scale");
             screen = m_revolution.Open("Comm Ports");
-            Assert.NotEqual(-1, Revolution.Field<ListBox>(screen, "inputTypeList").FindStringExact("Digital Load Cell"));
+            Assert.NotEqual(-1, Ui.Field<ListBox>(screen, "inputTypeList").FindStringExact("Digital Load Cell"));
         }
 
         /// <summary>
@@ -476,13 +474,13 @@ namespace rev1280.Tests
         [Fact]
         public void TheFileMenusIRiteImportAnd920iImportItems()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             module.Scales.GetScaleData("#1").ScaleType = ScaleData.ScaleOperatingType.LoadCell;
             module.Scales.GetScaleData("#1")["SC.ALIAS"].Value = "Hopper";
             MenuItem file = m_revolution.Form.Menu.MenuItems[0];
 
             string include = Path.Combine(m_folder, "setup.iri");
-            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, include));
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, include));
             file.MenuItems.Cast<MenuItem>().First(m => m.Text == "Generate iRite Import File").PerformClick();
             string aliases = File.ReadAllText(include);
             Assert.Contains("Hopper", aliases);
@@ -490,11 +488,11 @@ namespace rev1280.Tests
 
             string config920 = Path.Combine(m_folder, "scale.920");
             File.WriteAllText(config920, "HARDWARE=0,0,0,0,0,0\r\nCONSNUM=42\r\nUID=7\r\n");
-            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, config920));
-            Revolution.WhenShown("ImportFileForm", form =>
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, config920));
+            Ui.WhenShown("ImportFileForm", form =>
             {
-                Revolution.Field<CheckBox>(form, "chkFeatures").Checked = true;
-                Revolution.Call(form, "btnImport_Click", null, EventArgs.Empty);
+                Ui.Field<CheckBox>(form, "chkFeatures").Checked = true;
+                Ui.Call(form, "btnImport_Click", null, EventArgs.Empty);
             });
             file.MenuItems.Cast<MenuItem>().First(m => m.Text == "Import 920i File").PerformClick();
             Assert.Equal("42", module.GeneralFeatures["CONSNUM"].MachineValue);
@@ -507,16 +505,16 @@ namespace rev1280.Tests
         {
             using (var device = new StandInDevice())
             {
-                m_revolution.NewDocument();
+                m_revolution.NewDocument<Rev1280>();
                 Control screen = m_revolution.Open("Firmware Versions");
-                RichTextBox output = Revolution.Field<RichTextBox>(screen, "versionOutput");
+                RichTextBox output = Ui.Field<RichTextBox>(screen, "versionOutput");
                 Assert.DoesNotContain("Core 3.08.00", output.Text);
                 Connect(device);
                 device.Seed(new[] { "DUMPVERSIONS=Core 3.08.00" });
 
-                PressToolbarButton("Refresh Firmware Version Info");
+                m_revolution.ClickButton("Refresh Firmware Version Info");
                 for (int i = 0; i < 100 && !output.Text.Contains("Core 3.08.00"); i++)
-                    Revolution.Pump(50);
+                    Ui.Pump(50);
 
                 Assert.Contains("DUMPVERSIONS", device.Commands);
                 Assert.Contains("Core 3.08.00", output.Text);
@@ -527,30 +525,30 @@ namespace rev1280.Tests
         [Fact]
         public void TheTableEditorsButtonsAddEditAndDeleteATable()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             var database = module.Database.Single();
             Control screen = m_revolution.Open("Table Editor");
-            DataGridView tables = Revolution.Field<DataGridView>(screen, "m_tableList");
+            DataGridView tables = Ui.Field<DataGridView>(screen, "m_tableList");
 
-            PressToolbarButton("Add Table");
+            m_revolution.ClickButton("Add Table");
             var table = database.Cast<EVTADOR.Revolution.rev1280.v308.Database.Table>().Single();
             Assert.Equal(1, tables.Rows.Count);
 
             tables.CurrentCell = tables.Rows[0].Cells[0];
-            Revolution.WhenShown("DatabaseConfigForm", form =>
+            Ui.WhenShown("DatabaseConfigForm", form =>
             {
-                Revolution.Field<TextBox>(form, "tableName").Text = "Trucks";
-                Revolution.Field<NumericUpDown>(form, "maxRecords").Value = 50;
-                Revolution.Field<DataGridView>(form, "fields").Rows.Add("PLATE", "Fixed Length String", "12");
-                Revolution.Press(form, "OK");
+                Ui.Field<TextBox>(form, "tableName").Text = "Trucks";
+                Ui.Field<NumericUpDown>(form, "maxRecords").Value = 50;
+                Ui.Field<DataGridView>(form, "fields").Rows.Add("PLATE", "Fixed Length String", "12");
+                Ui.Press(form, "OK");
             });
-            PressToolbarButton("Edit Table");
+            m_revolution.ClickButton("Edit Table");
             Assert.Equal("Trucks", table.TableName);
             Assert.Equal("50,1,PLATE,6,12", table.SchemaString);
             Assert.Equal("Trucks", tables.Rows[0].Cells[1].Value);
 
             tables.CurrentCell = tables.Rows[0].Cells[0];
-            PressToolbarButton("Delete Table");
+            m_revolution.ClickButton("Delete Table");
             Assert.Empty(database.Cast<object>());
             Assert.Equal(0, tables.Rows.Count);
         }
@@ -558,16 +556,16 @@ namespace rev1280.Tests
         /// <summary>The Data Editor's table: one with a key and a name field, chosen in the screen's tree.</summary>
         private System.Data.DataTable OpenDataEditorTable(out Control screen)
         {
-            var database = m_revolution.Module.Database.Single();
+            var database = ((Rev1280)m_revolution.Indicator).Database.Single();
             database.AddTable();
             var table = database.Cast<EVTADOR.Revolution.rev1280.v308.Database.Table>().Single();
             table.MaxRecords = 3;
             table.Schema.Add(new EVTADOR.Revolution.rev1280.v308.Database.DatabaseField("ID", EVTADOR.Revolution.rev1280.v308.Database.DatabaseType.DBType.LongInt));
             table.Schema.Add(new EVTADOR.Revolution.rev1280.v308.Database.DatabaseField("NAME", EVTADOR.Revolution.rev1280.v308.Database.DatabaseType.DBType.FixedString));
             screen = m_revolution.Open("Data Editor");
-            TreeView tree = Revolution.Field<TreeView>(screen, "memoryList");
+            TreeView tree = Ui.Field<TreeView>(screen, "memoryList");
             TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
-            Revolution.Call(screen, "memoryList_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Ui.Call(screen, "memoryList_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
             return table.DataTable;
         }
 
@@ -581,24 +579,24 @@ namespace rev1280.Tests
         {
             using (var device = new StandInDevice())
             {
-                m_revolution.NewDocument();
+                m_revolution.NewDocument<Rev1280>();
                 Control screen;
                 System.Data.DataTable records = OpenDataEditorTable(out screen);
                 records.Rows[0].ItemArray = new object[] { 1, "Apple" };
                 records.Rows[1].ItemArray = new object[] { 2, "Pear" };
                 Connect(device);
 
-                PressToolbarButton("Download");
+                m_revolution.ClickButton("Download");
                 Assert.Equal(new[] { "DB.ADD#1=1,Apple", "DB.ADD#1=2,Pear" }, device.Commands.Where(c => c.StartsWith("DB.ADD")).ToArray());
 
                 device.Seed(new[] { "DB.DATA#1=7,Plum" });
-                PressToolbarButton("Upload");
-                var grid = Revolution.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
+                m_revolution.ClickButton("Upload");
+                var grid = Ui.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
                 var uploaded = (System.Data.DataTable)grid.DataSource;
                 Assert.Equal(new object[] { 7, "Plum" }, uploaded.Rows.Cast<System.Data.DataRow>().Single().ItemArray);
 
                 device.ModeCommands.Add("DB.CLEAR#*");
-                PressToolbarButton("Clear All");
+                m_revolution.ClickButton("Clear All");
                 Assert.Contains("DB.CLEAR#1", device.Commands);
                 Assert.True(((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().All(r => r.IsNull(0)), string.Join(" | ", m_revolution.Messages));
             }
@@ -608,23 +606,23 @@ namespace rev1280.Tests
         [Fact]
         public void TheDataEditorsExportClearTableAndImportButtons()
         {
-            m_revolution.NewDocument();
+            m_revolution.NewDocument<Rev1280>();
             Control screen;
             System.Data.DataTable records = OpenDataEditorTable(out screen);
             records.Rows[0].ItemArray = new object[] { 1, "Apple" };
             string file = Path.Combine(m_folder, "fruit.txt");
 
-            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, file));
-            PressToolbarButton("Export");
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, file));
+            m_revolution.ClickButton("Export");
             Assert.Equal(new[] { "ID,NAME", "1,Apple" }, File.ReadAllLines(file));
 
-            var grid = Revolution.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
-            PressToolbarButton("Clear Table");
+            var grid = Ui.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
+            m_revolution.ClickButton("Clear Table");
             Assert.True(((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().All(r => r.IsNull(0)));
 
-            Revolution.WhenShown("DialogForm", dialog => Revolution.AnswerFileDialog(dialog, file));
-            Revolution.WhenShown("ImportWizard", wizard => Revolution.Press(wizard, "Import"));
-            PressToolbarButton("Import");
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, file));
+            Ui.WhenShown("ImportWizard", wizard => Ui.Press(wizard, "Import"));
+            m_revolution.ClickButton("Import");
             Assert.Equal(new object[] { 1, "Apple" }, ((System.Data.DataTable)grid.DataSource).Rows[0].ItemArray);
         }
 
@@ -632,15 +630,15 @@ namespace rev1280.Tests
         [Fact]
         public void TheDisplayEditorsDeleteWidgetButtonRemovesTheSelectedWidget()
         {
-            var module = m_revolution.NewDocument();
+            var module = m_revolution.NewDocument<Rev1280>();
             Control screen = m_revolution.Open("7 Inch Display Editor");
-            Revolution.Call(screen, "InsertNewWidget", EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, new System.Drawing.Point(120, 142));
+            Ui.Call(screen, "InsertNewWidget", EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, new System.Drawing.Point(120, 142));
             Assert.Single(module.Widgets);
 
-            PressToolbarButton("Delete Widget");
+            m_revolution.ClickButton("Delete Widget");
 
             Assert.Empty(module.Widgets);
-            Assert.Equal(0, Revolution.Field<ComboBox>(screen, "addedWidgetList").Items.Count);
+            Assert.Equal(0, Ui.Field<ComboBox>(screen, "addedWidgetList").Items.Count);
         }
     }
 }

@@ -5,7 +5,9 @@ using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.rev1280.v308.Base;
 using IndicatorStandIn;
+using Revolution.Testing;
 using Xunit;
+using Rev1280 = EVTADOR.Revolution.rev1280.v308.Indicator;
 
 namespace rev1280.Tests
 {
@@ -16,13 +18,7 @@ namespace rev1280.Tests
     [Collection("Revolution")]
     public class RuleTests : IDisposable
     {
-        private readonly Revolution m_revolution = new Revolution();
-        // The document made from the template on first use.
-        private object m_document;
-
-        // No member signature names a module type: xunit reads them before the resolver is hooked,
-        // and a failed load would stick. Each test takes the document into a local.
-        private T Document<T>() where T : class => (T)(m_document ?? (m_document = m_revolution.NewDocument()));
+        private readonly RevolutionApp m_revolution = new RevolutionApp(JobTests.Dll);
 
         public void Dispose() => m_revolution.Dispose();
 
@@ -34,7 +30,7 @@ namespace rev1280.Tests
         [Fact]
         public void ASettingTakesOnlyValuesInItsRangeOrList()
         {
-            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            var m_module = m_revolution.NewDocument<Rev1280>();
             SerialCommandBase port = m_module.SysSettings["EMAIL.SERVER_PORT"];
             Assert.Equal(1, ((SerialCommandInt)port).MinValue);
             Assert.Equal(65535, ((SerialCommandInt)port).MaxValue);
@@ -62,7 +58,7 @@ namespace rev1280.Tests
         [Fact]
         public void ASectionsCheckRefusesAValue()
         {
-            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            var m_module = m_revolution.NewDocument<Rev1280>();
             SerialCommandBase toAddress = m_module.SysSettings["EMAIL.DEFAULT_TOADDRESS"];
             Assert.Throws<ArgumentException>(() => toAddress.Value = "not an address");
             toAddress.Value = "scale@example.com";
@@ -82,7 +78,7 @@ namespace rev1280.Tests
         [Fact]
         public void ChangesAreTrackedUntilSavedOrLoaded()
         {
-            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            var m_module = m_revolution.NewDocument<Rev1280>();
             SerialCommandBase baud1 = m_module.CommPorts.GetCommPort("#1")["EDP.BAUD"];
             SerialCommandBase baud2 = m_module.CommPorts.GetCommPort("#2")["EDP.BAUD"];
             baud1.Value = baud1.Value;
@@ -118,7 +114,7 @@ namespace rev1280.Tests
         [Fact]
         public void ADumpLoadsByNameWithSetpointNumbering()
         {
-            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            var m_module = m_revolution.NewDocument<Rev1280>();
             m_module.Scales.GetScaleData("#2")["SC.ALIAS"].Value = "Bin";
             ((IIndicator)m_module).Convert("EMAIL.DEFAULT_SUBJECT=a=b\r\nSC.ALIAS#1=Hopper\rSC.ALIAS#1=Other\r\n" +
                                            "SETPOINT=3\r\nSP.KIND=GROSS\r\nSP.VALUE=250\r\nHARDWARE=0,0,0,0,0,0\r\nUID=12\r\n");
@@ -139,11 +135,10 @@ namespace rev1280.Tests
         [Fact]
         public void ASectionIsSentAsOneCommandPerSettingAndARefusalStopsItWhenTheHandlerSaysSo()
         {
-            var m_module = Document<EVTADOR.Revolution.rev1280.v308.Indicator>();
+            var m_module = m_revolution.NewDocument<Rev1280>();
             using (var device = new StandInDevice { Version = "3.08.00" })
             {
-                Revolution.UseTcp(device);
-                m_revolution.Click("mnuCommConnect_Click");
+                m_revolution.Connect(device);
                 IIndicatorComm comm = m_revolution.Comm;
                 m_module.SysSettings["EMAIL.SERVER_PORT"].Value = "2525";
                 int before = device.Commands.Length;

@@ -4,11 +4,13 @@ using System.Windows.Forms;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using IndicatorStandIn;
+using Revolution.Testing;
 using Xunit;
 
 namespace rev710.Tests
 {
     /// <summary>Connect, Get and Send configuration and section from Revolution's Communications menu, against the stand-in.</summary>
+    [Collection("Revolution")]
     public class CommTests
     {
         internal static StandInDevice Device(params string[] values)
@@ -22,8 +24,9 @@ namespace rev710.Tests
         public void ConnectVerifiesTheVersionAndReadsTheBusAndEndOfLineSettings()
         {
             using (var device = Device())
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 module.Connect(device);
                 Assert.Equal(new[] { "VERSION", "EDP.BUS", "EDP.EOLDLY" }, device.Commands.SkipWhile(c => c != "VERSION").Skip(1));
                 Assert.Equal("710 V1.02", module.Indicator.FirmwareRevision);
@@ -31,12 +34,11 @@ namespace rev710.Tests
 
             // A nonzero end-of-line delay is reported to the user.
             using (var device = Device("EDP.EOLDLY=5"))
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                string shown = null;
-                Module.WhenShown("MessageBoxForm", box => { shown = Module.Field<string>(box, "msgbox_text"); box.Close(); });
+                module.NewDocument();
                 module.Connect(device);
-                Assert.Contains("End Of Line", shown ?? "");
+                Assert.Contains("End Of Line", string.Join(" | ", module.Messages));
             }
         }
 
@@ -45,27 +47,26 @@ namespace rev710.Tests
         {
             using (var device = Device("GRADS=5000", "EDP.BAUD=2400", "DATEFMT=YYMMDD", "DIGIN3=TARE", "SPNAME#1=FLOUR",
                 "SETPOINT=2", "KIND=GROSS", "VALUE=150.5", "TRIP=LOWER", "MACRO1.STRTBAT=ON", "MACRO1.K02=TARE"))
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 module.Connect(device);
-                string error = null;
-                Module.WhenShown("MessageBoxForm", box => { error = Module.Field<string>(box, "msgbox_text"); box.Close(); });
                 module.Click("mnuCommUpload_Click");
 
-                Assert.Null(error);
+                Assert.Empty(module.Messages);
                 Assert.Contains("DUMPALL", device.Commands);
-                Assert.Equal("5000", Module.Find<TextBox>(module.Open("Scale"), "txtGraduations").Text);
-                Assert.Equal("2400", Module.Find<ListBox>(module.Open("Comm Ports"), "lstEDPBaud").Text);
-                Assert.Equal("YYMMDD", Module.Find<ListBox>(module.Open("Program"), "lstDateFormat").Text);
-                Assert.Equal("Tare", Module.Find<ComboBox>(module.Open("Digital Inputs"), "cboDigitalInput3").Text);
-                Assert.Equal("FLOUR", Module.Find<TextBox>(module.Open("Prompts"), "txtPrompt1").Text);
+                Assert.Equal("5000", Ui.Find<TextBox>(module.Open("Scale"), "txtGraduations").Text);
+                Assert.Equal("2400", Ui.Find<ListBox>(module.Open("Comm Ports"), "lstEDPBaud").Text);
+                Assert.Equal("YYMMDD", Ui.Find<ListBox>(module.Open("Program"), "lstDateFormat").Text);
+                Assert.Equal("Tare", Ui.Find<ComboBox>(module.Open("Digital Inputs"), "cboDigitalInput3").Text);
+                Assert.Equal("FLOUR", Ui.Find<TextBox>(module.Open("Prompts"), "txtPrompt1").Text);
                 Control setpoints = module.Open("Setpoint Definition");
-                FileTests.Choose(setpoints, "cboSetpointNumber", "2");
-                Assert.Equal("Gross", Module.Find<ComboBox>(setpoints, "cboKind").Text);
-                Assert.Equal("150.5", Module.Find<TextBox>(setpoints, "txtValue").Text);
-                Assert.Equal("Lower", Module.Find<ComboBox>(setpoints, "cboTrip").Text);
-                Assert.Equal("On", Module.Find<ComboBox>(module.Open("Macro Definition"), "cboStartBatch").Text);
-                Assert.False(module.Document.IsDirty);
+                Ui.Choose(setpoints, "cboSetpointNumber", "2");
+                Assert.Equal("Gross", Ui.Find<ComboBox>(setpoints, "cboKind").Text);
+                Assert.Equal("150.5", Ui.Find<TextBox>(setpoints, "txtValue").Text);
+                Assert.Equal("Lower", Ui.Find<ComboBox>(setpoints, "cboTrip").Text);
+                Assert.Equal("On", Ui.Find<ComboBox>(module.Open("Macro Definition"), "cboStartBatch").Text);
+                Assert.False(module.Indicator.IsDirty);
             }
         }
 
@@ -74,19 +75,20 @@ namespace rev710.Tests
         {
             string file = FileTests.TempFile();
             using (var device = Device())
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                FileTests.Choose(module.Open("Comm Ports"), "lstEDPBaud", "4800");
+                module.NewDocument();
+                Ui.Choose(module.Open("Comm Ports"), "lstEDPBaud", "4800");
                 Control setpoints = module.Open("Setpoint Definition");
-                FileTests.Choose(setpoints, "cboKind", "Net");
-                Module.Find<TextBox>(setpoints, "txtValue").Text = "25";
+                Ui.Choose(setpoints, "cboKind", "Net");
+                Ui.Find<TextBox>(setpoints, "txtValue").Text = "25";
                 module.SaveAs(file);
                 module.Connect(device);
 
-                Module.WhenShown("DownloadForm", form =>
+                Ui.WhenShown("DownloadForm", form =>
                 {
-                    Module.Find<Button>(form, "btnBegin").PerformClick();
-                    Assert.Equal("Download Complete", Module.Find<Label>(form, "lblSending").Text);
+                    Ui.Find<Button>(form, "btnBegin").PerformClick();
+                    Assert.Equal("Download Complete", Ui.Find<Label>(form, "lblSending").Text);
                     form.Close();
                 });
                 module.Click("mnuCommDownload_Click");
@@ -108,11 +110,12 @@ namespace rev710.Tests
         public void GetAndSendSectionMoveOnlyTheScreensSection()
         {
             using (var device = Device())
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 module.Connect(device);
                 Control screen = module.Open("Analog Outputs");
-                FileTests.Choose(screen, "cboErrorAction", "Hold");
+                Ui.Choose(screen, "cboErrorAction", "Hold");
                 int before = device.Commands.Length;
                 module.Click("mnuCommDownloadSection_Click");
                 Assert.Equal(new[] { "GRADS", "GRADS=10000", "SOURCE1=GROSS", "ERRACT=HOLD", "OFFSET=0%", "MIN=0", "MAX=10000", "ZERO1=40", "SPAN1=65000" },
@@ -121,9 +124,9 @@ namespace rev710.Tests
                 device.Seed(new[] { "MAX=8000", "OFFSET=20%" });
                 module.Click("mnuCommUploadSection_Click");
                 screen = module.Screen;
-                Assert.Equal("8000", Module.Find<TextBox>(screen, "txtMaximum").Text);
-                Assert.Equal("20 %", Module.Find<ComboBox>(screen, "cboOffset").Text);
-                Assert.Equal("Hold", Module.Find<ComboBox>(screen, "cboErrorAction").Text);
+                Assert.Equal("8000", Ui.Find<TextBox>(screen, "txtMaximum").Text);
+                Assert.Equal("20 %", Ui.Find<ComboBox>(screen, "cboOffset").Text);
+                Assert.Equal("Hold", Ui.Find<ComboBox>(screen, "cboErrorAction").Text);
             }
         }
 
@@ -131,17 +134,16 @@ namespace rev710.Tests
         public void TheConfigModeCheckStopsASendTheIndicatorRefuses()
         {
             using (var device = Device("GRADS=7500"))
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 module.Connect(device);
                 module.Open("Digital Inputs");
                 device.Refuse = true;    // the indicator refuses a setting while it is weighing
                 int before = device.Commands.Length;
-                string shown = null;
-                Module.WhenShown("MessageBoxForm", box => { shown = Module.Field<string>(box, "msgbox_text"); box.Close(); });
                 module.Click("mnuCommDownloadSection_Click");
                 Assert.Equal(new[] { "GRADS", "GRADS=??" }, device.Commands.Skip(before));
-                Assert.Contains("configuration mode", shown ?? "", StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("configuration mode", string.Join(" | ", module.Messages), StringComparison.OrdinalIgnoreCase);
             }
         }
     }

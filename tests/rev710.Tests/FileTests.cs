@@ -6,39 +6,31 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
+using Revolution.Testing;
 using Xunit;
 
 namespace rev710.Tests
 {
     /// <summary>Editing a screen, Save and Open, Import, printing and reload of defaults.</summary>
+    [Collection("Revolution")]
     public class FileTests
     {
         internal static string TempFile() => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rev");
 
-        /// <summary>Chooses a text in a list box or combo box of the screen, as the user does.</summary>
-        internal static void Choose(Control screen, string name, string text)
-        {
-            ListControl list = Module.Find<ListControl>(screen, name);
-            if (list is ListBox)
-                ((ListBox)list).SelectedItem = text;
-            else
-                ((ComboBox)list).SelectedItem = text;
-            Assert.Equal(text, list.Text);
-        }
-
         [Fact]
         public void AnEditMarksTheDocumentDirtyAndStaysWhenTheScreenIsOpenedAgain()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                Assert.False(module.Document.IsDirty);
-                Choose(module.Open("Comm Ports"), "lstEDPBaud", "19200");
-                Module.Find<TextBox>(module.Open("Prompts"), "txtPrompt2").Text = "FLOUR";
-                Assert.True(module.Document.IsDirty);
+                module.NewDocument();
+                Assert.False(module.Indicator.IsDirty);
+                Ui.Choose(module.Open("Comm Ports"), "lstEDPBaud", "19200");
+                Ui.Find<TextBox>(module.Open("Prompts"), "txtPrompt2").Text = "FLOUR";
+                Assert.True(module.Indicator.IsDirty);
 
                 module.Open("Scale");
-                Assert.Equal("19200", Module.Find<ListBox>(module.Open("Comm Ports"), "lstEDPBaud").Text);
-                Assert.Equal("FLOUR", Module.Find<TextBox>(module.Open("Prompts"), "txtPrompt2").Text);
+                Assert.Equal("19200", Ui.Find<ListBox>(module.Open("Comm Ports"), "lstEDPBaud").Text);
+                Assert.Equal("FLOUR", Ui.Find<TextBox>(module.Open("Prompts"), "txtPrompt2").Text);
             }
         }
 
@@ -46,13 +38,14 @@ namespace rev710.Tests
         public void SaveAndOpenRoundTripTheConfigurationUnderItsConfigHash()
         {
             string file = TempFile();
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                Choose(module.Open("Program"), "lstDateFormat", "DDMMYY");
-                Module.Find<TextBox>(module.Open("Scale"), "txtGraduations").Text = "5000";
+                module.NewDocument();
+                Ui.Choose(module.Open("Program"), "lstDateFormat", "DDMMYY");
+                Ui.Find<TextBox>(module.Open("Scale"), "txtGraduations").Text = "5000";
                 module.SaveAs(file);
-                Assert.Equal(file, module.Document.CurrentFilename);
-                Assert.False(module.Document.IsDirty);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
+                Assert.False(module.Indicator.IsDirty);
             }
 
             var saved = new XmlDocument();
@@ -63,23 +56,26 @@ namespace rev710.Tests
             byte[] hash = SHA1.Create().ComputeHash(new UnicodeEncoding().GetBytes(config));
             Assert.Equal(string.Join(" ", hash.Select(b => b.ToString())), saved.SelectSingleNode("//Indicator/ConfigHash/@value").Value.Trim());
 
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                module.OpenFile("mnuFileOpen_Click", file);
-                Assert.Equal(file, module.Document.CurrentFilename);
-                Assert.False(module.Document.IsDirty);
-                Assert.Equal("DDMMYY", Module.Find<ListBox>(module.Open("Program"), "lstDateFormat").Text);
-                Assert.Equal("5000", Module.Find<TextBox>(module.Open("Scale"), "txtGraduations").Text);
+
+                module.NewDocument();
+                module.OpenFile(file);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
+                Assert.False(module.Indicator.IsDirty);
+                Assert.Equal("DDMMYY", Ui.Find<ListBox>(module.Open("Program"), "lstDateFormat").Text);
+                Assert.Equal("5000", Ui.Find<TextBox>(module.Open("Scale"), "txtGraduations").Text);
             }
 
             // A changed configuration no longer matches its hash, and the load is abandoned.
             saved.SelectSingleNode("//Indicator/Config").InnerText = config.Replace("DATEFMT=DDMMYY", "DATEFMT=YYMMDD");
             saved.Save(file);
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                module.OpenFile("mnuFileOpen_Click", file);
-                Assert.NotEqual(file, module.Document.CurrentFilename);
-                Assert.Equal("MMDDYY", Module.Find<ListBox>(module.Open("Program"), "lstDateFormat").Text);
+                module.NewDocument();
+                module.OpenFile(file);
+                Assert.NotEqual(file, module.Indicator.CurrentFilename);
+                Assert.Equal("MMDDYY", Ui.Find<ListBox>(module.Open("Program"), "lstDateFormat").Text);
             }
         }
 
@@ -87,17 +83,20 @@ namespace rev710.Tests
         public void ImportTakesTheConfigurationOfTheChosenFile()
         {
             string file = TempFile();
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                Choose(module.Open("Analog Outputs"), "cboSource", "Net");
+                module.NewDocument();
+                Ui.Choose(module.Open("Analog Outputs"), "cboSource", "Net");
                 module.SaveAs(file);
             }
 
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                module.OpenFile("importMenuItem_Click", file);
-                Assert.Equal("Net", Module.Find<ComboBox>(module.Open("Analog Outputs"), "cboSource").Text);
-                Assert.True(module.Document.IsDirty);
+
+                module.NewDocument();
+                module.ImportFile(file);
+                Assert.Equal("Net", Ui.Find<ComboBox>(module.Open("Analog Outputs"), "cboSource").Text);
+                Assert.True(module.Indicator.IsDirty);
             }
         }
 
@@ -110,13 +109,14 @@ namespace rev710.Tests
         [Fact]
         public void PrintCoversEverySectionAndPrintSectionTheScreenShown()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 string document = ((IChildPrint)module.Indicator).GetPrintData(new PrintController());
                 foreach (string section in new[] { "Program Features", "Digital I/O", "Prompts", "Setpoints", "Macro Configuration", "Calibration Data" })
                     Assert.Contains("[S]" + section, document);
 
-                Module.Find<TextBox>(module.Open("Prompts"), "txtPrompt3").Text = "SUGAR";
+                Ui.Find<TextBox>(module.Open("Prompts"), "txtPrompt3").Text = "SUGAR";
                 string section3 = ((IChildPrint)module.Screen).GetPrintData(new PrintController());
                 Assert.StartsWith("[S]Prompts", section3);
                 Assert.Contains("Prompt #3: SUGAR", section3);
@@ -126,31 +126,33 @@ namespace rev710.Tests
         [Fact]
         public void ReloadDefaultsPutsTheTemplateValuesBackOnTheScreen()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 Control screen = module.Open("Digital Inputs");
-                Choose(screen, "cboDigitalInput2", "Tare");
+                Ui.Choose(screen, "cboDigitalInput2", "Tare");
                 module.Click("mnuEditReloadDefaults_Click");
-                Assert.Equal("Off", Module.Find<ComboBox>(screen, "cboDigitalInput2").Text);
+                Assert.Equal("Off", Ui.Find<ComboBox>(screen, "cboDigitalInput2").Text);
 
                 screen = module.Open("Comm Ports");
-                Choose(screen, "lstEDPBaud", "1200");
+                Ui.Choose(screen, "lstEDPBaud", "1200");
                 module.Click("mnuEditReloadDefaults_Click");
-                Assert.Equal("9600", Module.Find<ListBox>(screen, "lstEDPBaud").Text);
+                Assert.Equal("9600", Ui.Find<ListBox>(screen, "lstEDPBaud").Text);
             }
         }
 
         [Fact]
         public void TheTextViewShowsTheScreensConfigurationLines()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 Control screen = module.Open("Analog Outputs");
                 module.Click("mnuViewTextView_Click");
-                RichTextBox text = Module.Descendants(screen).OfType<RichTextBox>().Single();
+                RichTextBox text = Ui.Descendants(screen).OfType<RichTextBox>().Single();
                 Assert.Contains("SOURCE1=GROSS", text.Text);
                 module.Click("mnuViewTextView_Click");
-                Assert.True(Module.Find<ComboBox>(screen, "cboSource").Visible);
+                Assert.True(Ui.Find<ComboBox>(screen, "cboSource").Visible);
             }
         }
     }

@@ -7,22 +7,19 @@ using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev710;
 using IndicatorStandIn;
+using Revolution.Testing;
 using Xunit;
 
 namespace rev710.Tests
 {
     /// <summary>The rules the module's base classes hold: ranges and value lists, dirty tracking, loading a dump, the text a download sends.</summary>
+    [Collection("Revolution")]
     public class RuleTests
     {
-        static RuleTests()
-        {
-            Module.ResolveFromProgramFolder();
-        }
-
-        private static string ConfigText(Module module)
+        private static string ConfigText(RevolutionApp module)
         {
             string file = FileTests.TempFile();
-            module.Document.Save(file);
+            module.Indicator.Save(file);
             var saved = new XmlDocument();
             saved.Load(file);
             return saved.SelectSingleNode("//Indicator/Config").InnerText;
@@ -31,9 +28,9 @@ namespace rev710.Tests
         [Fact]
         public void ASettingTakesOnlyValuesInItsRangeOrList()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                Indicator indicator = module.Rev710;
+                Indicator indicator = module.NewDocument<Indicator>();
                 indicator.CommChild.EDPEolDelay = 255;
                 Assert.Throws<ArgumentOutOfRangeException>(() => indicator.CommChild.EDPEolDelay = 256);
                 Assert.Equal(255, indicator.CommChild.EDPEolDelay);
@@ -47,9 +44,9 @@ namespace rev710.Tests
 
                 // On the screen the refused entry is marked and the held value shown again.
                 Control screen = module.Open("Comm Ports");
-                TextBox eol = Module.Find<TextBox>(screen, "txtEDPEOL");
+                TextBox eol = Ui.Find<TextBox>(screen, "txtEDPEOL");
                 eol.Text = "300";
-                Assert.NotEqual("", Module.Field<ErrorProvider>(screen, "ErrorProvider1").GetError(eol));
+                Assert.NotEqual("", Ui.Field<ErrorProvider>(screen, "ErrorProvider1").GetError(eol));
                 Assert.Equal(255, indicator.CommChild.EDPEolDelay);
             }
         }
@@ -58,11 +55,12 @@ namespace rev710.Tests
         public void TheDocumentIsDirtyAfterAnEditOrReloadOfDefaultsAndCleanAfterSaveOrLoad()
         {
             string file = FileTests.TempFile();
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                var model = module.NewDocument<Indicator>();
                 var indicator = (IIndicator)module.Indicator;
                 Assert.False(indicator.IsDirty);
-                module.Rev710.PromptsChild[0] = "SALT";
+                model.PromptsChild[0] = "SALT";
                 Assert.True(indicator.IsDirty);
                 indicator.Save(file);
                 Assert.False(indicator.IsDirty);
@@ -70,38 +68,40 @@ namespace rev710.Tests
                 Assert.True(indicator.IsDirty);
                 indicator.Load(file);
                 Assert.False(indicator.IsDirty);
-                Assert.Equal("SALT", module.Rev710.PromptsChild[0]);
+                Assert.Equal("SALT", model.PromptsChild[0]);
             }
         }
 
         [Fact]
         public void ADumpNumbersSetpointParametersUntilTheMacrosAndSkipsValuesNotInTheList()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                module.Rev710.Convert("MOTBAND=7D\r\nZRANGE=100%\r\nSETPOINT=3\r\nKIND=+REL\r\nRELNUM=2\r\nVALUE=12.5\r\n"
+                var model = module.NewDocument<Indicator>();
+                model.Convert("MOTBAND=7D\r\nZRANGE=100%\r\nSETPOINT=3\r\nKIND=+REL\r\nRELNUM=2\r\nVALUE=12.5\r\n"
                     + "TRIP=OUTBAND\r\nMACRO1.STRTBAT=ON\r\nMACRO1.K03=TARE:NAME.2\r\n");
-                ScalesData scales = module.Rev710.ScalesChild;
+                ScalesData scales = model.ScalesChild;
                 Assert.Equal("1 D", scales.MotionBand);
                 Assert.Equal("100 %", scales.ZeroRange);
 
-                Setpoint third = module.Rev710.Setpoints.GetSetpoint(3);
+                Setpoint third = model.Setpoints.GetSetpoint(3);
                 Assert.Equal(eSptKind.ePosRel, third.Kind);
                 Assert.Equal(2, third.RelNbr);
                 Assert.Equal(12.5f, third.Value);
                 Assert.Equal("OUTBAND", third.Trip);
-                Assert.Equal(eSptKind.eOff, module.Rev710.Setpoints.GetSetpoint(1).Kind);
-                Assert.Equal("On", module.Rev710.Macros[0].StartBatch);
-                Assert.Equal("TARE:NAME.2", module.Rev710.Macros[0][2].GetEDPCommandText());
+                Assert.Equal(eSptKind.eOff, model.Setpoints.GetSetpoint(1).Kind);
+                Assert.Equal("On", model.Macros[0].StartBatch);
+                Assert.Equal("TARE:NAME.2", model.Macros[0][2].GetEDPCommandText());
             }
         }
 
         [Fact]
         public void ASetpointSendsOnlyTheParametersOfItsKind()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
-                SetpointsData setpoints = module.Rev710.Setpoints;
+                var model = module.NewDocument<Indicator>();
+                SetpointsData setpoints = model.Setpoints;
                 Setpoint spt = (Setpoint)setpoints.GetSetpoint(1).Clone();
                 spt.Kind = eSptKind.eGross;
                 spt.Value = 100;
@@ -128,22 +128,23 @@ namespace rev710.Tests
         public void ADownloadSendsEachLineAndARefusalStopsItWhenTheHandlerSaysSo()
         {
             using (var device = new StandInDevice { Version = "710 V1.02" })
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                var model = module.NewDocument<Indicator>();
                 module.Connect(device);
                 IIndicatorComm comm = module.Comm;
                 int connect = device.Commands.Length;
                 var refused = new List<string>();
-                Assert.True(module.Rev710.DigIOChild.SendToIndicator(comm, cmd => { refused.Add(cmd); return true; }));
+                Assert.True(model.DigIOChild.SendToIndicator(comm, cmd => { refused.Add(cmd); return true; }));
                 Assert.Equal(new[] { "DIGIN1=OFF", "DIGIN2=OFF", "DIGIN3=OFF", "DIGIN4=OFF" }, device.Commands.Skip(connect));
                 Assert.Empty(refused);
 
                 device.Refuse = true;
-                Assert.False(module.Rev710.DigIOChild.SendToIndicator(comm, cmd => { refused.Add(cmd); return true; }));
+                Assert.False(model.DigIOChild.SendToIndicator(comm, cmd => { refused.Add(cmd); return true; }));
                 Assert.Equal(new[] { "DIGIN1=OFF" }, refused);
 
                 refused.Clear();
-                Assert.True(module.Rev710.DigIOChild.SendToIndicator(comm, cmd => { refused.Add(cmd); return false; }));
+                Assert.True(model.DigIOChild.SendToIndicator(comm, cmd => { refused.Add(cmd); return false; }));
                 Assert.Equal(4, refused.Count);
             }
         }

@@ -5,18 +5,21 @@ using System.Windows.Forms;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using IndicatorStandIn;
+using Revolution.Testing;
 using Xunit;
 
 namespace rev710.Tests
 {
     /// <summary>The Navigation menu and Go To, the scale wizard, the clipboard and the module's toolbar items.</summary>
+    [Collection("Revolution")]
     public class ToolTests
     {
         [Fact]
         public void EveryScreenOpensFromTheNavigationMenuAndFromGoTo()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 MenuItem[] items = module.NavigationMenu.MenuItems.Cast<MenuItem>().Where(m => m.Text != "-").Skip(1).ToArray();
                 Assert.Equal(ScreenTests.Screens.Length, items.Length);
                 for (int i = 0; i < items.Length; i++)
@@ -26,11 +29,11 @@ namespace rev710.Tests
                 }
 
                 // Go To... opens the dialog; choosing a section's item and OK opens that screen.
-                Module.WhenShown("GoToForm", form =>
+                Ui.WhenShown("GoToForm", form =>
                 {
-                    TreeView tree = Module.Find<TreeView>(form, "tvwSections");
+                    TreeView tree = Ui.Find<TreeView>(form, "tvwSections");
                     tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "Prompts");
-                    Module.Find<Button>(form, "btnOK").PerformClick();
+                    Ui.Find<Button>(form, "btnOK").PerformClick();
                 });
                 module.NavigationMenu.MenuItems[0].PerformClick();
                 Assert.Equal("PromptsControl", module.Screen.GetType().Name);
@@ -41,33 +44,35 @@ namespace rev710.Tests
         [Fact]
         public void TheScaleWizardSetsUnitsDivisionAndTheGraduationsOfTheCapacity()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 Control screen = module.Open("Scale");
-                Module.WhenShown("ScaleWizardForm", form =>
+                Ui.WhenShown("ScaleWizardForm", form =>
                 {
-                    FileTests.Choose(form, "cboUnits", "Kilograms");
-                    FileTests.Choose(form, "cboDisplayDivision", "5");
-                    FileTests.Choose(form, "cboDecimalPoint", "8888.88");
-                    Module.Find<TextBox>(form, "txtCapacity").Text = "500";
-                    Module.Find<Button>(form, "btnOK").PerformClick();
+                    Ui.Choose(form, "cboUnits", "Kilograms");
+                    Ui.Choose(form, "cboDisplayDivision", "5");
+                    Ui.Choose(form, "cboDecimalPoint", "8888.88");
+                    Ui.Find<TextBox>(form, "txtCapacity").Text = "500";
+                    Ui.Find<Button>(form, "btnOK").PerformClick();
                 });
                 module.Click("mnuToolsScaleWizard_Click");
-                Assert.Equal("10000", Module.Find<TextBox>(screen, "txtGraduations").Text);
-                Assert.Equal("Kilograms", Module.Find<ListBox>(screen, "lstPriUnits").Text);
-                Assert.Equal("5", Module.Find<ListBox>(screen, "lstPriDspDiv").Text);
-                Assert.True(module.Document.IsDirty);
+                Assert.Equal("10000", Ui.Find<TextBox>(screen, "txtGraduations").Text);
+                Assert.Equal("Kilograms", Ui.Find<ListBox>(screen, "lstPriUnits").Text);
+                Assert.Equal("5", Ui.Find<ListBox>(screen, "lstPriDspDiv").Text);
+                Assert.True(module.Indicator.IsDirty);
             }
         }
 
         [Fact]
         public void EditCutAndPasteWorkInTheScreensTextBoxes()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 Control screen = module.Open("Prompts");
-                TextBox from = Module.Find<TextBox>(screen, "txtPrompt1");
-                TextBox to = Module.Find<TextBox>(screen, "txtPrompt4");
+                TextBox from = Ui.Find<TextBox>(screen, "txtPrompt1");
+                TextBox to = Ui.Find<TextBox>(screen, "txtPrompt4");
                 from.Focus();
                 from.SelectAll();
                 Assert.True(((IClipboard)screen).CanCut);
@@ -83,8 +88,9 @@ namespace rev710.Tests
         [Fact]
         public void TheMacroEditorsToolbarSwitchesDropModeAndCopiesAMacro()
         {
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 Control screen = module.Open("Macro Definition");
                 ToolBarButton[] buttons = module.ModuleButtons.Where(b => b.Style != ToolBarButtonStyle.Separator).ToArray();
                 Assert.Equal(new[] { "Insert Mode", "Swap Mode", "Copy Macro" }, buttons.Select(b => b.ToolTipText));
@@ -92,17 +98,17 @@ namespace rev710.Tests
                 module.ClickButton(buttons[1]);
                 Assert.Equal("Swap", module.StatusText);
 
-                FileTests.Choose(screen, "cboStartBatch", "On");
-                Module.WhenShown("CopyMacroForm", form =>
+                Ui.Choose(screen, "cboStartBatch", "On");
+                Ui.WhenShown("CopyMacroForm", form =>
                 {
-                    Module.Find<RadioButton>(form, "sourceMacro1").Checked = true;
-                    Module.Find<RadioButton>(form, "destMacro3").Checked = true;
-                    Module.Find<Button>(form, "btnOK").PerformClick();
+                    Ui.Find<RadioButton>(form, "sourceMacro1").Checked = true;
+                    Ui.Find<RadioButton>(form, "destMacro3").Checked = true;
+                    Ui.Find<Button>(form, "btnOK").PerformClick();
                 });
                 module.ClickButton(buttons[2]);
 
                 string file = FileTests.TempFile();
-                module.Document.Save(file);
+                module.Indicator.Save(file);
                 var saved = new XmlDocument();
                 saved.Load(file);
                 Assert.Contains("MACRO3.STRTBAT=ON", saved.SelectSingleNode("//Indicator/Config").InnerText);
@@ -116,8 +122,9 @@ namespace rev710.Tests
         public void TheInfoScreensToolbarButtonSetsTheIndicatorsTimeAndDate()
         {
             using (var device = new StandInDevice { Version = "710 V1.02" })
-            using (var module = new Module())
+            using (var module = new RevolutionApp(ScreenTests.Dll))
             {
+                module.NewDocument();
                 device.Seed(new[] { "DATEFMT=DDMMYY" });
                 module.Connect(device);
                 module.Open("Indicator Info");
