@@ -32,8 +32,8 @@ namespace EVTADOR.Revolution.rev120
 		const string COLS  = "COLS"; 
 		const string ROWS  = "ROWS";
 
-		[DllImport("winmm.dll", EntryPoint = "timeGetTime")]
-		private static extern int timeGetTime();
+		// winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+		private static int timeGetTime() => Environment.TickCount;
 
 		private int m_DefaultCols;
 		private int m_DefaultRows;
