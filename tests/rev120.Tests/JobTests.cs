@@ -251,6 +251,42 @@ namespace rev120.Tests
             }
         }
 
+        [Fact]
+        public void EditCutAndPasteWorkInTheScreensTextBoxes()
+        {
+            using (var module = new RevolutionApp(Dll))
+            {
+                module.NewDocument();
+                Control screen = module.Open("Program");
+                TextBox from = Ui.Find<TextBox>(screen, "txtConsNbr");
+                TextBox to = Ui.Find<TextBox>(screen, "txtConsNbrStart");
+                from.Text = "4321";
+                from.Focus();
+                from.SelectAll();
+                Assert.True(((IClipboard)screen).CanCut);
+                module.Click("mnuEditCut_Click");
+                to.Focus();
+                to.SelectAll();
+                module.Click("mnuEditPaste_Click");
+                // The cut number leaves its box; once left, the box shows its setting again.
+                Assert.Equal("4321", to.Text);
+            }
+        }
+
+        [Fact]
+        public void TheTextViewShowsTheScreensConfigurationLines()
+        {
+            using (var module = new RevolutionApp(Dll))
+            {
+                module.NewDocument();
+                Control screen = module.Open("Comm Ports");
+                module.Click("mnuViewTextView_Click");
+                Assert.Contains("PROTECT=OFF", Ui.Descendants(screen).OfType<RichTextBox>().Single().Text);
+                module.Click("mnuViewTextView_Click");
+                Assert.True(Ui.Field<Control>(screen, "tabSections").Visible);
+            }
+        }
+
         private class PrintController : IPrintController
         {
             public string SectionToken => "[S]";
