@@ -173,7 +173,8 @@ namespace Revolution.Testing
             // runs share and tests leave pointing at deleted folders), else in ~/Desktop, which may
             // not exist, and refuses every name while the folder shown is missing; so the file's
             // folder is picked first, as a user picks it in the dialog.
-            Call(Find<Control>(dialog, c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(path));
+            Control view = Find<Control>(dialog, c => c.GetType().Name == "MWFFileView");
+            Call(view, "ChangeDirectory", null, Path.GetDirectoryName(path));
             ComboBox name = Find<ComboBox>(dialog, c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
             Button accept = Find<Button>(dialog, b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save");
             // The process's first Mono file dialog may still be filling its folder view and ignore
@@ -188,12 +189,28 @@ namespace Revolution.Testing
                     timer.Dispose();
                     return;
                 }
+                WaitForFolderView(view);
                 name.Text = path;
                 accept.PerformClick();
             };
+            WaitForFolderView(view);
             name.Text = path;
             accept.PerformClick();
             timer.Start();
+        }
+
+        /// <summary>
+        /// Waits for Mono's file dialog to finish reading its folder: its reader thread hands the
+        /// result to the dialog, and ends the process if the dialog has closed in the meantime.
+        /// </summary>
+        private static void WaitForFolderView(Control view)
+        {
+            System.Threading.Thread reader = Field<System.Threading.Thread>(Field<object>(view, "vfs"), "worker");
+            while (reader != null && reader.IsAlive)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /// <summary>Runs the message loop for the given time (for work the program does on its timers).</summary>
