@@ -13,16 +13,28 @@ using Xunit;
 namespace rev120.Tests
 {
     /// <summary>
-    /// The jobs of the 120 module, each from Revolution's own menus and navigation, against the
+    /// The jobs of the two 120 modules, rev120plus and rev120 (whose start and most screens are
+    /// rev120plus's, renamed), each from Revolution's own menus and navigation, against the
     /// indicator stand-in.
     /// </summary>
     [Collection("Revolution")]
     public class JobTests
     {
-        internal const string Dll = "rev120.dll";
+        internal const string Plus = "rev120plus.dll";
+        internal const string Rev120 = "rev120.dll";
 
         /// <summary>Navigation item text, the screen it opens, and a control on it with the template's value.</summary>
-        internal static readonly string[][] Screens =
+        internal static string[][] Screens(string dll) => dll == Plus ? new[]
+        {
+            new[] { "Indicator Info", "IndicatorInfoControl", "lblModelName", "120 Plus" },
+            new[] { "Scale", "ScalesControl", "txtGraduations", "10000" },
+            new[] { "Calibration", "ScaleCalibrationControl", "lblZeroCounts", "1073956864" },
+            new[] { "Program", "GeneralControl", "lstRegulatory", "NTEP" },
+            new[] { "Comm Ports", "CommControl", "lstEDPBaud", "9600" },
+            new[] { "Setpoints", "SetpointsControl", "lstS1Kind", "Off" },
+            new[] { "Ticket Information", "TktInfoControl", "spinnerCols", "40" },
+            new[] { "Ticket Editor", "TicketEditorControl", "", "" },
+        } : new[]
         {
             new[] { "Indicator Info", "IndicatorInfoControl", "lblModelName", "120" },
             new[] { "Scale", "ScalesControl", "txtGraduations", "10000" },
@@ -47,37 +59,42 @@ namespace rev120.Tests
             return device;
         }
 
-        [Fact]
-        public void FileNewListsTheModelLoadsItAndShowsItsNavigationAndFirstScreen()
+        internal static string[] Lines(string text) => text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+        [Theory, InlineData(Plus, "120plusstd.xml", "120 Plus"), InlineData(Rev120, "120std.xml", "120")]
+        public void FileNewListsTheModelLoadsItAndShowsItsNavigationAndFirstScreen(string dll, string template, string model)
         {
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
-                var template = new XmlDocument();
-                template.Load(Path.Combine(RevolutionApp.ProgramFolder, "120std.xml"));
+                // The picker reads the template's header; the model is listed as its DLL stands beside it.
+                var header = new XmlDocument();
+                header.Load(Path.Combine(RevolutionApp.ProgramFolder, template));
                 using (var picker = (Form)Activator.CreateInstance(module.Form.GetType().Assembly.GetType("EVTADOR.Revolution.SelectIndicatorForm")))
                 {
-                    Func<string, string, string> read = (path, attribute) => (string)Ui.Call(picker, "ExtractXMLValue", template, path, attribute);
-                    Assert.Equal(new[] { "120", "120", "1.00", Dll },
+                    Func<string, string, string> read = (path, attribute) => (string)Ui.Call(picker, "ExtractXMLValue", header, path, attribute);
+                    Assert.Equal(new[] { "120", model, "1.00", dll },
                         new[] { read("//Revolution/ModelNbr", "Number"), read("//Revolution/ModelName", "Name"), read("//Revolution/ModelRev", "Version"), read("//Revolution/ChildDLL", "Name") });
-                    Assert.True(File.Exists(Path.Combine(RevolutionApp.ProgramFolder, Dll)));
+                    Assert.True(File.Exists(Path.Combine(RevolutionApp.ProgramFolder, dll)));
                 }
 
                 module.NewDocument();
-                Assert.Equal("EVTADOR.Revolution.rev120.Indicator", module.Indicator.GetType().FullName);
-                Assert.Equal(new[] { "Indicator", "Scale", "Base Configuration", "Ticket Formatting" }, module.ExplorerBar.Groups.Select(g => g.Text));
-                Assert.Equal(Screens.Select(s => s[0]), module.NavigationItems.Select(i => i.Text));
-                Assert.Equal("120", Text(module.Screen, "lblModelName"));
+                Assert.Equal("EVTADOR.Revolution." + dll.Replace(".dll", "") + ".Indicator", module.Indicator.GetType().FullName);
+                Assert.Equal(dll == Plus ? new[] { "Indicator", "Scale", "Base Configuration", "Setpoints", "Ticket Formatting" } : new[] { "Indicator", "Scale", "Base Configuration", "Ticket Formatting" },
+                    module.ExplorerBar.Groups.Select(g => g.Text));
+                Assert.Equal(Screens(dll).Select(s => s[0]), module.NavigationItems.Select(i => i.Text));
+                Assert.Equal(model, Text(module.Screen, "lblModelName"));
                 Assert.Equal("Go To...", module.NavigationMenu.MenuItems[0].Text);
+                Assert.Equal(120, module.Indicator.ModelNumber);
             }
         }
 
-        [Fact]
-        public void EveryScreenOpensFromTheNavigationTheMenuAndGoToWithTheTemplatesValues()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void EveryScreenOpensFromTheNavigationTheMenuAndGoToWithTheTemplatesValues(string dll)
         {
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
-                foreach (string[] screen in Enumerable.Reverse(Screens))
+                foreach (string[] screen in Enumerable.Reverse(Screens(dll)))
                 {
                     Control control = module.Open(screen[0]);
                     Assert.Equal(screen[1], control.GetType().Name);
@@ -87,114 +104,149 @@ namespace rev120.Tests
                 Assert.Equal("GROSS<SP><G><NL>TARE<SP2><T><NL>NET<SP3><N><NL2>", Ui.Field<AxRVTICKETLib.AxRvTicket>(module.Open("Ticket Editor"), "AXRevTicket").GetFormatString());
 
                 MenuItem[] items = module.NavigationMenu.MenuItems.Cast<MenuItem>().Where(m => m.Text != "-").Skip(1).ToArray();
-                Assert.Equal(Screens.Select(s => s[0]), items.Select(i => i.Text));
+                Assert.Equal(Screens(dll).Select(s => s[0]), items.Select(i => i.Text));
                 foreach (MenuItem item in items)
                 {
                     item.PerformClick();
-                    Assert.Equal(Screens.Single(s => s[0] == item.Text)[1], module.Screen.GetType().Name);
+                    Assert.Equal(Screens(dll).Single(s => s[0] == item.Text)[1], module.Screen.GetType().Name);
                 }
-                foreach (string[] screen in Screens)
+                foreach (string[] screen in Screens(dll))
                     Assert.Equal(screen[1], module.GoTo(screen[0]).GetType().Name);
             }
         }
 
-        [Fact]
-        public void AnEditMarksTheDocumentDirtyAndStaysWhenTheScreenIsOpenedAgain()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void AnEditMarksTheDocumentDirtyAndStaysWhenTheScreenIsOpenedAgain(string dll)
         {
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 Assert.False(module.Indicator.IsDirty);
-                Ui.Choose(module.Open("Comm Ports"), "lstProtect", "On");
+                Ui.Choose(module.Open("Comm Ports"), "lstPRNBaud", "2400");
                 Ui.Find<TextBox>(module.Open("Program"), "txtConsNbr").Text = "42";
                 Assert.True(module.Indicator.IsDirty);
 
                 module.Open("Scale");
-                Assert.Equal("On", Text(module.Open("Comm Ports"), "lstProtect"));
+                Assert.Equal("2400", Text(module.Open("Comm Ports"), "lstPRNBaud"));
                 Assert.Equal("42", Text(module.Open("Program"), "txtConsNbr"));
             }
         }
 
-        [Fact]
-        public void SaveAndOpenRoundTripTheConfigurationUnderItsConfigHashAndImportTakesIt()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void SaveAndOpenRoundTripTheConfigurationUnderItsConfigHash(string dll)
         {
             string file = TempFile();
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
-                Ui.Choose(module.Open("Program"), "lstPowerup", "Delay");
+                Ui.Choose(module.Open("Program"), "lstRegulatory", "OIML");
                 Ui.Choose(module.Open("Scale"), "lstPGAMode", "Off");
                 module.SaveAs(file);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
                 Assert.False(module.Indicator.IsDirty);
                 Assert.EndsWith(Path.GetFileName(file), module.Form.Text);
             }
 
             var saved = new XmlDocument();
             saved.Load(file);
-            Assert.Equal(Dll, saved.SelectSingleNode("//Indicator/ChildAssembly/@value").Value);
+            Assert.Equal(dll, saved.SelectSingleNode("//Indicator/ChildAssembly/@value").Value);
             string config = saved.SelectSingleNode("//Indicator/Config").InnerText;
-            Assert.Contains("PWRUPMD=DELAY\r\n", config);
+            Assert.Contains("REGULAT=OIML\r\n", config);
             Assert.Contains("PGA=OFF\r\n", config);
             byte[] hash = SHA1.Create().ComputeHash(new UnicodeEncoding().GetBytes(config));
             Assert.Equal(string.Join(" ", hash.Select(b => b.ToString())), saved.SelectSingleNode("//Indicator/ConfigHash/@value").Value.Trim());
 
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 module.OpenFile(file);
                 Assert.Equal(file, module.Indicator.CurrentFilename);
-                Assert.Equal("Delay", Text(module.Open("Program"), "lstPowerup"));
+                Assert.False(module.Indicator.IsDirty);
+                Assert.Equal("OIML", Text(module.Open("Program"), "lstRegulatory"));
                 Assert.Equal("Off", Text(module.Open("Scale"), "lstPGAMode"));
             }
 
-            using (var module = new RevolutionApp(Dll))
+            // A changed configuration no longer matches its hash, and the load is abandoned.
+            saved.SelectSingleNode("//Indicator/Config").InnerText = config.Replace("REGULAT=OIML", "REGULAT=NONE");
+            saved.Save(file);
+            using (var module = new RevolutionApp(dll))
+            {
+                module.NewDocument();
+                module.OpenFile(file);
+                Assert.NotEqual(file, module.Indicator.CurrentFilename);
+                Assert.Equal("NTEP", Text(module.Open("Program"), "lstRegulatory"));
+            }
+        }
+
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void ImportTakesTheConfigurationOfTheChosenFile(string dll)
+        {
+            string file = TempFile();
+            using (var module = new RevolutionApp(dll))
+            {
+                module.NewDocument();
+                Ui.Choose(module.Open("Comm Ports"), "lstPRNBaud", "2400");
+                module.SaveAs(file);
+            }
+
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 module.ImportFile(file);
-                Assert.Equal("Delay", Text(module.Open("Program"), "lstPowerup"));
+                Assert.Equal("2400", Text(module.Open("Comm Ports"), "lstPRNBaud"));
                 Assert.True(module.Indicator.IsDirty);
             }
         }
 
-        [Fact]
-        public void ConnectReadsTheFirmwareRevisionThatTheInfoScreenShows()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void ConnectReadsTheFirmwareRevisionThatTheInfoScreenShows(string dll)
         {
             using (var device = Device())
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 module.Connect(device);
+                Assert.Contains("VERSION", device.Commands);
                 module.Open("Scale");
                 Assert.Equal("120 V1.00", Text(module.Open("Indicator Info"), "lblFirmwareRev"));
             }
         }
 
-        [Fact]
-        public void GetConfigurationFillsTheScreensFromTheDump()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void GetConfigurationFillsTheScreensFromTheDump(string dll)
         {
-            using (var device = Device("GRADS=2000", "PROTECT=ON", "CONSNUM=77", "LC.CD=123456", "DIGFLTR3=16", "WWPF=0"))
-            using (var module = new RevolutionApp(Dll))
+            using (var device = Device("GRADS=5000", "DIGFLTR3=16", "EDP.BAUD=2400", "REGULAT=OIML", "LC.CD=123456", "WWPF=0",
+                "S1.KIND=GROSS", "S1.WVAL=150.5", "PROTECT=ON"))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 module.Connect(device);
                 module.Click("mnuCommUpload_Click");
 
                 Assert.Equal(new[] { "DUMPALL", "VERSION", "WWPF" }, device.Commands.SkipWhile(c => c != "DUMPALL"));
-                Assert.Equal("2000", Text(module.Open("Scale"), "txtGraduations"));
+                Assert.Equal("5000", Text(module.Open("Scale"), "txtGraduations"));
                 Assert.Equal("16", Text(module.Screen, "lstDigFilter3"));
                 Assert.Equal("123456", Text(module.Open("Calibration"), "lblZeroCounts"));
-                Assert.Equal("On", Text(module.Open("Comm Ports"), "lstProtect"));
-                Assert.Equal("77", Text(module.Open("Program"), "txtConsNbr"));
+                Assert.Equal("2400", Text(module.Open("Comm Ports"), "lstEDPBaud"));
+                Assert.Equal("OIML", Text(module.Open("Program"), "lstRegulatory"));
+                if (dll == Plus)
+                {
+                    Control setpoints = module.Open("Setpoints");
+                    Assert.Equal("Gross", Text(setpoints, "lstS1Kind"));
+                    Assert.Equal("150.5", Text(setpoints, "txtS1Value"));
+                }
+                else
+                    Assert.Equal("On", Text(module.Open("Comm Ports"), "lstProtect"));
                 Assert.False(module.Indicator.IsDirty);
             }
         }
 
-        [Fact]
-        public void SendConfigurationSendsEveryParameterAfterTheConfigModeCheck()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void SendConfigurationSendsEveryParameterAfterTheConfigModeCheck(string dll)
         {
             string file = TempFile();
             using (var device = Device())
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 Ui.Choose(module.Open("Comm Ports"), "lstStream", "EDP");
@@ -211,24 +263,25 @@ namespace rev120.Tests
                 module.Click("mnuCommDownload_Click");
 
                 Assert.Equal("Download Complete", status);
-                string[] sent = device.Commands.SkipWhile(c => c != "GRADS").ToArray();
+                string[] sent = device.Commands.SkipWhile(c => c != "GRADS").Where(c => c.Length > 0).ToArray();
                 Assert.Equal(new[] { "GRADS", "GRADS=10000" }, sent.Take(2));
+                // Every line of the configuration (the setpoints too) but the calibration, which is not
+                // chosen, and the ticket, which goes as WWPF=0 and then its format's characters.
                 var config = new XmlDocument();
                 config.Load(file);
-                string[] expected = config.SelectSingleNode("//Indicator/Config").InnerText.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)
+                string[] expected = Lines(config.SelectSingleNode("//Indicator/Config").InnerText)
                     .Where(l => !l.StartsWith("WVAL=") && !l.StartsWith("LC.") && !l.StartsWith("WWPF="))
                     .Concat(new[] { "WWPF=0", "GROSS@S1@G@L1TARE@S2@T@L1NET@S3@N@L2" }).ToArray();
-                // The ticket's line ends go out as CRs, so its last one makes an empty line.
-                Assert.Equal(expected.OrderBy(l => l), sent.Skip(2).Where(l => l.Length > 0).OrderBy(l => l));
+                Assert.Equal(expected.OrderBy(l => l), sent.Skip(2).OrderBy(l => l));
                 Assert.Equal("EDP", device.GetValue("STREAM"));
             }
         }
 
-        [Fact]
-        public void GetAndSendSectionMoveOnlyTheScreensSectionWhileTheIndicatorIsInConfigMode()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void GetAndSendSectionMoveOnlyTheScreensSectionWhileTheIndicatorIsInConfigMode(string dll)
         {
             using (var device = Device())
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 module.Connect(device);
@@ -236,9 +289,11 @@ namespace rev120.Tests
                 Ui.Choose(screen, "lstRegulatory", "Canada");
                 int before = device.Commands.Length;
                 module.Click("mnuCommDownloadSection_Click");
-                Assert.Equal(new[] { "GRADS", "GRADS=10000", "PWRUPMD=GO", "CONSNUM=0", "CONSTUP=0", "REGULAT=CANADA" }, device.Commands.Skip(before));
+                string program = Ui.Field<object>(module.Indicator, "GeneralChild").ToString();
+                Assert.Equal(new[] { "GRADS", "GRADS=10000" }.Concat(Lines(program)), device.Commands.Skip(before));
+                Assert.Equal("CANADA", device.GetValue("REGULAT"));
 
-                device.Seed(new[] { "CONSNUM=31", "REGULAT=OIML" });
+                device.Seed(new[] { "CONSNU=31", "CONSNUM=31", "REGULAT=OIML" });
                 module.Click("mnuCommUploadSection_Click");
                 Assert.Equal("31", Text(module.Screen, "txtConsNbr"));
                 Assert.Equal("OIML", Text(module.Screen, "lstRegulatory"));
@@ -251,10 +306,47 @@ namespace rev120.Tests
             }
         }
 
-        [Fact]
-        public void EditCutAndPasteWorkInTheScreensTextBoxes()
+        private class PrintController : IPrintController
         {
-            using (var module = new RevolutionApp(Dll))
+            public string SectionToken => "[S]";
+            public string ElementToken => "[E]";
+        }
+
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void PrintCoversEverySectionAndPrintSectionTheScreenShown(string dll)
+        {
+            using (var module = new RevolutionApp(dll))
+            {
+                module.NewDocument();
+                string document = ((IChildPrint)module.Indicator).GetPrintData(new PrintController());
+                foreach (string section in new[] { "Scale Configuration", "Calibration Data", "Program Features", "Communications", "Print Formats" })
+                    Assert.Contains("[S]" + section + "\r\n", document);
+                Assert.Equal(dll == Plus, document.Contains("[S]Setpoints\r\n"));
+
+                Ui.Choose(module.Open("Comm Ports"), "lstEDPBaud", "2400");
+                string shown = ((IChildPrint)module.Screen).GetPrintData(new PrintController());
+                Assert.StartsWith("[S]Communications", shown);
+                Assert.Contains("EDP Baud: 2400", shown);
+            }
+        }
+
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void ReloadDefaultsPutsTheTemplateValuesBackOnTheScreen(string dll)
+        {
+            using (var module = new RevolutionApp(dll))
+            {
+                module.NewDocument();
+                Control screen = module.Open("Comm Ports");
+                Ui.Choose(screen, "lstPRNBaud", "1200");
+                module.Click("mnuEditReloadDefaults_Click");
+                Assert.Equal("9600", Text(screen, "lstPRNBaud"));
+            }
+        }
+
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void EditCutAndPasteWorkInTheScreensTextBoxes(string dll)
+        {
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 Control screen = module.Open("Program");
@@ -273,113 +365,92 @@ namespace rev120.Tests
             }
         }
 
-        [Fact]
-        public void TheTextViewShowsTheScreensConfigurationLines()
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void TheTextViewShowsTheScreensConfigurationLines(string dll)
         {
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 Control screen = module.Open("Comm Ports");
                 module.Click("mnuViewTextView_Click");
-                Assert.Contains("PROTECT=OFF", Ui.Descendants(screen).OfType<RichTextBox>().Single().Text);
+                Assert.Contains("STREAM=OFF", Ui.Descendants(screen).OfType<RichTextBox>().Single().Text);
                 module.Click("mnuViewTextView_Click");
                 Assert.True(Ui.Field<Control>(screen, "tabSections").Visible);
             }
         }
 
-        private class PrintController : IPrintController
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void TheScaleWizardSetsUnitsDivisionFiltersAndTheGraduationsOfTheCapacity(string dll)
         {
-            public string SectionToken => "[S]";
-            public string ElementToken => "[E]";
-        }
-
-        [Fact]
-        public void PrintCoversEverySectionAndPrintSectionTheScreenShown()
-        {
-            using (var module = new RevolutionApp(Dll))
-            {
-                module.NewDocument();
-                string document = ((IChildPrint)module.Indicator).GetPrintData(new PrintController());
-                foreach (string section in new[] { "Scale Configuration", "Calibration Data", "Program Features", "Communications", "Print Formats" })
-                    Assert.Contains("[S]" + section + "\r\n", document);
-
-                Ui.Choose(module.Open("Comm Ports"), "lstProtect", "On");
-                string shown = ((IChildPrint)module.Screen).GetPrintData(new PrintController());
-                Assert.StartsWith("[S]Communications", shown);
-                Assert.Contains("Protect: On", shown);
-            }
-        }
-
-        [Fact]
-        public void ReloadDefaultsPutsTheTemplateValuesBackOnTheScreen()
-        {
-            using (var module = new RevolutionApp(Dll))
-            {
-                module.NewDocument();
-                Control screen = module.Open("Comm Ports");
-                Ui.Choose(screen, "lstPRNBaud", "1200");
-                module.Click("mnuEditReloadDefaults_Click");
-                Assert.Equal("9600", Text(screen, "lstPRNBaud"));
-            }
-        }
-
-        [Fact]
-        public void TheScaleWizardSetsUnitsDivisionFiltersAndTheGraduationsOfTheCapacity()
-        {
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 Control screen = module.Open("Scale");
                 Ui.WhenShown("ScaleWizardForm", form =>
                 {
                     Button next = Ui.Find<Button>(form, "btnNext");
-                    next.PerformClick();
-                    Ui.Find<RadioButton>(form, "optHopperScale").Checked = true;
-                    next.PerformClick();
-                    next.PerformClick();
-                    Ui.Find<TextBox>(form, "txtCapacity").Text = "5000";
-                    ComboBox countBy = Ui.Find<ComboBox>(form, "cboCountBy");
-                    countBy.SelectedIndex = countBy.FindStringExact("1");
-                    next.PerformClick();
-                    next.PerformClick();
-                    next.PerformClick();
+                    next.PerformClick();                                                    // application
+                    Ui.Find<RadioButton>(form, "optBenchScale").Checked = true;
+                    next.PerformClick();                                                    // units
+                    foreach (var units in new[] { Tuple.Create("cboPrimaryUnits", "Kilograms"), Tuple.Create("cboSecondaryUnits", "Pounds") })
+                    {
+                        ComboBox list = Ui.Find<ComboBox>(form, units.Item1);
+                        list.SelectedIndex = list.FindStringExact(units.Item2);
+                    }
+                    next.PerformClick();                                                    // capacity
+                    Ui.Find<TextBox>(form, "txtCapacity").Text = "30";
+                    Ui.Choose(form, "cboCountBy", 0.005.ToString("N3"));
+                    next.PerformClick();                                                    // filters
+                    next.PerformClick();                                                    // summary
+                    next.PerformClick();                                                    // finish
                 });
                 module.Click("mnuToolsScaleWizard_Click");
 
-                Assert.Equal("5000", Text(screen, "txtGraduations"));
-                Assert.Equal("Pounds", Text(screen, "lstPriUnits"));
-                Assert.Equal("16", Text(screen, "lstDigFilter3"));
+                Assert.Equal("6000", Text(screen, "txtGraduations"));
+                Assert.Equal("Kilograms", Text(screen, "lstPriUnits"));
+                Assert.Equal("5", Text(screen, "lstPriDspDiv"));
+                Assert.Equal("888.888", Text(screen, "lstPriDecPoint"));
+                Assert.Equal("8", Text(screen, "lstDigFilter1"));
+                Assert.Equal("1 D", Text(screen, "lstMotionBand"));
                 Assert.True(module.Indicator.IsDirty);
             }
         }
 
-        [Fact]
-        public void TheCalibrationWizardCalibratesZeroAndSpanAndStoresTheNewCounts()
+        /// <summary>Takes the calibration wizard through its zero calibration, which leaves the zero counts given.</summary>
+        internal static void CalibrateZero(StandInDevice device, Form form, string zeroCounts)
+        {
+            Button next = Ui.Find<Button>(form, "btnNext");
+            next.PerformClick();                                                            // method
+            next.PerformClick();                                                            // test weight
+            Ui.Find<TextBox>(form, "txtTestWeight").Text = "250";
+            next.PerformClick();                                                            // remove weight: reads the old calibration
+            device.Seed(new[] { "LC.CD=" + zeroCounts });
+            Ui.Press(form, "Click to Calibrate Zero");
+        }
+
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void TheCalibrationWizardCalibratesZeroAndSpanAndStoresTheNewCounts(string dll)
         {
             using (var device = Device("LC.CD=1000", "LC.CW=2000", "WVAL=500"))
-            using (var module = new RevolutionApp(Dll))
+            using (var module = new RevolutionApp(dll))
             {
                 module.NewDocument();
                 module.Connect(device);
                 Control screen = module.Open("Calibration");
                 Ui.WhenShown("CalibrationWizardForm", form =>
                 {
+                    CalibrateZero(device, form, "1111");
                     Button next = Ui.Find<Button>(form, "btnNext");
-                    next.PerformClick();
-                    next.PerformClick();
-                    Ui.Find<TextBox>(form, "txtTestWeight").Text = "250";
-                    next.PerformClick();
-                    device.Seed(new[] { "LC.CD=1111" });
-                    Ui.Find<Button>(form, "btnCalZero").PerformClick();
-                    next.PerformClick();
+                    next.PerformClick();                                                    // add weight
                     device.Seed(new[] { "LC.CW=2222" });
                     Ui.Find<Button>(form, "btnCalSpan").PerformClick();
-                    next.PerformClick();
-                    next.PerformClick();
+                    next.PerformClick();                                                    // summary: reads the new calibration
+                    next.PerformClick();                                                    // finish
                 });
                 module.Click("mnuToolsCalWizard_Click");
 
                 Assert.Equal(new[] { "WVAL=250", "WSPAN" }, device.Commands.SkipWhile(c => c != "WVAL=250").Take(2));
+                Assert.Contains("WZERO", device.Commands);
                 Assert.Equal("1111", Text(screen, "lblZeroCounts"));
                 Assert.Equal("2222", Text(screen, "lblSpanCounts"));
                 Assert.Equal("250", Text(screen, "lblWeightValue"));
