@@ -34,7 +34,7 @@ namespace EVTADOR.Revolution.rev320isplus
 			{
 				Assembly assembly;
 				assembly = Assembly.GetExecutingAssembly();
-				string path = assembly.Location.Substring(0, assembly.Location.LastIndexOf("\\"));
+				string path = System.IO.Path.GetDirectoryName(assembly.Location);
 				return AddFinalSlash(path);
 			}
 		}

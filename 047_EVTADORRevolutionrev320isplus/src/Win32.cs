@@ -15,13 +15,13 @@ namespace EVTADOR.Revolution.rev320isplus
 		/// Milliseconds since Windows started. Read as int, values turn negative after 2^31 ms
 		/// (about 24.8 days), so compare differences rather than absolute values.
 		/// </summary>
-		[DllImport("winmm.dll")]
-        public static extern int timeGetTime();
+		// winmm.dll and kernel32.dll are absent under Mono; Environment.TickCount counts the same
+		// milliseconds and Console.Beep sounds the tone.
+        public static int timeGetTime() => System.Environment.TickCount;
 
 		/// <summary>
 		/// freq is in hertz and dur in milliseconds. The call blocks until the tone ends.
 		/// </summary>
-		[DllImport("kernel32.dll")]
-		public static extern bool Beep(int freq, int dur);    
+		public static bool Beep(int freq, int dur) { System.Console.Beep(freq, dur); return true; }
     }
 }

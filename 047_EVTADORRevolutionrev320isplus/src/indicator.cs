@@ -6,7 +6,7 @@ using EVTADOR.Revolution.Interfaces;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Text;
-using Revolution.Library;
+using EVTADOR.Revolution.Library;
 using System.Security.Cryptography;
 
 namespace EVTADOR.Revolution.rev320isplus
@@ -353,7 +353,7 @@ namespace EVTADOR.Revolution.rev320isplus
 			if(xmlAttrib.Attributes["value"].Value.Trim() != Support.AppVersion)
 			{
 				LoadErrorEventArgs args = new LoadErrorEventArgs();
-				args.ErrorType = LoadErrors.AppVersionMismatch;
+				args.ErrorType = LoadErrors.AssemblyVersion;
 				OnLoadError(args);
 				ret = args.Continue;
 			}
@@ -367,7 +367,7 @@ namespace EVTADOR.Revolution.rev320isplus
 			if(xmlAttrib.Attributes["value"].Value.Trim() != m_revision)
 			{
 				LoadErrorEventArgs args = new LoadErrorEventArgs();
-				args.ErrorType = LoadErrors.IndicatorVersionMismatch;
+				args.ErrorType = LoadErrors.IndicatorVersion;
 				OnLoadError(args);
 				ret = args.Continue;
 			}
@@ -381,7 +381,7 @@ namespace EVTADOR.Revolution.rev320isplus
 			if(xmlAttrib.Attributes["value"].Value.Trim() != this.IndicatorName)
 			{
 				LoadErrorEventArgs args = new LoadErrorEventArgs();
-				args.ErrorType = LoadErrors.IncorrectIndicatorModel;
+				args.ErrorType = LoadErrors.IndicatorType;
 				OnLoadError(args);
 				ret = args.Continue;
 			}
@@ -397,7 +397,7 @@ namespace EVTADOR.Revolution.rev320isplus
 			if(GenerateHash(configData).Trim() != storedHash)
 			{
 				LoadErrorEventArgs args = new LoadErrorEventArgs();
-				args.ErrorType = LoadErrors.ConfigCorrupt;
+				args.ErrorType = LoadErrors.HashValue;
 				OnLoadError(args);
 				ret = args.Continue;
 			}
@@ -943,7 +943,7 @@ namespace EVTADOR.Revolution.rev320isplus
 				if(GenerateHash(printerData).Trim() != storedHash)
 				{
 					LoadErrorEventArgs args = new LoadErrorEventArgs();
-					args.ErrorType = LoadErrors.ConfigCorrupt;
+					args.ErrorType = LoadErrors.HashValue;
 					OnLoadError(args);
 					// If the handler declines, the custom data is skipped, but true is still
 					// returned.

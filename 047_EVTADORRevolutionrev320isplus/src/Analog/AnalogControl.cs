@@ -513,7 +513,7 @@ namespace EVTADOR.Revolution.rev320isplus.Analog {
         /// </summary>
         void IChildView.SetView(ChildViewType newView) {
             this.SuspendLayout();
-            if(newView == ChildViewType.Graphical) {
+            if(newView == ChildViewType.ControllerGraphics) {
                 if(m_rtfTextView != null) {
                     m_rtfTextView.Visible = false;
                     tabPanel.Controls.Remove(m_rtfTextView);

@@ -41,9 +41,9 @@ namespace EVTADOR.Revolution.rev320isplus.Analog
 		: base ( xmlDoc , XPATH , indicator )
 		{
 			// create the indicated number of analog outputs
-			m_childList = new AnalogData[Indicator.NumberOfAnalogOutputs] ;
+			m_childList = new AnalogData[rev320isplus.Indicator.NumberOfAnalogOutputs] ;
 
-			for ( int cntr = 0 ; cntr < Indicator.NumberOfAnalogOutputs ; cntr++ )
+			for ( int cntr = 0 ; cntr < rev320isplus.Indicator.NumberOfAnalogOutputs ; cntr++ )
 			{
 				m_childList [ cntr ] = new AnalogData ( cntr , xmlDoc , indicator ) ;
 			}

@@ -654,7 +654,7 @@ namespace EVTADOR.Revolution.rev320isplus.Communications
     {
       // Layout is suspended so that swapping the visible child happens in one pass.
       this.SuspendLayout();
-      if (newView == ChildViewType.GridView)
+      if (newView == ChildViewType.ControllerGraphics)
       {
         if (m_rtfTextView != null)
         {

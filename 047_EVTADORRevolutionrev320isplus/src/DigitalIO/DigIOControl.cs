@@ -250,7 +250,7 @@ namespace EVTADOR.Revolution.rev320isplus.DigitalIO
             // once, at ResumeLayout.
             SuspendLayout();
 
-            if (newView == ChildViewType.NormalView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

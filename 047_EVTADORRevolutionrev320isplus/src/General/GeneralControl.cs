@@ -555,7 +555,7 @@ namespace EVTADOR.Revolution.rev320isplus.General
 			SuspendLayout();
 			// The text view is built once, from the data as it is at that moment. It is disposed
 			// on return to Normal, so the next switch rebuilds it with current values.
-			if (newView == ChildViewType.Normal)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{

@@ -17,6 +17,9 @@ namespace EVTADOR.Revolution.rev320isplus.General
 	{
 		#region Private Fields
 		
+		// Length of each pair below: the default and the working value.
+		private const int INDEX_PAIR = 2;
+
 		/// <summary>
 		/// Each pair holds the factory default at DEFINDEX and the working value at USRINDEX.
 		/// Properties, config text and print text read only USRINDEX. Only LoadFactoryDefaults

@@ -267,7 +267,7 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
             // Layout is suspended so hiding the tabs and adding or removing the text box cause a
             // single relayout at the end.
             this.SuspendLayout();
-            if (ChildViewType.Graphical == newView)
+            if (ChildViewType.ControllerGraphics == newView)
             {
                 // If we are going back to a Graphical View, Remove the RichTextBox
                 if (null != m_rtfTextView)

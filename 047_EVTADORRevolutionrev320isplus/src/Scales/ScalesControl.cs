@@ -1056,7 +1056,7 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 			// Layout is suspended so the tab control and the text view are swapped without
 			// intermediate redraws.
 			this.SuspendLayout();
-			if (newView == ChildViewType.FormView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// free the rich-text control, if it got created
 				if (m_rtfTextView != null)
@@ -1444,7 +1444,7 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 			// user.
 			try
 			{
-				Help.ShowHelp(this, this.m_scalesData.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
+				System.Windows.Forms.Help.ShowHelp(this, this.m_scalesData.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
 			}
 			catch (Exception Err)
 			{

@@ -1644,7 +1644,7 @@ private void InitializeComponent()
     void IChildView.SetView(ChildViewType newView)
     {
         this.SuspendLayout();
-        if(newView == ChildViewType.Graphics)
+        if(newView == ChildViewType.ControllerGraphics)
         {
             // Switching back to graphics disposes the text view. The next text view is built again
             // from current data.

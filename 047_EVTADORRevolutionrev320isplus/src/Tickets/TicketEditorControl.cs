@@ -318,7 +318,7 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 			this.SuspendLayout();
 			// Any view other than Origional shows the text view; a second call while it is shown
 			// does nothing and does not refresh the text.
-			if (newView != ChildViewType.Origional)
+			if (newView != ChildViewType.ControllerGraphics)
 			{
 				// We are changing to show the text view
 				if (m_rtfTextView == null)
