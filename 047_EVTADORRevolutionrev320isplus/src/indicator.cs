@@ -293,14 +293,14 @@ namespace EVTADOR.Revolution.rev320isplus
 		/// </summary>
 		public bool Import(string filename)
 		{
-			if(!File.Exists(this.Filename))
+			if(!File.Exists(filename))
 				throw new FileNotFoundException();
 
 			try
 			{
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.XmlResolver = null;
-				xmlDoc.Load(Filename);
+				xmlDoc.Load(filename);
 
 				string configData = ((XmlElement)xmlDoc.SelectSingleNode("//Indicator/Config")).InnerText;
 
@@ -614,6 +614,9 @@ namespace EVTADOR.Revolution.rev320isplus
 
 					m_ticket.Dispose();
 					m_ticket=null;
+
+					m_setpoints.Dispose();
+					m_setpoints=null;
 
 					m_interfaceHandler.ChildChange-=new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
 

@@ -593,7 +593,7 @@ namespace EVTADOR.Revolution.rev320isplus.Analog {
 
         void IClipboard.Paste() {
             // Pastes only when the clipboard holds text.
-            if(this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)) ((TextBoxBase)this.ActiveControl).Paste();
+            if(this.ActiveControl is TextBoxBase && Clipboard.ContainsText()) ((TextBoxBase)this.ActiveControl).Paste();
         }
 
         void IClipboard.Undo() {
@@ -612,7 +612,7 @@ namespace EVTADOR.Revolution.rev320isplus.Analog {
         }
 
         bool IClipboard.CanPaste {
-            get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+            get { return Clipboard.ContainsText(); }
         }
 
         bool IClipboard.CanUndo {

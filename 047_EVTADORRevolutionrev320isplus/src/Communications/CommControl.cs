@@ -759,7 +759,7 @@ namespace EVTADOR.Revolution.rev320isplus.Communications
        if (ActiveControl is TextBoxBase)
        {
          // Pastes only when the clipboard holds text.
-         if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+         if (Clipboard.ContainsText())
          {
            ((TextBoxBase)ActiveControl).Paste();
          } // if
@@ -800,7 +800,7 @@ namespace EVTADOR.Revolution.rev320isplus.Communications
       {
         // Unlike CanCut and CanCopy, this does not check the active control. It can report true
         // while a list box has focus, and Paste then does nothing.
-        return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+        return Clipboard.ContainsText();
       } // get
     } // IClipboard.CanPaste
 

@@ -360,7 +360,7 @@ namespace EVTADOR.Revolution.rev320isplus.DigitalIO
         {
             if (ActiveControl is TextBoxBase)
             {
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     ((TextBoxBase)ActiveControl).Paste();
                 }
@@ -399,7 +399,7 @@ namespace EVTADOR.Revolution.rev320isplus.DigitalIO
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

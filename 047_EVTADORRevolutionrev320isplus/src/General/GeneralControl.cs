@@ -670,7 +670,7 @@ namespace EVTADOR.Revolution.rev320isplus.General
 			if (this.ActiveControl is TextBoxBase)
 			{
 				// Pasting only happens when the clipboard holds text.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -710,7 +710,7 @@ namespace EVTADOR.Revolution.rev320isplus.General
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

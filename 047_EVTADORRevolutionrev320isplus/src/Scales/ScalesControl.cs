@@ -1164,11 +1164,11 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 		{
 			// Paste availability depends only on text being present on the clipboard. Paste itself
 			// also requires a focused text box.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 		void IClipboard.Paste()
 		{
-			if ((this.ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if ((this.ActiveControl is TextBoxBase) && Clipboard.ContainsText())
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}

@@ -424,8 +424,8 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 
 		void IClipboard.Paste()
 		{
-			// GetDataObject can return null when the clipboard holds nothing.
-			if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			// Pastes only when the clipboard holds text.
+			if (Clipboard.ContainsText())
 			{
 				AXRevTicket.PasteFromClipboard();
 			}
@@ -460,7 +460,7 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 		{
 			get
 			{
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					return true;
 				}
