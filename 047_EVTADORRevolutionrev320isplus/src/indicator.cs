@@ -957,6 +957,8 @@ namespace EVTADOR.Revolution.rev320isplus
 				if (goodStream)
 				{
 					ret = loadCell.CustomLoad(printerData);
+					// The setpoints' notes (SPTDETAILS#n) are saved in the same custom data.
+					m_setpoints.CustomLoad(printerData);
 				}
 			}
 			return ret;
