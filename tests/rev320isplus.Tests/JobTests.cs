@@ -35,7 +35,6 @@ namespace rev320isplus.Tests
             new[] { "Ticket Editor", "TicketEditorControl" }, new[] { "Setpoint Definition", "SetpointsControl" },
         };
 
-
         internal static StandInDevice Device(params string[] values)
         {
             var device = new StandInDevice { Version = "320IS PLUS 1.00" };
@@ -43,6 +42,7 @@ namespace rev320isplus.Tests
             return device;
         }
 
+        /// <summary>File, New: the template in the program folder names the module, which loads with its navigation groups and items and opens on the Indicator Info screen.</summary>
         [Fact]
         public void FileNewListsTheModelAndLoadsItsNavigationAndFirstScreen()
         {
@@ -63,6 +63,7 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>Every navigation item opens its screen, and so do the Navigation menu's entry and the Go To dialog.</summary>
         [Fact]
         public void EveryScreenOpensFromTheNavigationAndFromGoTo()
         {
@@ -82,7 +83,8 @@ namespace rev320isplus.Tests
                 }
             }
         }
-    
+
+        /// <summary>The screens show the template's defaults; an edit marks the setup changed and is there when the screen is opened again.</summary>
         [Fact]
         public void EachScreenShowsTheTemplatesValuesAndKeepsAnEdit()
         {
@@ -102,7 +104,8 @@ namespace rev320isplus.Tests
                 Assert.Equal("5000", Ui.Find<TextBox>(app.Open("Scale"), "txtGraduations").Text);
             }
         }
-    
+
+        /// <summary>Save As writes the setup under its ConfigHash, Open reads it back (a changed Config is refused), and Import takes its values into a new setup.</summary>
         [Fact]
         public void SaveAndOpenRoundTripTheSetupAndImportTakesAnotherFilesValues()
         {
@@ -140,7 +143,8 @@ namespace rev320isplus.Tests
                 Assert.True(app.Indicator.IsDirty);
             }
         }
-    
+
+        /// <summary>Get Configuration reads the indicator's DUMPALL (the setpoint lines after SETPOINT=n are that setpoint's) and its version, and the screens show it.</summary>
         [Fact]
         public void GetConfigurationFillsTheScreensFromTheDump()
         {
@@ -169,6 +173,7 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>Send Configuration checks the configuration mode, then sends every setting the setup holds, the setpoints last.</summary>
         [Fact]
         public void SendConfigurationSendsEveryParameterAfterTheConfigModeCheck()
         {
@@ -206,7 +211,8 @@ namespace rev320isplus.Tests
                 Assert.Equal(new[] { "SETPOINT=1", "KIND=GROSSSP", "BATCH=OFF", "TRIP=HIGHER", "VALUE=25" }, sent.SkipWhile(c => c != "SETPOINT=1").Take(5));
             }
         }
-    
+
+        /// <summary>Send and Get Section move only the settings of the screen shown.</summary>
         [Fact]
         public void GetAndSendSectionMoveOnlyTheScreensSection()
         {
@@ -229,7 +235,8 @@ namespace rev320isplus.Tests
                 Assert.Equal("Print", Ui.Find<ComboBox>(app.Screen, "combo1").Text);
             }
         }
-    
+
+        /// <summary>Connect verifies the indicator's reply to the template's verify command; an indicator that refuses the GRADS write-back is not in configuration mode, and nothing is sent.</summary>
         [Fact]
         public void ConnectVerifiesTheIndicatorAndTheConfigModeCheckGuardsASend()
         {
@@ -249,7 +256,7 @@ namespace rev320isplus.Tests
                 Assert.Equal(new[] { "GRADS", "GRADS=??" }, device.Commands.SkipWhile(c => c != "GRADS").ToArray());
             }
         }
-    
+
         private static IPrintController PrintDocumentOf(IChildPrint child)
         {
             // The page renderer of the program's printing library, which is also the token source
@@ -258,6 +265,7 @@ namespace rev320isplus.Tests
             return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
         }
 
+        /// <summary>Print covers every section, Print Section the screen shown, as the printing library's page renderer asks them for their text.</summary>
         [Fact]
         public void PrintCoversEverySectionAndPrintSectionTheScreenShown()
         {
@@ -277,6 +285,7 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>Edit, Copy and Paste move text between the screen's boxes into the setting; Reload Defaults puts the screen's settings back to the template's.</summary>
         [Fact]
         public void EditCopyPasteAndReloadDefaultsWorkOnTheScreenShown()
         {
@@ -301,6 +310,7 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>Tools: the Scale Wizard stores a truck scale's settings, the Calibration Wizard zeroes and spans the indicator and keeps its counts, the Batching Wizard builds batch setpoints.</summary>
         [Fact]
         public void TheScaleCalibrationAndBatchingWizardsRunFromTheToolsMenu()
         {
@@ -355,6 +365,7 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>The Info screen's toolbar button sets the indicator's time and date; the Setpoint screen's buttons toggle the chart's links and the drop mode.</summary>
         [Fact]
         public void TheSetpointAndInfoScreensToolbarButtonsDoTheirJobs()
         {

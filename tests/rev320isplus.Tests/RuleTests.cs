@@ -30,6 +30,7 @@ namespace rev320isplus.Tests
             return config.Substring(from, (to < 0 ? config.Length : to) - from);
         }
 
+        /// <summary>Each setpoint kind sends its own settings (band or hysteresis, the learn preact's fields, the relative's reference, the timer's start and end, none past an Off's kind); Save and Open bring every setpoint back, its notes with it.</summary>
         [Fact]
         public void EachSetpointKindSendsItsOwnSettingsAndSaveAndOpenBringThemBackWithTheirNotes()
         {
@@ -95,7 +96,7 @@ namespace rev320isplus.Tests
                 Assert.Equal(4, setpoints.ConfiguredCount);
             }
         }
-    
+
         private static void AddSetpoint(RevolutionApp app, string kind)
         {
             Ui.WhenShown("SetpointAddForm", add =>
@@ -114,6 +115,7 @@ namespace rev320isplus.Tests
             Ui.Call(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, toX, 27, 0));
         }
 
+        /// <summary>New takes the first free setpoint; kind changes keep or clear its settings; a drag on the flow chart moves or swaps setpoints with the references to them; Remove shows the nearest one left; File, New starts afresh.</summary>
         [Fact]
         public void NewKindChangesDragsAndRemoveKeepTheSetpointListInOrder()
         {
@@ -168,6 +170,7 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>Open refuses a file of another model or module revision; changed custom data (the setpoints' notes) is left out while the setup loads.</summary>
         [Fact]
         public void OpenRefusesAnotherModelsFileAndSkipsChangedCustomData()
         {
@@ -194,6 +197,7 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>The secondary multiplier is sent with six digits, cut, not rounded.</summary>
         [Fact]
         public void TheSecondaryMultiplierIsSentCutToSixDigits()
         {
