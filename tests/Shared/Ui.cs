@@ -173,7 +173,14 @@ namespace Revolution.Testing
             // runs share and tests leave pointing at deleted folders), else in ~/Desktop, which may
             // not exist, and refuses every name while the folder shown is missing; so the file's
             // folder is picked first, as a user picks it in the dialog.
-            Call(Find<Control>(dialog, c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(path));
+            Control folderView = Find<Control>(dialog, c => c.GetType().Name == "MWFFileView");
+            Call(folderView, "ChangeDirectory", null, Path.GetDirectoryName(path));
+            // The folder is read on a worker thread that reports to the dialog when done; a dialog
+            // closed before that makes the report fail and Mono end the process. So it waits.
+            object folderReader = Field<object>(folderView, "vfs");
+            for (int i = 0; i < 500 && Field<System.Threading.Thread>(folderReader, "worker")?.IsAlive == true; i++)
+                Pump(10);
+            Application.DoEvents();
             ComboBox name = Find<ComboBox>(dialog, c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
             Button accept = Find<Button>(dialog, b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save");
             // The process's first Mono file dialog may still be filling its folder view and ignore
