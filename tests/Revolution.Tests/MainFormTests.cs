@@ -422,12 +422,12 @@ namespace Revolution.Tests
             Assert.True(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0, "No printer: printing needs CUPS with a printer (cups-pdf).");
         }
 
-        [Fact]
-        public void PrintWritesTheDocumentToTheChosenPrinterOrFile()
+        /// <summary>
+        /// Runs a print handler, prints to a file in the print dialog and returns the text of the
+        /// printed pages (Ghostscript's ps2ascii reads the PostScript Mono writes).
+        /// </summary>
+        private string PrintToFile(string handler)
         {
-            RequirePrinter();
-            NewDocument().View.Text = "GRADS=1000\r\nSC.CAPAC#1=50";
-            SaveAs("printed.rev");
             string output = Path.Combine(m_folder, "printed.ps");
             Ui.WhenShown("DialogForm", print =>
             {
@@ -435,8 +435,23 @@ namespace Revolution.Tests
                 Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
                 Ui.Press(print, "OK");
             });
-            m_app.Click("mnuFilePrint_Click");
+            m_app.Click(handler);
             Assert.StartsWith("%!PS", File.ReadAllText(output));
+            var ps2ascii = new System.Diagnostics.ProcessStartInfo("ps2ascii", "\"" + output + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(ps2ascii))
+                return process.StandardOutput.ReadToEnd();
+        }
+
+        [Fact]
+        public void PrintWritesTheDocumentToTheChosenPrinterOrFile()
+        {
+            RequirePrinter();
+            NewDocument().View.Text = "GRADS=1000\r\nSC.CAPAC#1=50";
+            SaveAs("printed.rev");
+            string printed = PrintToFile("mnuFilePrint_Click");
+            Assert.Contains("printed.rev", printed);
+            Assert.Contains("GRADS=1000", printed);
+            Assert.Contains("SC.CAPAC#1=50", printed);
         }
 
         [Fact]
@@ -444,15 +459,7 @@ namespace Revolution.Tests
         {
             RequirePrinter();
             NewDocument().View.Text = "GRADS=1000";
-            string output = Path.Combine(m_folder, "section.ps");
-            Ui.WhenShown("DialogForm", print =>
-            {
-                Ui.Find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
-                Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
-                Ui.Press(print, "OK");
-            });
-            m_app.Click("mnuFilePrintSection_Click");
-            Assert.StartsWith("%!PS", File.ReadAllText(output));
+            Assert.Contains("GRADS=1000", PrintToFile("mnuFilePrintSection_Click"));
         }
 
         [Fact]

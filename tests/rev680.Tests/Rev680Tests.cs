@@ -330,18 +330,44 @@ namespace rev680.Tests
             Assert.True(module.IsDirty);
         }
 
+        /// <summary>
+        /// Tools, Calibration Wizard on the Scale screen: test weight, zero, span and Finish; the
+        /// indicator's new calibration is written into the scale's settings.
+        /// </summary>
         [Fact]
-        public void CalibrationWizardOpensOnTheScaleForTheConnection()
+        public void CalibrationWizardCalibratesTheScaleAndKeepsTheNewCalibration()
         {
             using (var device = Device())
             {
-                m_app.NewDocument();
+                var module = m_app.NewDocument<Indicator680>();
                 m_app.Open("Scale");
                 m_app.Connect(device);
-                bool shown = false;
-                Ui.WhenShown("CalibrationWizardForm", wizard => { shown = true; Ui.Press(wizard, "Cancel"); });
+                device.ModeCommands.AddRange(new[] { "SC.WZERO*", "SC.WSPAN*" });
+                device.Seed(new[] { "SC.WVAL#1=10000", "SC.LC.CD#1=8000", "SC.LC.CW#1=80000", "SC.LC.CZ#1=7990", "SC.WLIN.F1#1=0", "SC.WLIN.F2#1=0",
+                    "SC.WLIN.F3#1=0", "SC.WLIN.F4#1=0", "SC.WLIN.V1#1=0", "SC.WLIN.V2#1=0", "SC.WLIN.V3#1=0", "SC.WLIN.V4#1=0" });
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
+                {
+                    Button next = Ui.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "250";
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalSpan").PerformClick();
+                    next.PerformClick();
+                    Assert.Equal("&Finish", next.Text);
+                    next.PerformClick();
+                });
                 m_app.Click("mnuToolsCalWizard_Click");
-                Assert.True(shown);
+
+                Assert.Equal(new[] { "SC.WZERO#1", "SC.WVAL#1=250", "SC.WSPAN#1" },
+                    device.Commands.Where(c => c == "SC.WZERO#1" || c.StartsWith("SC.WVAL#1=") || c == "SC.WSPAN#1"));
+                Assert.Equal("250", module.Scale["SC.WVAL"].ToString());
+                Assert.Equal("8000", module.Scale["SC.LC.CD"].ToString());
+                Assert.Equal("80000", module.Scale["SC.LC.CW"].ToString());
+                Assert.Equal("7990", module.Scale["SC.LC.CZ"].ToString());
+                Assert.True(module.IsDirty);
             }
         }
 

@@ -195,7 +195,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
         /// <param name="dataFields">The key/value pair list of the valid sources for the scale widget.</param>
         public static void GetAvailableScaleSources(Dictionary<int, string> dataFields)
         {
-            // Scales set to use the assigned range are left out; the id is the scale's index
+            // Every scale in use (its type is not None) is listed; the id is the scale's index
             // parsed from its command suffix.
             foreach (var id in m_singletonInstance.Indicator.Scales.Cast<ScaleData>().Where(scale => scale.ScaleType != ScaleData.ScaleOperatingType.None).Select(scale => int.Parse(scale.CommandSuffix.TrimStart('#'))))
             {
