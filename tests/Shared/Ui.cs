@@ -173,14 +173,8 @@ namespace Revolution.Testing
             // runs share and tests leave pointing at deleted folders), else in ~/Desktop, which may
             // not exist, and refuses every name while the folder shown is missing; so the file's
             // folder is picked first, as a user picks it in the dialog.
-            Control folderView = Find<Control>(dialog, c => c.GetType().Name == "MWFFileView");
-            Call(folderView, "ChangeDirectory", null, Path.GetDirectoryName(path));
-            // The folder is read on a worker thread that reports to the dialog when done; a dialog
-            // closed before that makes the report fail and Mono end the process. So it waits.
-            object folderReader = Field<object>(folderView, "vfs");
-            for (int i = 0; i < 500 && Field<System.Threading.Thread>(folderReader, "worker")?.IsAlive == true; i++)
-                Pump(10);
-            Application.DoEvents();
+            Control view = Find<Control>(dialog, c => c.GetType().Name == "MWFFileView");
+            Call(view, "ChangeDirectory", null, Path.GetDirectoryName(path));
             ComboBox name = Find<ComboBox>(dialog, c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
             Button accept = Find<Button>(dialog, b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save");
             // The process's first Mono file dialog may still be filling its folder view and ignore
@@ -195,12 +189,28 @@ namespace Revolution.Testing
                     timer.Dispose();
                     return;
                 }
+                WaitForFolderView(view);
                 name.Text = path;
                 accept.PerformClick();
             };
+            WaitForFolderView(view);
             name.Text = path;
             accept.PerformClick();
             timer.Start();
+        }
+
+        /// <summary>
+        /// Waits for Mono's file dialog to finish reading its folder: its reader thread hands the
+        /// result to the dialog, and ends the process if the dialog has closed in the meantime.
+        /// </summary>
+        private static void WaitForFolderView(Control view)
+        {
+            System.Threading.Thread reader = Field<System.Threading.Thread>(Field<object>(view, "vfs"), "worker");
+            while (reader != null && reader.IsAlive)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /// <summary>Runs the message loop for the given time (for work the program does on its timers).</summary>
