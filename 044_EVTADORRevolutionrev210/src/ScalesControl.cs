@@ -1014,7 +1014,7 @@ namespace EVTADOR.Revolution.rev210
 			this.SuspendLayout();
 
 			// Handle the transition to Full Parts View
-			if(newView == ChildViewType.FullPartsView)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				// Show the tabbed view...
 				if (this.m_rtfTextView != null)
@@ -1079,7 +1079,7 @@ namespace EVTADOR.Revolution.rev210
 		/// </summary>
 		bool IChildSync.SendToIndicator(IIndicatorComm indicatorComm)
 		{
-			EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback ErrHandler = new 
+			DownloadErrorHandlerCallback ErrHandler = new 
 				DownloadErrorHandlerCallback(this.DownloadScreenErrHandler);
 			bool rc = m_Scales.SendToIndicator(indicatorComm, ErrHandler);
 			return rc;

@@ -18,9 +18,8 @@ namespace EVTADOR.Revolution.rev210
 			get
 			{
 				Assembly me = Assembly.GetExecutingAssembly();
-				// The path is cut at the last backslash, so it is the assembly's folder ending in
-				// a backslash. A location with no backslash makes Substring throw.
-				return AddFinalSlash(me.Location.Substring(0,me.Location.LastIndexOf("\\")));
+				// The assembly's folder, ending in a backslash.
+				return AddFinalSlash(Path.GetDirectoryName(me.Location));
 			}
 		}
 		public static string AppVersion
