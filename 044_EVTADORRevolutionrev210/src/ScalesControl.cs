@@ -1121,7 +1121,7 @@ namespace EVTADOR.Revolution.rev210
 		/// </summary>
 		void IClipboard.Paste()
 		{
-			if(this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if(this.ActiveControl is TextBoxBase && Clipboard.ContainsText())
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}
@@ -1162,7 +1162,7 @@ namespace EVTADOR.Revolution.rev210
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 		bool IClipboard.CanUndo
