@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using IndicatorStandIn;
+using Revolution.Testing;
 using Xunit;
 
 namespace rev210.Tests
@@ -15,9 +16,14 @@ namespace rev210.Tests
     /// The jobs of the rev210 module from Revolution's own menus, against the indicator stand-in,
     /// then the rules of its Scale screen and data.
     /// </summary>
+    [Collection("Revolution")]
     public class Rev210Tests
     {
-        internal static string TempFile() => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rev");
+        private const string Dll = "rev210.dll";
+
+        /// <summary>A setup file in a folder of its own (a file dialog lists the folder it opens in).</summary>
+        internal static string TempFile() =>
+            Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rev210-" + Path.GetRandomFileName())).FullName, "setup.rev");
 
         internal static StandInDevice Device(params string[] values)
         {
@@ -26,41 +32,40 @@ namespace rev210.Tests
             return device;
         }
 
-        /// <summary>Chooses a text in a list box of the screen, as the user does.</summary>
-        internal static void Choose(Control screen, string name, string text)
-        {
-            ListBox list = Module.Find<ListBox>(screen, name);
-            list.SelectedItem = text;
-            Assert.Equal(text, list.Text);
-        }
+        private static string Text(Control screen, string name) => Ui.Find<Control>(screen, name).Text;
 
-        private static string Text(Control screen, string name) => Module.Find<Control>(screen, name).Text;
+        private static RevolutionApp NewDocument()
+        {
+            var app = new RevolutionApp(Dll);
+            app.NewDocument();
+            return app;
+        }
 
         [Fact]
         public void FileNewListsTheModelLoadsItAndShowsItsNavigationAndFirstScreen()
         {
             var template = new XmlDocument();
-            template.Load(Path.Combine(Module.Folder, "210std.xml"));
+            template.Load(Path.Combine(RevolutionApp.ProgramFolder, "210std.xml"));
             Assert.Equal("210", template.SelectSingleNode("//Revolution/ModelNbr/@Number").Value);
-            Assert.True(File.Exists(Path.Combine(Module.Folder, template.SelectSingleNode("//Revolution/ChildDLL/@Name").Value)));
+            Assert.True(File.Exists(Path.Combine(RevolutionApp.ProgramFolder, template.SelectSingleNode("//Revolution/ChildDLL/@Name").Value)));
 
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 Assert.Equal(new[] { "Scale" }, module.ExplorerBar.Groups.Select(g => g.Text));
                 Assert.Equal(new[] { "Scale" }, module.NavigationItems.Select(i => i.Text));
                 Assert.Equal("ScalesControl", module.Screen.GetType().Name);
                 Assert.Equal(new[] { "Go To...", "-", "Scale" }, module.NavigationMenu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
-                Assert.Equal(210, module.Document.ModelNumber);
+                Assert.Equal(210, module.Indicator.ModelNumber);
             }
         }
 
         [Fact]
         public void TheScaleScreenOpensFromTheNavigationAndGoToShowsTheTemplateAndKeepsAnEdit()
         {
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 Control screen = module.Open("Scale");
-                Assert.Same(Module.Field<Control>(module.Form, "pnlHost"), screen.Parent);
+                Assert.Same(Ui.Field<Control>(module.Form, "pnlHost"), screen.Parent);
                 Assert.Equal("10000", Text(screen, "txtGraduations"));
                 Assert.Equal("1 D", Text(screen, "lstMotionBand"));
                 Assert.Equal("88888", Text(screen, "lstPriDecPoint"));
@@ -68,25 +73,18 @@ namespace rev210.Tests
                 Assert.Equal("Off", Text(screen, "lstAltOZ"));
                 Assert.Equal("4", Text(screen, "lstDigFilter1"));
 
-                Assert.False(module.Document.IsDirty);
-                Module.Find<TextBox>(screen, "txtGraduations").Text = "5000";
-                Choose(screen, "lstOverload", "FS");
-                Assert.True(module.Document.IsDirty);
+                Assert.False(module.Indicator.IsDirty);
+                Ui.Find<TextBox>(screen, "txtGraduations").Text = "5000";
+                Ui.Choose(screen, "lstOverload", "FS");
+                Assert.True(module.Indicator.IsDirty);
 
                 module.NavigationMenu.MenuItems[2].PerformClick();
                 Assert.NotSame(screen, module.Screen);
-                Module.WhenShown("GoToForm", form =>
-                {
-                    TreeView tree = Module.Find<TreeView>(form, "tvwSections");
-                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Scales");
-                    Module.Find<Button>(form, "btnOK").PerformClick();
-                });
-                module.NavigationMenu.MenuItems[0].PerformClick();
-                Assert.Equal("ScalesControl", module.Screen.GetType().Name);
+                Assert.Equal("ScalesControl", module.GoTo("Scales").GetType().Name);
                 Assert.Equal("Scale", module.ExplorerBar.ActiveGroup.Text);
                 Assert.Equal("5000", Text(module.Screen, "txtGraduations"));
                 Assert.Equal("FS", Text(module.Screen, "lstOverload"));
-                Assert.True(module.Document.IsDirty);
+                Assert.True(module.Indicator.IsDirty);
             }
         }
 
@@ -94,15 +92,15 @@ namespace rev210.Tests
         public void SaveAndOpenRoundTripTheConfigurationUnderItsConfigHash()
         {
             string file = TempFile();
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 Control screen = module.Screen;
-                Module.Find<TextBox>(screen, "txtGraduations").Text = "2500";
-                Choose(screen, "lstPriUnits", "Kilograms");
+                Ui.Find<TextBox>(screen, "txtGraduations").Text = "2500";
+                Ui.Choose(screen, "lstPriUnits", "Kilograms");
                 module.SaveAs(file);
-                Assert.Equal(file, module.Document.CurrentFilename);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
                 Assert.EndsWith(Path.GetFileName(file), module.Form.Text);
-                Assert.False(module.Document.IsDirty);
+                Assert.False(module.Indicator.IsDirty);
             }
 
             var saved = new XmlDocument();
@@ -115,11 +113,11 @@ namespace rev210.Tests
             byte[] hash = SHA1.Create().ComputeHash(new UnicodeEncoding().GetBytes(config));
             Assert.Equal(string.Join(" ", hash.Select(b => b.ToString())), saved.SelectSingleNode("//Indicator/ConfigHash/@value").Value.Trim());
 
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
-                module.OpenFile("mnuFileOpen_Click", file);
-                Assert.Equal(file, module.Document.CurrentFilename);
-                Assert.False(module.Document.IsDirty);
+                module.OpenFile(file);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
+                Assert.False(module.Indicator.IsDirty);
                 Assert.Equal("2500", Text(module.Screen, "txtGraduations"));
                 Assert.Equal("Kilograms", Text(module.Screen, "lstPriUnits"));
             }
@@ -127,10 +125,10 @@ namespace rev210.Tests
             // A changed configuration no longer matches its hash, and the load is abandoned.
             saved.SelectSingleNode("//Indicator/Config").InnerText = config.Replace("GRADS=2500", "GRADS=3000");
             saved.Save(file);
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
-                module.OpenFile("mnuFileOpen_Click", file);
-                Assert.NotEqual(file, module.Document.CurrentFilename);
+                module.OpenFile(file);
+                Assert.NotEqual(file, module.Indicator.CurrentFilename);
                 Assert.Equal("10000", Text(module.Screen, "txtGraduations"));
             }
         }
@@ -139,18 +137,18 @@ namespace rev210.Tests
         public void ImportTakesTheConfigurationOfTheChosenFile()
         {
             string file = TempFile();
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
-                Choose(module.Screen, "lstZeroRange", "100 %");
+                Ui.Choose(module.Screen, "lstZeroRange", "100 %");
                 module.SaveAs(file);
             }
 
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
-                module.OpenFile("importMenuItem_Click", file);
+                module.ImportFile(file);
                 Assert.Equal("100 %", Text(module.Screen, "lstZeroRange"));
-                Assert.NotEqual(file, module.Document.CurrentFilename);
-                Assert.True(module.Document.IsDirty);
+                Assert.NotEqual(file, module.Indicator.CurrentFilename);
+                Assert.True(module.Indicator.IsDirty);
             }
         }
 
@@ -163,9 +161,9 @@ namespace rev210.Tests
         [Fact]
         public void PrintCoversTheScaleAndItsCalibrationAndPrintSectionTheScreenShown()
         {
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
-                Choose(module.Screen, "lstAltLBOZ", "On");
+                Ui.Choose(module.Screen, "lstAltLBOZ", "On");
                 string document = ((IChildPrint)module.Indicator).GetPrintData(new PrintController());
                 Assert.StartsWith("[S]Scale Configuration\r\n[E]Scale\r\n", document);
                 Assert.Contains("Alternate Units LB/OZ: On\r\n", document);
@@ -177,10 +175,10 @@ namespace rev210.Tests
         [Fact]
         public void EditCutAndPasteAndReloadDefaultsWorkOnTheScaleScreen()
         {
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 Control screen = module.Screen;
-                TextBox grads = Module.Find<TextBox>(screen, "txtGraduations");
+                TextBox grads = Ui.Find<TextBox>(screen, "txtGraduations");
                 grads.Focus();
                 ((ContainerControl)screen).ActiveControl = grads;
                 grads.SelectAll();
@@ -191,11 +189,11 @@ namespace rev210.Tests
                 Assert.Equal("1000010000", grads.Text);
 
                 grads.Text = "800";
-                Choose(screen, "lstZeroTrackBand", "3 D");
+                Ui.Choose(screen, "lstZeroTrackBand", "3 D");
                 module.Click("mnuEditReloadDefaults_Click");
                 Assert.Equal("10000", grads.Text);
                 Assert.Equal("Off", Text(screen, "lstZeroTrackBand"));
-                Assert.True(module.Document.IsDirty);
+                Assert.True(module.Indicator.IsDirty);
             }
         }
 
@@ -203,7 +201,7 @@ namespace rev210.Tests
         public void ConnectVerifiesTheVersionAndReadsTheBusAndEndOfLineSettings()
         {
             using (var device = Device())
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 module.Connect(device);
                 Assert.Equal(new[] { "VERSION", "EDP.BUS", "EDP.EOLDLY" }, device.Commands.SkipWhile(c => c != "VERSION").Skip(1));
@@ -211,12 +209,10 @@ namespace rev210.Tests
             }
 
             using (var device = Device("EDP.BUS=ON"))
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
-                string shown = null;
-                Module.WhenShown("MessageBoxForm", box => { shown = Module.Field<string>(box, "msgbox_text"); box.Close(); });
                 module.Connect(device);
-                Assert.Contains("'Bus' command is enabled", shown ?? "");
+                Assert.Contains("'Bus' command is enabled", string.Join(" | ", module.Messages));
             }
         }
 
@@ -224,7 +220,7 @@ namespace rev210.Tests
         public void GetConfigurationFillsTheScreenFromTheDump()
         {
             using (var device = Device("GRADS=6000", "MOTBAND=5D", "PRI.UNITS=LB/OZ", "PRI.DECPNT=888 88", "ALT.GM=ON", "WVAL=100", "LC.CW=50000", "LC.CD=1000"))
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 module.Connect(device);
                 module.Click("mnuCommUpload_Click");
@@ -246,20 +242,20 @@ namespace rev210.Tests
         {
             string file = TempFile();
             using (var device = Device("WVAL=50", "LC.CW=40000", "LC.CD=900"))
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 module.Connect(device);
                 module.Click("mnuCommUpload_Click");
-                Choose(module.Screen, "lstPriDspDiv", "5");
+                Ui.Choose(module.Screen, "lstPriDspDiv", "5");
                 module.SaveAs(file);
 
                 int before = device.Commands.Length;
-                Module.WhenShown("DownloadForm", form =>
+                Ui.WhenShown("DownloadForm", form =>
                 {
-                    Assert.True(Module.Find<CheckBox>(form, "chkCalibration").Enabled);
-                    Module.Find<CheckBox>(form, "chkCalibration").Checked = true;
-                    Module.Find<Button>(form, "btnBegin").PerformClick();
-                    Assert.Equal("Download Complete", Module.Find<Label>(form, "lblSending").Text);
+                    Assert.True(Ui.Find<CheckBox>(form, "chkCalibration").Enabled);
+                    Ui.Find<CheckBox>(form, "chkCalibration").Checked = true;
+                    Ui.Press(form, "Begin");
+                    Assert.Equal("Download Complete", Ui.Find<Label>(form, "lblSending").Text);
                     form.Close();
                 });
                 module.Click("mnuCommDownload_Click");
@@ -280,10 +276,10 @@ namespace rev210.Tests
         public void GetAndSendSectionMoveTheScaleParametersWithoutTheCalibration()
         {
             using (var device = Device("WVAL=50"))
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 module.Connect(device);
-                Choose(module.Screen, "lstDigFilter1", "16");
+                Ui.Choose(module.Screen, "lstDigFilter1", "16");
                 int before = device.Commands.Length;
                 module.Click("mnuCommDownloadSection_Click");
                 Assert.Equal(new[] { "GRADS", "GRADS=10000", "GRADS=10000", "MOTBAND=1D", "OVRLOAD=FS+2%", "ZRANGE=1.9%", "ZTRKBND=OFF", "FILTER=16",
@@ -301,37 +297,31 @@ namespace rev210.Tests
         public void TheConfigModeCheckStopsASendTheIndicatorRefuses()
         {
             using (var device = Device("GRADS=7500"))
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 module.Connect(device);
                 device.Refuse = true;    // the indicator refuses a setting while it is weighing
                 int before = device.Commands.Length;
-                string shown = null;
-                Module.WhenShown("MessageBoxForm", box => { shown = Module.Field<string>(box, "msgbox_text"); box.Close(); });
                 module.Click("mnuCommDownloadSection_Click");
                 Assert.Equal(new[] { "GRADS", "GRADS=??" }, device.Commands.Skip(before));
-                Assert.Contains("configuration mode", shown ?? "", StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("configuration mode", string.Join(" | ", module.Messages), StringComparison.OrdinalIgnoreCase);
             }
         }
 
         [Fact]
         public void PoundsAndOuncesLayoutsGoOnlyWithPoundsAndOuncesUnits()
         {
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 Control screen = module.Screen;
-                string shown = null;
-                Module.WhenShown("MessageBoxForm", box => { shown = Module.Field<string>(box, "msgbox_text"); box.Close(); });
-                Module.Find<ListBox>(screen, "lstPriDecPoint").SelectedItem = "88 88.8";
-                Assert.Contains("unless the units is set to Pounds and Ounces", shown ?? "");
+                Ui.Find<ListBox>(screen, "lstPriDecPoint").SelectedItem = "88 88.8";
+                Assert.Contains("unless the units is set to Pounds and Ounces", string.Join(" | ", module.Messages));
                 Assert.Equal("88888", Text(screen, "lstPriDecPoint"));
 
-                Choose(screen, "lstPriUnits", "Pounds and Ounces");
-                Choose(screen, "lstPriDecPoint", "88 88.8");
-                shown = null;
-                Module.WhenShown("MessageBoxForm", box => { shown = Module.Field<string>(box, "msgbox_text"); box.Close(); });
-                Module.Find<ListBox>(screen, "lstPriUnits").SelectedItem = "Kilograms";
-                Assert.Contains("while the decimal point is set to display Pounds and Ounces", shown ?? "");
+                Ui.Choose(screen, "lstPriUnits", "Pounds and Ounces");
+                Ui.Choose(screen, "lstPriDecPoint", "88 88.8");
+                Ui.Find<ListBox>(screen, "lstPriUnits").SelectedItem = "Kilograms";
+                Assert.Contains("while the decimal point is set to display Pounds and Ounces", string.Join(" | ", module.Messages));
                 Assert.Equal("Pounds and Ounces", Text(screen, "lstPriUnits"));
             }
         }
@@ -339,16 +329,16 @@ namespace rev210.Tests
         [Fact]
         public void GraduationsOutsideOneToTenThousandAreRefusedAndTheOldValueComesBack()
         {
-            using (var module = new Module())
+            using (var module = NewDocument())
             {
                 Control screen = module.Screen;
-                TextBox grads = Module.Find<TextBox>(screen, "txtGraduations");
-                ErrorProvider errors = Module.Field<ErrorProvider>(screen, "ErrorProvider1");
+                TextBox grads = Ui.Find<TextBox>(screen, "txtGraduations");
+                ErrorProvider errors = Ui.Field<ErrorProvider>(screen, "ErrorProvider1");
                 grads.Text = "10001";
                 Assert.Equal("Value out of range", errors.GetError(grads));
                 grads.Text = "0";
                 Assert.Equal("Value out of range", errors.GetError(grads));
-                Module.Call(screen, "txtGraduations_Leave", grads, EventArgs.Empty);
+                Ui.Call(screen, "txtGraduations_Leave", grads, EventArgs.Empty);
                 Assert.Equal("10000", grads.Text);
                 Assert.Equal("", errors.GetError(grads));
                 Assert.Equal(10000, ((EVTADOR.Revolution.rev210.Indicator)module.Indicator).ScalesChild.Grads);
