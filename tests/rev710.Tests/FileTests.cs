@@ -15,7 +15,9 @@ namespace rev710.Tests
     [Collection("Revolution")]
     public class FileTests
     {
-        internal static string TempFile() => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rev");
+        /// <summary>A setup file in a folder of its own (a file dialog lists the folder it opens in).</summary>
+        internal static string TempFile() =>
+            Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rev710-" + Path.GetRandomFileName())).FullName, "setup.rev");
 
         [Fact]
         public void AnEditMarksTheDocumentDirtyAndStaysWhenTheScreenIsOpenedAgain()
