@@ -318,7 +318,7 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 			this.SuspendLayout();
 			// Any view other than Origional shows the text view; a second call while it is shown
 			// does nothing and does not refresh the text.
-			if (newView != ChildViewType.Origional)
+			if (newView != ChildViewType.ControllerGraphics)
 			{
 				// We are changing to show the text view
 				if (m_rtfTextView == null)
@@ -424,8 +424,8 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 
 		void IClipboard.Paste()
 		{
-			// GetDataObject can return null when the clipboard holds nothing.
-			if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			// Pastes only when the clipboard holds text.
+			if (Clipboard.ContainsText())
 			{
 				AXRevTicket.PasteFromClipboard();
 			}
@@ -460,7 +460,7 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 		{
 			get
 			{
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					return true;
 				}
