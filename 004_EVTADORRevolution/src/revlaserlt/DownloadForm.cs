@@ -39,8 +39,10 @@ namespace EVTADOR.Revolution.revlaserlt
 		private System.ComponentModel.Container components = null;
 
 		//==========================Win32 API Calls [BEGIN]==================
-		[DllImport("kernel32.dll") ]static extern bool Beep(Int32 freq, Int32 dur);
-		[DllImport("winmm.dll")]    static extern int timeGetTime();
+		// kernel32.dll and winmm.dll are absent under Mono; Console.Beep sounds the tone and
+		// Environment.TickCount counts the same milliseconds.
+		static bool Beep(Int32 freq, Int32 dur) { Console.Beep(freq, dur); return true; }
+		static int timeGetTime() => Environment.TickCount;
 		//==========================Win32 API Calls [END]====================
 
 		//---------------------------------------------------------------------

@@ -61,8 +61,8 @@ namespace EVTADOR.Revolution.revlaserlt
         InterfaceHandler m_interfaceHandler;
         bool m_isDirty = false;
         bool m_isInitialized = false;
-        [DllImport("kernel32.dll")]
-        static extern Boolean Beep(Int32 freq, Int32 dur);
+        // kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+        static Boolean Beep(Int32 freq, Int32 dur) { Console.Beep(freq, dur); return true; }
 
         public CommData CommChild
         {
@@ -705,7 +705,7 @@ namespace EVTADOR.Revolution.revlaserlt
                 if (this.LoadError != null)
                 {
                     var le = new LoadErrorEventArgs();
-                    le.ErrorType = LoadErrors.RevolutionRevisionMisMatch;
+                    le.ErrorType = LoadErrors.AssemblyVersion;
                     this.LoadError(this, le);
                     cont = le.Continue;
                 }
@@ -731,7 +731,7 @@ namespace EVTADOR.Revolution.revlaserlt
                 if (this.LoadError != null)
                 {
                     var le = new LoadErrorEventArgs();
-                    le.ErrorType = LoadErrors.SoftwareRevisionMisMatch;
+                    le.ErrorType = LoadErrors.IndicatorVersion;
                     this.LoadError(this, le);
                     cont = le.Continue;
                 }
@@ -757,7 +757,7 @@ namespace EVTADOR.Revolution.revlaserlt
                 if (this.LoadError != null)
                 {
                     var le = new LoadErrorEventArgs();
-                    le.ErrorType = LoadErrors.IndicatorModelMisMatch;
+                    le.ErrorType = LoadErrors.IndicatorType;
                     this.LoadError(this, le);
                     cont = le.Continue;
                 }
@@ -788,7 +788,7 @@ namespace EVTADOR.Revolution.revlaserlt
                 if (this.LoadError != null)
                 {
                     var le = new LoadErrorEventArgs();
-                    le.ErrorType = LoadErrors.FileHashMisMatch;
+                    le.ErrorType = LoadErrors.HashValue;
                     this.LoadError(this, le);
                     cont = le.Continue;
                 }

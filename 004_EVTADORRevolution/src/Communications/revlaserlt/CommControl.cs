@@ -14,7 +14,7 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 	/// address. The data object is the single source of values; the controls mirror it and write
 	/// back on user changes.
 	/// </summary>
-	public class CommControl : System.Windows.Forms.UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard
+	public class CommControl : System.Windows.Forms.UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync
 	{
 		private CommData m_comm;
 		private TextBoxBase m_rtfTextView;
@@ -212,7 +212,7 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 			try
 			{
 				// if switching to chart view, then get rid of our text view and show the tab section
-				if (newView == ChildViewType.ChartView)
+				if (newView == ChildViewType.ControllerGraphics)
 				{
 					// The text view exists only while the text view is selected; switching back
 					// disposes it so a later switch rebuilds it with fresh text from the data
@@ -269,7 +269,7 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 		#region Update Controls
 
 		// update an indicator with our data.  Return true if successful.
-		public bool ToIndicator(IIndicatorComm IndicatorComm)
+		public bool SendToIndicator(IIndicatorComm IndicatorComm)
 		{
 			// The callback always returns false, so the send logic is given no request to change
 			// its handling of any command status the device reports.
@@ -279,7 +279,7 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 		}
 
 		// read data into an indicator.  Return true if successful.
-		public bool FromIndicator(IIndicatorComm IndicatorComm)
+		public bool GetFromIndicator(IIndicatorComm IndicatorComm)
 		{
 			// The data object is refreshed from the device before the controls are reloaded, so a
 			// partial or failed read still shows whatever the object now holds.

@@ -11,7 +11,7 @@ namespace EVTADOR.Revolution.revlaserlt.General
     /// Settings page that shows and edits a GeneralData object. Edits go straight into that object
     /// as each control changes; transfers to and from the device are delegated to it.
     /// </summary>
-    public class GeneralControl : System.Windows.Forms.UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard
+    public class GeneralControl : System.Windows.Forms.UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync
     {
 
         //UserControl overrides dispose to clean up the component list.
@@ -418,7 +418,7 @@ namespace EVTADOR.Revolution.revlaserlt.General
                 m_generalData.NoData = noDataList.Text;
         }
 
-        public Boolean FromIndicator(IIndicatorComm IndicatorComm)
+        public Boolean GetFromIndicator(IIndicatorComm IndicatorComm)
         {
             // The page is refilled after the read whether or not it succeeded, so it shows
             // whatever m_generalData holds afterwards.
@@ -427,7 +427,7 @@ namespace EVTADOR.Revolution.revlaserlt.General
             return RetVal;
         }
 
-        public Boolean ToIndicator(IIndicatorComm IndicatorComm)
+        public Boolean SendToIndicator(IIndicatorComm IndicatorComm)
         {
             // SendToIndicator reports errors through this callback rather than prompting the user
             // here.
@@ -440,7 +440,7 @@ namespace EVTADOR.Revolution.revlaserlt.General
             SuspendLayout();
             // The text view is built on each switch to text and thrown away on each switch back,
             // so its contents are taken from m_generalData at that moment and never go stale.
-            if (newView == ChildViewType.TABLE)
+            if (newView == ChildViewType.ControllerGraphics)
             { // change to table view
                 if (m_rtfTextView != null)
                 {
