@@ -330,9 +330,9 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 		// Is there something in the clipboard that we can paste
 		bool IClipboard.CanPaste
 		{
-			// Clipboard.GetDataObject reads the system clipboard, so this must run on the UI
+			// Clipboard.ContainsText reads the system clipboard, so this must run on the UI
 			// thread that owns the control.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		// Is there enough to cut or copy
@@ -378,7 +378,7 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 			{
 				// The clipboard is checked again at paste time because its content may have
 				// changed since CanPaste was queried.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					TextBoxBase o = (TextBoxBase)this.ActiveControl;
 					o.Paste();

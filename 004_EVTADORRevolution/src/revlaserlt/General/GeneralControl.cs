@@ -493,7 +493,7 @@ namespace EVTADOR.Revolution.revlaserlt.General
         {
             // Asks the system clipboard regardless of which control has focus, so this can be true
             // while Paste does nothing because no text box is active.
-            get { return (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)); }
+            get { return (Clipboard.ContainsText()); }
         }
 
         bool IClipboard.CanUndo
@@ -525,7 +525,7 @@ namespace EVTADOR.Revolution.revlaserlt.General
         {
             // The clipboard is checked again here because CanPaste may have been queried at a
             // different time from the paste.
-            if ((ActiveControl is TextBoxBase) && (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)))
+            if ((ActiveControl is TextBoxBase) && (Clipboard.ContainsText()))
             {
                 ((TextBoxBase)ActiveControl).Paste();
             }
