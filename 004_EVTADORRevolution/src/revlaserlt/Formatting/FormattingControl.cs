@@ -48,23 +48,23 @@ namespace EVTADOR.Revolution.revlaserlt.Formatting
 
 			m_formatting = formattingData;
 
-			AddNumberBox("Center of Zero Character", 0, 0, () => m_formatting.CenterOfZeroCharacter, v => m_formatting.CenterOfZeroCharacter = v);
-			AddNumberBox("Center of Zero Location", 0, 1, () => m_formatting.CenterOfZeroLocation, v => m_formatting.CenterOfZeroLocation = v);
-			AddNumberBox("Gross Character", 1, 0, () => m_formatting.GrossCharacter, v => m_formatting.GrossCharacter = v);
-			AddNumberBox("Gross Location", 1, 1, () => m_formatting.GrossLocation, v => m_formatting.GrossLocation = v);
-			AddNumberBox("Net Character", 2, 0, () => m_formatting.NetCharacter, v => m_formatting.NetCharacter = v);
-			AddNumberBox("Net Location", 2, 1, () => m_formatting.NetLocation, v => m_formatting.NetLocation = v);
-			AddNumberBox("Motion Character", 3, 0, () => m_formatting.MotionCharacter, v => m_formatting.MotionCharacter = v);
-			AddNumberBox("Motion Location", 3, 1, () => m_formatting.MotionLocation, v => m_formatting.MotionLocation = v);
-			AddNumberBox("Primary Character", 4, 0, () => m_formatting.PrimaryCharacter, v => m_formatting.PrimaryCharacter = v);
-			AddNumberBox("Primary Location", 4, 1, () => m_formatting.PrimaryLocation, v => m_formatting.PrimaryLocation = v);
-			AddNumberBox("Secondary Character", 5, 0, () => m_formatting.SecondaryCharacter, v => m_formatting.SecondaryCharacter = v);
-			AddNumberBox("Secondary Location", 5, 1, () => m_formatting.SecondaryLocation, v => m_formatting.SecondaryLocation = v);
-			AddNumberBox("Negative Character", 6, 0, () => m_formatting.NegativeCharacter, v => m_formatting.NegativeCharacter = v);
-			AddNumberBox("Negative Location", 6, 1, () => m_formatting.NegativeLocation, v => m_formatting.NegativeLocation = v);
-			AddNumberBox("Overload Character", 7, 0, () => m_formatting.OverloadCharacter, v => m_formatting.OverloadCharacter = v);
-			AddNumberBox("Overload Location", 7, 1, () => m_formatting.OverloadLocation, v => m_formatting.OverloadLocation = v);
-			AddNumberBox("Last Weight Position", 8, 0, () => m_formatting.LastWeightPosition, v => m_formatting.LastWeightPosition = v);
+			AddNumberBox("centerOfZeroCharacter", "Center of Zero Character", 0, 0, () => m_formatting.CenterOfZeroCharacter, v => m_formatting.CenterOfZeroCharacter = v);
+			AddNumberBox("centerOfZeroLocation", "Center of Zero Location", 0, 1, () => m_formatting.CenterOfZeroLocation, v => m_formatting.CenterOfZeroLocation = v);
+			AddNumberBox("grossCharacter", "Gross Character", 1, 0, () => m_formatting.GrossCharacter, v => m_formatting.GrossCharacter = v);
+			AddNumberBox("grossLocation", "Gross Location", 1, 1, () => m_formatting.GrossLocation, v => m_formatting.GrossLocation = v);
+			AddNumberBox("netCharacter", "Net Character", 2, 0, () => m_formatting.NetCharacter, v => m_formatting.NetCharacter = v);
+			AddNumberBox("netLocation", "Net Location", 2, 1, () => m_formatting.NetLocation, v => m_formatting.NetLocation = v);
+			AddNumberBox("motionCharacter", "Motion Character", 3, 0, () => m_formatting.MotionCharacter, v => m_formatting.MotionCharacter = v);
+			AddNumberBox("motionLocation", "Motion Location", 3, 1, () => m_formatting.MotionLocation, v => m_formatting.MotionLocation = v);
+			AddNumberBox("primaryCharacter", "Primary Character", 4, 0, () => m_formatting.PrimaryCharacter, v => m_formatting.PrimaryCharacter = v);
+			AddNumberBox("primaryLocation", "Primary Location", 4, 1, () => m_formatting.PrimaryLocation, v => m_formatting.PrimaryLocation = v);
+			AddNumberBox("secondaryCharacter", "Secondary Character", 5, 0, () => m_formatting.SecondaryCharacter, v => m_formatting.SecondaryCharacter = v);
+			AddNumberBox("secondaryLocation", "Secondary Location", 5, 1, () => m_formatting.SecondaryLocation, v => m_formatting.SecondaryLocation = v);
+			AddNumberBox("negativeCharacter", "Negative Character", 6, 0, () => m_formatting.NegativeCharacter, v => m_formatting.NegativeCharacter = v);
+			AddNumberBox("negativeLocation", "Negative Location", 6, 1, () => m_formatting.NegativeLocation, v => m_formatting.NegativeLocation = v);
+			AddNumberBox("overloadCharacter", "Overload Character", 7, 0, () => m_formatting.OverloadCharacter, v => m_formatting.OverloadCharacter = v);
+			AddNumberBox("overloadLocation", "Overload Location", 7, 1, () => m_formatting.OverloadLocation, v => m_formatting.OverloadLocation = v);
+			AddNumberBox("lastWeightPosition", "Last Weight Position", 8, 0, () => m_formatting.LastWeightPosition, v => m_formatting.LastWeightPosition = v);
 
 			LoadData();
 		}
@@ -76,8 +76,8 @@ namespace EVTADOR.Revolution.revlaserlt.Formatting
 			base.Dispose(disposing);
 		}
 
-		// A label and a number box on the characters page, in one of two columns.
-		private void AddNumberBox(string caption, int row, int column, Func<int> getter, Action<int> setter)
+		// A label and a number box (name + "TextBox") on the characters page, in one of two columns.
+		private void AddNumberBox(string name, string caption, int row, int column, Func<int> getter, Action<int> setter)
 		{
 			Label label = new Label();
 			label.AutoSize = true;
@@ -85,6 +85,7 @@ namespace EVTADOR.Revolution.revlaserlt.Formatting
 			label.Text = caption;
 
 			TextBox box = new TextBox();
+			box.Name = name + "TextBox";
 			box.Location = new Point(29 + column * 226, 30 + row * 42);
 			box.Size = new Size(183, 21);
 			box.TextChanged += new EventHandler(this.numberTextBox_TextChanged);
@@ -317,14 +318,15 @@ namespace EVTADOR.Revolution.revlaserlt.Formatting
 			this.tabFraming.Text = "Framing";
 			this.tabFraming.UseVisualStyleBackColor = true;
 
-			AddListBox(this.startCharacterList, "Start Character", new Point(29, 30), new EventHandler(this.startCharacterList_SelectedIndexChanged));
-			AddListBox(this.endCharacterList, "End Character", new Point(255, 30), new EventHandler(this.endCharacterList_SelectedIndexChanged));
-			AddListBox(this.specialIndicatorList, "Special Indicator", new Point(29, 150), new EventHandler(this.specialIndicatorList_SelectedIndexChanged));
+			AddListBox(this.startCharacterList, "startCharacterList", "Start Character", new Point(29, 30), new EventHandler(this.startCharacterList_SelectedIndexChanged));
+			AddListBox(this.endCharacterList, "endCharacterList", "End Character", new Point(255, 30), new EventHandler(this.endCharacterList_SelectedIndexChanged));
+			AddListBox(this.specialIndicatorList, "specialIndicatorList", "Special Indicator", new Point(29, 150), new EventHandler(this.specialIndicatorList_SelectedIndexChanged));
 
 			Label lastReceivedLabel = new Label();
 			lastReceivedLabel.AutoSize = true;
 			lastReceivedLabel.Location = new Point(26, 254);
 			lastReceivedLabel.Text = "Last String Received";
+			this.lastReceivedTextBox.Name = "lastReceivedTextBox";
 			this.lastReceivedTextBox.Location = new Point(29, 270);
 			this.lastReceivedTextBox.ReadOnly = true;
 			this.lastReceivedTextBox.Size = new Size(409, 21);
@@ -339,11 +341,12 @@ namespace EVTADOR.Revolution.revlaserlt.Formatting
 		}
 
 		// A label and a list of choices on the framing page.
-		private void AddListBox(ListBox list, string caption, Point location, EventHandler selectedIndexChanged)
+		private void AddListBox(ListBox list, string name, string caption, Point location, EventHandler selectedIndexChanged)
 		{
 			Label label = new Label();
 			label.AutoSize = true;
 			label.Location = new Point(location.X - 3, location.Y - 16);
+			list.Name = name;
 			label.Text = caption;
 			list.Location = location;
 			list.Size = new Size(183, 95);
