@@ -27,9 +27,7 @@ namespace revlaserlt.Tests
             new[] { "Formatting", "FormattingControl", "netCharacterTextBox", "78" },
         };
 
-        /// <summary>A new file in a folder of its own: the file dialog lists only that folder.</summary>
-        internal static string TempFile() =>
-            Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, "laserlt.rev");
+        internal static string TempFile() => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rev");
 
         internal static StandInDevice Device(params string[] values)
         {
