@@ -7,7 +7,7 @@ using System.Collections.Specialized;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev320
+namespace EVTADOR.Revolution.rev320.v204.Analog
 {
     /// <summary>
     /// Summary description for Analog Out setting

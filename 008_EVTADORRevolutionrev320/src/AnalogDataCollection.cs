@@ -8,7 +8,7 @@ using System.Collections.Specialized;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev320
+namespace EVTADOR.Revolution.rev320.v204.Analog
 {
     /// <summary>
     /// There is one AnalogData per output, indexed 0..NumberOfAnalogOutputs-1. The collection owns
@@ -26,9 +26,9 @@ namespace EVTADOR.Revolution.rev320
         {
             // The output count comes from the static Indicator.NumberOfAnalogOutputs when the
             // instance is built, and is fixed for the life of the instance.
-            m_childList = new AnalogData[EVTADOR.Revolution.rev320.Indicator.NumberOfAnalogOutputs];
+            m_childList = new AnalogData[EVTADOR.Revolution.rev320.v204.Indicator.NumberOfAnalogOutputs];
 
-            for (int i = 0; i < EVTADOR.Revolution.rev320.Indicator.NumberOfAnalogOutputs; i++)
+            for (int i = 0; i < EVTADOR.Revolution.rev320.v204.Indicator.NumberOfAnalogOutputs; i++)
             {
                 m_childList[i] = new AnalogData(i, xmlDoc, indicator);
             }

@@ -8,7 +8,7 @@ using System.Collections.Specialized;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev320
+namespace EVTADOR.Revolution.rev320.v204.Scales
 {
     /// <summary>
     /// The values used to calibrate the Scale.

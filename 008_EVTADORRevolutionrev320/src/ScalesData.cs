@@ -7,7 +7,7 @@ using System.Diagnostics;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev320
+namespace EVTADOR.Revolution.rev320.v204.Scales
 {
 	/// <summary>
 	/// Singleton holding the scale settings. Each setting keeps two slots: DEFINDEX holds the

@@ -97,7 +97,7 @@ namespace EVTADOR.Revolution.rev320.v204
 				throw new ApplicationException("This object is not initialized.");
 			}
 
-			StringBuilder sb = new StringBuilder(this.m_scales.MaxPrintLength);
+			StringBuilder sb = new StringBuilder(IndicatorChildBase.MaxPrintLength);
 			foreach (IndicatorChildBase child in this.m_children)
 			{
 				sb.Append(((IChildPrint) child).GetPrintData(pc));
@@ -245,7 +245,7 @@ namespace EVTADOR.Revolution.rev320.v204
 				if (calculatedHash.Trim() != providedHashValue)
 				{
 					LoadErrorEventArgs le = new LoadErrorEventArgs();
-					le.ErrorType = LoadErrors.InvalidConfigHash;
+					le.ErrorType = LoadErrors.HashValue;
 					this.OnLoadError(le);
 					loadPrinters = le.Continue;
 				}
@@ -554,7 +554,7 @@ namespace EVTADOR.Revolution.rev320.v204
 			if (((XmlElement)xmlDoc.SelectSingleNode("//Indicator/Revision")).Attributes["value"].Value.Trim() != Support.AppVersion)
 			{
 				LoadErrorEventArgs le = new LoadErrorEventArgs();
-				le.ErrorType = LoadErrors.InvalidVersion;
+				le.ErrorType = LoadErrors.AssemblyVersion;
 				this.OnLoadError(le);
 				retVal = le.Continue;
 			}
@@ -564,7 +564,7 @@ namespace EVTADOR.Revolution.rev320.v204
 			if (((XmlElement)xmlDoc.SelectSingleNode("//Indicator/IndicatorVersion")).Attributes["value"].Value.Trim() != this.m_revision)
 			{
 				LoadErrorEventArgs le = new LoadErrorEventArgs();
-				le.ErrorType = LoadErrors.InvalidIndFirmware;
+				le.ErrorType = LoadErrors.IndicatorVersion;
 				this.OnLoadError(le);
 				retVal = le.Continue;
 			}
@@ -574,7 +574,7 @@ namespace EVTADOR.Revolution.rev320.v204
 			if (((XmlElement)xmlDoc.SelectSingleNode("//Indicator/IndicatorModel")).Attributes["value"].Value.Trim() != this.IndicatorName)
 			{
 				LoadErrorEventArgs le = new LoadErrorEventArgs();
-				le.ErrorType = LoadErrors.InvalidIndicatorModel;
+				le.ErrorType = LoadErrors.IndicatorType;
 				this.OnLoadError(le);
 				retVal = le.Continue;
 			}
@@ -587,7 +587,7 @@ namespace EVTADOR.Revolution.rev320.v204
 			if (calculatedHash.Trim() != providedHashValue)
 			{
 				LoadErrorEventArgs le = new LoadErrorEventArgs();
-				le.ErrorType = LoadErrors.InvalidConfigHash;
+				le.ErrorType = LoadErrors.HashValue;
 				this.OnLoadError(le);
 				retVal = le.Continue;
 			}

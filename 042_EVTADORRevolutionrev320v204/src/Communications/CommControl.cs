@@ -134,7 +134,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
             // Layout is suspended while one view is swapped for the other, so the panel lays out
             // once, at ResumeLayout(true).
             this.SuspendLayout();
-            if (newView == ChildViewType.Form)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Going back to the form disposes the text view rather than hiding it. The next
                 // switch to text then builds a fresh one.
@@ -200,7 +200,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
         {
             // Paste checks for text on the clipboard before looking at the focused control, which
             // matches CanPaste.
-            if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (Clipboard.ContainsText())
             {
                 TextBoxBase currentTextBox = this.ActiveControl as TextBoxBase;
                 if (currentTextBox != null)
@@ -599,7 +599,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
             {
                 // This reports only whether the clipboard holds text. It does not consider the
                 // focused control, so it can be true when Paste would do nothing.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

@@ -107,7 +107,7 @@ namespace EVTADOR.Revolution.rev320.v204.General
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.GridView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {
@@ -170,7 +170,7 @@ namespace EVTADOR.Revolution.rev320.v204.General
         void IClipboard.Paste()
         {
             // Pastes only when the clipboard holds text. Otherwise the call does nothing.
-            bool StringExist = Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+            bool StringExist = Clipboard.ContainsText();
 
             if (StringExist)
             {
@@ -405,7 +405,7 @@ namespace EVTADOR.Revolution.rev320.v204.General
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 
