@@ -47,6 +47,31 @@ namespace rev320.v204.Tests
         }
 
         [Fact]
+        public void TheTicketEditorsPrinterCodesGoIntoTheChosenFormat()
+        {
+            using (var app = new RevolutionApp(ScreenTests.Dll))
+            {
+                app.NewDocument();
+                Control screen = app.Open("Ticket Editor");
+                ListView formats = Ui.Find<ListView>(screen, "lvwTicketTypes");
+                foreach (ListViewItem item in formats.Items)
+                    item.Selected = item.Text == "Net Format";
+                Ui.WhenShown("PrintCtlCodesForm", form =>
+                {
+                    ListBox codes = Ui.Descendants(form).OfType<ListBox>().Single();
+                    codes.SelectedIndex = codes.FindStringExact("Form feed (12)");
+                    Ui.Press(form, "OK");
+                });
+                Ui.Find<Button>(screen, "codesButton").PerformClick();
+
+                string config = FileTests.Config(app);
+                string net = config.Split(new[] { "\r\n" }, StringSplitOptions.None).Single(l => l.StartsWith("NFMT="));
+                Assert.Equal("NFMT=\fGROSS<G><NL>TARE<SP><T><NL>NET<SP2><N><NL2><TD><NL>", net);
+                Assert.Contains("GFMT=GROSS<G>", config);
+            }
+        }
+
+        [Fact]
         public void TheInfoScreensToolbarButtonSetsTheIndicatorsTimeAndDate()
         {
             using (var device = CommTests.Device("DATEFMT=DDMMYY"))
