@@ -2,39 +2,27 @@ using System.Windows.Forms;
 
 namespace EVTADOR.Windows.Forms
 {
-    // The themed standard controls the module forms place (e.g. a calibration wizard's buttons,
-    // labels, option and check boxes): each leaves its drawing to the system's visual style, as
-    // FlatStyle.System does, and is otherwise the plain control.
+    // The framework's themed controls: the standard Windows Forms controls, which draw in the
+    // current visual style themselves (XPThemeManager holds the theme parts for controls that paint
+    // their own). The screens place them as they place the standard controls.
 
     public class ThemedButton : Button
     {
-        public ThemedButton()
-        {
-            FlatStyle = FlatStyle.System;
-        }
-    }
-
-    public class ThemedLabel : Label
-    {
-        public ThemedLabel()
-        {
-            FlatStyle = FlatStyle.System;
-        }
-    }
-
-    public class ThemedRadioButton : RadioButton
-    {
-        public ThemedRadioButton()
-        {
-            FlatStyle = FlatStyle.System;
-        }
     }
 
     public class ThemedCheckBox : CheckBox
     {
-        public ThemedCheckBox()
-        {
-            FlatStyle = FlatStyle.System;
-        }
+    }
+
+    public class ThemedGroupBox : GroupBox
+    {
+    }
+
+    public class ThemedLabel : Label
+    {
+    }
+
+    public class ThemedRadioButton : RadioButton
+    {
     }
 }
