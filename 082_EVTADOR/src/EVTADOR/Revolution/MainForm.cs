@@ -761,7 +761,7 @@ namespace EVTADOR.Revolution
             // is touched.
             if (m_indicator != null && m_indicator.IsDirty)
             {
-                switch (Interaction.MsgBox(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou4, MsgBoxStyle.YesNoCancel,
+                switch (Interaction.MsgBox(string.Format(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou4, Path.GetFileName(m_indicator.CurrentFilename)), MsgBoxStyle.YesNoCancel,
                     null))
                 {
                     case MsgBoxResult.Yes:
@@ -1564,7 +1564,7 @@ namespace EVTADOR.Revolution
             {
                 // On Yes the document is saved. On No, changes are dropped. On Cancel no indicator
                 // dialog is shown.
-                switch (Interaction.MsgBox(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou1, MsgBoxStyle.YesNoCancel,
+                switch (Interaction.MsgBox(string.Format(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou1, Path.GetFileName(m_indicator.CurrentFilename)), MsgBoxStyle.YesNoCancel,
                                                                                                         null))
                 {
                     case MsgBoxResult.Yes:
@@ -1601,7 +1601,7 @@ namespace EVTADOR.Revolution
             // else happens, not even the menu refresh at the end.
             if (m_indicator != null && m_indicator.IsDirty)
             {
-                switch (Interaction.MsgBox(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou2, MsgBoxStyle.YesNoCancel,
+                switch (Interaction.MsgBox(string.Format(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou2, Path.GetFileName(m_indicator.CurrentFilename)), MsgBoxStyle.YesNoCancel,
                                                                                                         null))
                 {
                     case MsgBoxResult.Yes:
@@ -1833,7 +1833,7 @@ namespace EVTADOR.Revolution
             }
             else if (m_indicator.IsNew)
             {
-                this.Text = My.Resources.Resources.RevolutionNew;
+                this.Text = string.Format(My.Resources.Resources.RevolutionNew, m_indicator.ModelNumber);
             }
             else
             {
@@ -2612,7 +2612,7 @@ namespace EVTADOR.Revolution
         {
             if (m_indicator != null && m_indicator.IsDirty)
             {
-                switch (Interaction.MsgBox(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou3, MsgBoxStyle.YesNoCancel,
+                switch (Interaction.MsgBox(string.Format(My.Resources.Resources.TheIndicatorParametersHaveBeenChangedDoYou3, Path.GetFileName(m_indicator.CurrentFilename)), MsgBoxStyle.YesNoCancel,
                                                                                                         null))
                 {
                     case MsgBoxResult.Yes:

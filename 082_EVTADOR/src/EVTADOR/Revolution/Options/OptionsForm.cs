@@ -148,7 +148,8 @@ namespace EVTADOR.Revolution.Options
         {
             TabPage page = new TabPage(title);
             TableLayoutPanel table = new TableLayoutPanel();
-            table.Dock = DockStyle.Fill;
+            table.Dock = DockStyle.Top;
+            table.AutoSize = true;
             table.ColumnCount = 2;
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 200));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
