@@ -570,8 +570,8 @@ namespace EVTADOR.Revolution.Printing
         #region "Constructors"
 
         /// <summary>
-        /// Fetches all print data once. Removing "\n" and then splitting on "\r" turns both CRLF
-        /// and CR into line breaks. A text that uses only LF therefore ends up as a single line.
+        /// Fetches all print data once. CRLF and LF become CR, and splitting on "\r" turns CRLF, LF
+        /// and CR alike into line breaks.
         /// </summary>
         public CustomPrintDocument(IChildPrint Child, string Filename)
         {
@@ -586,7 +586,7 @@ namespace EVTADOR.Revolution.Printing
 
             try
             {
-                string strPrintData = Child.GetPrintData(this).Replace("\n", "");
+                string strPrintData = Child.GetPrintData(this).Replace("\r\n", "\r").Replace("\n", "\r");
                 m_Lines = strPrintData.Split(Convert.ToChar("\r"));
                 m_CurrentLine = 0;
                 m_Filename = Filename;
