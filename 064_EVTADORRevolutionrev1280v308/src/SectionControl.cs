@@ -14,7 +14,7 @@ namespace EVTADOR.Revolution.rev1280.v308
     /// A screen over one or more configuration sections: the sections in a list on the left (when
     /// there is more than one), the chosen section's settings in a grid, each value editable as
     /// text or as a choice of its value list. An edit that a setting refuses shows its message on
-    /// the row and the value goes back. The screens the v308 code names but that no rev1280 part
+    /// the cell and the value goes back. The screens the v308 code names but that no rev1280 part
     /// holds (Features, Ticket Formatting, Setpoint Definition) are built on it.
     /// </summary>
     public class SectionControl : TitledControl, IChildView, IChildPrint, IReloadDefaults, IChildSync
@@ -125,11 +125,11 @@ namespace EVTADOR.Revolution.rev1280.v308
             try
             {
                 setting.Value = Convert.ToString(row.Cells[1].Value);
-                row.ErrorText = string.Empty;
+                row.Cells[1].ErrorText = string.Empty;
             }
             catch (Exception ex)
             {
-                row.ErrorText = ex.Message;
+                row.Cells[1].ErrorText = ex.Message;
                 m_isLoading = true;
                 row.Cells[1].Value = setting.ToString();
                 m_isLoading = false;
