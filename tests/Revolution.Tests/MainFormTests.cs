@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -103,6 +104,17 @@ namespace Revolution.Tests
             m_app.OpenFile(path);
             Assert.Equal("GRADS=4000", Module.View.Text);
             Assert.False(Ui.Field<Panel>(Form, "pnlBrowser").Visible);
+        }
+
+        [Fact]
+        public void OpenAsksToSaveTheChangedDocumentByItsFileName()
+        {
+            NewDocument().View.Text = "GRADS=2000";
+            string path = SaveAs("changed.rev");
+            Module.View.Text = "GRADS=5000";
+            m_app.OpenFile(path);
+            Assert.Contains(m_app.Messages, m => m.Contains("The Indicator parameters have been changed: changed.rev\r\n"));
+            Assert.Equal("GRADS=5000", Module.View.Text);
         }
 
         [Fact]
@@ -453,6 +465,36 @@ namespace Revolution.Tests
             });
             m_app.Click("mnuFilePrintSection_Click");
             Assert.StartsWith("%!PS", File.ReadAllText(output));
+        }
+
+        /// <summary>A section whose print text ends its lines as given.</summary>
+        private class PrintText : IChildPrint
+        {
+            public string Text;
+            public string GetPrintData(IPrintController pc) => Text;
+        }
+
+        /// <summary>The pages the print document of Print and Print Preview makes of the text.</summary>
+        private static int PrintedPages(string text)
+        {
+            Type documentType = typeof(EVTADOR.Revolution.Printing.Print).Assembly.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument");
+            using (var document = (PrintDocument)Activator.CreateInstance(documentType, new PrintText { Text = text }, "lines.rev"))
+            {
+                var preview = new PreviewPrintController();
+                document.PrintController = preview;
+                document.Print();
+                return preview.GetPreviewPageInfo().Length;
+            }
+        }
+
+        [Fact]
+        public void PrintTextWithLfOnlyLinesPrintsLineByLine()
+        {
+            RequirePrinter();
+            string[] lines = Enumerable.Range(1, 150).Select(i => "SC.CAPAC#" + i + "=5000").ToArray();
+            int pages = PrintedPages(string.Join("\r\n", lines));
+            Assert.True(pages > 1);
+            Assert.Equal(pages, PrintedPages(string.Join("\n", lines)));
         }
 
         [Fact]

@@ -98,7 +98,7 @@ namespace Revolution.Tests
                 Assert.NotNull(module);
                 Assert.Equal(new[] { "WIDGETS", "SCALES" }, module.FeatureFlags);
                 Assert.Contains(module.View, Ui.Field<Panel>(app.Form, "pnlHost").Controls.Cast<Control>());
-                Assert.Equal("Revolution {0} - New", app.Form.Text);
+                Assert.Equal("Revolution 1 - New", app.Form.Text);
             }
         }
 
