@@ -137,20 +137,24 @@ namespace EVTADOR.Revolution.Printing
                 // MarginBounds and the HardMargins values. For example, 150 means 1.5 inches.
                 oGraphics.PageUnit = GraphicsUnit.Inch;
                 oGraphics.PageScale = 0.01f;
-                // Line heights are taken as Font.GetHeight(100f), pixels at 100 dpi, which are these
-                // hundredths of an inch (Mono's GetHeight(Graphics) leaves PageScale out).
+                // Mono draws a printer's page in points whatever the page unit (its preview keeps the
+                // unit), so there the page is laid out in points: 72 units to the inch, not 100.
+                m_unitsPerInch = Type.GetType("Mono.Runtime") != null && !PrintController.IsPreview ? 72f : 100f;
+                float toUnits = m_unitsPerInch / 100f;
+                // Line heights are taken as Font.GetHeight(m_unitsPerInch), pixels at that many dpi,
+                // which are these units (Mono's GetHeight(Graphics) leaves PageScale out).
                 // The Graphics origin is the corner of the printable area, not the paper edge.
                 // Shifting back by the hard margins lets MarginBounds, which is measured from the
                 // paper edge, land in the right place. This must come after the unit is set so the
                 // offset is read in hundredths of an inch.
-                oGraphics.TranslateTransform(-oHardMargins.Left, -oHardMargins.Top);
+                oGraphics.TranslateTransform(-oHardMargins.Left * toUnits, -oHardMargins.Top * toUnits);
 
                 // Clamps the user margins to the printable area, so nothing is drawn where the
                 // printer cannot reach.
-                float left = Math.Max(ev.MarginBounds.Left, oHardMargins.Left);
-                float right = Math.Min(ev.MarginBounds.Right, oHardMargins.Right);
-                float top = Math.Max(ev.MarginBounds.Top, oHardMargins.Top);
-                float height = Math.Min(ev.MarginBounds.Bottom, oHardMargins.Bottom) - top;
+                float left = Math.Max(ev.MarginBounds.Left, oHardMargins.Left) * toUnits;
+                float right = Math.Min(ev.MarginBounds.Right, oHardMargins.Right) * toUnits;
+                float top = Math.Max(ev.MarginBounds.Top, oHardMargins.Top) * toUnits;
+                float height = Math.Min(ev.MarginBounds.Bottom, oHardMargins.Bottom) * toUnits - top;
                 float width = right - left;
 
                 float headerHeight = GetHeaderHeight(oGraphics);
@@ -180,14 +184,14 @@ namespace EVTADOR.Revolution.Printing
                 // Number of body rows on this page, less two spare rows. Convert.ToInt32 rounds
                 // rather than truncates. Example: a 900 body height with an 18 line height gives
                 // 50, so maxLines is 48.
-                int maxLines = Convert.ToInt32(bodyRect.Height / m_bodyFont.GetHeight(100f)) -2;
+                int maxLines = Convert.ToInt32(bodyRect.Height / m_bodyFont.GetHeight(m_unitsPerInch)) -2;
                 // i counts rows used on this page, not lines consumed. Each branch advances it by
                 // the rows its line takes up.
                 for (int i = 0; i < maxLines; )
                 {
                     // Rows are drawn at i + 1, so the first body row sits one line height below
                     // the header.
-                    float yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
+                    float yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(m_unitsPerInch));
 
                     if (m_Lines[m_CurrentLine].Length > 0)
                     {
@@ -199,7 +203,7 @@ namespace EVTADOR.Revolution.Printing
 
                             // move down 1 line and detemine position
                             i += 1;
-                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
+                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(m_unitsPerInch));
                             // Headings switch the body font to bold. Plain lines set it back to
                             // regular.
                             m_bodyFont = new Font(m_bodyFontName, (float)m_bodyFontSize, FontStyle.Bold);
@@ -207,7 +211,7 @@ namespace EVTADOR.Revolution.Printing
 
                             // move "down" 1 line and underline text that spans 50% of the line
                             i += 1;
-                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
+                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(m_unitsPerInch));
                             // The underline is drawn on the row below the heading text.
                             oGraphics.DrawLine(m_defaultPen, singleIndentRect.Left, yCoordinate, (bodyRect.Width / 2), yCoordinate);
 
@@ -225,7 +229,7 @@ namespace EVTADOR.Revolution.Printing
 
                             // move "down" 1 line and underline text that spans 50% of the line
                             i += 1;
-                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(100f));
+                            yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(m_unitsPerInch));
                             oGraphics.DrawLine(m_defaultPen, doubleIndentRect.Left, yCoordinate, (doubleIndentRect.Width / 2), yCoordinate);
 
                             // move "down" 1 line to leave a space between this line and the next
@@ -314,9 +318,10 @@ namespace EVTADOR.Revolution.Printing
                 float yCoordinate;
                 // A band one header line high. The date is drawn right-aligned and the
                 // product/version left-aligned in the same band, so both share the first line.
-                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(100f));
+                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
                 string strDateNow = Microsoft.VisualBasic.Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "Short Date");
-                using (StringFormat sFormat = new StringFormat())
+                // NoClip: Mono's printer page clips a string drawn in a band to nothing.
+                using (StringFormat sFormat = new StringFormat(StringFormatFlags.NoClip))
                 {
                     sFormat.Alignment = StringAlignment.Far;
                     sFormat.LineAlignment = StringAlignment.Far;
@@ -342,7 +347,7 @@ namespace EVTADOR.Revolution.Printing
                 }
                 // Row 1 is skipped to leave a gap under the product line.
                 checked { currentLine += 2; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                 g.DrawString(string.Format(Resources.FilenameX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 strHeaderText = "";
@@ -357,7 +362,7 @@ namespace EVTADOR.Revolution.Printing
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                 g.DrawString(string.Format(Resources.LocationX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 strHeaderText = "";
@@ -373,7 +378,7 @@ namespace EVTADOR.Revolution.Printing
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                 g.DrawString(string.Format(Resources.DateCreatedX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 strHeaderText = "";
@@ -387,7 +392,7 @@ namespace EVTADOR.Revolution.Printing
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
-                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
+                yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                 g.DrawString(string.Format(Resources.DateModifiedX0, strHeaderText), m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
 
                 // Each sign-off field prints only when its setting is non-empty, so blank settings
@@ -399,9 +404,9 @@ namespace EVTADOR.Revolution.Printing
                     if (strHeaderText.Length > 0)
                     {
                         checked { currentLine += 1; }
-                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
+                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate1 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(100f));
+                        float yCoordinate1 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
                         g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate1, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate1);
                     }
@@ -410,9 +415,9 @@ namespace EVTADOR.Revolution.Printing
                     if (strHeaderText.Length > 0)
                     {
                         checked { currentLine += 1; }
-                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
+                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate2 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(100f));
+                        float yCoordinate2 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
                         g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate2, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate2);
                     }
@@ -421,9 +426,9 @@ namespace EVTADOR.Revolution.Printing
                     if (strHeaderText.Length > 0)
                     {
                         checked { currentLine += 1; }
-                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(100f));
+                        yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate3 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(100f));
+                        float yCoordinate3 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
                         g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate3, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate3);
                     }
@@ -452,9 +457,9 @@ namespace EVTADOR.Revolution.Printing
 
                 g.DrawLine(m_defaultPen, headerRect.Left, headerRect.Top, headerRect.Right, headerRect.Top);
 
-                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(100f));
+                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
                 string strDateNow = Microsoft.VisualBasic.Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "Short Date");
-                using (StringFormat sFormat = new StringFormat())
+                using (StringFormat sFormat = new StringFormat(StringFormatFlags.NoClip))
                 {
                     sFormat.Alignment = StringAlignment.Far;
                     sFormat.LineAlignment = StringAlignment.Far;
@@ -499,8 +504,8 @@ namespace EVTADOR.Revolution.Printing
             try
             {
                 g.DrawLine(m_defaultPen, footerRect.Left, footerRect.Top, footerRect.Right, footerRect.Top);
-                RectangleF footerRect1 = new RectangleF(footerRect.Left, footerRect.Top, footerRect.Width, m_headerFont.GetHeight(100f));
-                using (StringFormat sFormat = new StringFormat())
+                RectangleF footerRect1 = new RectangleF(footerRect.Left, footerRect.Top, footerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
+                using (StringFormat sFormat = new StringFormat(StringFormatFlags.NoClip))
                 {
                     sFormat.Alignment = StringAlignment.Far;
                     sFormat.LineAlignment = StringAlignment.Far;
@@ -530,9 +535,9 @@ namespace EVTADOR.Revolution.Printing
             try
             {
                 if (m_CurrentPage == 1 && m_FullHeader == true)
-                    return 10 * m_headerFont.GetHeight(100f);
+                    return 10 * m_headerFont.GetHeight(m_unitsPerInch);
                 else
-                    return m_headerFont.GetHeight(100f);
+                    return m_headerFont.GetHeight(m_unitsPerInch);
             }
             finally
             {
@@ -552,7 +557,7 @@ namespace EVTADOR.Revolution.Printing
             try
             {
                 if (m_PageFooter == true)
-                    return m_headerFont.GetHeight(100f);
+                    return m_headerFont.GetHeight(m_unitsPerInch);
                 else
                     return 0;
             }
@@ -616,6 +621,7 @@ namespace EVTADOR.Revolution.Printing
         private int m_CurrentPage;
 
         private string m_bodyFontName;
+        private float m_unitsPerInch = 100f;
         private float m_bodyFontSize;
         private Font m_bodyFont;
         private Font m_headerFont;

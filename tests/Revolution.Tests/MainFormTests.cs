@@ -458,12 +458,13 @@ namespace Revolution.Tests
         public void PrintWritesTheDocumentToTheChosenPrinterOrFile()
         {
             RequirePrinter();
-            NewDocument().View.Text = "GRADS=1000\r\nSC.CAPAC#1=50";
+            // Pages enough that a line lost at a page's foot shows.
+            string[] lines = new[] { "GRADS=1000" }.Concat(Enumerable.Range(1, 150).Select(i => "SC.CAPAC#" + i + "=50")).ToArray();
+            NewDocument().View.Text = string.Join("\r\n", lines);
             SaveAs("printed.rev");
             string printed = PrintToFile("mnuFilePrint_Click");
             Assert.Contains("printed.rev", printed);
-            Assert.Contains("GRADS=1000", printed);
-            Assert.Contains("SC.CAPAC#1=50", printed);
+            Assert.All(lines, line => Assert.Contains(line, printed));
         }
 
         [Fact]
