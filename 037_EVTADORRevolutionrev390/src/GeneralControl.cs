@@ -280,7 +280,7 @@ namespace EVTADOR.Revolution.rev390
 		{
 			SuspendLayout();
 
-			if (newView == ChildViewType.Standard)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
