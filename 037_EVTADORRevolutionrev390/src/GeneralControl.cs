@@ -385,7 +385,7 @@ namespace EVTADOR.Revolution.rev390
 			if (this.ActiveControl is TextBoxBase)
 			{
 				// Pastes only when the clipboard holds text.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) == true)
+				if (Clipboard.ContainsText())
 				{
 					TextBoxBase tb = (TextBoxBase)this.ActiveControl;
 					tb.Paste();
@@ -445,7 +445,7 @@ namespace EVTADOR.Revolution.rev390
 			{
 				// This checks only the clipboard and not the active control, so it can report true
 				// while Paste would do nothing.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
