@@ -137,7 +137,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh{
 		/// </summary>
 		void Interfaces.IChildView.SetView( Interfaces.ChildViewType newView ) {
 			this.SuspendLayout();
-			if ( newView == Interfaces.ChildViewType.Data ){
+			if ( newView == Interfaces.ChildViewType.ControllerGraphics ){
 				if ( m_rtfTextView!=null ){
 					m_rtfTextView.Visible = false;
 					this.Panel2.Controls.Remove(m_rtfTextView);
@@ -218,7 +218,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh{
 		/// </summary>
 		void Interfaces.IClipboard.Paste(){
 			if ( this.ActiveControl is TextBoxBase ){
-				if ( Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) ) {
+				if ( Clipboard.ContainsText() ) {
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
 			}
@@ -258,7 +258,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh{
 		/// </summary>
 		bool Interfaces.IClipboard.CanPaste{
 			get{
-				return (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				return (Clipboard.ContainsText());
 			}
 		}
 		bool Interfaces.IClipboard.CanUndo{

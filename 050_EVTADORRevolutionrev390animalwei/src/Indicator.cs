@@ -1,0 +1,770 @@
+// From 037_EVTADORRevolutionrev390/src/Indicator.cs (rev390's start), namespace renamed, with the
+// animal-weighing template.
+using System;
+using System.IO;
+using System.Diagnostics;
+using System.Text;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Windows.Forms;
+using System.Xml;
+using System.Security.Cryptography;
+using EVTADOR.Revolution.Interfaces;
+using EVTADOR.Revolution.Library;
+
+namespace EVTADOR.Revolution.rev390.animalweigh
+{
+	/// <summary>
+	/// Persisted data storage base object for the indicator.
+	/// </summary>
+	public class Indicator : IDisposable, IIndicator, IChildPrint, IIndicator2
+	{
+		#region "Public Events"
+		/// <summary>
+		/// Fired when a Child object changes its data
+		/// </summary>
+        public event ChildObjectChangeEventHandler ChildObjectChange;
+		/// <summary>
+		/// Fired when LoadFromFile finds a mismatch
+		/// </summary>
+        public event LoadErrorEventHandler LoadError;
+		#endregion
+
+		#region "Private Constants"
+		/// <summary>
+		/// These element names are written by Save and read back by Load through fixed XPath
+		/// strings. Renaming one stops files that were already saved from loading.
+		/// </summary>
+		private const string CONFIG_DATA_TAG = "Config";
+		private const string HEADER_ASSEMBLY_NAME = "ChildAssembly";
+		private const string HEADER_HASH = "ConfigHash";
+		private const string HEADER_IND_MODEL = "IndicatorModel";
+		private const string HEADER_IND_VERSION = "IndicatorVersion";
+		private const string HEADER_REV_VERSION = "Revision";
+		private const string HEADER_ROOT = "Indicator";
+		private const string HELP_FILE_NAME = "390AnimalWeighHelp.chm";
+		private const int IND_MODEL_NUMBER = 390;
+		private const string XML_FILENAME = "390std.animalweigh.xml";
+		#endregion
+
+		#region "Private Variables"
+		private string m_commVerifyCommand = string.Empty;
+		private string m_commVerifyPattern = string.Empty;
+		private bool m_disposed = false;
+		private Stack m_errorStack;
+		private string m_filename = string.Empty;
+		private GeneralData m_general;
+		private InterfaceHandler m_interfaceHandler;
+		private bool m_isDirty = false;
+		private bool m_isInitialized = false;
+		private bool m_isNew = true;
+		private string m_modelName = string.Empty;
+		private string m_softwareRev = string.Empty;
+		#endregion
+
+		// kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+		private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
+
+		#region "Construction, Initialization, Destruction"
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		public Indicator()
+		{
+			// This placeholder is shown until a Save(filename) or Load succeeds. m_isNew stays
+			// true, so Save() without a name throws.
+			m_filename = "(New File)";
+
+			// The data is built from the default XML file, so a fresh object already holds
+			// factory defaults before any file is loaded.
+			try
+			{
+				XmlDocument xmlDoc = new XmlDocument();
+				xmlDoc.Load(Support.AppPath + XML_FILENAME);
+
+				LoadMyData(xmlDoc);
+				m_general = GeneralData.Create(xmlDoc, this);
+			}
+			catch
+			{
+				throw new FileNotFoundException("XML Data File is missing or corrupt");
+			}
+		}
+
+		/// <summary>
+		/// Initializes the Indicator Object to be presented to the user.
+		/// </summary>
+		/// <param name="parentForm">The application's parent form (used for user prompt boxes).</param>
+		/// <param name="navigationHost">The host that handles navigation.</param>
+		/// <param name="childHost">The control that will own the user interface.</param>
+		public void Initialize(Form parentForm, INavigationHost navigationHost, Control childHost)
+		{
+			// Every operational method checks m_isInitialized, so Initialize must run before Load,
+			// Upload, Save, Convert or printing.
+			m_interfaceHandler = new InterfaceHandler(this, parentForm, navigationHost, childHost);
+			m_interfaceHandler.ChildChange += new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+			
+			m_isInitialized = true;
+		}
+
+		/// <summary>
+		/// IDisposable Implementation
+		/// </summary>
+		public void Dispose()
+		{
+			// The guard makes a second Dispose a no-op.
+			if (!m_disposed)
+			{
+				m_general.Dispose(); m_general = null;
+
+				m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+				m_interfaceHandler.Dispose(); m_interfaceHandler = null;
+
+				m_disposed = true;
+			}
+		}
+		#endregion
+
+		#region "Operational methods"
+		/// <summary>
+		/// Attempts to load the specified configuration file.
+		/// </summary>
+		/// <param name="filename">The name and path of the file to load.</param>
+		/// <returns>Returns True on a clean load.  
+		/// Returns False if the load was aborted by the user.</returns>
+		public bool Load(string filename)
+		{
+			if (!m_isInitialized) throw new ApplicationException("This object is not initialized.");
+			if (!File.Exists(filename)) throw new FileNotFoundException();
+
+			XmlDocument xmlDoc = new XmlDocument();
+			bool proceed = true;
+
+			xmlDoc.Load(filename);
+
+			// The header reads cast and dereference without checks. A missing element or value
+			// attribute throws NullReferenceException instead of raising LoadError.
+			string revision = ((XmlElement)(xmlDoc.SelectSingleNode("//Indicator/Revision"))).Attributes["value"].Value.Trim();
+			
+			// If no LoadError handler is attached, the mismatch is not reported and loading
+			// continues. A handler can stop the load by leaving Continue false.
+			if (revision != Support.AppVersion && LoadError != null)
+			{
+				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
+				eventArgs.ErrorType = LoadErrors.AssemblyVersion;
+				LoadError(this, eventArgs);
+				proceed = eventArgs.Continue;
+			}
+			if (!proceed) return false;
+
+			// This is compared with the revision read from the default XML file, not with the
+			// connected indicator.
+			string frev = ((XmlElement)(xmlDoc.SelectSingleNode("//Indicator/IndicatorVersion"))).Attributes["value"].Value.Trim();
+			if (frev != m_softwareRev && LoadError != null)
+			{
+				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
+				eventArgs.ErrorType = LoadErrors.IndicatorVersion;
+				LoadError(this, eventArgs);
+				proceed = eventArgs.Continue;
+			}
+			if (!proceed) return false;
+
+			string model = ((XmlElement)(xmlDoc.SelectSingleNode("//Indicator/IndicatorModel"))).Attributes["value"].Value.Trim();
+			if (model != m_modelName && LoadError != null)
+			{
+				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
+				eventArgs.ErrorType = LoadErrors.IndicatorType;
+				LoadError(this, eventArgs);
+				proceed = eventArgs.Continue;
+			}
+			if (!proceed) return false;
+
+			// The hash is recomputed over the same Config text that Save hashed. The computed
+			// value is trimmed because GenerateHash ends with a trailing space.
+			string configHash = ((XmlElement)(xmlDoc.SelectSingleNode("//Indicator/ConfigHash"))).Attributes["value"].Value.Trim();
+			string configData = ((XmlElement)(xmlDoc.SelectSingleNode("//Indicator/Config"))).InnerText;
+			if (GenerateHash(configData).Trim() != configHash && LoadError != null)
+			{
+				LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
+				eventArgs.ErrorType = LoadErrors.HashValue;
+				LoadError(this, eventArgs);
+				proceed = eventArgs.Continue;
+			}
+			if (!proceed) return false;
+
+			// Parsing and loading happen only after every check passed, so an aborted load leaves
+			// the current data untouched.
+			m_general.Load(ParseConfigData(configData));
+
+			this.m_filename = filename;
+			this.m_isNew = false;
+			// Freshly loaded data counts as saved.
+			this.m_isDirty = false;
+
+			m_interfaceHandler.UpdateChild();
+
+			return true;
+		}
+
+		/// <summary>
+		/// Uploads the indicator configuration and syncs the Indicator object contents.
+		/// </summary>
+		/// <param name="parent">The parent form.</param>
+		/// <param name="indicatorComm">The OLE communications Control.</param>
+		/// <param name="beepOnComplete">Beep after the upload is complete.</param>
+		public void Upload(Form parent, IIndicatorComm indicatorComm, bool beepOnComplete)
+		{
+			if (!m_isInitialized) throw new ApplicationException("This object is not initialized.");
+
+			// An empty DUMPALL response skips all loading, but the completion beep still sounds.
+			string dumpAllData = indicatorComm.GetData("DUMPALL", false);
+
+			if (dumpAllData.Length > 0)
+			{
+				// The firmware revision is refreshed only when the indicator returned data.
+				LoadFirmwareRevision(indicatorComm);
+
+				m_general.Load(ParseConfigData(dumpAllData));
+				m_interfaceHandler.UpdateChild();
+			}
+			if (beepOnComplete)
+			{
+				// 700 Hz for 800 ms.
+				Beep(700, 800);
+			}
+		}
+		
+		/// <summary>
+		/// Downloads the configuration data from the object to the connected
+		/// indicator.
+		/// </summary>
+		/// <param name="indicatorComm">The OLE Communications Control.</param>
+		/// <param name="errorStack">A stack to hold errors generated during Download</param>
+		/// <param name="parentForm">The parent form.</param>
+		/// <param name="msgOnComplete">Flag to determine whether to sound the completion tone or not</param>
+		public void DownloadAll(Form parentForm, IIndicatorComm indicatorComm, Stack errorStack, bool msgOnComplete)
+		{
+			if (!m_isInitialized) throw new ApplicationException("This object is not initialized.");
+
+			// The indicator takes settings only in configuration mode.
+			if (IsInConfigMode(indicatorComm))
+			{
+				MessageBox.Show(parentForm, "Please place the indicator into configuration mode to continue.");
+				return;
+			}
+
+			m_errorStack = errorStack;
+			m_general.SendToIndicator(indicatorComm, new DownloadErrorHandlerCallback(DownloadErrorHandler));
+
+			if (msgOnComplete)
+			{
+				Beep(700, 800);
+			}
+		}
+
+		/// <summary>
+		/// Imports the configuration of the given file into the calling object.
+		/// </summary>
+		/// <param name="filename">The file to import.</param>
+		/// <returns>
+		/// Returns true if it was able to import the file. 
+		/// </returns>
+		public bool Import(string filename)
+		{
+			if (!File.Exists(filename))
+			{
+				throw new FileNotFoundException();
+			}
+			else
+			{
+				try
+				{
+					// Read file.
+				    XmlDocument xmlDoc = new XmlDocument();
+				    xmlDoc.Load(filename);
+				    string configData = ((XmlElement) (xmlDoc.SelectSingleNode("//Indicator/Config"))).InnerText;
+
+					// Decode file.
+					m_general.Load(ParseConfigData(configData));
+					
+					this.m_isNew = false;
+					// Imported data is marked dirty because it has not yet been written back to a
+					// file.
+					this.m_isDirty = true;
+					
+					m_interfaceHandler.UpdateChild();
+					return true;
+				}
+				catch (Exception)
+			    {
+					// Any failure while reading or decoding returns false.
+					return false;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Saves the configuration to the currently saved file.
+		/// </summary>
+		/// <returns>
+		/// Returns true if a save was performed.  
+		/// Throws a FileNotFoundException if the file was never saved.
+		/// </returns>
+		public bool Save()
+		{
+			if (!m_isInitialized) throw new ApplicationException("This object is not initialized.");
+
+			// m_isNew stays true until Load or Save(filename) succeeds.
+			if (this.m_isNew) 
+			{
+				throw new FileNotFoundException("Save requires a file name");
+			}
+			else
+			{
+				return this.Save(this.m_filename);
+			}
+		}
+
+		/// <summary>
+		/// Saves the data stored in this Indicator object to a specified file.
+		/// </summary>
+		/// <param name="filename">The path and name of the file to save.</param>
+		/// <returns>
+		/// Returns true if a save was performed.
+		/// </returns>
+		public bool Save(string filename)
+		{
+			if (!m_isInitialized) throw new ApplicationException("This object is not initialized.");
+
+			bool saved = false;
+			FileStream fileStream = null;
+			XmlTextWriter xmlWriter = null;
+
+			try
+			{
+				// The existing file is deleted so that FileMode.CreateNew can succeed. If writing
+				// fails afterwards, the previous file is already gone.
+				if (File.Exists(filename))
+				{
+					File.Delete(filename);
+				}
+
+				fileStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+				xmlWriter = new XmlTextWriter(fileStream, Encoding.UTF8);
+
+				string saveData = m_general.Save();
+
+				// Setup the document header and params.
+				xmlWriter.Formatting = Formatting.Indented;
+				// This writes a standalone="yes" XML declaration.
+				xmlWriter.WriteStartDocument(true);
+				xmlWriter.WriteStartElement(HEADER_ROOT);
+				xmlWriter.WriteStartElement(HEADER_REV_VERSION);
+				xmlWriter.WriteAttributeString("value", Support.AppVersion);
+				xmlWriter.WriteEndElement();
+				xmlWriter.WriteStartElement(HEADER_IND_MODEL);
+				xmlWriter.WriteAttributeString("value", m_modelName);
+				xmlWriter.WriteEndElement();
+				xmlWriter.WriteStartElement(HEADER_IND_VERSION);
+				xmlWriter.WriteAttributeString("value", m_softwareRev);
+                xmlWriter.WriteEndElement();
+				xmlWriter.WriteStartElement(HEADER_ASSEMBLY_NAME);
+				xmlWriter.WriteAttributeString("value", Path.GetFileName(Support.AppEXEName));
+				xmlWriter.WriteEndElement();
+				xmlWriter.WriteStartElement(HEADER_HASH);
+				// The hash covers exactly the string written into Config. Load recomputes it from
+				// that element's InnerText, which returns the unescaped text.
+				xmlWriter.WriteAttributeString("value", GenerateHash(saveData));
+				xmlWriter.WriteEndElement();
+				xmlWriter.WriteStartElement(CONFIG_DATA_TAG);
+				xmlWriter.WriteString(saveData);
+				xmlWriter.WriteEndElement();
+
+				xmlWriter.WriteEndElement();
+				xmlWriter.WriteEndDocument();
+
+				this.m_filename = filename;
+				this.m_isNew = false;
+				this.m_isDirty = false;
+				saved = true;
+			}		
+			finally
+			{
+				// The writer is closed before the stream. The finally block runs on exceptions
+				// too, and those exceptions still propagate to the caller.
+				if (xmlWriter != null) xmlWriter.Close();
+				if (fileStream != null) fileStream.Close();
+			}
+
+			return saved;
+		}
+
+		/// <summary>
+		/// Loads the data from the given configuration dump.
+		/// </summary>
+		/// <param name="dumpAllData">Carriage-return-separated configuration data.</param>
+		public void Convert(string dumpAllData)
+		{
+			if (!m_isInitialized) throw new ApplicationException("This object is not initialized.");
+
+			// An empty dump is ignored, and the current data stays unchanged.
+			if (dumpAllData.Length > 0)
+			{
+				m_general.Load(ParseConfigData(dumpAllData));
+
+				m_interfaceHandler.UpdateChild();
+			}
+		}
+
+		/// <summary>
+		/// The GRADS value is read and then written back unchanged. If the indicator rejects that
+		/// write, it is taken to be in configuration mode.
+		/// </summary>
+        public bool IsInConfigMode(IIndicatorComm indicatorComm)
+        {
+            if (indicatorComm.IsConnected)
+            {
+                String noEcho = indicatorComm.GetData("GRADS", true, true);
+                return !indicatorComm.SendCommand("GRADS=" + noEcho);
+            }
+
+            return false;
+        }
+
+		/// <summary>
+		/// Called upon successful communications connect.
+		/// Loads the firmware revision of the connected indicator.
+		/// </summary>
+		/// <returns>Always true.</returns>
+		public bool PostConnectVerification(IIndicatorComm indicatorComm)
+		{
+			try
+			{
+				// Failures are ignored so that a connection is never refused here; the method
+				// always returns true.
+				LoadFirmwareRevision(indicatorComm);
+			}
+			catch (Exception)
+			{
+			}
+			return true;
+		}
+		#endregion
+
+		#region "Public Properties"
+		/// <summary>
+		/// Holds the command to send to the indicator for Comm Verify
+		/// </summary>
+		public string CommVerifyCommand
+		{
+			get
+			{
+				return m_commVerifyCommand;
+			}
+		}
+		/// <summary>
+		/// Holds the pattern to test against the indicator response for Comm Verify
+		/// </summary>
+		public string CommVerifyPattern
+		{
+			get
+			{
+				return m_commVerifyPattern;
+			}
+		}
+
+		/// <summary>
+		/// Gets the name of the currently loaded file.
+		/// </summary>
+		public string CurrentFilename
+		{
+			get
+			{
+                return m_filename;
+			}
+		}
+
+		/// <summary>
+		/// Stores the current version of the firmware that is running on the indicator.
+		/// This is not saved and restored when saving the configuration.
+		/// </summary>
+		public string FirmwareRevision
+		{
+            get;
+			set;
+		}
+		
+		/// <summary>
+		/// Read-only property for the general data child.
+		/// </summary>
+		public GeneralData GeneralChild
+		{
+			get
+			{
+				return m_general;
+			}
+		}
+
+		/// <summary>
+		/// Gets the file name and path of the Indicator Help File.
+		/// </summary>
+		public string HelpFilePath
+		{
+			get
+			{
+                // English help is the default. If a folder named for the current culture's
+                // two-letter code holds the help file, that copy is used instead.
+                string output = (Support.AppPath + @"en\" + HELP_FILE_NAME);
+				if (File.Exists(Support.AppPath + System.Windows.Forms.Application.CurrentCulture.TwoLetterISOLanguageName.ToString() + @"\" + HELP_FILE_NAME))
+				{
+					output = (Support.AppPath + System.Windows.Forms.Application.CurrentCulture.TwoLetterISOLanguageName.ToString() + @"\" + HELP_FILE_NAME);
+				}
+				return output;
+			}
+		}
+		
+		/// <summary>
+		/// Returns false if the indicator must send back an echo (to signal that it has received
+		/// characters from the HOST).
+		/// </summary>
+		public bool IgnoreStreamCheck
+		{
+			get
+			{
+				// This always returns false, so the host always expects the indicator to echo.
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Returns true if the data is dirty or if any global data that was changed through the
+		/// UI has not been saved.
+		/// </summary>
+		public bool IsDirty
+		{
+			get
+			{
+				return m_general.IsDirty || this.m_isDirty;
+			}
+		}
+
+		/// <summary>
+		/// Indicates whether the record has been saved.
+		/// An otherwise unchanged record is still new until it is saved.
+		/// </summary>
+		public bool IsNew
+		{
+			get
+			{
+                return m_isNew;
+			}
+		}
+
+        /// <summary>
+        /// Returns the model number of the indicator.
+        /// This is used to identify which plugin use use with which indicator.
+        /// </summary>
+        public int ModelNumber
+        {
+            get
+            {
+                return IND_MODEL_NUMBER;
+            }
+        }
+
+		/// <summary>
+		/// Returns the current Indicator software revision.
+		/// </summary>
+		public string SoftwareRevision
+		{
+			get
+			{
+				return this.m_softwareRev;
+			}
+			set
+			{
+				m_softwareRev = value;
+			}
+		}
+		
+		/// <summary>
+		/// Returns the indicator user level User Custom Controls for The host to place into a container.
+		/// </summary>
+		public Control UserInterfaceControl
+		{
+			get
+			{
+				return m_interfaceHandler.UserInterfaceControl;
+			}
+		}
+		#endregion
+
+		#region "Private methods"
+		/// <summary>
+		/// Decides, for a command the indicator refused, whether the download goes on. With the
+		/// error stack the host hands over (errors are collected), the command is pushed and the
+		/// download goes on; the Ignore setting goes on too; otherwise it stops.
+		/// </summary>
+		private bool DownloadErrorHandler(string Command)
+		{
+			if (m_errorStack != null)
+			{
+				m_errorStack.Push(Command);
+				return false;
+			}
+			return AppSettings.Create().DownloadErrHandling != DownloadErrorHandling.Ignore;
+		}
+
+		/// <summary>
+		///     Queries the <see cref="EVTADOR.Revolution.Interfaces.IIndicatorComm">IIndicatorComm</see> and loads its firmware revision for reporting purposes.
+		/// </summary>
+		/// <param name="indicatorComm">The communications control to query.</param>
+		private void LoadFirmwareRevision(IIndicatorComm indicatorComm) 
+		{
+            if (indicatorComm != null && indicatorComm.IsConnected)
+			{
+				// The response is stripped of CR, LF and the echoed word VERSION. For example,
+				// "VERSION1.00\r\n" becomes "1.00".
+				string delimitedRevision = indicatorComm.GetData("VERSION", true);
+                if (delimitedRevision.Length > 0)
+				{
+					this.FirmwareRevision = delimitedRevision.Replace("\n", string.Empty)
+						.Replace("\r", string.Empty)
+						.Replace("VERSION", string.Empty);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Reads general data from the XML document into the local object.
+		/// </summary>
+		/// <param name="xmlDoc">The XML Data File document.</param>
+		private void LoadMyData(XmlDocument xmlDoc)
+		{
+			// A missing node or attribute leaves the field as an empty string, because
+			// GetAttributeValue returns string.Empty.
+			m_modelName = GetAttributeValue(xmlDoc, @"//Revolution/ModelName", "Name");
+			m_softwareRev = GetAttributeValue(xmlDoc, @"//Revolution/ModelRev", "Version");
+
+			m_commVerifyCommand = GetAttributeValue(xmlDoc, @"//Revolution/VerifyCommand", "Value");
+			m_commVerifyPattern = GetAttributeValue(xmlDoc, @"//Revolution/VerifyPattern", "Value");
+		}
+		
+		/// <summary>
+		/// Builds a dictionary from the cariage-return-separated, [param_keyword][equals_operator][machine-readable_value] list in  configData
+		/// </summary>
+		/// <param name="configData">Assumes carriage-return-separated, [param_keyword][equals_operator][machine-readable_value] values</param>
+		/// <returns>The dictionary object containing the machine-readable values used to populate the parameter indexed by the dictionary parameter keyword</returns>
+		private ListDictionary ParseConfigData(string configData)
+		{
+		    // The text is split at each line end: CR LF, CR, or the LF alone that the 390's data
+		    // writes as Environment.NewLine off Windows. For example, "A=1\r\nB=x=y\n" gives
+		    // A -> "1" and B -> "x=y". Lines without '=' are skipped.
+		    string[] ConfigLines = configData.Replace("\r\n", "\n").Split('\r', '\n');
+
+			ListDictionary configDictionary = new ListDictionary();
+			string command;
+			string data ;
+		    int index;
+			
+			foreach (string line in ConfigLines)
+			{
+			    index = line.IndexOf("=");
+				if (index != -1 ) 
+				{
+				    // Only the keyword is trimmed. The value keeps any surrounding spaces.
+				    command = line.Substring(0, index).Trim();
+				    data = line.Substring(index + 1);
+					// ListDictionary.Add throws ArgumentException on a duplicate keyword, so a
+					// repeated key aborts the whole parse.
+					configDictionary.Add(command, data);
+				}
+			}
+			
+			return configDictionary;
+		}
+		
+		/// <summary>
+		/// Reads XML file value given XPath to node and the node's attribute name
+		/// </summary>
+		/// <param name="xmlDoc">Initialized XmlDocument object</param>
+		/// <param name="Xpath">/A/B/C</param>
+		/// <param name="attrName">Tag under which value is stored across all XML files</param>
+		/// <returns>string value of attribute name</returns>
+		private string GetAttributeValue(XmlDocument xmlDoc, string Xpath, string attrName)
+		{
+			XmlNode node = xmlDoc.SelectSingleNode(Xpath);
+			// validate node 
+			if ((node != null) && (node.Attributes.Count > 0))
+			{
+				for (int jj = 0; jj < node.Attributes.Count; jj++)
+				{
+					XmlAttribute attribNode = node.Attributes[jj];
+					// Attribute names are matched case-sensitively, and the first match is
+					// returned.
+					if (attrName == attribNode.Name)
+					{
+						return attribNode.Value;
+					}
+				}
+			}
+				    
+			return String.Empty;
+		}
+		
+		/// <summary>
+		/// Creates an SHA hash string from the given string.
+		/// </summary>
+		/// <param name="ContentString">The content to hash.</param>
+		/// <returns>The hash bytes as space-separated decimal numbers.</returns>
+		private string GenerateHash(string ContentString)
+		{
+			// File is now encoded to have an SHA hash 
+			UnicodeEncoding encoder = new UnicodeEncoding();
+			// The hash is taken over the UTF-16 bytes of the text. SHA-1 gives 20 bytes, written
+			// as 20 decimal numbers, each followed by a space. Changing the encoding or the format
+			// invalidates every saved hash.
+			byte[] contentData = encoder.GetBytes(ContentString);
+			SHA1Managed sha = new SHA1Managed();
+			byte[] result = sha.ComputeHash(contentData);
+
+			StringBuilder hashedString = new StringBuilder();
+
+			foreach (byte number in result)
+			{
+				hashedString.Append(number.ToString());
+				hashedString.Append(" ");
+			}
+			return hashedString.ToString();
+		}
+
+		/// <summary>
+		/// Handles a change that has been passed from an object's direct child.
+		/// </summary>
+		/// <param name="sender">The event source.</param>
+		/// <param name="e">The event data.</param>
+		void InterfaceHandler_ChildChange(object sender, System.EventArgs e)
+		{
+			// Call the event.
+            if (ChildObjectChange != null)
+			{
+				ChildObjectChange(this, new EventArgs());
+			}
+		}
+		#endregion
+
+		#region IChildPrint Members
+		/// <summary>
+		/// The print data of the indicator's data.
+		/// </summary>
+		/// <param name="pc">The print controller.</param>
+		/// <returns>The print data.</returns>
+		string IChildPrint.GetPrintData(IPrintController pc)
+		{
+			if (!m_isInitialized) throw new ApplicationException("This object is not initialized.");
+
+			return ((IChildPrint)m_general).GetPrintData(pc);
+		}
+		#endregion
+    }
+}
