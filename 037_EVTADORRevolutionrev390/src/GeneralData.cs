@@ -155,15 +155,15 @@ namespace EVTADOR.Revolution.rev390
 		protected internal override string GetConfigData()
 		{
 			StringBuilder sb = new StringBuilder(MaxDataLength);
-			sb.Append(CONSNUM+"=" + m_ConsecutiveNbr[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(CONSTUP+"=" + m_ConsNbrStartup[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(REGULAT+"=" + m_Regulatory[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(PWRUPMD+"=" + m_PowerupMode[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(SBYDLY+"=" + m_StandbyDelay[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(UID+"=" + m_UnitID[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(CNTMOD+"=" + m_CountMode[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(LSTMOD+"=" + m_LastMode[USRINDEX].ToString() + Environment.NewLine);
-			sb.Append(SAMPSIZ+"=" + m_SampleSize[USRINDEX].ToString() + Environment.NewLine);
+			sb.Append(CONSNUM+"=" + m_ConsecutiveNbr[USRINDEX].ToString() + "\r\n");
+			sb.Append(CONSTUP+"=" + m_ConsNbrStartup[USRINDEX].ToString() + "\r\n");
+			sb.Append(REGULAT+"=" + m_Regulatory[USRINDEX].ToString() + "\r\n");
+			sb.Append(PWRUPMD+"=" + m_PowerupMode[USRINDEX].ToString() + "\r\n");
+			sb.Append(SBYDLY+"=" + m_StandbyDelay[USRINDEX].ToString() + "\r\n");
+			sb.Append(UID+"=" + m_UnitID[USRINDEX].ToString() + "\r\n");
+			sb.Append(CNTMOD+"=" + m_CountMode[USRINDEX].ToString() + "\r\n");
+			sb.Append(LSTMOD+"=" + m_LastMode[USRINDEX].ToString() + "\r\n");
+			sb.Append(SAMPSIZ+"=" + m_SampleSize[USRINDEX].ToString() + "\r\n");
 			return sb.ToString();
 		}
 
@@ -271,18 +271,18 @@ namespace EVTADOR.Revolution.rev390
 			StringBuilder sb = new StringBuilder(MaxPrintLength);
 			// The section and element tokens come from the print controller. List settings are
 			// printed through their properties, so they appear as human-readable text.
-			sb.Append(pc.SectionToken + "Program Features" + Environment.NewLine);
-			sb.Append(pc.ElementToken + "Program" + Environment.NewLine);
-			sb.Append("Consecutive Number: " + ConsecutiveNumber.ToString() + Environment.NewLine);
-			sb.Append("Consecutive Number Startup: " + ConsNumberStartup.ToString() + Environment.NewLine);
-			sb.Append("Regulatory Mode: " + Regulatory + Environment.NewLine);
-			sb.Append("Powerup Mode: " + PowerupMode + Environment.NewLine);
-			sb.Append("Standby Mode Delay: " + StandbyDelay.ToString() + Environment.NewLine);
-			sb.Append("Unit ID: " + UnitID.ToString() + Environment.NewLine);
-			sb.Append(Environment.NewLine);
-			sb.Append("Count Mode: " + CountMode + Environment.NewLine);
-			sb.Append("Resume Last Mode: " + LastMode + Environment.NewLine);
-			sb.Append("Sample Size: " + SampleSize + Environment.NewLine);
+			sb.Append(pc.SectionToken + "Program Features" + "\r\n");
+			sb.Append(pc.ElementToken + "Program" + "\r\n");
+			sb.Append("Consecutive Number: " + ConsecutiveNumber.ToString() + "\r\n");
+			sb.Append("Consecutive Number Startup: " + ConsNumberStartup.ToString() + "\r\n");
+			sb.Append("Regulatory Mode: " + Regulatory + "\r\n");
+			sb.Append("Powerup Mode: " + PowerupMode + "\r\n");
+			sb.Append("Standby Mode Delay: " + StandbyDelay.ToString() + "\r\n");
+			sb.Append("Unit ID: " + UnitID.ToString() + "\r\n");
+			sb.Append("\r\n");
+			sb.Append("Count Mode: " + CountMode + "\r\n");
+			sb.Append("Resume Last Mode: " + LastMode + "\r\n");
+			sb.Append("Sample Size: " + SampleSize + "\r\n");
 			return sb.ToString();
 		}
 		#endregion

@@ -657,10 +657,11 @@ namespace EVTADOR.Revolution.rev390.animalweigh
 		/// <returns>The dictionary object containing the machine-readable values used to populate the parameter indexed by the dictionary parameter keyword</returns>
 		private ListDictionary ParseConfigData(string configData)
 		{
-		    // The text is split at each line end: CR LF, CR, or the LF alone that the 390's data
-		    // writes as Environment.NewLine off Windows. For example, "A=1\r\nB=x=y\n" gives
-		    // A -> "1" and B -> "x=y". Lines without '=' are skipped.
-		    string[] ConfigLines = configData.Replace("\r\n", "\n").Split('\r', '\n');
+			char LineSeparater = '\r';
+		    string Eliminator = "\n";
+		    // LF characters are removed and the text is split on CR. For example,
+		    // "A=1\r\nB=x=y\r\n" gives A -> "1" and B -> "x=y". Lines without '=' are skipped.
+		    string[] ConfigLines = configData.Replace(Eliminator, string.Empty).Split(LineSeparater);
 
 			ListDictionary configDictionary = new ListDictionary();
 			string command;

@@ -246,7 +246,8 @@ namespace rev390.Tests
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             Assert.Contains(pc.SectionToken + "Program Features", all);
-            Assert.Contains("Regulatory Mode: Canada", all);
+            // The printing library prints each line that ends in a CR (LF) on a line of its own.
+            Assert.Contains("Regulatory Mode: Canada", Ui.Field<string[]>(pc, "m_Lines"));
             Assert.Equal(all, ((IChildPrint)m_revolution.Screen).GetPrintData(pc));
         }
 

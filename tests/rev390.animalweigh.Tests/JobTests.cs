@@ -197,7 +197,7 @@ namespace rev390.animalweigh.Tests
             var pc = (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), module, "herd.rev");
             string all = ((IChildPrint)module).GetPrintData(pc);
             Assert.Contains(pc.SectionToken + "Program Features", all);
-            Assert.Contains("Weigh Mode: Automatic", all);
+            Assert.Contains("Weigh Mode: Automatic", Ui.Field<string[]>(pc, "m_Lines"));
             Assert.Equal(all, ((IChildPrint)screen).GetPrintData(pc));
 
             Ui.Find<TabControl>(screen, "tabSections").SelectedIndex = 1;
