@@ -95,12 +95,9 @@ namespace rev390.animalweigh.Tests
             Assert.Same(screen, m_revolution.GoTo("Ticket Editor"));
         }
 
-        /// <summary>
-        /// Save As writes the settings under their ConfigHash; Open reads them back; Import takes
-        /// them into a new document, which stays unsaved.
-        /// </summary>
+        /// <summary>Save As writes the settings under their ConfigHash; Open reads them back.</summary>
         [Fact]
-        public void SaveOpenAndImportRoundTripTheSettingsUnderTheirConfigHash()
+        public void SaveAndOpenRoundTripTheSettingsUnderTheirConfigHash()
         {
             var module = m_revolution.NewDocument<AnimalWeigh>();
             Ui.Choose(m_revolution.Screen, "lstAnimalMode", "On");
@@ -123,19 +120,26 @@ namespace rev390.animalweigh.Tests
             Assert.Equal(m_file, m_revolution.Indicator.CurrentFilename);
             Assert.Equal(new[] { "On", "8" }, Texts(m_revolution.Screen, "lstAnimalMode", "txtDisplayTime"));
 
+        }
+
+        /// <summary>File, Import takes the settings of the chosen file into the document, which stays unsaved.</summary>
+        [Fact]
+        public void ImportTakesTheSettingsOfTheChosenFile()
+        {
+            m_revolution.NewDocument();
+            Ui.Choose(m_revolution.Screen, "lstAutoPrint", "On");
+            m_revolution.SaveAs(m_file);
+
             m_revolution.Restart();
             m_revolution.NewDocument();
             m_revolution.ImportFile(m_file);
-            Assert.Equal(new[] { "On", "8" }, Texts(m_revolution.Screen, "lstAnimalMode", "txtDisplayTime"));
+            Assert.Equal("On", Texts(m_revolution.Screen, "lstAutoPrint")[0]);
             Assert.True(m_revolution.Indicator.IsDirty);
         }
 
-        /// <summary>
-        /// Connect reads the firmware version; Get Configuration fills both tabs from the DUMPALL;
-        /// Send Configuration checks the configuration mode, then sends every setting.
-        /// </summary>
+        /// <summary>Connect reads the firmware version; Get Configuration fills both tabs from the DUMPALL.</summary>
         [Fact]
-        public void GetAndSendConfigurationMoveEverySetting()
+        public void ConnectReadsTheVersionAndGetConfigurationFillsTheScreen()
         {
             using (var device = Device("UID=9", "ACCESS=ON", "SMPTIM=20", "DSPTIM=30", "AUTPRT=ON", "WEIMOD=AUTO"))
             {
@@ -145,12 +149,23 @@ namespace rev390.animalweigh.Tests
 
                 m_revolution.Click("mnuCommUpload_Click");
                 Assert.Equal(new[] { "9", "On", "20", "30", "On", "Automatic" }, Texts(m_revolution.Screen, new[] { "txtUnitID" }.Concat(AnimalSettings).ToArray()));
+                Assert.Empty(m_revolution.Messages);
+            }
+        }
 
-                Ui.Choose(m_revolution.Screen, "lstAutoPrint", "Off");
+        /// <summary>Send Configuration checks the configuration mode, then sends every setting.</summary>
+        [Fact]
+        public void SendConfigurationSendsEverySettingAfterTheConfigModeCheck()
+        {
+            using (var device = Device())
+            {
+                m_revolution.NewDocument();
+                Ui.Choose(m_revolution.Screen, "lstWeighMode", "Automatic");
+                m_revolution.Connect(device);
                 int before = device.Commands.Length;
                 m_revolution.Click("mnuCommDownload_Click");
-                Assert.Equal(new[] { "GRADS", "GRADS=10000", "CONSNUM=0", "CONSTUP=0", "REGULAT=NTEP", "PWRUPMD=GO", "SBYDLY=10", "UID=9", "CNTMOD=OFF", "LSTMOD=NO", "SAMPSIZ=10",
-                                     "ACCESS=ON", "SMPTIM=20", "DSPTIM=30", "AUTPRT=OFF", "WEIMOD=AUTO" }, device.Commands.Skip(before));
+                Assert.Equal(new[] { "GRADS", "GRADS=10000", "CONSNUM=0", "CONSTUP=0", "REGULAT=NTEP", "PWRUPMD=GO", "SBYDLY=10", "UID=1", "CNTMOD=OFF", "LSTMOD=NO", "SAMPSIZ=10",
+                                     "ACCESS=OFF", "SMPTIM=3", "DSPTIM=5", "AUTPRT=OFF", "WEIMOD=AUTO" }, device.Commands.Skip(before));
                 Assert.Empty(m_revolution.Messages);
             }
         }
@@ -182,13 +197,9 @@ namespace rev390.animalweigh.Tests
             }
         }
 
-        /// <summary>
-        /// Print and Print Section hand the printing library the settings as the user reads them;
-        /// Edit, Copy and Paste move text between the screen's boxes; Reload Defaults puts the
-        /// template's values back; the Text View shows the settings' lines.
-        /// </summary>
+        /// <summary>Print and Print Section hand the printing library the settings as the user reads them.</summary>
         [Fact]
-        public void PrintEditReloadDefaultsAndTheTextViewWorkOnTheScreen()
+        public void PrintAndPrintSectionGiveTheProgramSettings()
         {
             var module = m_revolution.NewDocument<AnimalWeigh>();
             var screen = (ContainerControl)m_revolution.Screen;
@@ -199,7 +210,18 @@ namespace rev390.animalweigh.Tests
             Assert.Contains(pc.SectionToken + "Program Features", all);
             Assert.Contains("Weigh Mode: Automatic", Ui.Field<string[]>(pc, "m_Lines"));
             Assert.Equal(all, ((IChildPrint)screen).GetPrintData(pc));
+        }
 
+        /// <summary>
+        /// Edit, Copy and Paste move text between the screen's boxes into the setting; Reload
+        /// Defaults puts the template's values back; the Text View shows the settings' lines.
+        /// </summary>
+        [Fact]
+        public void EditCopyPasteReloadDefaultsAndTheTextViewWorkOnTheScreen()
+        {
+            var module = m_revolution.NewDocument<AnimalWeigh>();
+            var screen = (ContainerControl)m_revolution.Screen;
+            Ui.Choose(screen, "lstWeighMode", "Automatic");
             Ui.Find<TabControl>(screen, "tabSections").SelectedIndex = 1;
             TextBox from = Ui.Find<TextBox>(screen, "txtSampleTime"), to = Ui.Find<TextBox>(screen, "txtDisplayTime");
             from.Text = "44";
