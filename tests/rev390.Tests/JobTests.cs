@@ -182,7 +182,7 @@ namespace rev390.Tests
             }
         }
 
-        /// <summary>Send Configuration checks the configuration mode, then sends every setting.</summary>
+        /// <summary>Send Configuration checks the configuration mode, then sends every setting; a refused check sends nothing.</summary>
         [Fact]
         public void SendConfigurationSendsEverySettingAfterTheConfigModeCheck()
         {
@@ -197,6 +197,13 @@ namespace rev390.Tests
                 Assert.Equal(new[] { "GRADS", "GRADS=10000", "CONSNUM=0", "CONSTUP=0", "REGULAT=NTEP", "PWRUPMD=GO", "SBYDLY=45", "UID=1", "CNTMOD=OFF", "LSTMOD=NO", "SAMPSIZ=10" },
                     device.Commands.Skip(before));
                 Assert.Empty(m_revolution.Messages);
+
+                // An indicator that is not in configuration mode refuses the check's write: nothing is sent.
+                device.Refuse = true;
+                before = device.Commands.Length;
+                m_revolution.Click("mnuCommDownload_Click");
+                Assert.Equal(new[] { "GRADS", "GRADS=??" }, device.Commands.Skip(before));
+                Assert.Contains("configuration mode", string.Join(" | ", m_revolution.Messages), StringComparison.OrdinalIgnoreCase);
             }
         }
 

@@ -153,7 +153,7 @@ namespace rev390.animalweigh.Tests
             }
         }
 
-        /// <summary>Send Configuration checks the configuration mode, then sends every setting.</summary>
+        /// <summary>Send Configuration checks the configuration mode, then sends every setting; a refused check sends nothing.</summary>
         [Fact]
         public void SendConfigurationSendsEverySettingAfterTheConfigModeCheck()
         {
@@ -167,6 +167,13 @@ namespace rev390.animalweigh.Tests
                 Assert.Equal(new[] { "GRADS", "GRADS=10000", "CONSNUM=0", "CONSTUP=0", "REGULAT=NTEP", "PWRUPMD=GO", "SBYDLY=10", "UID=1", "CNTMOD=OFF", "LSTMOD=NO", "SAMPSIZ=10",
                                      "ACCESS=OFF", "SMPTIM=3", "DSPTIM=5", "AUTPRT=OFF", "WEIMOD=AUTO" }, device.Commands.Skip(before));
                 Assert.Empty(m_revolution.Messages);
+
+                // An indicator that is not in configuration mode refuses the check's write: nothing is sent.
+                device.Refuse = true;
+                before = device.Commands.Length;
+                m_revolution.Click("mnuCommDownload_Click");
+                Assert.Equal(new[] { "GRADS", "GRADS=??" }, device.Commands.Skip(before));
+                Assert.Contains("configuration mode", string.Join(" | ", m_revolution.Messages), StringComparison.OrdinalIgnoreCase);
             }
         }
 
