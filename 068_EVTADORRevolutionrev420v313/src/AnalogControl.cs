@@ -629,7 +629,7 @@ namespace EVTADOR.Revolution.rev420.v313
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.Control)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Change to control
                 if ((m_rtfTextView != null))

@@ -768,7 +768,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			// Layout is suspended while the tab control and the text view are swapped, so the
 			// panel is laid out only once.
 			this.SuspendLayout();
-			if(newView == ChildViewType.GridView)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				// Switching back disposes the text view so a fresh snapshot is taken next time.
 				if(m_rtfTextView != null)

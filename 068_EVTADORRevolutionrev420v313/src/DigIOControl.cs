@@ -261,7 +261,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			// so its text always reflects current data.
 			SuspendLayout();
 
-			if ( newView == ChildViewType.GUI_View )
+			if ( newView == ChildViewType.ControllerGraphics )
 			{
 				if (m_rtfTextView != null)
 				{

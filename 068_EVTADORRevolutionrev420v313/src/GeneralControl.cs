@@ -1056,7 +1056,7 @@ namespace EVTADOR.Revolution.rev420.v313
             this.SuspendLayout();
 
             // If we're going to the wizard view
-            if (newView == ChildViewType.WizardView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // If the text view is displayed, hide it and remove it
                 if (m_rtfTextView != null)

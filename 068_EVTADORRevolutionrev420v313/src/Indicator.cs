@@ -8,7 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
-using RevLibrary = EVTADOR.Revolution.Library;
+using RevLibrary = EVTADOR.Revolution.rev420.v313; // Support is this module's own
 
 namespace EVTADOR.Revolution.rev420.v313
 {
@@ -102,8 +102,8 @@ namespace EVTADOR.Revolution.rev420.v313
         private string m_ModelName = string.Empty;
         private string m_SoftwareRev = string.Empty;
 
-        [DllImport("kernel32.dll")]
-		private static extern bool Beep(int freq, int dur); // Used to beep on download/extract complete
+        // kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+		private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; } // Used to beep on download/extract complete
 
 		#endregion
 		
@@ -234,13 +234,13 @@ namespace EVTADOR.Revolution.rev420.v313
         }
 
         /// <summary>
-        /// Imports the configuration data of the current file without checking its header
+        /// Imports the configuration data of the given file without checking its header
         /// </summary>
         /// <param name="filename">File name to import</param>
         /// <returns>True if the data was imported, False otherwise</returns>
         public bool Import(string filename)
         {
-            if (!File.Exists(this.Filename))
+            if (!File.Exists(filename))
             {
                 throw new FileNotFoundException();
             }
@@ -249,7 +249,7 @@ namespace EVTADOR.Revolution.rev420.v313
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(this.Filename);
+                xmlDoc.Load(filename);
 
                 // Get EDP-Formatted data
                 string configDataStr = ((XmlElement)xmlDoc.SelectSingleNode("//" + HEADER_ROOT + "/" + CONFIG_DATA_TAG)).InnerText;
@@ -340,7 +340,7 @@ namespace EVTADOR.Revolution.rev420.v313
                 if (this.LoadError != null)
                 {
                     LoadErrorEventArgs args = new LoadErrorEventArgs();
-                    args.ErrorType = LoadErrors.InvalidRevisionId;
+                    args.ErrorType = LoadErrors.AssemblyVersion;
                     this.LoadError(this, args);
                     fileOK = args.Continue;
                 }
@@ -356,7 +356,7 @@ namespace EVTADOR.Revolution.rev420.v313
                 if (this.LoadError != null)
                 {
                     LoadErrorEventArgs args = new LoadErrorEventArgs();
-                    args.ErrorType = LoadErrors.ConfigTypeMisMatch;
+                    args.ErrorType = LoadErrors.IndicatorVersion;
                     this.LoadError(this, args);
                     fileOK = args.Continue;
                 }
@@ -371,7 +371,7 @@ namespace EVTADOR.Revolution.rev420.v313
                 if (this.LoadError != null)
                 {
                     LoadErrorEventArgs args = new LoadErrorEventArgs();
-                    args.ErrorType = LoadErrors.IndicatorTypeMismatch;
+                    args.ErrorType = LoadErrors.IndicatorType;
                     this.LoadError(this, args);
                     fileOK = args.Continue;
                 }
@@ -388,7 +388,7 @@ namespace EVTADOR.Revolution.rev420.v313
                 if (this.LoadError != null)
                 {
                     LoadErrorEventArgs args = new LoadErrorEventArgs();
-                    args.ErrorType = LoadErrors.ConfigDataCorrupt;
+                    args.ErrorType = LoadErrors.HashValue;
                     this.LoadError(this, args);
                     fileOK = args.Continue;
                 }
@@ -919,7 +919,7 @@ namespace EVTADOR.Revolution.rev420.v313
                     if (this.LoadError != null)
                     {
                         LoadErrorEventArgs args = new LoadErrorEventArgs();
-                        args.ErrorType = LoadErrors.ConfigDataCorrupt;
+                        args.ErrorType = LoadErrors.HashValue;
                         this.LoadError(this, args);
                         fileOK = args.Continue;
                     }

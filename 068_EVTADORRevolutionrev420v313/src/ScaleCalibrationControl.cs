@@ -706,7 +706,7 @@ namespace EVTADOR.Revolution.rev420.v313
             // one relayout.
             SuspendLayout();
 
-            if (newView == ChildViewType.Inline)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -1369,7 +1369,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			{
 				// Failures opening the help file are only written to the trace output, so the user
 				// sees no message.
-				Help.ShowHelp(this, m_Scales.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
+				System.Windows.Forms.Help.ShowHelp(this, m_Scales.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
 			}
 			catch(Exception ex)
 			{
@@ -1392,7 +1392,7 @@ namespace EVTADOR.Revolution.rev420.v313
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if(newView == ChildViewType.Normal)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{

@@ -618,7 +618,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_TareFunctions.GetHumanReadable(this.m_TareFunction[USRINDEX]);
+                return m_TareFunctions.GetHumanReadable(this.m_TareFunction[USRINDEX]);
             }
         }
 
@@ -655,7 +655,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DigitalFilters.GetHumanReadable(this.m_DigitalFilter1[USRINDEX]);
+                return m_DigitalFilters.GetHumanReadable(this.m_DigitalFilter1[USRINDEX]);
             }
         }
      
@@ -679,7 +679,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DigitalFilters.GetHumanReadable(this.m_DigitalFilter2[USRINDEX]);
+                return m_DigitalFilters.GetHumanReadable(this.m_DigitalFilter2[USRINDEX]);
             }
         }
   
@@ -703,7 +703,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DigitalFilters.GetHumanReadable(this.m_DigitalFilter3[USRINDEX]);
+                return m_DigitalFilters.GetHumanReadable(this.m_DigitalFilter3[USRINDEX]);
             }
         }
         /// <summary>
@@ -737,7 +737,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DFSensitivities.GetHumanReadable(this.m_DFSensitivity[USRINDEX]);
+                return m_DFSensitivities.GetHumanReadable(this.m_DFSensitivity[USRINDEX]);
             }
         }
 
@@ -771,7 +771,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DFThresholds.GetHumanReadable(this.m_DFThreshold[USRINDEX]);
+                return m_DFThresholds.GetHumanReadable(this.m_DFThreshold[USRINDEX]);
             }
         }
 
@@ -792,7 +792,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             set
             {
-                string newValue = this.m_DecimalPoints.GetMachineReadable(value);
+                string newValue = m_DecimalPoints.GetMachineReadable(value);
                 if (newValue.Length > 0)
                 {
                     this.m_PriDecimalPoint[USRINDEX] = newValue;
@@ -805,7 +805,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DecimalPoints.GetHumanReadable(this.m_PriDecimalPoint[USRINDEX]);
+                return m_DecimalPoints.GetHumanReadable(this.m_PriDecimalPoint[USRINDEX]);
             }
         }
         /// <summary>
@@ -816,7 +816,7 @@ namespace EVTADOR.Revolution.rev420.v313
             set
             {
                 // The secondary decimal point is checked against the same list as the primary.
-                string newValue = this.m_DecimalPoints.GetMachineReadable(value);
+                string newValue = m_DecimalPoints.GetMachineReadable(value);
                 if (newValue.Length > 0)
                 {
                     this.m_SecDecimalPoint[USRINDEX] = newValue;
@@ -829,7 +829,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DecimalPoints.GetHumanReadable(this.m_SecDecimalPoint[USRINDEX]);
+                return m_DecimalPoints.GetHumanReadable(this.m_SecDecimalPoint[USRINDEX]);
             }
         }
 
@@ -851,7 +851,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             set
             {
-                string newValue = this.m_DisplayDivisions.GetMachineReadable(value);
+                string newValue = m_DisplayDivisions.GetMachineReadable(value);
                 if (newValue.Length > 0)
                 {
                     this.m_PriDisplayDiv[USRINDEX] = newValue;
@@ -864,7 +864,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DisplayDivisions.GetHumanReadable(this.m_PriDisplayDiv[USRINDEX]);
+                return m_DisplayDivisions.GetHumanReadable(this.m_PriDisplayDiv[USRINDEX]);
             }
         }
         /// <summary>
@@ -874,7 +874,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             set
             {
-                string newValue = this.m_DisplayDivisions.GetMachineReadable(value);
+                string newValue = m_DisplayDivisions.GetMachineReadable(value);
                 if (newValue.Length > 0)
                 {
                     this.m_SecDisplayDiv[USRINDEX] = newValue;
@@ -887,7 +887,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DisplayDivisions.GetHumanReadable(this.m_SecDisplayDiv[USRINDEX]);
+                return m_DisplayDivisions.GetHumanReadable(this.m_SecDisplayDiv[USRINDEX]);
             }
         }
         /// <summary>
@@ -918,7 +918,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             set
             {
-                string newValue = this.m_Units.GetMachineReadable(value);
+                string newValue = m_Units.GetMachineReadable(value);
                 if (newValue.Length > 0)
                 {
                     this.m_PriUnits[USRINDEX] = newValue;
@@ -931,7 +931,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_Units.GetHumanReadable(this.m_PriUnits[USRINDEX]);
+                return m_Units.GetHumanReadable(this.m_PriUnits[USRINDEX]);
             }
         }
         /// <summary>
@@ -942,7 +942,7 @@ namespace EVTADOR.Revolution.rev420.v313
             set
             {
                 // Primary and secondary units share one list.
-                string newValue = this.m_Units.GetMachineReadable(value);
+                string newValue = m_Units.GetMachineReadable(value);
                 if (newValue.Length > 0)
                 {
                     this.m_SecUnits[USRINDEX] = newValue;
@@ -955,7 +955,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_Units.GetHumanReadable(this.m_SecUnits[USRINDEX]);
+                return m_Units.GetHumanReadable(this.m_SecUnits[USRINDEX]);
             }
         }
 
@@ -1002,7 +1002,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             set
             {
-                string newValue = this.m_SampleRates.GetMachineReadable(value);
+                string newValue = m_SampleRates.GetMachineReadable(value);
                 if (newValue.Length > 0)
                 {
                     this.m_SampleRate[USRINDEX] = newValue;
@@ -1015,7 +1015,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_SampleRates.GetHumanReadable(this.m_SampleRate[USRINDEX]);
+                return m_SampleRates.GetHumanReadable(this.m_SampleRate[USRINDEX]);
             }
         }
 
@@ -1050,7 +1050,7 @@ namespace EVTADOR.Revolution.rev420.v313
             }
             get
             {
-                return this.m_DisplayRates.GetHumanReadable(this.m_DisplayRate[USRINDEX]);
+                return m_DisplayRates.GetHumanReadable(this.m_DisplayRate[USRINDEX]);
             }
         }
         /// <summary>

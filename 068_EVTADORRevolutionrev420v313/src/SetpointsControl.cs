@@ -515,7 +515,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.EntryView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -337,7 +337,7 @@ namespace EVTADOR.Revolution.rev420.v313
 		#region AxRevTicket Handlers
 		private void AXRevTicket_PrtCodeButtonPress(object sender, System.EventArgs e)
 		{
-			PrinterInfo prtCommands = m_TicketData.PrinterData.GetPrinterInfo(m_TicketData.CurrentFormat.PrinterName);
+			PrinterModel prtCommands = m_TicketData.PrinterData.GetPrinterInfo(m_TicketData.CurrentFormat.PrinterName);
 
 			PrintCtlCodesForm dlg = new PrintCtlCodesForm(prtCommands);
 			// InsertPrintCodes is always called, even on Cancel, in which case it gets an empty
@@ -390,7 +390,7 @@ namespace EVTADOR.Revolution.rev420.v313
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if (newView == ChildViewType.Graphic)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
