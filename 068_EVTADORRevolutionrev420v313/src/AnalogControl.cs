@@ -719,7 +719,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             // Pastes only when the clipboard holds text, which keeps other formats out of the
             // boxes.
-            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (this.ActiveControl is TextBoxBase && Clipboard.ContainsText())
             {
                 ((TextBoxBase)this.ActiveControl).Paste();
             }
@@ -758,7 +758,7 @@ namespace EVTADOR.Revolution.rev420.v313
             get
             {
                 // Unlike Paste, this does not check that a text box has focus.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

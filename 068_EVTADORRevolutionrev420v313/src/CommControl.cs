@@ -863,7 +863,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			if(this.ActiveControl is TextBoxBase)
 			{
 				// Pastes only when the focused control is a text box and the clipboard holds text.
-				if(System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(System.Windows.Forms.DataFormats.Text))
+				if(System.Windows.Forms.Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -903,7 +903,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			{
 				// Reports only whether the clipboard holds text; it does not check whether a text
 				// box has focus.
-				return (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(System.Windows.Forms.DataFormats.Text));
+				return (System.Windows.Forms.Clipboard.ContainsText());
 			}
 		}
 		bool IClipboard.CanUndo

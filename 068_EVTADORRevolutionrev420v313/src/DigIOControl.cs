@@ -383,7 +383,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			{
 				// Does not check the active control, so it can return true while Paste does
 				// nothing.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -391,7 +391,7 @@ namespace EVTADOR.Revolution.rev420.v313
 		{
 			if ( ActiveControl is TextBoxBase )
 			{
-				if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if(Clipboard.ContainsText())
 				{
 					((TextBoxBase)ActiveControl).Paste();
 				}

@@ -1188,7 +1188,7 @@ namespace EVTADOR.Revolution.rev420.v313
             // Pastes only when the clipboard holds text. This is the one edit that can get past
             // the KeyPress length limits.
             if ((this.ActiveControl is TextBoxBase) &&
-                (Clipboard.GetDataObject()).GetDataPresent(DataFormats.Text))
+                Clipboard.ContainsText())
             {
                 ((TextBoxBase)this.ActiveControl).Paste();
             }
@@ -1230,7 +1230,7 @@ namespace EVTADOR.Revolution.rev420.v313
             {
                 // Unlike the other Can* checks, this does not ask whether a text box has focus, so
                 // Paste can show as enabled while doing nothing.
-                return (Clipboard.GetDataObject()).GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

@@ -1520,7 +1520,7 @@ namespace EVTADOR.Revolution.rev420.v313
 				IDataObject data = Clipboard.GetDataObject();
 
 				// Paste if the format type is text
-				if(data.GetDataPresent(DataFormats.Text))
+				if(Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -1561,7 +1561,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			get
 			{
 				IDataObject data = Clipboard.GetDataObject();
-				bool retVal = data.GetDataPresent(DataFormats.Text);
+				bool retVal = Clipboard.ContainsText();
 
 				return retVal;  
 			}

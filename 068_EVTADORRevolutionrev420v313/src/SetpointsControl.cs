@@ -626,7 +626,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             if (this.ActiveControl is TextBoxBase)
             {
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     ((TextBoxBase)this.ActiveControl).Paste();
                 }   
@@ -670,7 +670,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

@@ -26,15 +26,14 @@ namespace EVTADOR.Revolution.rev420.v313
 		}
 
 		/// <summary>
-		/// Folder of the executing assembly with a trailing backslash, found by cutting the
-		/// location at its last backslash.
+		/// Folder of the executing assembly with a trailing backslash.
 		/// </summary>
 		public static string AppPath
 		{
 			get
 			{
 				Assembly CurAssm = Assembly.GetExecutingAssembly();
-				return AddFinalSlash(CurAssm.Location.Substring(0, CurAssm.Location.LastIndexOf("\\")));
+				return AddFinalSlash(System.IO.Path.GetDirectoryName(CurAssm.Location));
 			}
 		}
 

@@ -513,7 +513,7 @@ namespace EVTADOR.Revolution.rev420.v313
 		{
 			IDataObject da = Clipboard.GetDataObject();
 			// Paste only when the clipboard holds text.
-			if (da.GetDataPresent(DataFormats.Text))
+			if (Clipboard.ContainsText())
 			{
 				AXRevTicket.PasteFromClipboard();			
 			}			
@@ -541,7 +541,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			get 
 			{ 
 				IDataObject da = Clipboard.GetDataObject();
-				if (da.GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					return true;
 				}
