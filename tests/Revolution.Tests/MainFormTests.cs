@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -103,6 +104,17 @@ namespace Revolution.Tests
             m_app.OpenFile(path);
             Assert.Equal("GRADS=4000", Module.View.Text);
             Assert.False(Ui.Field<Panel>(Form, "pnlBrowser").Visible);
+        }
+
+        [Fact]
+        public void OpenAsksToSaveTheChangedDocumentByItsFileName()
+        {
+            NewDocument().View.Text = "GRADS=2000";
+            string path = SaveAs("changed.rev");
+            Module.View.Text = "GRADS=5000";
+            m_app.OpenFile(path);
+            Assert.Contains(m_app.Messages, m => m.Contains("The Indicator parameters have been changed: changed.rev\r\n"));
+            Assert.Equal("GRADS=5000", Module.View.Text);
         }
 
         [Fact]
@@ -422,12 +434,12 @@ namespace Revolution.Tests
             Assert.True(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0, "No printer: printing needs CUPS with a printer (cups-pdf).");
         }
 
-        [Fact]
-        public void PrintWritesTheDocumentToTheChosenPrinterOrFile()
+        /// <summary>
+        /// Runs a print handler, prints to a file in the print dialog and returns the text of the
+        /// printed pages (Ghostscript's ps2ascii reads the PostScript Mono writes).
+        /// </summary>
+        private string PrintToFile(string handler)
         {
-            RequirePrinter();
-            NewDocument().View.Text = "GRADS=1000\r\nSC.CAPAC#1=50";
-            SaveAs("printed.rev");
             string output = Path.Combine(m_folder, "printed.ps");
             Ui.WhenShown("DialogForm", print =>
             {
@@ -435,8 +447,24 @@ namespace Revolution.Tests
                 Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
                 Ui.Press(print, "OK");
             });
-            m_app.Click("mnuFilePrint_Click");
+            m_app.Click(handler);
             Assert.StartsWith("%!PS", File.ReadAllText(output));
+            var ps2ascii = new System.Diagnostics.ProcessStartInfo("ps2ascii", "\"" + output + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(ps2ascii))
+                return process.StandardOutput.ReadToEnd();
+        }
+
+        [Fact]
+        public void PrintWritesTheDocumentToTheChosenPrinterOrFile()
+        {
+            RequirePrinter();
+            // Pages enough that a line lost at a page's foot shows.
+            string[] lines = new[] { "GRADS=1000" }.Concat(Enumerable.Range(1, 150).Select(i => "SC.CAPAC#" + i + "=50")).ToArray();
+            NewDocument().View.Text = string.Join("\r\n", lines);
+            SaveAs("printed.rev");
+            string printed = PrintToFile("mnuFilePrint_Click");
+            Assert.Contains("printed.rev", printed);
+            Assert.All(lines, line => Assert.Contains(line, printed));
         }
 
         [Fact]
@@ -444,15 +472,37 @@ namespace Revolution.Tests
         {
             RequirePrinter();
             NewDocument().View.Text = "GRADS=1000";
-            string output = Path.Combine(m_folder, "section.ps");
-            Ui.WhenShown("DialogForm", print =>
+            Assert.Contains("GRADS=1000", PrintToFile("mnuFilePrintSection_Click"));
+        }
+
+        /// <summary>A section whose print text ends its lines as given.</summary>
+        private class PrintText : IChildPrint
+        {
+            public string Text;
+            public string GetPrintData(IPrintController pc) => Text;
+        }
+
+        /// <summary>The pages the print document of Print and Print Preview makes of the text.</summary>
+        private static int PrintedPages(string text)
+        {
+            Type documentType = typeof(EVTADOR.Revolution.Printing.Print).Assembly.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument");
+            using (var document = (PrintDocument)Activator.CreateInstance(documentType, new PrintText { Text = text }, "lines.rev"))
             {
-                Ui.Find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
-                Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
-                Ui.Press(print, "OK");
-            });
-            m_app.Click("mnuFilePrintSection_Click");
-            Assert.StartsWith("%!PS", File.ReadAllText(output));
+                var preview = new PreviewPrintController();
+                document.PrintController = preview;
+                document.Print();
+                return preview.GetPreviewPageInfo().Length;
+            }
+        }
+
+        [Fact]
+        public void PrintTextWithLfOnlyLinesPrintsLineByLine()
+        {
+            RequirePrinter();
+            string[] lines = Enumerable.Range(1, 150).Select(i => "SC.CAPAC#" + i + "=5000").ToArray();
+            int pages = PrintedPages(string.Join("\r\n", lines));
+            Assert.True(pages > 1);
+            Assert.Equal(pages, PrintedPages(string.Join("\n", lines)));
         }
 
         [Fact]
