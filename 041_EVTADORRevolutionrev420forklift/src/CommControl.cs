@@ -895,7 +895,7 @@ namespace EVTADOR.Revolution.rev420.forklift
         void IChildView.SetView(ChildViewType newView)
         {
 			this.SuspendLayout();
-			if( newView == ChildViewType.Normal )
+			if( newView == ChildViewType.ControllerGraphics )
 			{
 				// Leaving text view removes and disposes the RichTextBox. The next text view
 				// builds a fresh one and so reads current data.
@@ -1008,7 +1008,7 @@ namespace EVTADOR.Revolution.rev420.forklift
             IDataObject dataObj = Clipboard.GetDataObject();
 			
 			if( (this.ActiveControl is TextBoxBase) &&
-				dataObj.GetDataPresent(DataFormats.Text) )
+				Clipboard.ContainsText() )
 			{
 				TextBoxBase actControl = (TextBoxBase)(this.ActiveControl);
 				actControl.Paste();
@@ -1053,7 +1053,7 @@ namespace EVTADOR.Revolution.rev420.forklift
 			get
 			{
 				IDataObject dataObj = Clipboard.GetDataObject();
-				return dataObj.GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 		
