@@ -110,6 +110,25 @@ namespace rev420.v313.Tests
             }
         }
 
+        /// <summary>View, Text View shows the screen's settings as text, and a second click brings the screen back.</summary>
+        [Fact]
+        public void TextViewShowsEachScreensSettingsAndTurnsBack()
+        {
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument();
+                foreach (string[] screen in SCREENS.Where(s => s[0] != "Indicator Info" && s[0] != "Ticket Information"))
+                {
+                    Control shown = app.Open(screen[0]);
+                    app.Click("mnuViewTextView_Click");
+                    RichTextBox text = Ui.Descendants(shown).OfType<RichTextBox>().Single(t => t.Visible);
+                    Assert.NotEqual("", text.Text);
+                    app.Click("mnuViewTextView_Click");
+                    Assert.Empty(Ui.Descendants(shown).OfType<RichTextBox>().Where(t => t.Visible));
+                }
+            }
+        }
+
         /// <summary>Save As writes the setup under its ConfigHash, Open reads it back (a changed Config is refused), and Import takes its values into a new setup.</summary>
         [Fact]
         public void SaveAndOpenRoundTripTheSetupAndImportTakesAnotherFilesValues()
