@@ -675,7 +675,7 @@ namespace EVTADOR.Revolution.rev880.v302
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
-                    e.ErrorType = LoadErrors.InvalidRevolutionVersion;
+                    e.ErrorType = LoadErrors.AssemblyVersion;
                     LoadError(this, e);
                     continueLoad = e.Continue;
                 }
@@ -691,7 +691,7 @@ namespace EVTADOR.Revolution.rev880.v302
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
-                    e.ErrorType = LoadErrors.InvalidBuildDate;
+                    e.ErrorType = LoadErrors.IndicatorVersion;
                     LoadError(this, e);
                     continueLoad = e.Continue;
                 }
@@ -707,7 +707,7 @@ namespace EVTADOR.Revolution.rev880.v302
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
-                    e.ErrorType = LoadErrors.InvalidModelName;
+                    e.ErrorType = LoadErrors.IndicatorType;
                     LoadError(this, e);
                     continueLoad = e.Continue;
                 }
@@ -728,7 +728,7 @@ namespace EVTADOR.Revolution.rev880.v302
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
-                    e.ErrorType = LoadErrors.CorruptDataFile;
+                    e.ErrorType = LoadErrors.HashValue;
                     LoadError(this, e);
                     continueLoad = e.Continue;
                 }

@@ -1,11 +1,9 @@
 using System.Windows.Forms;
-using Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev880.v320.Configuration;
-using EVTADOR.Revolution.rev880.v320.Base;
+using EVTADOR.Revolution.rev880.v302.Base;
 
 
-namespace EVTADOR.Revolution.rev880.v320
+namespace EVTADOR.Revolution.rev880.v302
 {
   /// <summary>
   /// Types that add a block to the generated script-import text.

@@ -134,7 +134,7 @@ namespace EVTADOR.Revolution.rev880.v302.Analog
         {
             SuspendLayout();
 
-            if (newView == ChildViewType.FormView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text view is disposed rather than hidden. The next switch builds it again,
                 // so its text reflects the values at that time.

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using EVTADOR.Revolution.rev880.v302.Base;
-using EVTADOR.Revolution.rev880.v302.Core;
 
 namespace EVTADOR.Revolution.rev880.v302.General
 {
@@ -62,7 +61,7 @@ namespace EVTADOR.Revolution.rev880.v302.General
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			Library.FormPosManager.GetInstance().RegisterForm( this );
+			EVTADOR.Windows.Forms.FormPosManager.GetInstance().RegisterForm( this );
 			m_indicator = indicator;
 			m_generalData = m_indicator.GeneralFeatures;
 			m_industrialSettings = m_generalData.IndustrialModeSettings;

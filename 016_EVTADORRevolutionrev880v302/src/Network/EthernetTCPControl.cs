@@ -142,7 +142,7 @@ namespace EVTADOR.Revolution.rev880.v302.Network
       // Layout is suspended so the adding, removing and hiding below causes a single layout pass
       // at ResumeLayout.
       SuspendLayout();
-      if (newView == ChildViewType.Tabbed)
+      if (newView == ChildViewType.ControllerGraphics)
       {
         // Switching back to tabs disposes the text view, so the next text view is built fresh from
         // the current values.

@@ -380,7 +380,7 @@ namespace EVTADOR.Revolution.rev880.v302.Scale
             // Layout is suspended so swapping the tab control and the text box redraws once.
             this.SuspendLayout();
 
-            if (newView == ChildViewType.FormView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.rev880.v302.Base;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev880.v302.Device;
 namespace EVTADOR.Revolution.rev880.v302.Setpoints
 {
 	//##############################################################################

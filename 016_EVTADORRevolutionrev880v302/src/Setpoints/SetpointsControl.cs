@@ -1229,7 +1229,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.Graphical)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

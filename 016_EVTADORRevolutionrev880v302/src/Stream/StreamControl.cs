@@ -445,7 +445,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 		{			
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.Forms)
+			if (newView == ChildViewType.ControllerGraphics)
 			{	// Switch to Normal Screen
 				if (this.m_rtfTextView != null)
 				{

@@ -287,7 +287,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.Design)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Switching to design only acts when the text view exists. It is disposed and the
                 // design controls are shown again.

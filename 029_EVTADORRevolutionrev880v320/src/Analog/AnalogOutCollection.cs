@@ -4,18 +4,11 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev880.v320.Base;
-using EVTADOR.Revolution.rev880.v320.Configuration;
-using EVTADOR.Revolution.rev880.v320.Json;
-using EVTADOR.Revolution.rev880.v320.Json.Config;
-using EVTADOR.Revolution.rev880.v320.Json.Status;
-using EVTADOR.Revolution.rev880.v320.Navigation;
-using EVTADOR.Revolution.rev880.v320.Utilities;
+using EVTADOR.Revolution.rev880.v302.Base;
+using EVTADOR.Revolution.rev880.v302.Navigation;
 using System.Linq;
 using System.Windows.Forms;
-using ListViewAG=Revolution.Library.Controls.ListViewAG;
-using Library=Revolution.Library;
-namespace EVTADOR.Revolution.rev880.v320.Analog
+namespace EVTADOR.Revolution.rev880.v302.Analog
 {
   /// <summary>
   /// Groups the indicator's analog outputs, keyed by command suffix, and passes each load, read,
@@ -108,7 +101,7 @@ namespace EVTADOR.Revolution.rev880.v320.Analog
       return true;
     }
 
-    protected override void LoadImpl(Dictionary<String, String> dicConfig)
+    protected override void LoadImpl(System.Collections.Specialized.ListDictionary dicConfig)
     {
       foreach (AnalogOut analogOut in _children.Values)
       {

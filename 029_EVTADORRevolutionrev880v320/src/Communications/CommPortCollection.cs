@@ -1,12 +1,12 @@
 using System.Collections;
 using System.Collections.Generic;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev880.v320.Base;
+using EVTADOR.Revolution.rev880.v302.Base;
 using System.Xml;
 using System.Text;
 using System;
 
-namespace EVTADOR.Revolution.rev880.v320.Communications
+namespace EVTADOR.Revolution.rev880.v302.Communications
 {
     /// <summary>
     /// Groups the four serial ports, keyed by their command suffix, and runs load, upload,
@@ -85,7 +85,7 @@ namespace EVTADOR.Revolution.rev880.v320.Communications
             return true;
         }
 
-        protected override void LoadImpl(Dictionary<string, string> dicConfig)
+        protected override void LoadImpl(System.Collections.Specialized.ListDictionary dicConfig)
         {
             foreach (CommPort commPort in m_commPorts.Values)
             {

@@ -1,11 +1,11 @@
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev880.v320.Base;
+using EVTADOR.Revolution.rev880.v302.Base;
 using System;
 using System.Linq;
 using System.Text;
 using System.Xml;
 
-namespace EVTADOR.Revolution.rev880.v320.Communications
+namespace EVTADOR.Revolution.rev880.v302.Communications
 {
     /// <summary>
     /// One Ethernet stream format setting. Every instance binds to the same ETH.SERVER.SFMT node

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev880.v320.Base;
+using EVTADOR.Revolution.rev880.v302.Base;
 
-namespace EVTADOR.Revolution.rev880.v320.Communications
+namespace EVTADOR.Revolution.rev880.v302.Communications
 {
     /// <summary>
     /// Holds the stream format children keyed "SFMT1" and "SFMT2". It sizes itself from the comm
@@ -70,7 +70,7 @@ namespace EVTADOR.Revolution.rev880.v320.Communications
             return true;
         }
 
-        protected override void LoadImpl(Dictionary<string, string> dicConfig)
+        protected override void LoadImpl(System.Collections.Specialized.ListDictionary dicConfig)
         {
             foreach (StreamFormat StreamFormat in m_streamFormats.Values)
             {

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev880.v320.Navigation
+namespace EVTADOR.Revolution.rev880.v302.Navigation
 {
   /// <summary>
   /// Values are implicit and numbered from zero by position. They are cast to Int32, so inserting

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace EVTADOR.Revolution.rev880.v320.Navigation
+namespace EVTADOR.Revolution.rev880.v302.Navigation
 {
     /// <summary>
     /// Class extends System.Windows.Forms.MenuItem

@@ -1,6 +1,6 @@
 using System;
 
-namespace EVTADOR.Revolution.rev880.v320.Ticket
+namespace EVTADOR.Revolution.rev880.v302.Ticket
 {
   /// <summary>
   /// Values are numbered by position, so insert new kinds before None to keep it last.

@@ -2,19 +2,18 @@ using System;
 using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev880.Base;
+using EVTADOR.Revolution.rev880.v302.Base;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev880.Panels;
 using System.Windows.Forms;
 using System.Collections;
 using System.Globalization;
 
-namespace EVTADOR.Revolution.rev880.DigitalIO
+namespace EVTADOR.Revolution.rev880.v302.DigitalIO
 {
     /// <summary>
     /// Class for managing the 880 DigitalIO.
     /// </summary>
-    public class DigitalIO : EVTADOR.Revolution.rev880.Base.IndicatorChildBase, IChildPrint
+    public class DigitalIO : EVTADOR.Revolution.rev880.v302.Base.IndicatorChildBase, IChildPrint
     {
         /// <summary>
         /// Add on digital io EDP command.
