@@ -112,7 +112,7 @@ namespace EVTADOR.Revolution.rev880.v302.Base
                 xpath.Append("/EDPCommand[@name='");
                 xpath.Append(commandText);
                 xpath.Append("']/Default");
-                XmlNode node = m_xmlDoc.SelectSingleNode(xpath.ToString());
+                XmlNode node = SelectTemplateNode(xpath.ToString(), commandText);
                 if (node != null)
                     return node.InnerText;
             }
@@ -138,7 +138,7 @@ namespace EVTADOR.Revolution.rev880.v302.Base
                 xpath.Append("/EDPCommand[@name='");
                 xpath.Append(commandText);
                 xpath.Append("']/Min");
-                XmlNode node = m_xmlDoc.SelectSingleNode(xpath.ToString());
+                XmlNode node = SelectTemplateNode(xpath.ToString(), commandText);
                 // A missing Min node returns int.MinValue, meaning no lower limit. A value that is
                 // not an integer is logged and rethrown, unlike the default and list lookups,
                 // which log and return "".
@@ -169,7 +169,7 @@ namespace EVTADOR.Revolution.rev880.v302.Base
                 xpath.Append("/EDPCommand[@name='");
                 xpath.Append(commandText);
                 xpath.Append("']/Max");
-                XmlNode node = m_xmlDoc.SelectSingleNode(xpath.ToString());
+                XmlNode node = SelectTemplateNode(xpath.ToString(), commandText);
                 // A missing Max node returns int.MaxValue, meaning no upper limit. A value that is
                 // not an integer is rethrown.
                 if (node != null)
@@ -199,7 +199,7 @@ namespace EVTADOR.Revolution.rev880.v302.Base
                 xpath.Append("/EDPCommand[@name='");
                 xpath.Append(commandText);
                 xpath.Append("']/HRList");
-                XmlNode node = m_xmlDoc.SelectSingleNode(xpath.ToString());
+                XmlNode node = SelectTemplateNode(xpath.ToString(), commandText);
                 // An HRList element that is present but empty falls back to the MRList values, so
                 // both lists line up. A missing HRList returns "".
                 if (node != null && node.InnerText.Length == 0)
@@ -230,7 +230,7 @@ namespace EVTADOR.Revolution.rev880.v302.Base
                 xpath.Append("/EDPCommand[@name='");
                 xpath.Append(commandText);
                 xpath.Append("']/MRList");
-                XmlNode node = m_xmlDoc.SelectSingleNode(xpath.ToString());
+                XmlNode node = SelectTemplateNode(xpath.ToString(), commandText);
                 if (node != null)
                     return node.InnerText;
             }
@@ -240,6 +240,20 @@ namespace EVTADOR.Revolution.rev880.v302.Base
             }
 
             return "";
+        }
+
+        /// <summary>
+        /// A numbered setting ("AUXFMT.FMT#3") shares its bare name's definition, unless the
+        /// template defines the numbered name itself.
+        /// </summary>
+        private XmlNode SelectTemplateNode(string xpath, string commandText)
+        {
+            XmlNode node = m_xmlDoc.SelectSingleNode(xpath);
+            if (node == null && commandText.Contains("#"))
+            {
+                node = m_xmlDoc.SelectSingleNode(xpath.Replace("'" + commandText + "'", "'" + commandText.Split('#')[0] + "'"));
+            }
+            return node;
         }
 
         public abstract void ReloadDefault();
@@ -459,7 +473,7 @@ namespace EVTADOR.Revolution.rev880.v302.Base
                 xpath.Append("/EDPCommand[@name='");
                 xpath.Append(commandText);
                 xpath.Append("']/ReadOnly");
-                XmlNode node = m_xmlDoc.SelectSingleNode(xpath.ToString());
+                XmlNode node = SelectTemplateNode(xpath.ToString(), commandText);
                 if (node != null)
                     m_isIndicatorReadOnly = (Convert.ToInt32(node.InnerText) == 1);
                 else
