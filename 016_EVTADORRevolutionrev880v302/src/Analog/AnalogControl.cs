@@ -229,7 +229,7 @@ namespace EVTADOR.Revolution.rev880.v302.Analog
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 
@@ -240,7 +240,7 @@ namespace EVTADOR.Revolution.rev880.v302.Analog
         {
             var textbox = ActiveControl as TextBoxBase;
 
-            if (textbox != null && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (textbox != null && Clipboard.ContainsText())
             {
                 textbox.Paste();
             }

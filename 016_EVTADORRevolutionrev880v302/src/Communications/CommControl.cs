@@ -270,7 +270,7 @@ namespace EVTADOR.Revolution.rev880.v302.Communications
 		void IClipboard.Paste()
 		{
 			var txtBox = ActiveControl as TextBoxBase;
-			if ((txtBox != null) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if ((txtBox != null) && Clipboard.ContainsText())
 			{
 				txtBox.Paste();
 			}
@@ -281,7 +281,7 @@ namespace EVTADOR.Revolution.rev880.v302.Communications
 		/// </summary>
 		bool IClipboard.CanPaste
 		{
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		void IClipboard.Undo()

@@ -199,12 +199,12 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     void IClipboard.Paste()
     {
       // Paste runs only when the clipboard holds text and a text box has focus.
-      if ((ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+      if ((ActiveControl is TextBoxBase) && Clipboard.ContainsText())
         ((TextBoxBase)ActiveControl).Paste();
     }
     bool IClipboard.CanPaste
     {
-      get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+      get { return Clipboard.ContainsText(); }
     }
     void IClipboard.Undo()
     {

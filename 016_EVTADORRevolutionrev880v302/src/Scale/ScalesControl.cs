@@ -461,7 +461,7 @@ namespace EVTADOR.Revolution.rev880.v302.Scale
             get
             {
                 // Check to see if the clipboard has text.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 
@@ -518,7 +518,7 @@ namespace EVTADOR.Revolution.rev880.v302.Scale
         IClipboard.Paste()
         {
             if (ActiveControl is TextBoxBase
-            &&  Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            &&  Clipboard.ContainsText())
             {
                 ((TextBoxBase)ActiveControl).Paste();
             }

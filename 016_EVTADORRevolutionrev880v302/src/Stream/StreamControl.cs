@@ -515,7 +515,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 		{
 			if (this.ActiveControl is TextBoxBase)
 			{
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					((TextBoxBase)this.ActiveControl).Paste();
 			}
 		}
@@ -550,7 +550,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 		{
 			get 
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);				
+				return Clipboard.ContainsText();				
 			}
 		}
 

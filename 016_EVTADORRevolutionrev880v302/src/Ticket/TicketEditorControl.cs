@@ -373,8 +373,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
         {
             get
             {
-                return Clipboard.GetDataObject().
-                    GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
         /// <summary>
@@ -401,8 +400,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
         }
         void IClipboard.Paste()
         {
-            if (Clipboard.GetDataObject().
-                GetDataPresent(DataFormats.Text))
+            if (Clipboard.ContainsText())
                 AXRevTicket.PasteFromClipboard();
         }
         void IClipboard.Undo()
