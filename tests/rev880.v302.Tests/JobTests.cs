@@ -261,5 +261,113 @@ namespace rev880.v302.Tests
                 Assert.Equal("4800", Ui.Find<ListBox>(m_app.Screen, "baudRateList").Text);
             }
         }
+
+        private static IPrintController PrintDocumentOf(IChildPrint child)
+        {
+            // The printing library's page renderer, which is also the token source it hands every
+            // section (CustomPrintDocument implements IPrintController).
+            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
+            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "880.rev");
+        }
+
+        /// <summary>Print covers every section of the setup, Print Section the screen shown.</summary>
+        [Fact]
+        public void PrintCoversTheSetupAndPrintSectionTheScreenShown()
+        {
+            var module = m_app.NewDocument<Indicator880>();
+            module.Scale["SC.GRADS"].Value = 4321;
+            IPrintController pc = PrintDocumentOf((IChildPrint)module);
+
+            string all = ((IChildPrint)module).GetPrintData(pc);
+            foreach (string line in new[] { "Graduations: 4321", "Regulatory Mode: NTEP", "Industrial Regulatory Mode Settings", "Baud Rate", "Stream Positive Polarity",
+                "Setpoint Configuration", "Analog Output", "IP Address: 0.0.0.0", "Onboard Digital I/O #1: Off", "Gross Format" })
+                Assert.Contains(line, all);
+
+            string section = ((IChildPrint)m_app.Open("Comm Ports")).GetPrintData(pc);
+            Assert.Contains("Baud Rate", section);
+            Assert.DoesNotContain("Graduations", section);
+        }
+
+        /// <summary>Edit, Reload Defaults puts the screen's settings back to the template's defaults.</summary>
+        [Fact]
+        public void ReloadDefaultsRestoresTheTemplatesValues()
+        {
+            var module = m_app.NewDocument<Indicator880>();
+            Control scale = m_app.Open("Scale");
+            Ui.Find<TextBox>(scale, "txtGraduations").Text = "2500";
+            Ui.Call(m_app.Form, "SetEditMenuState", null, EventArgs.Empty);
+            Assert.True(Ui.Field<MenuItem>(m_app.Form, "mnuEditReloadDefaults").Enabled);
+
+            m_app.Click("mnuEditReloadDefaults_Click");
+
+            Assert.Equal(10000, module.Scale["SC.GRADS"].Value);
+            Assert.Equal("10000", Ui.Find<TextBox>(m_app.Screen, "txtGraduations").Text);
+        }
+
+        /// <summary>
+        /// Tools, Calibration Wizard on the Scale screen zeroes and spans the scale on the
+        /// indicator and keeps its new counts; Tools, Batching Wizard on the Setpoint screen builds
+        /// a batch of setpoints.
+        /// </summary>
+        [Fact]
+        public void TheCalibrationAndBatchingWizardsRunFromTheToolsMenu()
+        {
+            using (var device = new StandInDevice())
+            {
+                var module = m_app.NewDocument<Indicator880>();
+                m_app.Open("Scale");
+                Connect(device);
+                device.ModeCommands.AddRange(new[] { "SC.WZERO*", "SC.WSPAN*" });
+                device.Seed(new[] { "SC.LC.CD#1=8000", "SC.LC.CW#1=80000", "SC.LC.CZ#1=7990" }.Concat(Enumerable.Range(1, 4).SelectMany(n => new[] { "SC.WLIN.F" + n + "#1=0", "SC.WLIN.V" + n + "#1=0" })));
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
+                {
+                    Button next = Ui.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "250";
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalSpan").PerformClick();
+                    next.PerformClick();
+                    Assert.Equal("&Finish", next.Text);
+                    next.PerformClick();
+                });
+                m_app.Click("mnuToolsCalWizard_Click");
+                Assert.Equal(new[] { "SC.WZERO#1", "SC.WVAL#1=250", "SC.WSPAN#1" },
+                    device.Commands.Where(c => c == "SC.WZERO#1" || c.StartsWith("SC.WVAL#1=") || c == "SC.WSPAN#1"));
+                Assert.Equal("250", module.Scale["SC.WVAL"].ToString());
+                Assert.Equal("80000", module.Scale["SC.LC.CW"].ToString());
+                Assert.Equal("80000", Ui.Find<TextBox>(m_app.Screen, "wSpan").Text);
+
+                m_app.Open("Setpoint Definition");
+                Ui.WhenShown("BatchingWizardForm", wizard =>
+                {
+                    Button next = Ui.Field<Button>(wizard, "btnNext");
+                    for (int i = 0; i < 10 && wizard.Visible; i++)
+                        next.PerformClick();
+                });
+                m_app.Click("mnuToolsBatchWizard_Click");
+                Assert.NotEqual("OFF", module.Setpoints.GetSetpoint(1)["SP.KIND"].MachineValue);
+                Assert.True(module.Setpoints.IsDirty);
+            }
+        }
+
+        /// <summary>Audit Trail Info's toolbar button reads the indicator's audit trail (DUMPAUDIT) into the screen.</summary>
+        [Fact]
+        public void TheAuditTrailRefreshButtonReadsTheIndicatorsAuditTrail()
+        {
+            using (var device = new StandInDevice())
+            {
+                m_app.NewDocument<Indicator880>();
+                Control screen = m_app.Open("Audit Trail Info");
+                Assert.Single(m_app.ModuleButtons.Where(b => b.ToolTipText == "Refresh Audit Trail Info"));
+                Connect(device);
+                device.Seed(new[] { "DUMPAUDIT=CALIBRATED 12" });
+                m_app.ClickButton("Refresh Audit Trail Info");
+                Assert.Contains("DUMPAUDIT", device.Commands);
+                Assert.Contains("CALIBRATED 12", Ui.Find<RichTextBox>(screen, "auditOutput").Text);
+            }
+        }
     }
 }
