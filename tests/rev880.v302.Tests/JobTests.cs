@@ -116,6 +116,13 @@ namespace rev880.v302.Tests
             Assert.Equal("10001", Ui.Find<TextBox>(m_app.Open("Ethernet TCP"), "txtServerPort").Text);
             Assert.Equal("20000", Ui.Find<TextBox>(m_app.Open("Scale"), "txtGraduations").Text);
             Assert.Equal(20000, module.Scale["SC.GRADS"].Value);
+
+            // Setpoint Definition, New: the kind chosen in the add dialog goes to the first free setpoint.
+            Control setpoints = m_app.Open("Setpoint Definition");
+            Ui.WhenShown("SetpointAddForm", add => Ui.Press(add, "Add Setpoint"));
+            Ui.Find<Button>(setpoints, "btnNew").PerformClick();
+            Assert.Equal("GROSS", module.Setpoints.GetSetpoint(1)["SP.KIND"].MachineValue);
+            Assert.Equal("Gross", Ui.Find<ComboBox>(setpoints, "cboKind").Text);
         }
 
         /// <summary>
