@@ -104,6 +104,16 @@ namespace EVTADOR.Revolution.Library
             m_humanToMachine[humanReadable] = machineReadable;
         }
 
+        /// <summary>
+        /// The choices in list order, each a DictionaryEntry of the indicator value (Key) and the
+        /// text shown for it (Value).
+        /// </summary>
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            foreach (string human in m_humanReadable)
+                yield return new System.Collections.DictionaryEntry(m_humanToMachine[human], human);
+        }
+
         /// <summary>The shown texts, comma-separated.</summary>
         public override string ToString()
         {
