@@ -481,7 +481,7 @@ namespace EVTADOR.Revolution.rev810
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if( newView == ChildViewType.ViewTabular )
+			if( newView == ChildViewType.ControllerGraphics )
 			{
 				if ( m_rtfTextView != null )
 				{

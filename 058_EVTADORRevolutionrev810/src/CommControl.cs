@@ -907,7 +907,7 @@ namespace EVTADOR.Revolution.rev810
 			// data class. 
 			//
 
-			if (newView == ChildViewType.Touchscreen)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				//
 				// We're setting to Touchscreen
@@ -998,7 +998,7 @@ namespace EVTADOR.Revolution.rev810
 		{
             // The callback is bound to this control, so the send can report per-command errors
             // back through it.
-            EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback d = new EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback(this.DownloadScreenErrHandler);
+            DownloadErrorHandlerCallback d = new DownloadErrorHandlerCallback(this.DownloadScreenErrHandler);
 			return m_Comm.SendToIndicator(indicatorComm, d);
 		}
 

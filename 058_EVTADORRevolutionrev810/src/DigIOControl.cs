@@ -257,7 +257,7 @@ namespace EVTADOR.Revolution.rev810
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if (newView == ChildViewType.Properties)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{

@@ -912,7 +912,7 @@ namespace EVTADOR.Revolution.rev810
             // Layout is suspended while the tab view and text view are swapped, so the panel lays
             // out once at the end.
             SuspendLayout();
-            if (newView == ChildViewType.Gui)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Going back to the GUI destroys the text view, so the next switch to text
                 // rebuilds it from current data rather than showing stale text.

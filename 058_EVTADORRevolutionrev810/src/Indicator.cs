@@ -272,8 +272,8 @@ namespace EVTADOR.Revolution.rev810
             Dispose();
         }
 
-        [DllImport("kernel32.dll")]
-        private static extern bool Beep(int freq, int dur);
+        // kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+        private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 
         /// <summary>
         /// Creates the indicator data collections that make up an indicator object.
@@ -687,7 +687,7 @@ namespace EVTADOR.Revolution.rev810
                 LoadError != null)
             {
                 LoadErrorEventArgs e = new LoadErrorEventArgs();
-                e.ErrorType = LoadErrors.WrongRevolutionRevision;
+                e.ErrorType = LoadErrors.AssemblyVersion;
                 LoadError(this, e);
                 continueLoad = e.Continue;
             }
@@ -699,7 +699,7 @@ namespace EVTADOR.Revolution.rev810
                 LoadError != null)
             {
                 LoadErrorEventArgs e = new LoadErrorEventArgs();
-                e.ErrorType = LoadErrors.WrongIndicatorVersion;
+                e.ErrorType = LoadErrors.IndicatorVersion;
                 LoadError(this, e);
                 continueLoad = e.Continue;
             }
@@ -711,7 +711,7 @@ namespace EVTADOR.Revolution.rev810
                 LoadError != null)
             {
                 LoadErrorEventArgs e = new LoadErrorEventArgs();
-                e.ErrorType = LoadErrors.WrongIndicatorModel;
+                e.ErrorType = LoadErrors.IndicatorType;
                 LoadError(this, e);
                 continueLoad = e.Continue;
             }
@@ -724,7 +724,7 @@ namespace EVTADOR.Revolution.rev810
             if (GenerateHash(configData).Trim() != check && LoadError != null)
             {
                 LoadErrorEventArgs e = new LoadErrorEventArgs();
-                e.ErrorType = LoadErrors.WrongConfigHash;
+                e.ErrorType = LoadErrors.HashValue;
                 LoadError(this, e);
                 continueLoad = e.Continue;
             }

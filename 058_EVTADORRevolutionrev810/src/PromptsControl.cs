@@ -293,7 +293,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			SuspendLayout();
 
-			if (newView == ChildViewType.NormalView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{

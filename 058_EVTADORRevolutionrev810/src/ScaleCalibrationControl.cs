@@ -387,7 +387,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			// Layout is suspended so hiding the tabs and docking the text box cause one relayout.
 			SuspendLayout();
-			if(newView == ChildViewType.TabularView)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{

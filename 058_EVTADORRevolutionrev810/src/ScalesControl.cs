@@ -1398,7 +1398,7 @@ namespace EVTADOR.Revolution.rev810
 			try
 			{
 				// Any failure to open help is written to the trace output instead of being shown.
-				Help.ShowHelp(this, this.m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
+				System.Windows.Forms.Help.ShowHelp(this, this.m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
 			}
 			catch (System.Exception ex)
 			{
@@ -1478,7 +1478,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.FormView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (this.m_rtfTextView != null)
 				{

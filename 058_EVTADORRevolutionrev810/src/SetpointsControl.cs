@@ -2359,7 +2359,7 @@ namespace EVTADOR.Revolution.rev810
 			this.SuspendLayout();
 			switch (newView)
 			{
-				case ChildViewType.eGrapical:
+				case ChildViewType.ControllerGraphics:
 				{
 					if (m_rtfTextView != null)
 					{
@@ -2372,7 +2372,7 @@ namespace EVTADOR.Revolution.rev810
 					Panel4.Visible = true;
 					break;
 				}
-				case ChildViewType.eText:
+				case ChildViewType.ControllerText:
 				{
 					if (m_rtfTextView == null)
 					{

@@ -101,6 +101,7 @@ namespace EVTADOR.Revolution.rev810
 		private const string BATCH = "BATCH";
 		private const string BATCHING = "BATCHNG";
 		private const string SOURCE = "SOURCE";
+		private const string NEWLINE = "\r\n";
 
         // Private data members
         private ArrayList m_Setpoints;
