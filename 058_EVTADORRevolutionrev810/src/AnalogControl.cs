@@ -564,7 +564,7 @@ namespace EVTADOR.Revolution.rev810
 		void IClipboard.Paste()
 		{
 			// Pastes only when the clipboard holds text.
-			if( this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) )
+			if( this.ActiveControl is TextBoxBase && Clipboard.ContainsText() )
 				((TextBoxBase) this.ActiveControl).Paste();
 		}
 
@@ -599,7 +599,7 @@ namespace EVTADOR.Revolution.rev810
 			get
 			{
 				// Checks only the clipboard, not whether a text box is active.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) ;
+				return Clipboard.ContainsText() ;
 			}
 		}
 

@@ -1029,7 +1029,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			// This checks only the clipboard and not which control has focus. Paste itself also
 			// requires a focused text box.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo
@@ -1059,7 +1059,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			// Pasting bypasses KeyPress, so the length cap does not apply. TextChanged still
 			// parses the result.
-			if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)) 
+			if (this.ActiveControl is TextBoxBase && Clipboard.ContainsText()) 
 				((TextBoxBase) this.ActiveControl).Paste();
 		}
 

@@ -357,7 +357,7 @@ namespace EVTADOR.Revolution.rev810
 			{
 				// Only text that is actually on the clipboard is pasted, so the active text box
 				// never receives other formats.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -386,7 +386,7 @@ namespace EVTADOR.Revolution.rev810
 
 		bool IClipboard.CanPaste
 		{
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo

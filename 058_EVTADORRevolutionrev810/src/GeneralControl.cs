@@ -1198,7 +1198,7 @@ namespace EVTADOR.Revolution.rev810
         {
             // Checks that the clipboard holds text before pasting, so pasting non-text data does
             // nothing.
-            if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
                 ((TextBoxBase)ActiveControl).Paste();
         }
 
@@ -1226,7 +1226,7 @@ namespace EVTADOR.Revolution.rev810
         {
             // Unlike the other Can properties, this does not check the focused control, so it can
             // report true when Paste would then do nothing.
-            get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+            get { return Clipboard.ContainsText(); }
         }
 
         bool IClipboard.CanUndo

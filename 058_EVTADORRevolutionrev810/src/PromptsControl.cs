@@ -389,8 +389,7 @@ namespace EVTADOR.Revolution.rev810
 			{
 				TextBoxBase tbBase = (TextBoxBase)this.ActiveControl;
 				// Paste goes ahead only when the clipboard holds text.
-				IDataObject iData = Clipboard.GetDataObject();
-				if (iData.GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					tbBase.Paste();
 			}
 		}
@@ -410,7 +409,7 @@ namespace EVTADOR.Revolution.rev810
 		bool IClipboard.CanCopy
 		{get{return (this.ActiveControl is TextBoxBase && ((TextBoxBase)this.ActiveControl).SelectionLength > 0);}}
 		bool IClipboard.CanPaste
-		{get{IDataObject iData = Clipboard.GetDataObject(); return iData.GetDataPresent(DataFormats.Text);}}
+		{get{return Clipboard.ContainsText();}}
 		bool IClipboard.CanUndo
 		{get{return (this.ActiveControl is TextBoxBase && ((TextBoxBase)this.ActiveControl).CanUndo);}}
 		#endregion

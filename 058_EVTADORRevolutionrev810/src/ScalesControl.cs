@@ -1582,7 +1582,7 @@ namespace EVTADOR.Revolution.rev810
 			{
 				// Pastes only when the clipboard holds text, so other data is never pasted into
 				// the numeric boxes.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					((TextBoxBase)this.ActiveControl).Paste();
 			}
 		}
@@ -1610,7 +1610,7 @@ namespace EVTADOR.Revolution.rev810
 		bool IClipboard.CanPaste
 		{
 			// Unlike CanCut and CanCopy, this does not check that a text box is active.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo

@@ -45,9 +45,8 @@ namespace EVTADOR.Revolution.rev810
 			get 
 			{
 				Assembly myAssem = Assembly.GetExecutingAssembly();
-				// Cuts the file name off the assembly location, e.g. C:\Tools\App.exe gives
-				// C:\Tools\ after the backslash is restored.
-				return AddFinalSlash(myAssem.Location.Substring(0,myAssem.Location.LastIndexOf(@"\")));
+				// The assembly's folder, e.g. C:\Tools\App.exe gives C:\Tools\.
+				return AddFinalSlash(Path.GetDirectoryName(myAssem.Location));
 			}
 		}
 

@@ -1,4 +1,4 @@
-// From 068_EVTADORRevolutionrev420v313/src/TicketEditorControl.cs, namespace renamed.
+// From 068_EVTADORRevolutionrev420v313/src/TicketEditorControl.cs, namespace renamed; the view and printer types as the Interfaces and Library name them, the clipboard asked with ContainsText.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -512,9 +512,8 @@ namespace EVTADOR.Revolution.rev810
 
 		void IClipboard.Paste()
 		{
-			IDataObject da = Clipboard.GetDataObject();
 			// Paste only when the clipboard holds text.
-			if (da.GetDataPresent(DataFormats.Text))
+			if (Clipboard.ContainsText())
 			{
 				AXRevTicket.PasteFromClipboard();			
 			}			
@@ -541,8 +540,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			get 
 			{ 
-				IDataObject da = Clipboard.GetDataObject();
-				if (da.GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					return true;
 				}
