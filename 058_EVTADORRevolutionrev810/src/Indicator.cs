@@ -660,7 +660,7 @@ namespace EVTADOR.Revolution.rev810
                     response = FilterBusData(response);
 
                 string[] lines = response.Split('=');
-                return lines.Length > 1 ? indicatorComm.GetData("GRADS#1=" + lines[1], true, true).ToUpper().IndexOf("OK") == -1 : false;
+                return indicatorComm.GetData("GRADS#1=" + lines[lines.Length - 1], true, true).ToUpper().IndexOf("OK") == -1;
             }
             return false;
         }
