@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
-using InterfaceHandler;
+using static EVTADOR.Revolution.rev520.v314.InterfaceHandler;
 
-namespace EVTADOR.Revolution.rev520
+namespace EVTADOR.Revolution.rev520.v314
 {
 	public class GoToForm : Form
 	{
@@ -154,24 +154,10 @@ namespace EVTADOR.Revolution.rev520
 			tvwSections.BeginUpdate();
 			tvwSections.Nodes.Clear();
 
-			// indicator configuration--------
-
-
-			TreeNode IndicatorSettingNode = tvwSections.Nodes.Add("Indicator");
+			TreeNode ScaleNode = tvwSections.Nodes.Add("Scale Configuration");
 			// The -1 marks a group header. Feature nodes carry an IndicatorFeature in Tag, so no
 			// feature may have the value -1, or it would be treated as a header.
-			IndicatorSettingNode.Tag = SECTION_ID;
-			IndicatorSettingNode.Nodes.Add( 
-				CreateNavigationItem("Indicator Info", 
-				IndicatorFeature.eIndicatorInfo, 
-                "EVTADOR.Revolution.rev520.Resources.LargeIcons.IndicatorInfoL.ico"));
-
-
-			TreeNode ScaleNode = tvwSections.Nodes.Add("Scale Configuration");
 			ScaleNode.Tag = SECTION_ID;
-			ScaleNode.Nodes.Add( CreateNavigationItem("Scale", 
-				IndicatorFeature.eScales, 
-				"EVTADOR.Revolution.rev520.Resources.LargeIcons.ScalesL.ico"));
 			ScaleNode.Nodes.Add( CreateNavigationItem("Calibration", 
 				IndicatorFeature.eCalibration, 
 				"EVTADOR.Revolution.rev520.Resources.LargeIcons.CalibrationL.ico"));
@@ -184,9 +170,6 @@ namespace EVTADOR.Revolution.rev520
 			BaseConfigurationNode.Nodes.Add( CreateNavigationItem("Comm Ports", 
 				IndicatorFeature.eCommunications, 
 				"EVTADOR.Revolution.rev520.Resources.LargeIcons.CommL.ico"));
-			BaseConfigurationNode.Nodes.Add( CreateNavigationItem("Digital Inputs", 
-				IndicatorFeature.eDigitalIO, 
-				"EVTADOR.Revolution.rev520.Resources.LargeIcons.DigioL.ico"));
 			BaseConfigurationNode.Nodes.Add( CreateNavigationItem("Analog Outputs", 
 				IndicatorFeature.eAnalogOut, 
 				"EVTADOR.Revolution.rev520.Resources.LargeIcons.AnalogOutputL.ico"));
@@ -199,21 +182,8 @@ namespace EVTADOR.Revolution.rev520
 				IndicatorFeature.eStreamFormatting, 
 				"EVTADOR.Revolution.rev520.Resources.LargeIcons.StreamEditorL.ico"));
 
-			// printer formatting--------
-			TreeNode PrinterSettingNode = tvwSections.Nodes.Add("Ticket Formatting");
-			PrinterSettingNode.Tag = SECTION_ID;
-			PrinterSettingNode.Nodes.Add( CreateNavigationItem("Ticket Information", 
-				IndicatorFeature.eTicketInfo, 
-				"EVTADOR.Revolution.rev520.Resources.LargeIcons.TicketInfoL.ico"));
-			PrinterSettingNode.Nodes.Add( CreateNavigationItem("Ticket Editor", 
-				IndicatorFeature.eTicketEditor, 
-				"EVTADOR.Revolution.rev520.Resources.LargeIcons.TicketEditorL.ico"));
-
 			TreeNode SetpointsNode = tvwSections.Nodes.Add("Setpoints");
 			SetpointsNode.Tag = SECTION_ID;
-			SetpointsNode.Nodes.Add( CreateNavigationItem("Setpoint Definition", 
-				IndicatorFeature.eSetpointDefinition, 
-				"EVTADOR.Revolution.rev520.Resources.LargeIcons.SetpointL.ico") );
 			SetpointsNode.Nodes.Add( CreateNavigationItem("Prompts", 
 				IndicatorFeature.ePrompts, 
 				"EVTADOR.Revolution.rev520.Resources.LargeIcons.PromptsL.ico"));

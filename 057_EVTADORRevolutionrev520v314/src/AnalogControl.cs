@@ -655,7 +655,7 @@ namespace EVTADOR.Revolution.rev520.v314
 			// single relayout.
 			SuspendLayout();
 
-			if (newView == ChildViewType.Standard)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{

@@ -960,7 +960,7 @@ namespace EVTADOR.Revolution.rev520.v314
         {
             // Layout is suspended so swapping the tabs and the text box does not lay out twice.
             this.SuspendLayout();
-            if (newView == ChildViewType.Normal)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text box is disposed rather than just hidden, so the next text view is
                 // rebuilt with fresh data.

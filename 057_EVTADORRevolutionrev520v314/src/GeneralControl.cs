@@ -1692,7 +1692,7 @@ namespace EVTADOR.Revolution.rev520.v314
 			this.SuspendLayout();
 
 			// recreate control if necessary
-			if (newView == ChildViewType.Menu)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// check if we're in text view already
 				if (m_rtfTextView != null)

@@ -244,7 +244,7 @@ namespace EVTADOR.Revolution.rev520.v314 {
 		void IChildView.SetView(ChildViewType newView) {
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.Normal) {
+			if (newView == ChildViewType.ControllerGraphics) {
 				if (m_rtfTextView != null) {
 					m_rtfTextView.Visible = false;
 					Panel2.Controls.Remove(m_rtfTextView);

@@ -1117,7 +1117,7 @@ namespace EVTADOR.Revolution.rev520.v314
         // Layout is held while controls are added, removed and hidden, then run once at the end.
         this.SuspendLayout();
 
-        if (newView == ChildViewType.Wizard)
+        if (newView == ChildViewType.ControllerGraphics)
         {
             // Remove text based view if visible.
             if (m_rtfTextView != null)

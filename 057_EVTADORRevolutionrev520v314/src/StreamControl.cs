@@ -1063,7 +1063,7 @@ namespace EVTADOR.Revolution.rev520.v314
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if (newView == ChildViewType.Standard)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
