@@ -756,7 +756,7 @@ namespace EVTADOR.Revolution.rev520.v314
 			if (this.ActiveControl is TextBoxBase)
 			{
 				// Paste only when the clipboard holds text.
-				if (	Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (	Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -796,7 +796,7 @@ namespace EVTADOR.Revolution.rev520.v314
 			get
 			{
 				// Unlike Paste, this does not check which control has focus.
-				return (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				return (Clipboard.ContainsText());
 			}
 		}
 

@@ -1044,7 +1044,7 @@ namespace EVTADOR.Revolution.rev520.v314
         {
             TextBoxBase textBox = this.ActiveControl as TextBoxBase;
             // Paste runs only when the clipboard holds data that can be read as text.
-            if (textBox != null && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (textBox != null && Clipboard.ContainsText())
             {
                 textBox.Paste();
             }
@@ -1082,7 +1082,7 @@ namespace EVTADOR.Revolution.rev520.v314
             get
             {
                 // This checks only the clipboard contents, not which control has focus.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

@@ -1807,9 +1807,8 @@ namespace EVTADOR.Revolution.rev520.v314
 
 		void IClipboard.Paste()
 		{
-			// GetDataObject is used here without a null check before GetDataPresent. Paste runs
-			// only when the clipboard holds text and a text box has focus.
-			if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			// Paste runs only when the clipboard holds text and a text box has focus.
+			if (this.ActiveControl is TextBoxBase && Clipboard.ContainsText())
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}
@@ -1849,7 +1848,7 @@ namespace EVTADOR.Revolution.rev520.v314
 			{
 				// Unlike the other queries, this one does not check the focused control, so it can
 				// report true when no text box is active.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

@@ -333,7 +333,7 @@ namespace EVTADOR.Revolution.rev520.v314 {
 			if (this.ActiveControl is TextBoxBase) {
 				// Throws if the clipboard cannot be opened; the check stops a paste when there is
 				// no text to paste.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					((TextBoxBase)this.ActiveControl).Paste();
 			}
 		}
@@ -361,7 +361,7 @@ namespace EVTADOR.Revolution.rev520.v314 {
 
 		bool IClipboard.CanPaste {
 			get {
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

@@ -1129,7 +1129,7 @@ namespace EVTADOR.Revolution.rev520.v314
 
 		bool IClipboard.CanPaste
 		{
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo
@@ -1157,7 +1157,7 @@ namespace EVTADOR.Revolution.rev520.v314
 
 		void IClipboard.Paste()
 		{
-			if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
 				((TextBoxBase)ActiveControl).Paste();
 		}
 
