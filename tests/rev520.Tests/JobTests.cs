@@ -129,6 +129,16 @@ namespace rev520.Tests
                 Assert.Equal("TRUCK", Text(app.Open("Prompts"), "txtPrompt2"));
                 Assert.Equal("LB", Text(app.Open("Stream Editor"), "txtPrimaryUnits"));
                 Assert.True(Ui.Find<CheckBox>(app.Open("Analog Outputs"), "chkMinNeg").Checked);
+
+                // View, Text View shows the screen's settings as they are sent, and back.
+                foreach (string[] screen in SCREENS)
+                {
+                    Control shown = app.Open(screen[0]);
+                    app.Click("mnuViewTextView_Click");
+                    Assert.Contains("=", Ui.Find<RichTextBox>(shown, t => t.Visible).Text);
+                    app.Click("mnuViewTextView_Click");
+                    Assert.Null(Ui.Find<RichTextBox>(shown, t => true));
+                }
             }
         }
 
@@ -433,6 +443,8 @@ namespace rev520.Tests
                 Ui.Call(stream, "btnLoadFormat_Click", null, EventArgs.Empty);
                 Assert.Equal(mine, format.Text);
                 Assert.Contains("'Mine' stream format loaded.", string.Join(" | ", app.Messages));
+                Ui.Call(stream, "btnDeleteFormat_Click", null, EventArgs.Empty);
+                Assert.Contains("'Mine' stream format deleted.", string.Join(" | ", app.Messages));
             }
         }
     }
