@@ -1369,7 +1369,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			{
 				// Failures opening the help file are only written to the trace output, so the user
 				// sees no message.
-				Help.ShowHelp(this, m_Scales.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
+				System.Windows.Forms.Help.ShowHelp(this, m_Scales.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
 			}
 			catch(Exception ex)
 			{
@@ -1392,7 +1392,7 @@ namespace EVTADOR.Revolution.rev420.v313
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if(newView == ChildViewType.Normal)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{
@@ -1520,7 +1520,7 @@ namespace EVTADOR.Revolution.rev420.v313
 				IDataObject data = Clipboard.GetDataObject();
 
 				// Paste if the format type is text
-				if(data.GetDataPresent(DataFormats.Text))
+				if(Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -1561,7 +1561,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			get
 			{
 				IDataObject data = Clipboard.GetDataObject();
-				bool retVal = data.GetDataPresent(DataFormats.Text);
+				bool retVal = Clipboard.ContainsText();
 
 				return retVal;  
 			}
