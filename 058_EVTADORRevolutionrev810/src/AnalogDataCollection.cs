@@ -1,4 +1,4 @@
-// From 047_EVTADORRevolutionrev320isplus/src/Analog/AnalogDataCollection.cs, namespace renamed.
+// From 047_EVTADORRevolutionrev320isplus/src/Analog/AnalogDataCollection.cs, namespace renamed; it takes the 810's Indicator, as 058's AnalogData does.
 using System;
 using System.Xml;
 using System.Threading ;

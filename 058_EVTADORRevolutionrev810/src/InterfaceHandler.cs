@@ -1,4 +1,4 @@
-// From 018_EVTADORRevolutionrev710/src/InterfaceHandler.cs, namespace renamed, without the macro screens the 810 has none of.
+// From 018_EVTADORRevolutionrev710/src/InterfaceHandler.cs, namespace renamed, without the macro screen (the 810 has none) and with the 810's analog outputs collection.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
