@@ -1,4 +1,4 @@
-// From 018_EVTADORRevolutionrev710/src/NavigationBuilder.cs, namespace renamed.
+// From 018_EVTADORRevolutionrev710/src/NavigationBuilder.cs, namespace renamed, without the macro icon.
 using System;
 
 namespace EVTADOR.Revolution.rev810

@@ -1,4 +1,4 @@
-// From 018_EVTADORRevolutionrev710/src/NavigationBuilderNew.cs, namespace renamed, without the macro item.
+// From 018_EVTADORRevolutionrev710/src/NavigationBuilderNew.cs, namespace renamed, without the macro item; the setpoint group is named Setpoints, as 058's Go To names it.
 using System;
 using System.Collections;
 using System.Diagnostics;
