@@ -907,7 +907,7 @@ namespace EVTADOR.Revolution.rev810
 			// data class. 
 			//
 
-			if (newView == ChildViewType.Touchscreen)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				//
 				// We're setting to Touchscreen
@@ -998,7 +998,7 @@ namespace EVTADOR.Revolution.rev810
 		{
             // The callback is bound to this control, so the send can report per-command errors
             // back through it.
-            EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback d = new EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback(this.DownloadScreenErrHandler);
+            DownloadErrorHandlerCallback d = new DownloadErrorHandlerCallback(this.DownloadScreenErrHandler);
 			return m_Comm.SendToIndicator(indicatorComm, d);
 		}
 
@@ -1029,7 +1029,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			// This checks only the clipboard and not which control has focus. Paste itself also
 			// requires a focused text box.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo
@@ -1059,7 +1059,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			// Pasting bypasses KeyPress, so the length cap does not apply. TextChanged still
 			// parses the result.
-			if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)) 
+			if (this.ActiveControl is TextBoxBase && Clipboard.ContainsText()) 
 				((TextBoxBase) this.ActiveControl).Paste();
 		}
 
