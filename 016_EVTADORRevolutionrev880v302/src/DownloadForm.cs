@@ -720,6 +720,7 @@ namespace EVTADOR.Revolution.rev880.v302
             this.chkProgramFile.Visible = false;
             this.programFile.Visible = false;
             this.selectFileButton.Visible = false;
+            this.label5.Visible = false;
                         // 
             // chkProgramFile
             // 
