@@ -1,7 +1,6 @@
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.rev480.v311.Base;
-using EVTADOR.Revolution.rev480.v311.Ticket;
 using EVTADOR.Revolution.rev480.v311.Network;
 using System;
 using System.Collections;
@@ -532,7 +531,7 @@ namespace EVTADOR.Revolution.rev480.v311
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
 
-                    e.ErrorType = LoadErrors.VersionMismatch;
+                    e.ErrorType = LoadErrors.AssemblyVersion;
                     LoadError(this, e);
                     allowLoad = e.Continue;
                 }
@@ -551,7 +550,7 @@ namespace EVTADOR.Revolution.rev480.v311
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
 
-                    e.ErrorType = LoadErrors.IndicatorVersionMismatch;
+                    e.ErrorType = LoadErrors.IndicatorVersion;
                     LoadError(this, e);
                     allowLoad = e.Continue;
                 }
@@ -569,7 +568,7 @@ namespace EVTADOR.Revolution.rev480.v311
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
 
-                    e.ErrorType = LoadErrors.ModelMismatch;
+                    e.ErrorType = LoadErrors.IndicatorType;
                     LoadError(this, e);
                     allowLoad = e.Continue;
                 }
@@ -593,7 +592,7 @@ namespace EVTADOR.Revolution.rev480.v311
                 {
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
 
-                    e.ErrorType = LoadErrors.HashMistmatch;
+                    e.ErrorType = LoadErrors.HashValue;
                     LoadError(this, e);
                     allowLoad = e.Continue;
                 }

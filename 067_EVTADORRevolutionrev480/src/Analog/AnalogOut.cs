@@ -1,5 +1,5 @@
 // ReSharper disable CheckNamespace
-namespace EVTADOR.Revolution.rev480.Analog
+namespace EVTADOR.Revolution.rev480.v311.Analog
 // ReSharper restore CheckNamespace
 {
     using System;
@@ -7,7 +7,6 @@ namespace EVTADOR.Revolution.rev480.Analog
     using System.Xml;
     using Base;
     using Interfaces;
-    using Reports;
     using Scale;
 
     /// <summary>

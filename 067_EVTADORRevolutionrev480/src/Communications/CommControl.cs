@@ -7,7 +7,7 @@ using System.Globalization;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev480.Communications
+namespace EVTADOR.Revolution.rev480.v311.Communications
 {
 	public class CommControl : UserControl, IChildView, IReloadDefaults, IChildPrint, IClipboard, IChildSync
 	{
@@ -17,7 +17,7 @@ namespace EVTADOR.Revolution.rev480.Communications
 		CommPort m_currentCommPort;
 		bool m_isLoading;
 		AppSettings m_Settings;
-		rev480.General.GeneralData _generalData;
+		rev480.v311.General.GeneralData _generalData;
 		#endregion
 
 		#region Windows Form Designer generated code
@@ -182,7 +182,7 @@ namespace EVTADOR.Revolution.rev480.Communications
 		{
 			this.SuspendLayout();
 
-			if (newView==ChildViewType.Normal)
+			if (newView==ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView!=null)
 				{

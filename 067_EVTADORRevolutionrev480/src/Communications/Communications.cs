@@ -4,11 +4,11 @@ using System.Collections.Specialized;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using EVTADOR.Revolution.rev480.Base;
+using EVTADOR.Revolution.rev480.v311.Base;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev480.Communications
+namespace EVTADOR.Revolution.rev480.v311.Communications
 {
 	[ Serializable ]
 	public class CommPort : IndicatorChildBase, IChildPrint 

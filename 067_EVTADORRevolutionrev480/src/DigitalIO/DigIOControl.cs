@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev480.Base;
+using EVTADOR.Revolution.rev480.v311.Base;
 
-namespace EVTADOR.Revolution.rev480.DigitalIO
+namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 {
 	/// <summary>
 	/// View for the four onboard digital inputs; each combo box's Tag holds its DIGIN key so one
@@ -121,7 +121,7 @@ namespace EVTADOR.Revolution.rev480.DigitalIO
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if(newView == ChildViewType.Interactive)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{

@@ -2,10 +2,10 @@ using System;
 using System.Text;
 using System.Xml;
 using System.Collections;
-using EVTADOR.Revolution.rev480.Base;
+using EVTADOR.Revolution.rev480.v311.Base;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev480.DigitalIO
+namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 {
 	/// <summary>
 	/// Singleton dataset holding the four onboard digital input commands DIGIN1 to DIGIN4.

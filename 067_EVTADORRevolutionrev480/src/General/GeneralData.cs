@@ -1,10 +1,10 @@
 using System;
 using System.Text;
 using System.Xml;
-using EVTADOR.Revolution.rev480.Base;
+using EVTADOR.Revolution.rev480.v311.Base;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev480.General
+namespace EVTADOR.Revolution.rev480.v311.General
 {
 	/// <summary>
 	/// Singleton dataset for the indicator's general feature settings, bound to the "General"

@@ -1,12 +1,11 @@
-namespace EVTADOR.Revolution.rev480.Scale {
+namespace EVTADOR.Revolution.rev480.v311.Scale {
 #region Using Directives
 using System;
 using System.Collections;
 using System.Xml;
 using System.Text;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev480.Base;
-using EVTADOR.Revolution.rev480.Command;
+using EVTADOR.Revolution.rev480.v311.Base;
 #endregion
 
    /// <summary>

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev480.Scale {
+namespace EVTADOR.Revolution.rev480.v311.Scale {
 #region Using Directives
 using System;
 using System.Collections.Specialized;
@@ -7,7 +7,7 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Text;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev480.Base;
+using EVTADOR.Revolution.rev480.v311.Base;
 #endregion
 
    /// <summary>

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Globalization;
 
-using EVTADOR.Revolution.rev480.Base;
+using EVTADOR.Revolution.rev480.v311.Base;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev480.Scale
+namespace EVTADOR.Revolution.rev480.v311.Scale
 {
     /// <summary>
     ///    Shows and edits the settings of the indicator's scales.
@@ -1846,7 +1846,7 @@ namespace EVTADOR.Revolution.rev480.Scale
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.WindowsView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {
@@ -2002,7 +2002,7 @@ namespace EVTADOR.Revolution.rev480.Scale
         {
             if (this.m_currentScale != null)
             {
-                using (Calibration.CalibrationWizardForm calibrationForm = new EVTADOR.Revolution.rev480.Calibration.CalibrationWizardForm(indicatorComm, m_currentScale))
+                using (Calibration.CalibrationWizardForm calibrationForm = new EVTADOR.Revolution.rev480.v311.Calibration.CalibrationWizardForm(indicatorComm, m_currentScale))
                 {
                     calibrationForm.ShowDialog(this);
                 }

@@ -7,7 +7,7 @@ using System.Diagnostics;
 
 using EVTADOR.Revolution.Library;
 
-namespace EVTADOR.Revolution.rev480.Setpoints
+namespace EVTADOR.Revolution.rev480.v311.Setpoints
 {
 	/// <summary>
 	/// Dialog for choosing the type of setpoint to add.
@@ -53,7 +53,7 @@ namespace EVTADOR.Revolution.rev480.Setpoints
                 // The choice is checked against the SP.KIND parameter list of setpoint 1. A branch
                 // node's tag is its title, so clicking Add on a branch passes only if that title
                 // is in the list; otherwise the dialog stays open.
-                EVTADOR.Revolution.rev480.Base.SerialCommandList scl = (EVTADOR.Revolution.rev480.Base.SerialCommandList)m_setpoints.GetSetpoint(1)["SP.KIND"];
+                EVTADOR.Revolution.rev480.v311.Base.SerialCommandList scl = (EVTADOR.Revolution.rev480.v311.Base.SerialCommandList)m_setpoints.GetSetpoint(1)["SP.KIND"];
                 if (scl.ParameterList.IsMachineReadablePresent(setpointType))
                 {
                     m_selectedType = setpointType;

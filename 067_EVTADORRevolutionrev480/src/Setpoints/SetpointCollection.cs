@@ -5,11 +5,11 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Globalization;
 
-using EVTADOR.Revolution.rev480.Base;
+using EVTADOR.Revolution.rev480.v311.Base;
 using EVTADOR.Revolution.Interfaces;
 
 
-namespace EVTADOR.Revolution.rev480.Setpoints
+namespace EVTADOR.Revolution.rev480.v311.Setpoints
 {
     public class SetpointCollection : IndicatorChildBase, IChildPrint, IDisposable, IEnumerable, IReloadDefaults
     {

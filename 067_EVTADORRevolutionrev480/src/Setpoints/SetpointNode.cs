@@ -3,7 +3,7 @@ using System.Drawing;
 
 using Lassalle.Flow;
 
-namespace EVTADOR.Revolution.rev480.Setpoints
+namespace EVTADOR.Revolution.rev480.v311.Setpoints
 {
     /// <summary>
     /// Defines a specialized Lassalle.Flow.Node class that is used to show visual representations 

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev480.Setpoints
+namespace EVTADOR.Revolution.rev480.v311.Setpoints
 {
 	using System.Collections;
 	using Lassalle.Flow;
@@ -796,7 +796,7 @@ namespace EVTADOR.Revolution.rev480.Setpoints
 		void IChildView.SetView(ChildViewType newView)
 		{
 			SuspendLayout();
-			if (newView == ChildViewType.Graphical)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// Switching to graphical disposes the text view so a later switch to text rebuilds
 				// it with current data.

@@ -11,7 +11,7 @@ using EVTADOR.Revolution.Library;
 using Rev = EVTADOR.Revolution;
 
 
-namespace EVTADOR.Revolution.rev480.Ticket
+namespace EVTADOR.Revolution.rev480.v311.Ticket
 {
 	/// <summary>
 	/// TicketData implements a custom data handling element for tickets.

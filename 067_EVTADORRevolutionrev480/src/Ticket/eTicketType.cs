@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.rev480.Ticket
+namespace EVTADOR.Revolution.rev480.v311.Ticket
 {
     /// <summary>
     /// Ticket types

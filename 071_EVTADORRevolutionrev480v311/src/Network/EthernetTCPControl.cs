@@ -194,7 +194,7 @@ namespace EVTADOR.Revolution.rev480.v311.Network
             // Layout is suspended while the tab control and text view trade places, then resumed
             // with a full layout.
             this.SuspendLayout();
-            if (newView == ChildViewType.NormalView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Switching to the normal view removes and disposes the text view. The next switch
                 // away builds a fresh one with current data.
