@@ -35,8 +35,6 @@ namespace EVTADOR.Revolution.rev480.v311.General
 			{ "Time Separator", GeneralData.TIME_SEPARATOR },
 			{ "Accumulator", GeneralData.ACCUM },
 			{ "Accumulator Return to Zero (grads)", GeneralData.ACCUM_RTZGRADS },
-			{ "Device Mode", GeneralData.DEVICE_MODE },
-			{ "Port 2 Stream Update Rate", GeneralData.STREAM_UPDATE_RATE },
 		};
 		private const int ROWS_PER_COLUMN = 8;
 
