@@ -775,7 +775,8 @@ namespace EVTADOR.Revolution.rev480.v311
                 m_interfaceHandler.UpdateChild();
             }
             if (beepOnComplete)
-                Beep(700, 800);
+                // kernel32 exists on Windows only; elsewhere the console bell sounds.
+                try { Beep(700, 800); } catch (TypeLoadException) { Console.Write('\a'); }
         }
         #endregion
 

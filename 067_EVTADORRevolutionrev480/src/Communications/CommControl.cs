@@ -103,7 +103,7 @@ namespace EVTADOR.Revolution.rev480.v311.Communications
 			{
 				// Paste availability depends only on text being on the clipboard, not on the
 				// active control. Paste itself still needs a TextBoxBase to be active.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -141,7 +141,7 @@ namespace EVTADOR.Revolution.rev480.v311.Communications
 
 		void IClipboard.Paste()
 		{
-			if ((this.ActiveControl is TextBoxBase )&& (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)))
+			if ((this.ActiveControl is TextBoxBase )&& (Clipboard.ContainsText()))
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}

@@ -179,9 +179,7 @@ namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 		{
 			get
 			{
-				// GetDataObject is called with no null check, so this requires the clipboard to
-				// return a data object.
-				return(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				return(Clipboard.ContainsText());
 			}
 		}
 
@@ -222,7 +220,7 @@ namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 
 		void IClipboard.Paste()
 		{
-			if(this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if(this.ActiveControl is TextBoxBase && Clipboard.ContainsText())
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}

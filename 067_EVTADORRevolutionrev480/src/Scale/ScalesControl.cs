@@ -1913,7 +1913,7 @@ namespace EVTADOR.Revolution.rev480.v311.Scale
             get
             {
                 // Tests whether the clipboard holds plain text, whichever control is active.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 
@@ -1951,7 +1951,7 @@ namespace EVTADOR.Revolution.rev480.v311.Scale
 
         void IClipboard.Paste()
         {
-            if ((this.ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if ((this.ActiveControl is TextBoxBase) && Clipboard.ContainsText())
                 ((TextBoxBase)this.ActiveControl).Paste();
         }
 

@@ -1,4 +1,4 @@
-// From 097_EVTADORRevolutionrev680v116/src/Calibration/CalibrationWizardForm.cs, namespace renamed.
+// From 097_EVTADORRevolutionrev680v116/src/Calibration/CalibrationWizardForm.cs, namespace renamed; it keeps the calibration settings the 480's scale holds (no zero reference, no linear calibration).
 namespace EVTADOR.Revolution.rev480.v311.Calibration
 {
     using System;
@@ -103,7 +103,7 @@ namespace EVTADOR.Revolution.rev480.v311.Calibration
             //
             m_IndicatorComm = IndicatorComm;
             m_scaleData = scaleData;
-            m_indicatorSupportsLinear = true;
+            m_indicatorSupportsLinear = false;
             // The designer size leaves room for the spread-out panels. This size fits one stacked
             // panel plus the picture, caption and button bar.
             this.Size = new System.Drawing.Size(485, 336);
@@ -850,7 +850,6 @@ namespace EVTADOR.Revolution.rev480.v311.Calibration
             m_scaleData["SC.WVAL"].Value = m_newCalData.WeightValue;
             m_scaleData["SC.LC.CD"].Value = m_newCalData.ZeroCounts;
             m_scaleData["SC.LC.CW"].Value = m_newCalData.SpanCounts;
-            m_scaleData["SC.LC.CZ"].Value = m_newCalData.ZeroReference;
             if (m_indicatorSupportsLinear)
             {
                 // Only indices 0 to 3 are used. The fifth array slot is never read or written.

@@ -255,7 +255,7 @@ namespace EVTADOR.Revolution.rev480.v311.Network
             {
                 // This depends only on the clipboard holding text, not on which control is active.
                 // Paste itself still requires a text box.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 
@@ -291,7 +291,7 @@ namespace EVTADOR.Revolution.rev480.v311.Network
         {
             // Both conditions are checked again here, because a call can arrive without a prior
             // CanPaste check.
-            if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
                 ((TextBoxBase)ActiveControl).Paste();
         }
 
