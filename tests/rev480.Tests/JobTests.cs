@@ -161,6 +161,12 @@ namespace rev480.Tests
             {
                 var module = m_app.NewDocument<Rev480>();
                 m_app.Connect(device);
+                // With the completion tone on, as Revolution starts.
+                using (var settings = EVTADOR.Revolution.Library.AppSettings.Create())
+                {
+                    settings.AudibleDownloadNotification = true;
+                    settings.SaveSettings();
+                }
                 m_app.Click("mnuCommUpload_Click");
 
                 Assert.Empty(m_app.Messages);
