@@ -25,4 +25,8 @@ namespace EVTADOR.Windows.Forms
     public class ThemedRadioButton : RadioButton
     {
     }
+
+    public class ThemedTabPage : TabPage
+    {
+    }
 }
