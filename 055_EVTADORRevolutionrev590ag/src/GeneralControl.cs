@@ -36,7 +36,7 @@ namespace EVTADOR.Revolution.rev590ag
 		void IChildView.SetView( ChildViewType newView )
 		{
 			SuspendLayout();
-			if ( newView == ChildViewType.Screen )
+			if ( newView == ChildViewType.ControllerGraphics )
 			{
 				// The text box is disposed when returning to the screen view. The next switch to
 				// the text view therefore rebuilds it with current data rather than showing stale

@@ -239,7 +239,7 @@ namespace EVTADOR.Revolution.rev590ag
 						if(LoadError != null)
 						{
 							LoadErrorEventArgs e = new LoadErrorEventArgs();
-							e.ErrorType = LoadErrors.BadHash;
+							e.ErrorType = LoadErrors.HashValue;
 							LoadError(this, e);
 							dataOK = e.Continue;
 						}
@@ -557,7 +557,7 @@ namespace EVTADOR.Revolution.rev590ag
 				if(this.LoadError != null )
 				{
 					LoadErrorEventArgs e = new LoadErrorEventArgs();
-					 e.ErrorType = LoadErrors.BadRevision;
+					 e.ErrorType = LoadErrors.AssemblyVersion;
 					 LoadError(this, e);
 					 dataOK = e.Continue;
 				}
@@ -571,7 +571,7 @@ namespace EVTADOR.Revolution.rev590ag
 				if(this.LoadError != null )
 				{
 					LoadErrorEventArgs e = new LoadErrorEventArgs();
-					e.ErrorType = LoadErrors.BadIndicatorVersion;
+					e.ErrorType = LoadErrors.IndicatorVersion;
 					LoadError(this, e);
 					dataOK = e.Continue;
 				}
@@ -585,7 +585,7 @@ namespace EVTADOR.Revolution.rev590ag
 				if(this.LoadError != null )
 				{
 					LoadErrorEventArgs e = new LoadErrorEventArgs();
-					e.ErrorType = LoadErrors.BadIndicatorModel;
+					e.ErrorType = LoadErrors.IndicatorType;
 					LoadError(this, e);
 					dataOK = e.Continue;
 				}
@@ -602,7 +602,7 @@ namespace EVTADOR.Revolution.rev590ag
 				if(this.LoadError != null)
 				{
 					LoadErrorEventArgs e = new LoadErrorEventArgs();
-					e.ErrorType = LoadErrors.BadHash;
+					e.ErrorType = LoadErrors.HashValue;
 					LoadError(this, e);
 					dataOK = e.Continue;
 				}
@@ -1024,8 +1024,8 @@ namespace EVTADOR.Revolution.rev590ag
 
 		#region Declarations
 		#region DLL Imports
-		[System.Runtime.InteropServices.DllImport("kernel32.dll")] 
-		private static extern bool Beep(int freq, int dur);
+		// kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+		private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 		#endregion
 		private ArrayList m_Children;
 		private CommData m_Comm;

@@ -106,9 +106,9 @@ namespace EVTADOR.Revolution.rev590ag
 			{
 				Assembly asm = Assembly.GetExecutingAssembly();
 				string data = asm.Location;
-				// Cuts the text at the last backslash to drop the file name, and AddFinalSlash
-				// puts the separator back. "C:\App\Tool.exe" becomes "C:\App\".
-				data = data.Substring( 0, data.LastIndexOf("\\") );
+				// Drops the file name, and AddFinalSlash puts a separator back. "C:\App\Tool.exe"
+				// becomes "C:\App\".
+				data = Path.GetDirectoryName( data );
 				data = AddFinalSlash(data);
 				return data;
 			}

@@ -180,7 +180,7 @@ namespace EVTADOR.Revolution.rev590ag
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if ( newView == ChildViewType.FormTreeView )
+			if ( newView == ChildViewType.ControllerGraphics )
 			{
                 // Switching back to the grid view throws away the text view so it is rebuilt from
                 // fresh data next time; without a text view there is nothing to do.
