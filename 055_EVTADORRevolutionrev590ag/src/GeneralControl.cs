@@ -138,7 +138,7 @@ namespace EVTADOR.Revolution.rev590ag
 			get
 			{
 				// Unlike the other clipboard checks, this does not depend on the active control.
-				return Clipboard.GetDataObject().GetDataPresent( DataFormats.Text );
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -176,7 +176,7 @@ namespace EVTADOR.Revolution.rev590ag
 
 		void IClipboard.Paste()
 		{
-			if ( ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent( DataFormats.Text ) )
+			if ( ActiveControl is TextBoxBase && Clipboard.ContainsText() )
 			{
 				( (TextBoxBase)ActiveControl ).Paste();
 			}

@@ -1,4 +1,4 @@
-// From 068_EVTADORRevolutionrev420v313/src/ScalesControl.cs, namespace renamed; the view switch names the view MainForm sends, and Help is the Windows Forms one.
+// From 068_EVTADORRevolutionrev420v313/src/ScalesControl.cs, namespace renamed; the view switch names the view MainForm sends, Help is the Windows Forms one and paste asks the clipboard with ContainsText, which Mono answers when it is empty.
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -1521,7 +1521,7 @@ namespace EVTADOR.Revolution.rev590ag
 				IDataObject data = Clipboard.GetDataObject();
 
 				// Paste if the format type is text
-				if(data.GetDataPresent(DataFormats.Text))
+				if(Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -1562,7 +1562,7 @@ namespace EVTADOR.Revolution.rev590ag
 			get
 			{
 				IDataObject data = Clipboard.GetDataObject();
-				bool retVal = data.GetDataPresent(DataFormats.Text);
+				bool retVal = Clipboard.ContainsText();
 
 				return retVal;  
 			}

@@ -255,7 +255,7 @@ namespace EVTADOR.Revolution.rev590ag
 				IDataObject iData;
 				iData = Clipboard.GetDataObject();
 				// Only plain text on the clipboard counts as pasteable; other formats are ignored.
-				if (iData.GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					return true;
 				else
 					return false;
@@ -292,7 +292,7 @@ namespace EVTADOR.Revolution.rev590ag
 		void IClipboard.Paste()
 		{
 			IDataObject iData = Clipboard.GetDataObject();
-			if(iData.GetDataPresent(DataFormats.Text))
+			if(Clipboard.ContainsText())
 				AXRevTicket.PasteFromClipboard();
 		}
 
