@@ -1,4 +1,4 @@
-// From 068_EVTADORRevolutionrev420v313/src/IndicatorInfoControl.cs, namespace renamed.
+// From 068_EVTADORRevolutionrev420v313/src/IndicatorInfoControl.cs, namespace renamed (and its connector pictures' resource names with it).
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
