@@ -82,7 +82,7 @@ namespace rev590ag.Tests
             }
         }
 
-        /// <summary>The screens show the template's defaults; an edit marks the setup changed (and the title bar) and is there when the screen is opened again.</summary>
+        /// <summary>The screens show the template's defaults; an edit marks the setup changed and is there when the screen is opened again.</summary>
         [Fact]
         public void EachScreenShowsTheTemplatesValuesAndKeepsAnEdit()
         {
