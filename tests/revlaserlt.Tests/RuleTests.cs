@@ -31,6 +31,7 @@ namespace revlaserlt.Tests
                 device.Seed(new[] { "INTENSITY=high" });
                 app.Click("mnuCommUpload_Click");
                 Assert.StartsWith("Upload Data Error", app.Messages.Single());
+                Assert.Contains("INTENSITY = high", app.Messages.Single());
             }
         }
 

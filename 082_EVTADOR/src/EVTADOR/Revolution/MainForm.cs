@@ -2667,10 +2667,10 @@ namespace EVTADOR.Revolution
             catch (CommunicationsDataException ex)
             {
                 m_logger.Error(ex);
-                // The placeholders are filled with the inner exception's message for {0}, a
-                // carriage return for {1}, and the detailed command text for {2}.
+                // The placeholders are filled with the inner exception's message for {0} and the
+                // detailed command text for {1}.
                 string message = string.Format(My.Resources.Resources.UploadDataErrorX0X1X1CommandX2X1PleaseChec,
-                    ex.InnerException.Message, "\r", ex.DetailedMessage);
+                    ex.InnerException.Message, ex.DetailedMessage);
                 // The progress form is hidden first so it does not cover the error box.
                 m_uploadForm.Hide();
                 m_uploadForm.Refresh();
