@@ -484,7 +484,7 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 		{
 			var args = new LoadErrorEventArgs
 			{
-				ErrorType = LoadErrors.RevolutionVersion
+				ErrorType = LoadErrors.AssemblyVersion
 			};
 			LoadError(this, args);
 			result = args.Continue;
@@ -505,7 +505,7 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 		if (elem.Attributes["value"].Value.Trim() != IndicatorName && LoadError != null)
 		{
 			var args = new LoadErrorEventArgs();
-			args.ErrorType = LoadErrors.IndicatorModel;
+			args.ErrorType = LoadErrors.IndicatorType;
 			LoadError(this, args);
 			result = args.Continue;
 		}
@@ -526,7 +526,7 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 		if (GenerateHash(configData).Trim() != digestHash && LoadError != null)
 		{
 			var args = new LoadErrorEventArgs();
-			args.ErrorType = LoadErrors.HashMismatch;
+			args.ErrorType = LoadErrors.HashValue;
 			LoadError(this, args);
 			result = args.Continue;
 		}

@@ -1,11 +1,10 @@
 using System;
 using System.Text;
 using System.Xml;
-using Revolution.Library.Xml;
-using EVTADOR.Revolution.rev682.v1.Base;
+using EVTADOR.Revolution.rev682.v114.Base;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev682.v1.General
+namespace EVTADOR.Revolution.rev682.v114.General
 {
 	/// <summary>
 	/// Holds the general FEATURES, GENERAL and TRUCK settings of the indicator. It owns the

@@ -7,10 +7,11 @@ using System.Windows.Forms;
 
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev682.v1;
-using EVTADOR.Revolution.rev682.v1.Base;
+using EVTADOR.Windows.Forms;
+using EVTADOR.Revolution.rev682.v114;
+using EVTADOR.Revolution.rev682.v114.Base;
 
-namespace EVTADOR.Revolution.rev682.v1.General
+namespace EVTADOR.Revolution.rev682.v114.General
 {
     /// <summary>
     /// Dialog that edits the indicator's industrial mode settings in place. Each control is bound

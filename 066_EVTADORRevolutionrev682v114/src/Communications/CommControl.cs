@@ -82,7 +82,7 @@ namespace EVTADOR.Revolution.rev682.v114.Communications
             // Layout is suspended so all the visibility changes are applied in one pass at
             // ResumeLayout.
             this.SuspendLayout();
-            if (ChildViewType.NavigationView == newView)
+            if (ChildViewType.ControllerGraphics == newView)
             {
                 // Going back to navigation removes and disposes the text view, so the next text
                 // view is built from current data.

@@ -7,6 +7,7 @@ using System.ComponentModel;
 
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
+using EVTADOR.Revolution.rev682.v114.Base;
 
 namespace EVTADOR.Revolution.rev682.v114.Communications
 {
@@ -95,7 +96,7 @@ namespace EVTADOR.Revolution.rev682.v114.Communications
         {
             SuspendLayout();
 
-            if (newView == ChildViewType.List)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text view is disposed, not hidden, so the next switch rebuilds it from
                 // current port data.

@@ -94,7 +94,7 @@ namespace EVTADOR.Revolution.rev682.v114.DigitalIO
             // Layout is suspended so swapping the tab control and the text box is redrawn once.
             SuspendLayout();
 
-            if (newView == ChildViewType.TileView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text box is disposed, not hidden, so the next switch to text view rebuilds
                 // it from current data.

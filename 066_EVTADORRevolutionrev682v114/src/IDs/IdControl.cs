@@ -527,7 +527,7 @@ namespace EVTADOR.Revolution.rev682.v114.IDs
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.Edit)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -53,7 +53,7 @@ namespace EVTADOR.Revolution.rev682.v114.Navigation
 				m_navHost.RemoveAll();
 
 				//Add back the basic groups
-				m_navHost.AddGroup(INDICATOR_GROUP_ID, "Indicator");
+				m_navHost.AddGroup(INDICATOR_GROUP_ID, "Indicator", null);
 				m_navHost.ResumeLayout();
 			}
 			
@@ -87,7 +87,7 @@ namespace EVTADOR.Revolution.rev682.v114.Navigation
 			m_navHost.RemoveAll();
 			
 			//Indicator Group
-			var group = m_navHost.AddGroup (INDICATOR_GROUP_ID, "Indicator");
+			var group = m_navHost.AddGroup (INDICATOR_GROUP_ID, "Indicator", null);
 			// Synchronize finds groups through this table. Hashtable.Add throws on a duplicate
 			// key, so this method can run only once per instance.
 			m_groups.Add (INDICATOR_GROUP_ID, group);
@@ -95,12 +95,12 @@ namespace EVTADOR.Revolution.rev682.v114.Navigation
 			m_navHost.AddItem ((int) IndicatorFeature.AuditTrail, "Audit Trail Info", GetItemImage (AUDIT_TRAIL_ICON_PATH), group);
 
 			//Scale Group
-			group = m_navHost.AddGroup (SCALE_GROUP_ID, "Scale");
+			group = m_navHost.AddGroup (SCALE_GROUP_ID, "Scale", null);
 			m_groups.Add (SCALE_GROUP_ID, group);
 			m_navHost.AddItem ((int) IndicatorFeature.Scales, "Scale", GetItemImage (SCALES_ICON_PATH), group);
 
 			//Base Configuration Group
-			group = m_navHost.AddGroup (BASE_CONFIG_GROUP_ID, "Base Configuration");
+			group = m_navHost.AddGroup (BASE_CONFIG_GROUP_ID, "Base Configuration", null);
 			m_groups.Add (BASE_CONFIG_GROUP_ID, group);
 			m_navHost.AddItem ((int) IndicatorFeature.General, "Features", GetItemImage (GENERAL_ICON_PATH), group);
 			m_navHost.AddItem ((int) IndicatorFeature.Communications, "Comm Ports", GetItemImage (COMMUNICATIONS_ICON_PATH), group);
@@ -112,18 +112,18 @@ namespace EVTADOR.Revolution.rev682.v114.Navigation
 			m_navHost.AddItem ((int) IndicatorFeature.Ids, "Checkweigh IDs", GetItemImage (IDS_ICON_PATH), group);
 
 			//Stream Formatting Group
-			group = m_navHost.AddGroup (STREAM_FORMATTING_GROUP_ID, "Stream Formatting");
+			group = m_navHost.AddGroup (STREAM_FORMATTING_GROUP_ID, "Stream Formatting", null);
 			m_groups.Add (STREAM_FORMATTING_GROUP_ID, group);
 			m_navHost.AddItem ((int) IndicatorFeature.StreamFormatting, "Stream Editor", GetItemImage (STREAM_EDITOR_ICON_PATH), group);
 
 			//Ticket Group
-			group = m_navHost.AddGroup (TICKET_GROUP_ID, "Ticket Formatting");
+			group = m_navHost.AddGroup (TICKET_GROUP_ID, "Ticket Formatting", null);
 			m_groups.Add (TICKET_GROUP_ID, group);
 			m_navHost.AddItem ((int) IndicatorFeature.TicketInfo, "Ticket Information", GetItemImage (TICKETINFO_ICON_PATH), group);
 			m_navHost.AddItem ((int) IndicatorFeature.TicketEditor, "Ticket Editor", GetItemImage (TICKETEDITOR_ICON_PATH), group);
 
 			//Setpoint Group
-			group = m_navHost.AddGroup (SETPOINT_GROUP_ID, "Setpoints");
+			group = m_navHost.AddGroup (SETPOINT_GROUP_ID, "Setpoints", null);
 			m_groups.Add (SETPOINT_GROUP_ID, group);
 			m_navHost.AddItem ((int) IndicatorFeature.SetpointDefinition, "Setpoint Definition", GetItemImage (SETPOINTS_ICON_PATH), group);
 

@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.XPath;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev682.v114.Base;
-using EVTADOR.Revolution.rev682.v114.Peripherals;
 
 namespace EVTADOR.Revolution.rev682.v114.Network {
     /// <summary>

@@ -75,7 +75,7 @@ namespace EVTADOR.Revolution.rev682.v114.Network
     {
       // Layout is held off while one view replaces the other and performed once at the end.
       SuspendLayout();
-      if (newView == ChildViewType.GuiView)
+      if (newView == ChildViewType.ControllerGraphics)
       {
         if (m_rtfTextView != null)
         {

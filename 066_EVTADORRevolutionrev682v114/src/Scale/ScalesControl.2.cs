@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev682.v114.Base;
-using EVTADOR.Revolution.rev682.v114.Scale.Forms;
 using System.Linq;
 
 namespace EVTADOR.Revolution.rev682.v114.Scale

@@ -6,11 +6,6 @@ namespace EVTADOR.Revolution.rev682.v114.Scale
     using System.Windows.Forms;
     using EVTADOR.Revolution.Interfaces;
     using EVTADOR.Revolution.Library;
-    using EVTADOR.Revolution.Library.AsciiTokenControlLib;
-    using EVTADOR.Revolution.Library.BitTokenControlLib;
-    using EVTADOR.Revolution.Library.SerialScaleEditorLib;
-    using EVTADOR.Revolution.Library.TokenToolsControlLib;
-    using EVTADOR.Revolution.Library.WeightTokenControlLib;
 
     #pragma warning disable CS0436
     
@@ -169,7 +164,7 @@ namespace EVTADOR.Revolution.rev682.v114.Scale
             switch (state)
             {
                 case ChildEditorStates.Ascii:
-                    asciiEditorControl = new AsciiEditorControl(true)
+                    asciiEditorControl = new AsciiEditorControl()
                     {
                         Location = new System.Drawing.Point(18, 120),
                         Size = new System.Drawing.Size(440,264),

@@ -378,7 +378,7 @@ namespace EVTADOR.Revolution.rev682.v114.Scale
             // Layout is suspended so the remove and add of the docked text box and the tab
             // visibility change are laid out once, at ResumeLayout(true).
             this.SuspendLayout();
-            if (newView == ChildViewType.Normal)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {                   

@@ -322,7 +322,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
             SuspendLayout();
             // The text view is built once when leaving the display view and disposed when
             // returning to it. Its text is not refreshed while it stays open.
-            if (newView == ChildViewType.Display)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {
@@ -1146,7 +1146,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
         /// Only ListBox and ComboBox are accepted. Any other control throws. Items are the
         /// human-readable forms of the command's parameter list.
         /// </summary>
-        private static void LoadListControl(ListControl listControl, SerialCommandList command)
+        private static void LoadListControl(ListControl listControl, SerialCommandBase command)
         {
             //Load items from the command
             var listBox = listControl as ListBox;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 
-namespace EVTADOR.Revolution.rev682.v112.Ticket
+namespace EVTADOR.Revolution.rev682.v114.Ticket
 {
     public enum TicketType
     {
