@@ -1,4 +1,4 @@
-// From 030_EVTADORRevolutionrev680v1/src/DownloadForm.cs (rev680.v1), namespace renamed.
+// From 030_EVTADORRevolutionrev680v1/src/DownloadForm.cs (rev680.v1), namespace renamed; the standard configuration sends the scale without its calibration (sent with Calibration Data) and also sends the 682's USB port, fieldbus and checkweigh IDs.
 // Taken from 081 rev882d.v1 (DownloadForm.cs), its namespace renamed to rev680.v1: the v1 Indicator's DownloadAll shows it and no rev680 part holds it.
 using System;
 using System.Diagnostics;
@@ -255,7 +255,7 @@ namespace EVTADOR.Revolution.rev682.v114
 
 					lblSending.Text = Properties.Resources.DownloadForm_Download_Sending_Scale_parameters;
 					lblSending.Refresh();
-					if(!m_indicator.Scale.SendToIndicator(m_comm, errorHandler)) { 
+					if(!m_indicator.Scale.SendScaleDataToIndicator(m_comm, errorHandler)) { 
 						lblSending.Text = Properties.Resources.DownloadForm_Download_Download_Error___Scale_data_;	
 						return;
 					}
@@ -276,6 +276,10 @@ namespace EVTADOR.Revolution.rev682.v114
 					lblSending.Text = Properties.Resources.DownloadForm_Download_Sending_Comm_Port_parameters;
 					lblSending.Refresh();
 					if(!m_indicator.CommPorts.SendToIndicator(m_comm,errorHandler)) { 
+						lblSending.Text = Properties.Resources.DownloadForm_Download_Download_Error___Comm_Port_data_;	
+						return;
+					}
+					if(!m_indicator.UsbPort.SendToIndicator(m_comm,errorHandler)) { 
 						lblSending.Text = Properties.Resources.DownloadForm_Download_Download_Error___Comm_Port_data_;	
 						return;
 					}
@@ -314,6 +318,24 @@ namespace EVTADOR.Revolution.rev682.v114
 					lblSending.Refresh();
 					if(!m_indicator.AnalogOutputs.SendToIndicator(m_comm,errorHandler)) { 
 						lblSending.Text = Properties.Resources.DownloadForm_Download_Download_Error___Analog_Output_data_;	
+						return;
+					}
+					if (m_abortDownload) {
+						return;
+					}
+					lblSending.Text = Properties.Resources.DownloadForm_Download_Sending_Fieldbus_parameters;
+					lblSending.Refresh();
+					if(!m_indicator.Fieldbus.SendToIndicator(m_comm,errorHandler)) { 
+						lblSending.Text = Properties.Resources.DownloadForm_Download_Download_Error___Fieldbus_data_;	
+						return;
+					}
+					if (m_abortDownload) {
+						return;
+					}
+					lblSending.Text = Properties.Resources.DownloadForm_Download_Sending_IDs_parameters;
+					lblSending.Refresh();
+					if(!m_indicator.Ids.SendToIndicator(m_comm,errorHandler)) { 
+						lblSending.Text = Properties.Resources.DownloadForm_Download_Download_Error___IDs_;	
 						return;
 					}
 					if (m_abortDownload) {

@@ -677,7 +677,8 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 			LoadChildren(configData);
 			m_interfaceHandler.UpdateChild();
 		}
-		if (beepOnComplete) Beep(700, 800);
+		// kernel32 exists on Windows only; elsewhere the console bell sounds.
+		if (beepOnComplete) try { Beep(700, 800); } catch (TypeLoadException) { Console.Write('\a'); }
 	}
 
 	public Analog.AnalogOut AnalogOutputs { get; private set; }

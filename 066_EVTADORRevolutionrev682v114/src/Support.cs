@@ -37,9 +37,9 @@ namespace EVTADOR.Revolution.rev682.v114
                 //Returns the folder of the executing assembly.
                 Assembly _ThisAssm = Assembly.GetExecutingAssembly();
                 string s;
-                // Everything before the last backslash is the assembly's folder; the trailing
-                // backslash itself is dropped here and added back by AddFinalSlash.
-                s = _ThisAssm.Location.Substring(0, _ThisAssm.Location.LastIndexOf("\\"));
+                // The assembly's folder, without a trailing separator; AddFinalSlash adds a
+                // backslash.
+                s = System.IO.Path.GetDirectoryName(_ThisAssm.Location);
                 return AddFinalSlash(s);
             }
         }

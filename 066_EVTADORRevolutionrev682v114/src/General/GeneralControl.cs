@@ -1,4 +1,4 @@
-// From 030_EVTADORRevolutionrev680v1/src/General/GeneralControl.cs (rev680.v1), namespace renamed.
+// From 030_EVTADORRevolutionrev680v1/src/General/GeneralControl.cs (rev680.v1), namespace renamed; the 682 has no regulatory wording setting, so its list is not placed.
 // Taken from 040 revtracerav2.v1 (General/GeneralControl.cs), its namespace renamed to rev680.v1: the v1 InterfaceHandler opens it (Features) and no rev680 part holds it.
 using System;
 using System.Collections.Generic;
@@ -608,7 +608,6 @@ namespace EVTADOR.Revolution.rev682.v114.General
             // FindStringExact returns -1 when the stored text is not in the list, and setting -1
             // leaves the list with nothing selected.
             regulatoryMode.SelectedIndex = regulatoryMode.FindStringExact(m_generalData["REGULAT"].ToString());
-            regulatoryWording.SelectedIndex = regulatoryWording.FindStringExact(m_generalData["REGWORD"].ToString());
             consecutiveNumber.Text = m_generalData["CONSNUM"].ToString(System.Globalization.CultureInfo.CurrentCulture);
             consecutiveNumberStart.Text = m_generalData["CONSTUP"].ToString(System.Globalization.CultureInfo.CurrentCulture);
             keyboardLock.SelectedIndex = keyboardLock.FindStringExact(m_generalData["KYBDLK"].ToString());
@@ -681,7 +680,6 @@ namespace EVTADOR.Revolution.rev682.v114.General
             m_isLoading = true;
 
             LoadList(regulatoryMode, (SerialCommandList)m_generalData["REGULAT"]);
-            LoadList(regulatoryWording, (SerialCommandList)m_generalData["REGWORD"]);
             LoadList(keyboardLock, (SerialCommandList)m_generalData["KYBDLK"]);
             LoadList(zeroKeyboardLock, (SerialCommandList)m_generalData["ZERONLY"]);
             LoadList(gravityAdjustListBox, (SerialCommandList)m_generalData["LOCALE"]);
@@ -1030,11 +1028,9 @@ namespace EVTADOR.Revolution.rev682.v114.General
             this.tabPage1.Controls.Add(this.label35);
             this.tabPage1.Controls.Add(this.keyboardLock);
             this.tabPage1.Controls.Add(this.label28);
-            this.tabPage1.Controls.Add(this.label9);
             this.tabPage1.Controls.Add(this.label7);
             this.tabPage1.Controls.Add(this.label5);
             this.tabPage1.Controls.Add(this.label4);
-            this.tabPage1.Controls.Add(this.regulatoryWording);
             this.tabPage1.Controls.Add(this.industrialOptionsButton);
             this.tabPage1.Controls.Add(this.regulatoryMode);
             this.tabPage1.Controls.Add(this.unitID);
