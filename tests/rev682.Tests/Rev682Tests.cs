@@ -66,5 +66,271 @@ namespace rev682.Tests
                     "Fieldbus", "Checkweigh IDs", "Stream Editor", "Ticket Information", "Ticket Editor", "Setpoint Definition" }
                     .Select(item => m_app.GoTo(item).GetType().Name));
         }
+        [Fact]
+        public void EachScreenShowsTheTemplatesValuesAndKeepsAnEdit()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            Assert.Equal("10000", Ui.Find<TextBox>(m_app.Open("Scale"), "txtCapacity").Text);
+            Assert.Equal("NTEP", Ui.Find<ListBox>(m_app.Open("Features"), "regulatoryMode").Text);
+            Assert.Equal("9600", Ui.Find<ListBox>(m_app.Open("Comm Ports"), "baudRateList").Text);
+            Assert.Equal("Command", Ui.Find<ListControl>(m_app.Open("USB Comm"), "triggerList").Text);
+            Assert.Equal("10001", Ui.Find<TextBox>(m_app.Open("Ethernet TCP"), "txtServerPort").Text);
+            Assert.Equal("Off", Ui.Find<ComboBox>(m_app.Open("Digital I/O"), "functionCombo0").Text);
+            Assert.Equal("Gross", Ui.Find<ListControl>(m_app.Open("Analog Outputs"), "modeList").Text);
+            Assert.Equal("None", Ui.Find<ListControl>(m_app.Open("Fieldbus"), "fieldbusNetwork").Text);
+            Assert.Equal("Primary", Ui.Find<ListBox>(m_app.Open("Checkweigh IDs"), "lb_CW_ID_UNITS").Text);
+            Assert.False(module.IsDirty);
+
+            Ui.Find<TextBox>(m_app.Open("Scale"), "txtCapacity").Text = "25000";
+            Assert.True(module.IsDirty);
+            Assert.Equal(25000d, module.Scale["SC.CAPACITY"].Value);
+            Assert.Equal("25000", Ui.Find<TextBox>(m_app.Open("Scale"), "txtCapacity").Text);
+        }
+
+        [Fact]
+        public void SaveAndOpenRoundTripTheSetupAndImportTakesADumpsValues()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            string dump = Path.Combine(m_folder, "dump.txt");
+            File.WriteAllText(dump, "SC.CAPACITY#1=1500\r\nEDP.BAUD#2=19200\r\nFIELDBUS.NETWORK=PROFINET\r\nSETPOINT=2\r\nSP.KIND=GROSS\r\nHARDWARE=55\r\n");
+            m_app.ImportFile(dump);
+            Assert.Equal(1500d, module.Scale["SC.CAPACITY"].Value);
+            Assert.Equal("19200", module.CommPorts.GetCommPort("#2")["EDP.BAUD"].ToString());
+            Assert.Equal("PROFINET", module.Fieldbus["FIELDBUS.NETWORK"].MachineValue);
+            Assert.Equal("GROSS", module.Setpoints.GetSetpoint(2)["SP.KIND"].MachineValue);
+            Assert.Equal(Indicator682.HARDWARE_RELAY, module.OptionCardHardware);
+            Assert.True(module.IsDirty);
+
+            module.Scale["SC.CAPACITY"].Value = 500d;
+            module.Setpoints.GetSetpoint(3)["SP.ALIAS"].Value = "FILL";
+            module.Ids.GetId("#2")["CW.ID.DESC1"].Value = "APPLES";
+            string path = m_app.SaveAs(Path.Combine(m_folder, "682.rev"));
+            string saved = File.ReadAllText(path);
+            Assert.Contains("<ConfigHash value=", saved);
+            Assert.Contains("SC.CAPACITY#1=500", saved);
+            Assert.Contains("CW.ID.DESC1#2=APPLES", saved);
+            Assert.False(module.IsDirty);
+            Assert.Equal("Revolution 682.rev", m_app.Form.Text);
+
+            m_app.Click("mnuFileClose_Click");
+            m_app.OpenFile(path);
+            module = (Indicator682)m_app.Indicator;
+            Assert.Equal(500d, module.Scale["SC.CAPACITY"].Value);
+            Assert.Equal("19200", module.CommPorts.GetCommPort("#2")["EDP.BAUD"].ToString());
+            Assert.Equal("FILL", module.Setpoints.GetSetpoint(3)["SP.ALIAS"].Value);
+            Assert.Equal("APPLES", module.Ids.GetId("#2")["CW.ID.DESC1"].ToString());
+            Assert.Equal(Indicator682.HARDWARE_RELAY, module.OptionCardHardware);
+            Assert.False(module.IsDirty);
+        }
+
+        [Fact]
+        public void ConnectVerifiesThe682AndTheConfigModeCheckGuardsASend()
+        {
+            using (var device = Device())
+            {
+                device.Seed(new[] { "HARDWARE=99" });
+                var module = m_app.NewDocument<Indicator682>();
+                m_app.Open("Comm Ports");
+                m_app.Connect(device);
+                Assert.Equal("682 1.14", module.FirmwareRevision);
+                Assert.Equal(Indicator682.HARDWARE_ANALOG_OUTPUT, module.OptionCardHardware.Trim());
+
+                device.ModeCommands.Remove("KNIX");
+                m_app.Click("mnuCommDownloadSection_Click");
+                Assert.NotEmpty(m_app.Messages);
+                Assert.Null(device.GetValue("EDP.BAUD#1"));
+            }
+        }
+
+        [Fact]
+        public void GetConfigurationFillsTheScreensFromTheDump()
+        {
+            using (var device = Device())
+            {
+                device.Seed(new[] { "SC.CAPACITY#1=3000", "SC.PRI.UNITS#1=KG", "EDP.BAUD#1=38400", "WIRED.IPADDR=10.1.2.3", "SETPOINT=4", "SP.KIND=NET",
+                    "HARDWARE=61", "CW.ID.PRODID#3=P77" });
+                var module = m_app.NewDocument<Indicator682>();
+                m_app.Open("Scale");
+                m_app.Connect(device);
+                // MainForm.Upload hands its connection to the module's Upload.
+                module.Upload(m_app.Form, m_app.Comm, true);
+                Assert.Contains("DUMPALL", device.Commands);
+                Assert.Equal("3000", Ui.Find<TextBox>(m_app.Screen, "txtCapacity").Text);
+                Assert.Equal("Kilograms", module.Scale["SC.PRI.UNITS"].ToString());
+                Assert.Equal("38400", Ui.Find<ListBox>(m_app.Open("Comm Ports"), "baudRateList").Text);
+                Assert.Equal("10.1.2.3", module.EthernetTcp["WIRED.IPADDR"].ToString());
+                Assert.Equal("NET", module.Setpoints.GetSetpoint(4)["SP.KIND"].MachineValue);
+                Assert.Equal("P77", module.Ids.GetId("#3")["CW.ID.PRODID"].ToString());
+                Assert.Equal(Indicator682.HARDWARE_DUAL_SERIAL, module.OptionCardHardware);
+            }
+        }
+
+        [Fact]
+        public void SendConfigurationSendsEveryParameterToTheIndicator()
+        {
+            using (var device = Device())
+            {
+                var module = m_app.NewDocument<Indicator682>();
+                module.Scale["SC.CAPACITY"].Value = 2500d;
+                module.CommPorts.GetCommPort("#3")["EDP.ADDRESS"].Value = 7;
+                module.Setpoints.GetSetpoint(20).ChangeSetpointKind("GROSS");
+                module.Setpoints.GetSetpoint(20)["SP.ALIAS"].Value = "LAST";
+                module.Fieldbus["FIELDBUS.NETWORK"].Value = "Modbus TCP";
+                m_app.Connect(device);
+                Ui.WhenShown("DownloadForm", download =>
+                {
+                    foreach (var name in new[] { "chkStandard", "chkCalibration", "chkTicketFormats", "chkSetpoints" })
+                        Ui.Field<CheckBox>(download, name).Checked = true;
+                    Ui.Press(download, "Begin");
+                    Assert.Equal("Download Complete", Ui.Field<Label>(download, "lblSending").Text);
+                    Ui.Press(download, "Close");
+                });
+                m_app.Click("mnuCommDownload_Click");
+
+                string[] sent = device.Commands;
+                Assert.True(Array.IndexOf(sent, "KNIX") < Array.IndexOf(sent, "SC.CAPACITY#1=2500"));
+                // The calibration goes with Calibration Data, after the standard configuration.
+                Assert.True(Array.IndexOf(sent, "SC.CAPACITY#1=2500") < Array.IndexOf(sent, "SC.WVAL#1=10000"));
+                Assert.True(Array.LastIndexOf(sent, "CW.ID.TARE#10=0") < Array.IndexOf(sent, "SC.WVAL#1=10000"));
+                Assert.Equal("7", device.GetValue("EDP.ADDRESS#3"));
+                Assert.Equal("LAST", device.GetValue("SP.ALIAS#20"));
+                Assert.Equal("MODBUS_TCP", device.GetValue("FIELDBUS.NETWORK"));
+                Assert.Equal("COMAND", device.GetValue("USB.TRIGGER"));
+                Assert.Equal("OFF", device.GetValue("DIO.4#0"));
+                Assert.Equal("GROSS", device.GetValue("ALG.MODE#1"));
+                Assert.Equal("BLANK", device.GetValue("SOFTKEY.FUNCTION#15"));
+                Assert.NotNull(device.GetValue("GFMT"));
+                Assert.NotNull(device.GetValue("STRM.FORMAT#1"));
+                Assert.Null(device.GetValue("WIRED.MACID"));
+            }
+        }
+
+        [Fact]
+        public void SendAndGetSectionMoveOnlyTheScreensSettings()
+        {
+            using (var device = Device())
+            {
+                var module = m_app.NewDocument<Indicator682>();
+                m_app.Open("Fieldbus");
+                m_app.Connect(device);
+                module.Fieldbus["FIELDBUS.PROFIBUS.NODE"].Value = 12;
+                m_app.Click("mnuCommDownloadSection_Click");
+                Assert.Equal("12", device.GetValue("FIELDBUS.PROFIBUS.NODE"));
+                Assert.Null(device.GetValue("SC.CAPACITY#1"));
+
+                device.Seed(new[] { "FIELDBUS.CANOPEN.NODE=44" });
+                m_app.Click("mnuCommUploadSection_Click");
+                Assert.Equal(44, module.Fieldbus["FIELDBUS.CANOPEN.NODE"].Value);
+                Assert.Equal("44", Ui.Find<TextBox>(m_app.Screen, "canopenNode").Text);
+            }
+        }
+
+        /// <summary>
+        /// Print covers every section and Print Section the screen shown, as the printing library's
+        /// page renderer (the token source it hands every section) asks them for their text.
+        /// </summary>
+        [Fact]
+        public void PrintCoversTheSetupAndPrintSectionTheScreenShown()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            module.Ids.GetId("#4")["CW.ID.DESC1"].Value = "PEARS";
+            var printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
+            var pc = (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), (IChildPrint)module, "682.rev");
+            string all = ((IChildPrint)module).GetPrintData(pc);
+            foreach (string line in new[] { "Capacity: 10000", "Baud Rate: 9600", "Network: None", "PEARS", "Setpoint Configuration", "Function: Blank" })
+                Assert.Contains(line, all);
+            string section = ((IChildPrint)m_app.Open("Checkweigh IDs")).GetPrintData(pc);
+            Assert.Contains("PEARS", section);
+            Assert.DoesNotContain("Capacity:", section);
+        }
+
+        [Fact]
+        public void EditCopyPasteAndReloadDefaultsWorkOnTheScreenShown()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            var screen = (ContainerControl)m_app.Open("Scale");
+            TextBox from = Ui.Find<TextBox>(screen, "txtCapacity"), to = Ui.Find<TextBox>(screen, "zeroRange");
+            from.Text = "42";
+            screen.ActiveControl = from;
+            from.SelectAll();
+            m_app.Click("mnuEditCopy_Click");
+            screen.ActiveControl = to;
+            to.SelectAll();
+            m_app.Click("mnuEditPaste_Click");
+            Assert.Equal("42", to.Text);
+            Assert.Equal(42d, module.Scale["SC.ZRANGE"].Value);
+
+            m_app.Click("mnuEditReloadDefaults_Click");
+            Assert.Equal(10000d, module.Scale["SC.CAPACITY"].Value);
+            Assert.Equal("10000", Ui.Find<TextBox>(m_app.Screen, "txtCapacity").Text);
+        }
+
+        [Fact]
+        public void TheScaleCalibrationAndBatchingWizardsRunFromTheToolsMenu()
+        {
+            using (var device = Device())
+            {
+                var module = m_app.NewDocument<Indicator682>();
+                m_app.Open("Scale");
+                Ui.WhenShown("ScaleWizardForm", wizard =>
+                {
+                    Button next = Ui.Field<Button>(wizard, "btnNext");
+                    for (int i = 0; i < 6 && wizard.Visible; i++)
+                        next.PerformClick();
+                });
+                m_app.Click("mnuToolsScaleWizard_Click");
+                Assert.Equal(120000d, module.Scale["SC.CAPACITY"].Value);
+                Assert.Equal("8888820", module.Scale["SC.PRI.FMT"].ToString());
+                Assert.Equal("120000", Ui.Find<TextBox>(m_app.Screen, "txtCapacity").Text);
+
+                m_app.Connect(device);
+                device.ModeCommands.AddRange(new[] { "SC.WZERO*", "SC.WSPAN*" });
+                device.Seed(new[] { "SC.WVAL#1=10000", "SC.LC.CD#1=8000", "SC.LC.CW#1=80000", "SC.LC.CZ#1=7990", "SC.WLIN.F1#1=0", "SC.WLIN.F2#1=0",
+                    "SC.WLIN.F3#1=0", "SC.WLIN.F4#1=0", "SC.WLIN.V1#1=0", "SC.WLIN.V2#1=0", "SC.WLIN.V3#1=0", "SC.WLIN.V4#1=0" });
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
+                {
+                    Button next = Ui.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "250";
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalSpan").PerformClick();
+                    next.PerformClick();
+                    next.PerformClick();
+                });
+                m_app.Click("mnuToolsCalWizard_Click");
+                Assert.Equal(new[] { "SC.WZERO#1", "SC.WVAL#1=250", "SC.WSPAN#1" },
+                    device.Commands.Where(c => c == "SC.WZERO#1" || c.StartsWith("SC.WVAL#1=") || c == "SC.WSPAN#1"));
+                Assert.Equal("80000", module.Scale["SC.LC.CW"].ToString());
+                Assert.Equal("80000", Ui.Find<TextBox>(m_app.Screen, "wSpan").Text);
+
+                m_app.Open("Setpoint Definition");
+                Ui.WhenShown("BatchingWizardForm", wizard =>
+                {
+                    Button next = Ui.Field<Button>(wizard, "btnNext");
+                    for (int i = 0; i < 10 && wizard.Visible; i++)
+                        next.PerformClick();
+                });
+                m_app.Click("mnuToolsBatchWizard_Click");
+                Assert.NotEqual("OFF", module.Setpoints.GetSetpoint(1)["SP.KIND"].MachineValue);
+            }
+        }
+
+        [Fact]
+        public void TheAuditTrailScreensRefreshButtonReadsTheIndicatorsAuditTrail()
+        {
+            using (var device = Device())
+            {
+                device.Seed(new[] { "DUMPAUDIT=CFG 12 CAL 3" });
+                m_app.NewDocument();
+                Control audit = m_app.Open("Audit Trail Info");
+                Assert.Contains("connect", Ui.Find<RichTextBox>(audit, "auditOutput").Text, StringComparison.OrdinalIgnoreCase);
+                m_app.Connect(device);
+                m_app.ClickButton(m_app.ModuleButtons.Single(b => b.Style == ToolBarButtonStyle.PushButton));
+                Assert.Equal("CFG 12 CAL 3", Ui.Find<RichTextBox>(audit, "auditOutput").Text.Trim());
+            }
+        }
     }
 }

@@ -146,7 +146,7 @@ namespace EVTADOR.Revolution.rev682.v114.Analog
 
             // Paste needs text on the clipboard; other formats are ignored.
             if (textBox != null)
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true)
                     textBox.Paste();
         }
 
@@ -183,7 +183,7 @@ namespace EVTADOR.Revolution.rev682.v114.Analog
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;
             }
         }
 

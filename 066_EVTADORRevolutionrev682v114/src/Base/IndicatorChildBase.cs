@@ -384,6 +384,8 @@ public abstract class IndicatorChildBase : IReloadDefaults
 
     protected virtual string SaveImpl()
     {
+        // Saved values are the clean baseline again, as after a load.
+        this.MarkAsNotDirty();
         return this.GetConfigData();
     }
 

@@ -148,7 +148,7 @@ namespace EVTADOR.Revolution.rev682.v114.Communications
         void IClipboard.Paste()
         {
             // Pastes only when the clipboard holds text.
-            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true)
             {
                 TextBoxBase textbox = (TextBoxBase)this.ActiveControl;
                 textbox.Paste();

@@ -623,7 +623,7 @@ namespace EVTADOR.Revolution.rev682.v114.IDs
             if (this.ActiveControl is TextBoxBase)
             {
                 // Paste happens only when the clipboard holds text.
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true)
                 {
                     TextBoxBase txtControl = (TextBoxBase)ActiveControl;
                     txtControl.Paste();
@@ -662,7 +662,7 @@ namespace EVTADOR.Revolution.rev682.v114.IDs
             get
             {
                 return
-                    Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                    Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;
             }
         }
 

@@ -447,7 +447,7 @@ namespace EVTADOR.Revolution.rev682.v114.Scale
         {
             // Paste happens only when the clipboard holds text, so images or files on the
             // clipboard are ignored rather than pasted.
-            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true)
             {
                 TextBoxBase box = (TextBoxBase)this.ActiveControl;
                 box.Paste();
@@ -486,7 +486,7 @@ namespace EVTADOR.Revolution.rev682.v114.Scale
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;
             }
         }
 
