@@ -332,5 +332,105 @@ namespace rev682.Tests
                 Assert.Equal("CFG 12 CAL 3", Ui.Find<RichTextBox>(audit, "auditOutput").Text.Trim());
             }
         }
+        /// <summary>
+        /// What a section sends follows its own settings: an echo only without a remote trigger, a
+        /// blank host name as 0, the industrial-mode settings only in industrial mode, the address
+        /// and duplex only on ports 3 to 5 and the port type only on ports 4 and 5.
+        /// </summary>
+        [Fact]
+        public void TheSectionsSendOnlyWhatTheirSettingsCallFor()
+        {
+            using (var device = Device())
+            {
+                var module = m_app.NewDocument<Indicator682>();
+                m_app.Connect(device);
+                IIndicatorComm comm = m_app.Comm;
+                module.EthernetTcp["TCPS.TRIGGER"].Value = "Remote";
+                module.EthernetTcp["TCPS.HOSTNAME"].Value = "";
+                Assert.True(module.EthernetTcp.SendToIndicator(comm, failed => true));
+                Assert.Equal("0", device.GetValue("TCPS.HOSTNAME"));
+                Assert.Null(device.GetValue("TCPS.ECHO"));
+                Assert.Equal("ON", device.GetValue("TCPC1.ECHO"));
+
+                Assert.True(module.GeneralFeatures.SendToIndicator(comm, failed => true));
+                Assert.Null(device.GetValue("REG.ZTARE"));
+                module.GeneralFeatures["REGULAT"].Value = "Industrial";
+                Assert.True(module.GeneralFeatures.SendToIndicator(comm, failed => true));
+                Assert.NotNull(device.GetValue("REG.ZTARE"));
+
+                Assert.True(module.CommPorts.SendToIndicator(comm, failed => true));
+                Assert.Null(device.GetValue("EDP.ADDRESS#1"));
+                Assert.NotNull(device.GetValue("EDP.ADDRESS#3"));
+                Assert.Null(device.GetValue("EDP.TYPE#3"));
+                Assert.Equal("RS232", device.GetValue("EDP.TYPE#5"));
+            }
+        }
+
+        /// <summary>
+        /// In a dump the settings after SETPOINT=n belong to setpoint n until the HARDWARE line; a
+        /// dump without HARDWARE leaves no option card, and one naming a setting twice is refused.
+        /// </summary>
+        [Fact]
+        public void ADumpNumbersTheSetpointsUntilTheOptionCardLine()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            string dump = Path.Combine(m_folder, "setpoints.txt");
+            File.WriteAllText(dump, "SETPOINT=3\r\nSP.ALIAS=THIRD\r\nSP.VALUE=12.5\r\nHARDWARE=61\r\nUID=9\r\n");
+            Assert.True(module.Import(dump));
+            Assert.Equal("THIRD", module.Setpoints.GetSetpoint(3)["SP.ALIAS"].ToString());
+            Assert.Equal(12.5d, module.Setpoints.GetSetpoint(3)["SP.VALUE"].Value);
+            Assert.Equal("9", module.GeneralFeatures["UID"].ToString());
+            Assert.Equal(Indicator682.HARDWARE_DUAL_SERIAL, module.OptionCardHardware);
+
+            File.WriteAllText(dump, "UID=10\r\n");
+            module.Import(dump);
+            Assert.Equal(Indicator682.HARDWARE_NONE, module.OptionCardHardware);
+
+            File.WriteAllText(dump, "UID=11\r\nUID=12\r\n");
+            m_app.ImportFile(dump);
+            Assert.Contains("There was an error importing the file.", m_app.Messages.Last());
+            Assert.Equal("10", module.GeneralFeatures["UID"].ToString());
+        }
+
+        /// <summary>Open checks the file's ConfigHash: a file whose configuration was changed is not loaded.</summary>
+        [Fact]
+        public void OpenStopsAtAFileWhoseConfigurationWasChanged()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            string path = m_app.SaveAs(Path.Combine(m_folder, "changed.rev"));
+            File.WriteAllText(path, File.ReadAllText(path).Replace("SC.CAPACITY#1=10000", "SC.CAPACITY#1=99999"));
+            module.Scale["SC.CAPACITY"].Value = 7d;
+            Assert.False(module.Load(path));
+            Assert.Equal(7d, module.Scale["SC.CAPACITY"].Value);
+        }
+
+        /// <summary>
+        /// The screens follow their settings: the ID list marks a register that differs from the
+        /// defaults, the display ranges refuse a low range above the capacity, and the fieldbus
+        /// settings open only while a port's trigger is Fieldbus.
+        /// </summary>
+        [Fact]
+        public void TheScreensFollowTheirSettings()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            module.Ids.GetId("#2")["CW.ID.TARGET"].Value = 5d;
+            ListView ids = Ui.Find<ListView>(m_app.Open("Checkweigh IDs"), "itemsList");
+            Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red, System.Drawing.Color.Black },
+                ids.Items.Cast<ListViewItem>().Take(3).Select(i => i.ForeColor));
+
+            module.Scale["SC.SPLIT"].Value = "2 Range";
+            Control scale = m_app.Open("Scale");
+            TextBox low = Ui.Find<TextBox>(scale, "lowRangeCapacity");
+            low.Text = "20000";
+            Assert.Equal("Low Range must be less than mid range and scale capacities", Ui.Field<ErrorProvider>(scale, "ErrorProvider1").GetError(low));
+            low.Text = "5000";
+            Assert.Equal("", Ui.Field<ErrorProvider>(scale, "ErrorProvider1").GetError(low));
+            Assert.Equal(5000d, module.Scale["SC.RANGE1"].Value);
+
+            Assert.False(Ui.Find<Control>(m_app.Open("Fieldbus"), "fieldbusNetwork").Enabled);
+            module.CommPorts.GetCommPort("#2")["EDP.TRIGGER"].Value = "Fieldbus";
+            m_app.Open("Comm Ports");
+            Assert.True(Ui.Find<Control>(m_app.Open("Fieldbus"), "fieldbusNetwork").Enabled);
+        }
     }
 }
