@@ -768,7 +768,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			// Layout is suspended while the tab control and the text view are swapped, so the
 			// panel is laid out only once.
 			this.SuspendLayout();
-			if(newView == ChildViewType.GridView)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
 				// Switching back disposes the text view so a fresh snapshot is taken next time.
 				if(m_rtfTextView != null)
@@ -863,7 +863,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			if(this.ActiveControl is TextBoxBase)
 			{
 				// Pastes only when the focused control is a text box and the clipboard holds text.
-				if(System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(System.Windows.Forms.DataFormats.Text))
+				if(System.Windows.Forms.Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -903,7 +903,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			{
 				// Reports only whether the clipboard holds text; it does not check whether a text
 				// box has focus.
-				return (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(System.Windows.Forms.DataFormats.Text));
+				return (System.Windows.Forms.Clipboard.ContainsText());
 			}
 		}
 		bool IClipboard.CanUndo
