@@ -432,5 +432,19 @@ namespace rev682.Tests
             m_app.Open("Comm Ports");
             Assert.True(Ui.Find<Control>(m_app.Open("Fieldbus"), "fieldbusNetwork").Enabled);
         }
+        /// <summary>Swapping two setpoints (each copied whole) keeps their settings under their new numbers.</summary>
+        [Fact]
+        public void SwappedSetpointsKeepTheirSettingsUnderTheirNewNumbers()
+        {
+            var module = m_app.NewDocument<Indicator682>();
+            module.Setpoints.GetSetpoint(1).ChangeSetpointKind("GROSS");
+            module.Setpoints.GetSetpoint(1)["SP.ALIAS"].Value = "FIRST";
+            module.Setpoints.GetSetpoint(2)["SP.ALIAS"].Value = "SECOND";
+            module.Setpoints.SwapSetpoints(1, 2);
+            Assert.Equal("SECOND", module.Setpoints.GetSetpoint(1)["SP.ALIAS"].ToString());
+            Assert.Equal("FIRST", module.Setpoints.GetSetpoint(2)["SP.ALIAS"].ToString());
+            Assert.Equal("GROSS", module.Setpoints.GetSetpoint(2)["SP.KIND"].MachineValue);
+            Assert.Contains("SP.ALIAS#2=FIRST", module.Setpoints.Save());
+        }
     }
 }
