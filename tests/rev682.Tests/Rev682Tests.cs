@@ -225,23 +225,35 @@ namespace rev682.Tests
             }
         }
 
-        /// <summary>
-        /// Print covers every section and Print Section the screen shown, as the printing library's
-        /// page renderer (the token source it hands every section) asks them for their text.
-        /// </summary>
+        /// <summary>File, Print prints every section and Print Section the screen shown (printed to a file in the print dialog).</summary>
         [Fact]
         public void PrintCoversTheSetupAndPrintSectionTheScreenShown()
         {
             var module = m_app.NewDocument<Indicator682>();
             module.Ids.GetId("#4")["CW.ID.DESC1"].Value = "PEARS";
-            var printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            var pc = (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), (IChildPrint)module, "682.rev");
-            string all = ((IChildPrint)module).GetPrintData(pc);
+            string all = PrintToFile("mnuFilePrint_Click");
             foreach (string line in new[] { "Capacity: 10000", "Baud Rate: 9600", "Network: None", "PEARS", "Setpoint Configuration", "Function: Blank" })
                 Assert.Contains(line, all);
-            string section = ((IChildPrint)m_app.Open("Checkweigh IDs")).GetPrintData(pc);
+            m_app.Open("Checkweigh IDs");
+            string section = PrintToFile("mnuFilePrintSection_Click");
             Assert.Contains("PEARS", section);
             Assert.DoesNotContain("Capacity:", section);
+        }
+
+        /// <summary>Runs a print handler, prints to a file in the print dialog and returns the printed text.</summary>
+        private string PrintToFile(string handler)
+        {
+            string output = Path.Combine(m_folder, handler + ".ps");
+            Ui.WhenShown("DialogForm", print =>
+            {
+                Ui.Find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
+                Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
+                Ui.Press(print, "OK");
+            });
+            m_app.Click(handler);
+            var ps2ascii = new System.Diagnostics.ProcessStartInfo("ps2ascii", "\"" + output + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(ps2ascii))
+                return process.StandardOutput.ReadToEnd();
         }
 
         [Fact]
