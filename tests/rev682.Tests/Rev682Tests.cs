@@ -7,7 +7,6 @@ using IndicatorStandIn;
 using Revolution.Testing;
 using Xunit;
 using Indicator682 = EVTADOR.Revolution.rev682.v114.Indicator;
-using ListCommand = EVTADOR.Revolution.rev682.v114.Base.SerialCommandList;
 
 namespace rev682.Tests
 {
@@ -44,9 +43,18 @@ namespace rev682.Tests
             return new StandInDevice { Version = "682 1.14" };
         }
 
+        /// <summary>
+        /// File, New: the template in the program folder names the module (what the model picker
+        /// lists), which loads with its navigation groups and items and opens on Indicator Info.
+        /// </summary>
         [Fact]
         public void NewDocumentShowsTheNavigationGroupsAndTheFirstScreen()
         {
+            var template = new System.Xml.XmlDocument();
+            template.Load(Path.Combine(RevolutionApp.ProgramFolder, "682.v114.xml"));
+            Assert.Equal("rev682.v114.dll", template.SelectSingleNode("//Revolution/ChildDLL/@Name").Value);
+            Assert.True(File.Exists(Path.Combine(RevolutionApp.ProgramFolder, "rev682.v114.dll")));
+
             var module = m_app.NewDocument<Indicator682>();
             Assert.Equal(new[] { "Indicator", "Scale", "Base Configuration", "Stream Formatting", "Ticket Formatting", "Setpoints" },
                 m_app.ExplorerBar.Groups.Select(g => g.Text));
@@ -56,6 +64,7 @@ namespace rev682.Tests
             Assert.Equal(682, module.ModelNumber);
         }
 
+        /// <summary>Every navigation item opens its screen, and so does the Go To dialog (Navigation, Go To...).</summary>
         [Fact]
         public void EveryScreenOpensFromTheNavigationAndFromGoTo()
         {
@@ -66,6 +75,8 @@ namespace rev682.Tests
                     "Fieldbus", "Checkweigh IDs", "Stream Editor", "Ticket Information", "Ticket Editor", "Setpoint Definition" }
                     .Select(item => m_app.GoTo(item).GetType().Name));
         }
+
+        /// <summary>The screens show the template's defaults; an edit marks the setup changed and is there when the screen is opened again.</summary>
         [Fact]
         public void EachScreenShowsTheTemplatesValuesAndKeepsAnEdit()
         {
@@ -87,6 +98,7 @@ namespace rev682.Tests
             Assert.Equal("25000", Ui.Find<TextBox>(m_app.Open("Scale"), "txtCapacity").Text);
         }
 
+        /// <summary>Import takes a dump's values; Save As writes the setup under its ConfigHash and Open reads it back.</summary>
         [Fact]
         public void SaveAndOpenRoundTripTheSetupAndImportTakesADumpsValues()
         {
@@ -123,6 +135,7 @@ namespace rev682.Tests
             Assert.False(module.IsDirty);
         }
 
+        /// <summary>Connect reads the version and the option card; a send stops while the indicator is in configuration mode.</summary>
         [Fact]
         public void ConnectVerifiesThe682AndTheConfigModeCheckGuardsASend()
         {
@@ -142,6 +155,7 @@ namespace rev682.Tests
             }
         }
 
+        /// <summary>Get Configuration reads DUMPALL into every section and the screen shown.</summary>
         [Fact]
         public void GetConfigurationFillsTheScreensFromTheDump()
         {
@@ -165,6 +179,7 @@ namespace rev682.Tests
             }
         }
 
+        /// <summary>Send Configuration, after the configuration-mode check, sends every section and then the calibration.</summary>
         [Fact]
         public void SendConfigurationSendsEveryParameterToTheIndicator()
         {
@@ -205,6 +220,7 @@ namespace rev682.Tests
             }
         }
 
+        /// <summary>Send and Get Section move the settings of the screen shown, and no others.</summary>
         [Fact]
         public void SendAndGetSectionMoveOnlyTheScreensSettings()
         {
@@ -256,6 +272,7 @@ namespace rev682.Tests
                 return process.StandardOutput.ReadToEnd();
         }
 
+        /// <summary>Edit, Copy and Paste move text between the screen's boxes into the setting; Reload Defaults restores the template's values.</summary>
         [Fact]
         public void EditCopyPasteAndReloadDefaultsWorkOnTheScreenShown()
         {
@@ -277,6 +294,7 @@ namespace rev682.Tests
             Assert.Equal("10000", Ui.Find<TextBox>(m_app.Screen, "txtCapacity").Text);
         }
 
+        /// <summary>Tools: the Scale Wizard writes capacity and format, the Calibration Wizard zeroes and spans the indicator and keeps its counts, the Batching Wizard builds setpoints.</summary>
         [Fact]
         public void TheScaleCalibrationAndBatchingWizardsRunFromTheToolsMenu()
         {
@@ -330,6 +348,7 @@ namespace rev682.Tests
             }
         }
 
+        /// <summary>The Audit Trail screen's toolbar button reads the indicator's audit trail once connected.</summary>
         [Fact]
         public void TheAuditTrailScreensRefreshButtonReadsTheIndicatorsAuditTrail()
         {
@@ -344,6 +363,7 @@ namespace rev682.Tests
                 Assert.Equal("CFG 12 CAL 3", Ui.Find<RichTextBox>(audit, "auditOutput").Text.Trim());
             }
         }
+
         /// <summary>
         /// What a section sends follows its own settings: an echo only without a remote trigger, a
         /// blank host name as 0, the industrial-mode settings only in industrial mode, the address
@@ -444,6 +464,7 @@ namespace rev682.Tests
             m_app.Open("Comm Ports");
             Assert.True(Ui.Find<Control>(m_app.Open("Fieldbus"), "fieldbusNetwork").Enabled);
         }
+
         /// <summary>Swapping two setpoints (each copied whole) keeps their settings under their new numbers.</summary>
         [Fact]
         public void SwappedSetpointsKeepTheirSettingsUnderTheirNewNumbers()
