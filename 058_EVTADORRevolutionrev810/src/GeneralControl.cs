@@ -912,7 +912,7 @@ namespace EVTADOR.Revolution.rev810
             // Layout is suspended while the tab view and text view are swapped, so the panel lays
             // out once at the end.
             SuspendLayout();
-            if (newView == ChildViewType.Gui)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Going back to the GUI destroys the text view, so the next switch to text
                 // rebuilds it from current data rather than showing stale text.
@@ -1198,7 +1198,7 @@ namespace EVTADOR.Revolution.rev810
         {
             // Checks that the clipboard holds text before pasting, so pasting non-text data does
             // nothing.
-            if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
                 ((TextBoxBase)ActiveControl).Paste();
         }
 
@@ -1226,7 +1226,7 @@ namespace EVTADOR.Revolution.rev810
         {
             // Unlike the other Can properties, this does not check the focused control, so it can
             // report true when Paste would then do nothing.
-            get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+            get { return Clipboard.ContainsText(); }
         }
 
         bool IClipboard.CanUndo
