@@ -166,8 +166,8 @@ namespace rev682.Tests
                 var module = m_app.NewDocument<Indicator682>();
                 m_app.Open("Scale");
                 m_app.Connect(device);
-                // MainForm.Upload hands its connection to the module's Upload.
-                module.Upload(m_app.Form, m_app.Comm, true);
+                m_app.Click("mnuCommUpload_Click");
+                Assert.True(m_app.Messages.Count == 0, string.Join(" | ", m_app.Messages));
                 Assert.Contains("DUMPALL", device.Commands);
                 Assert.Equal("3000", Ui.Find<TextBox>(m_app.Screen, "txtCapacity").Text);
                 Assert.Equal("Kilograms", module.Scale["SC.PRI.UNITS"].ToString());
