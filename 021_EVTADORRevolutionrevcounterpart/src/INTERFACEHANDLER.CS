@@ -134,7 +134,7 @@ namespace EVTADOR.Revolution.revcounterpart
 					child = new Stream.StreamControl(m_indicator);
 				break;
                 case IndicatorFeature.AuditTrail:
-                    child = new AuditControl(m_parentForm as IParentComm, m_parentForm as IParentToolbar);
+                    child = new rev680.v1.AuditControl(m_parentForm as IParentComm, m_parentForm as IParentToolbar);
                     break;
 				case IndicatorFeature.IDs:
 					child = new IdControl(m_indicator);

@@ -528,7 +528,7 @@ namespace EVTADOR.Revolution.revcounterpart
 		void IChildView.SetView(ChildViewType newView)
 		{
 			SuspendLayout();
-			if (newView == ChildViewType.Normal)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
@@ -628,7 +628,7 @@ namespace EVTADOR.Revolution.revcounterpart
 			get
 			{
 				// Paste is offered whenever the clipboard holds text, whatever control is active.
-				return (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				return (Clipboard.ContainsText());
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace EVTADOR.Revolution.revcounterpart
 
 		void IClipboard.Paste()
 		{
-			if  (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if  (ActiveControl is TextBoxBase && Clipboard.ContainsText())
 			{
 				((TextBoxBase) ActiveControl).Paste();
 			}

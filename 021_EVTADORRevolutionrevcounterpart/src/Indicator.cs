@@ -653,7 +653,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.OldCounterpartVersion;
+                    loadError.ErrorType = LoadErrors.AssemblyVersion;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }
@@ -672,7 +672,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.OldIndicatorVersion;
+                    loadError.ErrorType = LoadErrors.IndicatorVersion;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }
@@ -689,7 +689,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.DifferentIndicatorModel;
+                    loadError.ErrorType = LoadErrors.IndicatorType;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }
@@ -710,7 +710,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.CorruptedContentsOfFile;
+                    loadError.ErrorType = LoadErrors.HashValue;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }

@@ -31,7 +31,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 oApplication = System.Reflection.Assembly.GetExecutingAssembly();
 
                 //strip off the filename from the location path
-                return (AddFinalSlash(oApplication.Location.Substring(0,oApplication.Location.LastIndexOf("\\"))));				
+                return (AddFinalSlash(System.IO.Path.GetDirectoryName(oApplication.Location)));				
             }
         }
         public static string AppVersion

@@ -790,7 +790,7 @@ namespace EVTADOR.Revolution.revcounterpart.Communications
 		void IChildView.SetView(ChildViewType newView)
 		{
 			SuspendLayout();
-			if (newView == ChildViewType.FormView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
@@ -908,8 +908,7 @@ namespace EVTADOR.Revolution.revcounterpart.Communications
 
 		void IClipboard.Paste()
 		{
-			// GetDataObject can return null when the clipboard is empty.
-			if ((ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if ((ActiveControl is TextBoxBase) && Clipboard.ContainsText())
 			{
 				((TextBoxBase)ActiveControl).Paste();
 			}
@@ -939,7 +938,7 @@ namespace EVTADOR.Revolution.revcounterpart.Communications
 		{
 			// This checks only the clipboard and ignores which control has focus. Paste itself
 			// also needs a text box to be active.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo

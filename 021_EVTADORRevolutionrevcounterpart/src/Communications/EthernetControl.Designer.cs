@@ -112,7 +112,7 @@ namespace EVTADOR.Revolution.revcounterpart.Communications
 			{
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.View)
+			if (newView == ChildViewType.ControllerGraphics)
 				{
 				//switch from text to child view
 				if (m_rtfTextView != null)
@@ -212,7 +212,7 @@ namespace EVTADOR.Revolution.revcounterpart.Communications
 			{
 			if (this.ActiveControl is TextBoxBase)
 				{
-				if (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (System.Windows.Forms.Clipboard.ContainsText())
 					{ ((TextBoxBase)this.ActiveControl).Paste(); }
 				}
 			}
@@ -258,7 +258,7 @@ namespace EVTADOR.Revolution.revcounterpart.Communications
 
 		bool IClipboard.CanPaste
 			{
-			get { return	System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return	System.Windows.Forms.Clipboard.ContainsText(); }
 
 			}
 

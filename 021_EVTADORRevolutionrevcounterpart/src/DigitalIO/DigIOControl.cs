@@ -298,7 +298,7 @@ namespace EVTADOR.Revolution.revcounterpart.DigitalIO
 		{
 			SuspendLayout();
 
-			if (newView == ChildViewType.Interact)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// The text box is discarded, so the next text view is rebuilt from current data.
 				if (m_rtfTextView != null)
@@ -394,7 +394,7 @@ namespace EVTADOR.Revolution.revcounterpart.DigitalIO
 			get
 			{
 				// This checks only the clipboard. Paste itself also requires a focused text box.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -432,7 +432,7 @@ namespace EVTADOR.Revolution.revcounterpart.DigitalIO
 
 		void IClipboard.Paste()
 		{
-			if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
 			{
 				((TextBoxBase)ActiveControl).Paste();
 			}

@@ -60,7 +60,7 @@ namespace EVTADOR.Revolution.revcounterpart.General
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-            EVTADOR.Revolution.Library.FormPosManager.GetInstance().RegisterForm(this);
+            EVTADOR.Windows.Forms.FormPosManager.GetInstance().RegisterForm(this);
 
 			m_indicator = indicator;
 			// The form edits the live IndustrialModeData. Each selection is written at once, and

@@ -2208,7 +2208,7 @@ namespace EVTADOR.Revolution.revcounterpart.Scale
 		{
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.Normal)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// Going back to the normal view removes and disposes the text view, so a later
 				// switch builds a fresh one with current data.
@@ -2325,7 +2325,7 @@ namespace EVTADOR.Revolution.revcounterpart.Scale
 			{
 				// Paste runs only when the clipboard holds text, so other formats never reach the
 				// text box.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -2362,7 +2362,7 @@ namespace EVTADOR.Revolution.revcounterpart.Scale
 
 		bool IClipboard.CanPaste
 		{
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo

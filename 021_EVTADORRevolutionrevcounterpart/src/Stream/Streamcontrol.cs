@@ -989,7 +989,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
 		{
 			this.SuspendLayout();
 
-			if( newView == ChildViewType.Graphical )
+			if( newView == ChildViewType.ControllerGraphics )
 			{
 				if(m_rtfTextView != null)
 				{
@@ -1047,7 +1047,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -1089,7 +1089,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
 		void IClipboard.Paste()
 		{
 			if(this.ActiveControl is TextBoxBase &&
-				Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				Clipboard.ContainsText())
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}
@@ -1175,7 +1175,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
 		{
             if(state == ChildEditorStates.Ascii)
             {
-                this.asciiEditorControl = new EVTADOR.Revolution.revcounterpart.Stream.AsciiEditorControl();
+                this.asciiEditorControl = new EVTADOR.Revolution.Library.AsciiEditorControl();
 
                 this.asciiEditorControl.Location = new System.Drawing.Point(18, 120);
                 this.asciiEditorControl.Size = new System.Drawing.Size(440, 264);
@@ -1183,7 +1183,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
                 this.TabPage3.Controls.Add(this.asciiEditorControl);
 
                 this.asciiEditorControl.Parent = this.TabPage3;
-                this.asciiEditorControl.InsertValue += new EVTADOR.Revolution.revcounterpart.Stream.AsciiEditorControl.InsertValueEventHandler(this.asciiEditorControl_InsertValue);
+                this.asciiEditorControl.InsertValue += new EVTADOR.Revolution.Library.AsciiEditorControl.InsertValueEventHandler(this.asciiEditorControl_InsertValue);
             }
             else if(state == ChildEditorStates.Bits)
             {
@@ -1202,7 +1202,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
             }
             else if(state == ChildEditorStates.Help)
             {
-                this.streamHelp = new EVTADOR.Revolution.revcounterpart.Stream.StreamHelpControl();
+                this.streamHelp = new EVTADOR.Revolution.Library.StreamHelpControl();
 
                 this.streamHelp.Location = new System.Drawing.Point(18, 120);
                 this.streamHelp.Size = new System.Drawing.Size(440, 264);
@@ -1230,7 +1230,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
             {
                 if(asciiEditorControl != null)
                 {
-                    asciiEditorControl.InsertValue -= new EVTADOR.Revolution.revcounterpart.Stream.AsciiEditorControl.InsertValueEventHandler(this.asciiEditorControl_InsertValue);
+                    asciiEditorControl.InsertValue -= new EVTADOR.Revolution.Library.AsciiEditorControl.InsertValueEventHandler(this.asciiEditorControl_InsertValue);
                     asciiEditorControl.Hide();
                     asciiEditorControl.Dispose();
                     asciiEditorControl = null;
@@ -1462,7 +1462,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
         /// <summary>
         /// Insert a unicode value token
         /// </summary>
-        private void asciiEditorControl_InsertValue(object sender, EVTADOR.Revolution.revcounterpart.Stream.AsciiEditorControl.InsertValueEventArgs args)
+        private void asciiEditorControl_InsertValue(object sender, EVTADOR.Revolution.Library.AsciiEditorControl.InsertValueEventArgs args)
         {
             if(args.asciiValue == 13)
             { 

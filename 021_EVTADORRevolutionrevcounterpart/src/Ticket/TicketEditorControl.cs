@@ -453,7 +453,7 @@ namespace EVTADOR.Revolution.revcounterpart.Ticket
             this.SuspendLayout();
             // Moving to the graphical view removes and disposes the text box, so text typed in it
             // is not kept; the graphical panes are shown again only if a text box existed.
-            if ( newView == ChildViewType.GraphicalEditor )
+            if ( newView == ChildViewType.ControllerGraphics )
             {
                 if ( this.m_rtfTextView != null )
                 {
@@ -550,7 +550,7 @@ namespace EVTADOR.Revolution.revcounterpart.Ticket
         void IClipboard.Paste()
         {
             // Paste goes ahead only when the clipboard holds text.
-            if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if(Clipboard.ContainsText())
                 AXRevTicket.PasteFromClipboard();
         }
         //---------------------------------------------------------------------
@@ -577,7 +577,7 @@ namespace EVTADOR.Revolution.revcounterpart.Ticket
         /// <summary>Test if Paste is possible.</summary>
         bool IClipboard.CanPaste
         {
-            get{return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);}
+            get{return Clipboard.ContainsText();}
         }
         //---------------------------------------------------------------------
         /// <summary>Test if Undo is possible.</summary>
