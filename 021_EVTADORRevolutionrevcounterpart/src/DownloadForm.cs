@@ -724,11 +724,11 @@ namespace EVTADOR.Revolution.revcounterpart
 		/// </summary>
 		private class NativeMethods
 		{
-			[DllImport("winmm.dll", EntryPoint="timeGetTime")]
-			public static extern Int32 timeGetTime();
+			// winmm.dll and kernel32.dll are absent under Mono; Environment.TickCount counts the same
+			// milliseconds and Console.Beep sounds the tone.
+			public static Int32 timeGetTime() { return Environment.TickCount; }
 
-			[DllImport("kernel32.dll", EntryPoint="Beep")]
-			public static extern bool Beep(Int32 freq, Int32 dur);
+			public static bool Beep(Int32 freq, Int32 dur) { Console.Beep(freq, dur); return true; }
 		}
 		#endregion
 	}

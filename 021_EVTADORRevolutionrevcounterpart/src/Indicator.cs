@@ -923,8 +923,9 @@ namespace EVTADOR.Revolution.revcounterpart
 
             if (beepOnComplete)
             {
-                // 700 Hz for 800 ms through the kernel32 Beep call.
-                Beep(0x2bc, 800);
+                // 700 Hz for 800 ms through the kernel32 Beep call; kernel32 exists on Windows only,
+                // elsewhere the console bell sounds.
+                try { Beep(0x2bc, 800); } catch (TypeLoadException) { Console.Write('\a'); }
             }
         }
 

@@ -137,6 +137,18 @@ namespace EVTADOR.Revolution.revcounterpart.Ticket
 				m_format.Load(dicConfig);
 			if (m_port != null)
 				m_port.Load(dicConfig);
+			MarkAsNotDirty();
+		}
+
+		/// <summary>
+		/// The ticket's settings are its own fields, not the base's Parameters, so they are cleared
+		/// here, as IsDirty reads them.
+		/// </summary>
+		protected override void MarkAsNotDirtyImpl()
+		{
+			foreach (SerialCommandBase command in new SerialCommandBase[] { m_format, m_port, m_printer, m_vert, m_horz })
+				if (command != null)
+					command.MarkAsNotDirty();
 		}
 
 		/// <summary>

@@ -101,6 +101,12 @@ namespace EVTADOR.Revolution.revcounterpart.Ticket
 
 			return true;
 		}
+
+		protected override void MarkAsNotDirtyImpl()
+		{
+			foreach (Ticket ticket in m_tickets.Values)
+				ticket.MarkAsNotDirty();
+		}
 		#endregion
 
 		#region Public API Interface
