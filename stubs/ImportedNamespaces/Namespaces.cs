@@ -1,7 +1,8 @@
 // Stand-in for namespaces that parts import with a using directive and never use (no library serves
 // them): TorteTia.DownloadControls (038 DigitalIOControl), Revo_Calc_Params.VBModule and
 // Revo_Calc_Interfaces (093 Support), IndicatorXML (016 EthernetTCPData), Flow.Lib.Serializer and
-// Flow.Lib.Helpers (015 PromptsData). An internal placeholder makes each namespace exist.
+// Flow.Lib.Helpers (015 PromptsData), EVTADOR.Revolution.Indicator (099 NavigationBuilder). An internal
+// placeholder makes each namespace exist.
 namespace TorteTia.DownloadControls
 {
     internal static class NamespacePlaceholder
@@ -38,6 +39,13 @@ namespace Flow.Lib.Serializer
 }
 
 namespace Flow.Lib.Helpers
+{
+    internal static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace EVTADOR.Revolution.Indicator
 {
     internal static class NamespacePlaceholder
     {
