@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Reflection;
  
-namespace EVTADOR.Revolution.rev882is.v1
+namespace EVTADOR.Revolution.rev882is.v2
 {
     /// <summary>
     /// Path and version details are read from the assembly this code is compiled into, so they
@@ -29,9 +29,9 @@ namespace EVTADOR.Revolution.rev882is.v1
             get 
             { 
                 Assembly _ass = Assembly.GetExecutingAssembly();
-                // Cutting at the last backslash drops the file name, so "C:\Plugins\x.dll" becomes
-                // "C:\Plugins\".
-                return AddFinalSlash(_ass.Location.Substring(0, _ass.Location.LastIndexOf("\\"))); 
+                // The assembly's folder with a final backslash, so "C:\Plugins\x.dll" becomes
+                // "C:\Plugins\" (and a path cut with / under Mono keeps its folder).
+                return AddFinalSlash(System.IO.Path.GetDirectoryName(_ass.Location)); 
             } 
         }
 

@@ -7,13 +7,12 @@ using System.Text;
 using System.Xml;
 
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev882is.v1.Base;
+using EVTADOR.Revolution.rev882is.v2.Base;
 using EVTADOR.Revolution.Library;
 
-using App = EVTADOR.Revolution.Library.RevolutionApp;
 
 
-namespace EVTADOR.Revolution.rev882is.v1.Communications
+namespace EVTADOR.Revolution.rev882is.v2.Communications
 {
     /// <summary>
     /// A CommPort object.
@@ -41,7 +40,7 @@ namespace EVTADOR.Revolution.rev882is.v1.Communications
         public const string STOP_BITS_COMMAND   = "EDP.STOPBITS";
         public const string TERMINATION_COMMAND = "EDP.TERMIN";
         public const string TRIGGER_COMMAND     = "EDP.TRIGGER";
-        public const string NOTPORT2_TRIGGER_COMMAND     = "EDP.NOTPORT2TRIGGER";
+        public const string NOTPORT2_TRIGGER_COMMAND     = "EDP.PORTS34TRIGGER";
         public const string TYPE_COMMAND        = "EDP.TYPE";
         public const string PRINT_MESSAGE_COMMAND = "EDP.PRNMSG";
         public const string RESPONSE_COMMAND = "EDP.RESPONSE";

@@ -5,13 +5,12 @@ using System.Text;
 using System.Xml;
 
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.rev882is.v1.Base;
+using EVTADOR.Revolution.rev882is.v2.Base;
 using EVTADOR.Revolution.Library;
 
-using App = EVTADOR.Revolution.Library.RevolutionApp;
 
 
-namespace EVTADOR.Revolution.rev882is.v1.Communications
+namespace EVTADOR.Revolution.rev882is.v2.Communications
 {
     /// <summary>
     /// A StreamFormat object.

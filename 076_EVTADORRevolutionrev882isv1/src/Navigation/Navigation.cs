@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev882is.v1.Navigation
+namespace EVTADOR.Revolution.rev882is.v2.Navigation
 {
 	public class NavigationBuilderNew : NavigationBuilder
 	{
@@ -115,7 +115,7 @@ namespace EVTADOR.Revolution.rev882is.v1.Navigation
 			m_navHost.AddItem((int)IndicatorFeature.Communications, "Comm Ports", 
 				GetItemImage(COMMUNICATIONS_ICON_PATH), g);
 
-			m_navHost.AddItem((int)IndicatorFeature.TcpIp, "Ethernet TCP", 
+			m_navHost.AddItem((int)IndicatorFeature.EthernetTCP, "Ethernet TCP", 
 				GetItemImage(NETWORK_ICON_PATH), g);
 
 			m_navHost.AddItem((int)IndicatorFeature.DigitalIO, "Digital I/O", 
@@ -206,7 +206,7 @@ namespace EVTADOR.Revolution.rev882is.v1.Navigation
 			
 			if(!String.IsNullOrEmpty(resourcePath))
 			{
-				Stream stream = assembly.GetManifestResourceStream(resourcePath);
+				System.IO.Stream stream = assembly.GetManifestResourceStream(resourcePath);
 				
 				if(stream != null)
 				{

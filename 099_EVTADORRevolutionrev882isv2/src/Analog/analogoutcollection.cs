@@ -7,6 +7,7 @@
 
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev882is.v2.Base;
+using EVTADOR.Revolution.rev882is.v2.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -31,7 +32,7 @@ namespace EVTADOR.Revolution.rev882is.v2.Analog
 		#endregion
 
 		public AnalogOutCollection(XmlDocument xmlDoc, Indicator indicator)
-			: base(xmlDoc, String.Empty, indicator, IndicatorFeature.AnalogOutput)
+			: base(xmlDoc, String.Empty, indicator, (int)IndicatorFeature.AnalogOutput)
 		{
 			this.CreateChildren(xmlDoc, indicator);
 		}

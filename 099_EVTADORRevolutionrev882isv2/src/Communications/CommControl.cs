@@ -60,7 +60,7 @@ namespace EVTADOR.Revolution.rev882is.v2.Communications
 		void IChildView.SetView(ChildViewType newView)
 		{
 			SuspendLayout();
-			if (newView == ChildViewType.List)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
@@ -132,13 +132,13 @@ namespace EVTADOR.Revolution.rev882is.v2.Communications
 
 		bool IClipboard.CanCut => ActiveControl is TextBoxBase t_textBase && t_textBase.SelectionLength > 0;
 
-		bool IClipboard.CanPaste => Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+		bool IClipboard.CanPaste => Clipboard.ContainsText();
 
 		void IClipboard.Paste()
 		{
 			if (ActiveControl is TextBoxBase)
 			{
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					((TextBoxBase)ActiveControl).Paste();
 				}
