@@ -23,11 +23,16 @@ namespace EVTADOR.Revolution.rev882is.v2
 	{
         private static class NativeMethods
         {
-            [DllImport("kernel32.dll")]
-            public static extern bool Beep(int freq, int dur);
+            [DllImport("kernel32.dll", EntryPoint = "Beep")]
+            private static extern bool WinBeep(int freq, int dur);
 
-            [DllImport("winmm.dll")]
-            public static extern int timeGetTime();
+            [DllImport("winmm.dll", EntryPoint = "timeGetTime")]
+            private static extern int WinTimeGetTime();
+
+            // kernel32 and winmm exist on Windows only: elsewhere the console bell sounds and the
+            // clock is Environment.TickCount, the same wrapping millisecond count.
+            public static bool Beep(int freq, int dur) { try { return WinBeep(freq, dur); } catch (TypeLoadException) { Console.Write('\a'); return true; } }
+            public static int timeGetTime() { try { return WinTimeGetTime(); } catch (TypeLoadException) { return Environment.TickCount; } }
         }
 
         private readonly bool m_audibleTone;

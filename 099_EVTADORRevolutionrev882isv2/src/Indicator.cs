@@ -1,4 +1,4 @@
-// From 016_EVTADORRevolutionrev880v302/src/Indicator.cs (rev880 v3.02, the nearest model), namespace renamed: no rev882is part holds the model's Indicator; cut to the sections the v2 parts hold (no setpoints) and to their names (a dump is a Dictionary, DigitalIo).
+// From 016_EVTADORRevolutionrev880v302/src/Indicator.cs (rev880 v3.02, the nearest model), namespace renamed: no rev882is part holds the model's Indicator; cut to the sections the v2 parts hold (no setpoints) and to their names (a dump is a Dictionary, DigitalIo). Its completion tone falls back to the console bell where kernel32 is missing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -926,8 +926,9 @@ namespace EVTADOR.Revolution.rev882is.v2
             }
             if (beepOnComplete)
             {
-                // Win32 Beep at 700 Hz for 800 ms.
-                Beep(700, 800);
+                // Win32 Beep at 700 Hz for 800 ms; kernel32 exists on Windows only, elsewhere the
+                // console bell sounds.
+                try { Beep(700, 800); } catch (TypeLoadException) { Console.Write('\a'); }
             }
         }
         #endregion
