@@ -1,4 +1,4 @@
-// From 064_EVTADORRevolutionrev1280v308/src/SectionControl.cs, namespace renamed: the Features screen, which the v2 InterfaceHandler opens and no rev882is part holds, is built on it.
+// From 064_EVTADORRevolutionrev1280v308/src/SectionControl.cs, namespace renamed: the Features screen, which the v2 InterfaceHandler opens and no rev882is part holds, is built on it. It sends a section without rev1280's closing KCOMMIT.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,8 +15,8 @@ namespace EVTADOR.Revolution.rev882is.v2
     /// A screen over one or more configuration sections: the sections in a list on the left (when
     /// there is more than one), the chosen section's settings in a grid, each value editable as
     /// text or as a choice of its value list. An edit that a setting refuses shows its message on
-    /// the cell and the value goes back. The screens the v308 code names but that no rev1280 part
-    /// holds (Features, Ticket Formatting, Setpoint Definition) are built on it.
+    /// the cell and the value goes back. The Features screen, which the v2 code names and no
+    /// rev882is part holds, is built on it.
     /// </summary>
     public class SectionControl : TitledControl, IChildView, IChildPrint, IReloadDefaults, IChildSync
     {
@@ -180,12 +180,12 @@ namespace EVTADOR.Revolution.rev882is.v2
         }
 
         /// <summary>
-        /// Sends every section of the screen, then commits; a failed command stops the transfer.
+        /// Sends every section of the screen; a failed command stops the transfer. The 882IS
+        /// screens send no closing command (its Comm Ports screen sends none).
         /// </summary>
         bool IChildSync.SendToIndicator(IIndicatorComm indicatorComm)
         {
-            return m_sections.All(section => section.SendToIndicator(indicatorComm, failedCommand => true)) &&
-                   indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
+            return m_sections.All(section => section.SendToIndicator(indicatorComm, failedCommand => true));
         }
 
         bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
