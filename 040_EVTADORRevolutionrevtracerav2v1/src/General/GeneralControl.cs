@@ -186,7 +186,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.General
         {
             SuspendLayout();
 
-            if (newView == ChildViewType.Standard)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text box is removed from the panel before it is disposed, so the panel never
                 // holds a disposed child. The field is set back to null so the next text view

@@ -5,8 +5,8 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using EVTADOR.Revolution.Library;
+using EVTADOR.Windows.Forms;
 using EVTADOR.Revolution.revtracerav2.v1.Base;
-using EVTADOR.Revolution.revtracerav2.v1.Base.PrinterFormat;
 using EVTADOR.Revolution.Interfaces;
 
 namespace EVTADOR.Revolution.revtracerav2.v1.General

@@ -169,12 +169,6 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Navigation
                 case IndicatorFeature.DigitalIO:
                     childControl = new DigitalIO.DigIOControl(m_indicator.DigitalIo);
                     break;
-                case IndicatorFeature.TicketInfo:
-                    childControl = new Ticket.TktInfoControl(m_indicator);
-                    break;
-                case IndicatorFeature.TicketEditor:
-                    childControl = new Ticket.TicketEditorControl(m_indicator, m_parentForm as Interfaces.IChildStatus);
-                    break;
                 case IndicatorFeature.StreamFormatting:
                     childControl = new Stream.StreamControl(m_indicator);
                     break;

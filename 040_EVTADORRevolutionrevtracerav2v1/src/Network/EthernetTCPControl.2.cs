@@ -109,7 +109,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Network
         {
             // Layout is suspended so hiding the tabs and adding the text box cost one layout pass.
             SuspendLayout();
-            if (newView == ChildViewType.ControlView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

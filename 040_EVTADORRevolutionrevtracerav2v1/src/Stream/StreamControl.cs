@@ -110,7 +110,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Stream
 
 			// Any view other than Interactive is shown as plain text. Switching to it twice does
 			// not rebuild the text box or reread its data.
-			if (newView == ChildViewType.Interactive)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// The text box is removed from the panel before it is disposed, and the field is
 				// cleared so the next text view builds a new one.
