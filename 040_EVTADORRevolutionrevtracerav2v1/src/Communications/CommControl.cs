@@ -183,7 +183,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Communications
 		{
             // Paste goes ahead only when the clipboard holds text, so other formats never reach
             // the text box.
-            if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
             {
                 TextBoxBase tb = ActiveControl as TextBoxBase;
                 tb.Paste();
@@ -220,7 +220,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Communications
 			{
                 // This does not check the active control, so it can be true while Paste would do
                 // nothing.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
 		}
 		bool IClipboard.CanUndo

@@ -232,7 +232,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.DigitalIO
         void IClipboard.Paste()
         {
             if (this.ActiveControl is TextBoxBase &&
-                Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                Clipboard.ContainsText())
             {
                 ((TextBoxBase)this.ActiveControl).Paste();
             }

@@ -123,7 +123,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.General
 				Parameters[BAG_OVERWEIGHT_MESSAGE]
 			};
 
-            return commandList.All(parm => parm.SendToIndicator(indicatorComm, callbackFunc));
+            return commandList.All(parm => parm.SendToIndicator(indicatorComm, callbackFunc)) && IndustrialModeSettings.SendToIndicator(indicatorComm, callbackFunc);
 		}
 
         /// <summary>

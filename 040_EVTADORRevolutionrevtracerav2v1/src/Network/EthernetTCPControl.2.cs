@@ -169,7 +169,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Network
             if ((ActiveControl as TextBoxBase) != null)
             {
                 // Paste is skipped unless the clipboard holds text.
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     ((TextBoxBase)ActiveControl).Paste();
                 }
@@ -200,7 +200,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Network
 
         bool IClipboard.CanPaste
         {
-            get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+            get { return Clipboard.ContainsText(); }
         }
 
         bool IClipboard.CanUndo

@@ -470,8 +470,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Scale
         {
             if (this.ActiveControl is TextBoxBase) //and clipboard content is text
             {
-                IDataObject da = Clipboard.GetDataObject();
-                if (da.GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                     ((TextBoxBase)this.ActiveControl).Paste();
             }
         }
