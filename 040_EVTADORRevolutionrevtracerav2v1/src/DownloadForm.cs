@@ -403,7 +403,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1
             this.GroupBox1.Controls.Add(this.Label3);
             this.GroupBox1.Controls.Add(this.Label2);
             this.GroupBox1.Controls.Add(this.Label1);
-            this.GroupBox1.Location = new System.Drawing.Point(8, 306);
+            this.GroupBox1.Location = new System.Drawing.Point(8, 146);
             this.GroupBox1.Name = "GroupBox1";
             this.GroupBox1.Size = new System.Drawing.Size(320, 136);
             this.GroupBox1.TabIndex = 12;
@@ -489,7 +489,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1
             this.btnAbort.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btnAbort.Enabled = false;
             this.btnAbort.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.btnAbort.Location = new System.Drawing.Point(124, 257);
+            this.btnAbort.Location = new System.Drawing.Point(124, 97);
             this.btnAbort.Name = "btnAbort";
             this.btnAbort.Size = new System.Drawing.Size(88, 32);
             this.btnAbort.TabIndex = 10;
@@ -500,7 +500,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1
             // 
             this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btnClose.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.btnClose.Location = new System.Drawing.Point(232, 257);
+            this.btnClose.Location = new System.Drawing.Point(232, 97);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(88, 32);
             this.btnClose.TabIndex = 11;
@@ -511,7 +511,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1
             // 
             this.btnBegin.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btnBegin.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.btnBegin.Location = new System.Drawing.Point(16, 257);
+            this.btnBegin.Location = new System.Drawing.Point(16, 97);
             this.btnBegin.Name = "btnBegin";
             this.btnBegin.Size = new System.Drawing.Size(88, 32);
             this.btnBegin.TabIndex = 9;
@@ -541,7 +541,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1
             // DownloadForm
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
-            this.ClientSize = new System.Drawing.Size(336, 448);
+            this.ClientSize = new System.Drawing.Size(336, 288);
             this.ControlBox = false;
             this.Controls.Add(this.chkCalibration);
             this.Controls.Add(this.chkStandard);
