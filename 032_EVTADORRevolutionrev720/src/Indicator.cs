@@ -605,7 +605,7 @@ namespace EVTADOR.Revolution.rev720
 				if (LoadError != null)
 				{				
 					LoadErrorEventArgs err = new LoadErrorEventArgs();
-					err.ErrorType = LoadErrors.RevisionError;
+					err.ErrorType = LoadErrors.AssemblyVersion;
 					LoadError(this, err);
 					continueLoad = err.Continue;
 				}
@@ -619,7 +619,7 @@ namespace EVTADOR.Revolution.rev720
 				if (LoadError != null)
 				{				
 					LoadErrorEventArgs err = new LoadErrorEventArgs();
-					err.ErrorType = LoadErrors.SoftwareVersionError;
+					err.ErrorType = LoadErrors.IndicatorVersion;
 					LoadError(this, err);
 					continueLoad = err.Continue;
 				}
@@ -633,7 +633,7 @@ namespace EVTADOR.Revolution.rev720
 				if (LoadError != null)
 				{				
 					LoadErrorEventArgs err = new LoadErrorEventArgs();
-					err.ErrorType = LoadErrors.ModelError;
+					err.ErrorType = LoadErrors.IndicatorType;
 					LoadError(this, err);
 					continueLoad = err.Continue;
 				}
@@ -652,7 +652,7 @@ namespace EVTADOR.Revolution.rev720
 				if (LoadError != null)
 				{				
 					LoadErrorEventArgs err = new LoadErrorEventArgs();
-					err.ErrorType = LoadErrors.ModifiedError;
+					err.ErrorType = LoadErrors.HashValue;
 					LoadError(this, err);
 					continueLoad = err.Continue;
 				}

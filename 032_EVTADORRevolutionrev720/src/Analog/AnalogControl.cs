@@ -725,7 +725,7 @@ namespace EVTADOR.Revolution.rev720.Analog
 			// Layout is suspended while one view is swapped for the other and resumed with a
 			// layout pass at the end.
 			this.SuspendLayout();
-			if (newView == ChildViewType.View)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// Going back to the form view disposes the text box, so the next switch to text
 				// view builds it again from current model data.

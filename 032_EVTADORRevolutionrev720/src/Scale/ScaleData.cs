@@ -389,7 +389,7 @@ namespace EVTADOR.Revolution.rev720.Scale
 								// Only the text before the first '.' is used as the port number.
 								// For "2.1", port 2 is used.
 								int commportNumber = int.Parse((sourceWords[1].IndexOf(".") > 0 ? sourceWords[1].Substring(0, (sourceWords[1].IndexOf("."))) : sourceWords[1]), CultureInfo.InvariantCulture);
-								SerialCommandList cmdList = this.Indicator.CommPorts.GetCommPort("#" + commportNumber.ToString(CultureInfo.InvariantCulture))["EDP.INPUT"];
+								SerialCommandList cmdList = (SerialCommandList)this.Indicator.CommPorts.GetCommPort("#" + commportNumber.ToString(CultureInfo.InvariantCulture))["EDP.INPUT"];
 								// The machine value of that port's EDP.INPUT decides between
 								// cyleDex, legal serial and industrial serial. Any other value
 								// leaves the scale as None with no components.

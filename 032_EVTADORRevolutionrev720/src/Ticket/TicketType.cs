@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.Library.Configuration;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev720.Base;
 

@@ -1,7 +1,7 @@
-using EVTADOR.Revolution.rev720.v320.Base;
+using EVTADOR.Revolution.rev720.Base;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev720.v320.Database
+namespace EVTADOR.Revolution.rev720.Database
 {
     /// <summary>
     /// Holds no state or behaviour; the constructor does nothing.

@@ -1,5 +1,5 @@
 // This control class corresponds to the primary XML datatype of "General".
-namespace EVTADOR.Revolution.rev720.v320.General
+namespace EVTADOR.Revolution.rev720.General
 {
     using System;
     using System.Collections;
@@ -8,8 +8,7 @@ namespace EVTADOR.Revolution.rev720.v320.General
     using System.Text.RegularExpressions;
     using System.Xml;
     using EVTADOR.Revolution.Interfaces;
-    using EVTADOR.Revolution.Library.Views;
-    using EVTADOR.Revolution.rev720.v320.Base;
+    using EVTADOR.Revolution.rev720.Base;
 
     /// <summary>
     /// General Class using a singleton pattern.  This class exposes the data from the XML

@@ -1,10 +1,10 @@
-namespace EVTADOR.Revolution.rev720.v320.General
+namespace EVTADOR.Revolution.rev720.General
 {
     using System;
     using System.Text;
     using System.Xml;
     using EVTADOR.Revolution.Interfaces;
-    using EVTADOR.Revolution.rev720.v320.Base;
+    using EVTADOR.Revolution.rev720.Base;
 
     /// <summary>
     /// IndustrialMode Class using a singleton pattern.  This class exposes the data from the XML

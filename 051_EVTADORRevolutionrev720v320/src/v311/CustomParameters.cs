@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using EVTADOR.Revolution.rev720.v320.Base;
+using EVTADOR.Revolution.rev720.Base;
 using EVTADOR.Revolution.Interfaces;
 
-namespace EVTADOR.Revolution.rev720.v320.v311
+namespace EVTADOR.Revolution.rev720.v311
 {
     public class CustomParameters : IndicatorChildBase, IChildPrint, IDisposable
 	{
