@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/DownloadForm.cs, namespace renamed; the sections the 720 Indicator holds (no prompts or setpoints).
+// From 033_EVTADORRevolutionrev820v314/src/DownloadForm.cs, namespace renamed; the sections the 720 Indicator holds (no prompts or setpoints); its timer and tone without the Windows libraries.
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
@@ -25,10 +25,10 @@ namespace EVTADOR.Revolution.rev720
 
 		private class NativeMethods 
 		{
-			[DllImport("winmm.dll",CharSet=CharSet.Auto)]
-				public static extern int timeGetTime();
-			[DllImport("kernel32.dll",CharSet=CharSet.Auto)]
-				public static extern bool Beep(int freq, int dur);
+			// winmm.dll and kernel32.dll are absent under Mono: the millisecond count is
+			// Environment.TickCount and Console.Beep sounds the tone.
+			public static int timeGetTime() => Environment.TickCount;
+			public static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 		}
 
 

@@ -69,8 +69,8 @@ namespace EVTADOR.Revolution.rev720
 		/// <summary>
 		/// Used only to signal that an upload from the device has finished.
 		/// </summary>
-		[DllImport("kernel32.dll")]
-		private static extern bool Beep(int freq,int dur);
+		// kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+		private static bool Beep(int freq,int dur) { Console.Beep(freq, dur); return true; }
 
 		#endregion
 
@@ -547,7 +547,7 @@ namespace EVTADOR.Revolution.rev720
 
 		public bool Import(string filename)
 		{
-			if(!File.Exists(this.Filename))
+			if(!File.Exists(filename))
 				throw new FileNotFoundException(); 
 
 			// Unlike Load, this skips the header and hash checks.
@@ -556,12 +556,12 @@ namespace EVTADOR.Revolution.rev720
 				XmlDocument xmlDoc = new XmlDocument();
 				// Stops the document from resolving external DTDs or entities while loading.
 				xmlDoc.XmlResolver = null;
-				xmlDoc.Load(this.Filename);
+				xmlDoc.Load(filename);
 
 				string Content = ((System.Xml.XmlElement) xmlDoc.SelectSingleNode("//Indicator/Config")).InnerText;
 				ListDictionary configDictionary = ParseConfigData(Content);
 				LoadChildren(configDictionary);
-				m_filename = this.Filename;
+				m_filename = filename;
 				m_isNew = false;
 				// Imported data is marked dirty so the user is asked to save it.
 				m_isDirty = true;

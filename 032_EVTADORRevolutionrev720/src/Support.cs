@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Support.cs, namespace renamed.
+// From 033_EVTADORRevolutionrev820v314/src/Support.cs, namespace renamed; the program folder taken with Path.GetDirectoryName, which also reads a Linux path.
 using System;
 using System.Windows.Forms;
 using System.Reflection;
@@ -29,7 +29,7 @@ namespace EVTADOR.Revolution.rev720
                 //Get the data from the Assembly info.
                 Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
                 // Drops the file name from the assembly path: "C:\Tools\x.dll" gives "C:\Tools\".
-                return (AddFinalSlash(asm.Location.Substring(0, asm.Location.LastIndexOf("\\"))));
+                return (AddFinalSlash(System.IO.Path.GetDirectoryName(asm.Location)));
             }
         }
         public static string AppVersion

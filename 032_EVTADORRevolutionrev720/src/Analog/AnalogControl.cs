@@ -843,13 +843,13 @@ namespace EVTADOR.Revolution.rev720.Analog
 			{
 				// This checks only the clipboard contents, not which control has focus. Paste
 				// itself also requires a text box to be active.
-				return (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				return (System.Windows.Forms.Clipboard.ContainsText());
 			}
 		}
 
 		void IClipboard.Paste()
 		{
-			if ((this.ActiveControl is TextBoxBase) && System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if ((this.ActiveControl is TextBoxBase) && System.Windows.Forms.Clipboard.ContainsText())
 				((TextBoxBase)this.ActiveControl).Paste ();
 		}
 

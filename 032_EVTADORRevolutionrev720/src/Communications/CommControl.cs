@@ -1,4 +1,4 @@
-// From 021_EVTADORRevolutionrevcounterpart/src/Communications/CommControl.cs, namespace renamed; without the print-message and scanner-header boxes, settings the 720's comm ports do not have.
+// From 021_EVTADORRevolutionrevcounterpart/src/Communications/CommControl.cs, namespace renamed; without the print-message and scanner-header boxes, settings the 720's comm ports do not have; its clipboard tests are Clipboard.ContainsText, which Mono answers for an empty clipboard too.
 namespace EVTADOR.Revolution.rev720.Communications
 {
 	#region Using Directives
@@ -853,8 +853,7 @@ namespace EVTADOR.Revolution.rev720.Communications
 
 		void IClipboard.Paste()
 		{
-			// GetDataObject can return null when the clipboard is empty.
-			if ((ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if ((ActiveControl is TextBoxBase) && Clipboard.ContainsText())
 			{
 				((TextBoxBase)ActiveControl).Paste();
 			}
@@ -884,7 +883,7 @@ namespace EVTADOR.Revolution.rev720.Communications
 		{
 			// This checks only the clipboard and ignores which control has focus. Paste itself
 			// also needs a text box to be active.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo

@@ -1,4 +1,4 @@
-// From 021_EVTADORRevolutionrevcounterpart/src/DigitalIO/DigIOControl.cs, namespace renamed.
+// From 021_EVTADORRevolutionrevcounterpart/src/DigitalIO/DigIOControl.cs, namespace renamed; its clipboard tests are Clipboard.ContainsText, which Mono answers for an empty clipboard too.
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -395,7 +395,7 @@ namespace EVTADOR.Revolution.rev720.DigitalIO
 			get
 			{
 				// This checks only the clipboard. Paste itself also requires a focused text box.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -433,7 +433,7 @@ namespace EVTADOR.Revolution.rev720.DigitalIO
 
 		void IClipboard.Paste()
 		{
-			if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
 			{
 				((TextBoxBase)ActiveControl).Paste();
 			}

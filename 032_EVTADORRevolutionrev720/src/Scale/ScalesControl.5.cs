@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.5.cs, namespace renamed; the 720 has no analog-input scales, so their sample-rate setting and the Analog Input tab's handlers are left out.
+// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.5.cs, namespace renamed; the 720 has no analog-input scales, so their sample-rate setting and the Analog Input tab's handlers are left out; its clipboard tests are Clipboard.ContainsText, which Mono answers for an empty clipboard too.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -361,7 +361,7 @@ namespace EVTADOR.Revolution.rev720.Scale
         {
             // Paste runs only when the clipboard holds text, so other formats are never pasted
             // into a text box.
-            if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
                 ((TextBoxBase)ActiveControl).Paste();
         }
 
@@ -397,7 +397,7 @@ namespace EVTADOR.Revolution.rev720.Scale
             {
                 // Unlike Paste, this does not check the active control, so it can be true while
                 // focus is outside a text box.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

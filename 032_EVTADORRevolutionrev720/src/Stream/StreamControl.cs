@@ -1,4 +1,4 @@
-// From 021_EVTADORRevolutionrevcounterpart/src/Stream/Streamcontrol.cs, namespace renamed (its ASCII editor and stream help are the Library's).
+// From 021_EVTADORRevolutionrevcounterpart/src/Stream/Streamcontrol.cs, namespace renamed (its ASCII editor and stream help are the Library's); its clipboard tests are Clipboard.ContainsText, which Mono answers for an empty clipboard too.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -1048,7 +1048,7 @@ namespace EVTADOR.Revolution.rev720.Stream
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -1090,7 +1090,7 @@ namespace EVTADOR.Revolution.rev720.Stream
 		void IClipboard.Paste()
 		{
 			if(this.ActiveControl is TextBoxBase &&
-				Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				Clipboard.ContainsText())
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}

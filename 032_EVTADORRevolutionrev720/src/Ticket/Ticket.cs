@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Ticket/Ticket.cs, namespace renamed.
+// From 033_EVTADORRevolutionrev820v314/src/Ticket/Ticket.cs, namespace renamed; a load or save makes its settings the clean state, as the base class does for the settings it holds.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -145,6 +145,16 @@ namespace EVTADOR.Revolution.rev720.Ticket
 				m_vert.Load( dicConfig );
 			if( m_horz != null )
 				m_horz.Load( dicConfig );
+			MarkAsNotDirty();
+		}
+
+		protected override void MarkAsNotDirtyImpl()
+		{
+			foreach (SerialCommandBase setting in new SerialCommandBase[] { m_format, m_port, m_printer, m_vert, m_horz })
+			{
+				if (setting != null)
+					setting.MarkAsNotDirty();
+			}
 		}
 
 

@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Ticket/TicketCollection.cs, namespace renamed (its unused Lassalle using dropped).
+// From 033_EVTADORRevolutionrev820v314/src/Ticket/TicketCollection.cs, namespace renamed (its unused Lassalle using dropped); a save makes its tickets the clean state.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -176,6 +176,14 @@ namespace EVTADOR.Revolution.rev720.Ticket
                 t.Load( dicConfig );
             }
 		}
+
+        protected override void MarkAsNotDirtyImpl()
+        {
+            foreach ( Ticket t in m_tickets.Values )
+            {
+                t.MarkAsNotDirty();
+            }
+        }
 
         /// <summary>
         /// Stops at the first failed ticket. Because of Hashtable order, which tickets were already

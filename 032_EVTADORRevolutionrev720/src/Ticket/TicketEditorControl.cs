@@ -1,4 +1,4 @@
-// From 021_EVTADORRevolutionrevcounterpart/src/Ticket/TicketEditorControl.cs, namespace renamed.
+// From 021_EVTADORRevolutionrevcounterpart/src/Ticket/TicketEditorControl.cs, namespace renamed; its clipboard tests are Clipboard.ContainsText, which Mono answers for an empty clipboard too.
 using System;
 using System.Drawing;
 using System.Collections;
@@ -551,7 +551,7 @@ namespace EVTADOR.Revolution.rev720.Ticket
         void IClipboard.Paste()
         {
             // Paste goes ahead only when the clipboard holds text.
-            if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if(Clipboard.ContainsText())
                 AXRevTicket.PasteFromClipboard();
         }
         //---------------------------------------------------------------------
@@ -578,7 +578,7 @@ namespace EVTADOR.Revolution.rev720.Ticket
         /// <summary>Test if Paste is possible.</summary>
         bool IClipboard.CanPaste
         {
-            get{return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);}
+            get{return Clipboard.ContainsText();}
         }
         //---------------------------------------------------------------------
         /// <summary>Test if Undo is possible.</summary>
