@@ -1398,7 +1398,7 @@ namespace EVTADOR.Revolution.rev810
 			try
 			{
 				// Any failure to open help is written to the trace output instead of being shown.
-				Help.ShowHelp(this, this.m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
+				System.Windows.Forms.Help.ShowHelp(this, this.m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
 			}
 			catch (System.Exception ex)
 			{
@@ -1478,7 +1478,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.FormView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (this.m_rtfTextView != null)
 				{
@@ -1582,7 +1582,7 @@ namespace EVTADOR.Revolution.rev810
 			{
 				// Pastes only when the clipboard holds text, so other data is never pasted into
 				// the numeric boxes.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					((TextBoxBase)this.ActiveControl).Paste();
 			}
 		}
@@ -1610,7 +1610,7 @@ namespace EVTADOR.Revolution.rev810
 		bool IClipboard.CanPaste
 		{
 			// Unlike CanCut and CanCopy, this does not check that a text box is active.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo
