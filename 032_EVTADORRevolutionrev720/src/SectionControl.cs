@@ -1,4 +1,4 @@
-// From 064_EVTADORRevolutionrev1280v308/src/SectionControl.cs, namespace renamed.
+// From 064_EVTADORRevolutionrev1280v308/src/SectionControl.cs, namespace renamed and its settings named EDPCommand, as the 720's Base names them.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// From 064_EVTADORRevolutionrev1280v308/src/General/GeneralControl.cs, namespace renamed.
+// From 064_EVTADORRevolutionrev1280v308/src/General/GeneralControl.cs, namespace renamed; the screen is named Program, as the 720's navigation names it.
 using System.Collections.Generic;
 using EVTADOR.Revolution.rev720.Base;
 

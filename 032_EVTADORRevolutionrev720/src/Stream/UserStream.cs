@@ -1,4 +1,4 @@
-// From ../../../033_EVTADORRevolutionrev820v314/src/Stream/UserStream.cs, namespace renamed; without the center-of-zero token, which the 720's comm ports do not have.
+// From 033_EVTADORRevolutionrev820v314/src/Stream/UserStream.cs, namespace renamed; without the center-of-zero token, which the 720's comm ports do not have.
 using System;
 using System.Diagnostics;
 using System.Xml.Serialization;
