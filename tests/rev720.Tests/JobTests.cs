@@ -43,7 +43,8 @@ namespace rev720.Tests
 
         /// <summary>
         /// File, New: the model picker reads the template's header in the program folder, lists the
-        /// 720 when its ChildDLL is there, and OK loads it with its navigation and first screen.
+        /// 720 when its ChildDLL is there, and OK loads it with its navigation and first screen; the
+        /// module adds no toolbar buttons.
         /// </summary>
         [Fact]
         public void FileNewListsThe720InThePickerAndLoadsItsNavigationAndFirstScreen()
@@ -65,6 +66,7 @@ namespace rev720.Tests
                          m_revolution.ExplorerBar.Groups.Select(g => g.Text).ToArray());
             Assert.Equal("IndicatorInfoControl", m_revolution.Screen.GetType().Name);
             Assert.Equal("Go To...", m_revolution.NavigationMenu.MenuItems[0].Text);
+            Assert.Empty(m_revolution.ModuleButtons);
         }
 
         /// <summary>Each screen: its navigation item, its Go To entry and its class.</summary>
@@ -101,6 +103,8 @@ namespace rev720.Tests
         public void TheScreensShowTheTemplatesValuesAndKeepAnEdit()
         {
             var module = m_revolution.NewDocument<Rev720>();
+            Assert.Equal("720", Ui.Find<ListView>(m_revolution.Screen, l => true).Items[0].SubItems[1].Text);
+            Assert.Contains("Scale #1 [None]", Ui.Find<ListView>(m_revolution.Open("Scale"), "itemsList").Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal("9600", Ui.Find<ListBox>(m_revolution.Open("Comm Ports"), "baudRateList").Text);
             Assert.Equal("Off", Ui.Find<ComboBox>(m_revolution.Open("Digital I/O"), "onboardCombo0").Text);
             Assert.Equal("<2><P><W7.><U><M><S><CR><LF>", Ui.Find<TextBox>(m_revolution.Open("Stream Editor"), "txtFormat").Text);
