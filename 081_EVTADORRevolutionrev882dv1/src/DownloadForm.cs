@@ -53,10 +53,10 @@ namespace EVTADOR.Revolution.rev882d.v1
 		#region NativeMethods
 
 		private static class NativeMethods {
-			[DllImport("winmm.dll")]
-			public static extern int timeGetTime();
-			[DllImport("kernel32.dll")]
-			public static extern bool Beep(int freq, int dur);
+			// winmm's timeGetTime and kernel32's Beep, which Mono on Linux does not have: the same
+			// millisecond tick count, and the system beep.
+			public static int timeGetTime() => Environment.TickCount;
+			public static bool Beep(int freq, int dur) { System.Media.SystemSounds.Beep.Play(); return true; }
 		}
 		
 		#endregion

@@ -76,8 +76,8 @@ namespace EVTADOR.Revolution.rev882d.v1 {
         private string m_modelNumber;
         private List<string> m_readOnlyCommands;
 
-        [DllImport("kernel32.dll")]
-        private static extern bool Beep(int freq, int dur);
+        // kernel32's Beep, which Mono on Linux does not have: the system beep.
+        private static bool Beep(int freq, int dur) { System.Media.SystemSounds.Beep.Play(); return true; }
 
         /// <summary>
         /// Gets the communication verify command.
@@ -581,7 +581,7 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             if (node.Attributes["value"].Value.Trim() != Support.AppVersion) {
                 if (this.LoadError != null) {
                     LoadErrorEventArgs ev1 = new LoadErrorEventArgs {
-                        ErrorType = LoadErrors.VersionMismatch
+                        ErrorType = LoadErrors.AssemblyVersion
                     };
                     this.LoadError(this, ev1);
                     errorLoadingData = ev1.Continue;
@@ -596,7 +596,7 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             if (node.Attributes["value"].Value.Trim() != this.SoftwareRevision) {
                 if (this.LoadError != null) {
                     LoadErrorEventArgs ev2 = new LoadErrorEventArgs {
-                        ErrorType = LoadErrors.VersionRevisionMismatch
+                        ErrorType = LoadErrors.IndicatorVersion
                     };
                     this.LoadError(this, ev2);
                     errorLoadingData = ev2.Continue;
@@ -611,7 +611,7 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             if (node.Attributes["value"].Value.Trim() != this.IndicatorName) {
                 if (this.LoadError != null) {
                     LoadErrorEventArgs ev3 = new LoadErrorEventArgs {
-                        ErrorType = LoadErrors.ProductModelMismatch
+                        ErrorType = LoadErrors.IndicatorType
                     };
                     this.LoadError(this, ev3);
                     errorLoadingData = ev3.Continue;
@@ -636,7 +636,7 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             if (this.GenerateHash(contentString).Trim() != hashValue) {
                 if (this.LoadError != null) {
                     LoadErrorEventArgs ev4 = new LoadErrorEventArgs {
-                        ErrorType = LoadErrors.ConfigurationFileFail
+                        ErrorType = LoadErrors.HashValue
                     };
                     this.LoadError(this, ev4);
                     errorLoadingData = ev4.Continue;
@@ -776,10 +776,10 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             }
 
             string dumpData = indicatorComm.GetData("DUMPALL\r",
-                                                    retryCount: 2,
-                                                    waitTime: 500,
-                                                    stopOnEot: false,
-                                                    simpleComm: true,
+                                                    characterDelay: 2,
+                                                    waitDelayMilliseconds: 500,
+                                                    suspendEvents: false,
+                                                    removeEcho: true,
                                                     encoding: Encoding.UTF8);
             if (dumpData.Length > 0) {
                 // The firmware revision is read only after a non-empty dump, so a failed dump

@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev882d.v1.Base;
-using EVTADOR.Revolution.rev882d.v1.Utilities;
 using EVTADOR.Revolution.rev882d.v1.Hardware;
 using EVTADOR.Revolution.rev882d.v1.Properties;
 

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.rev882d.v1.Base;
-using EVTADOR.Revolution.rev882d.v1.Utilities;
 using EVTADOR.Revolution.rev882d.v1.Hardware;
 using EVTADOR.Revolution.rev882d.v1.Properties;
 

@@ -181,7 +181,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Communications
 		void IChildView.SetView(ChildViewType newView)
 		{
 			SuspendLayout();
-			if (newView == ChildViewType.GridView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// Make our visible controls visible and TextView controls invisible.
 				if (m_rtfTextView != null)

@@ -97,7 +97,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Database
             // Layout is suspended while controls are swapped so the panel redraws once, at
             // ResumeLayout.
             SuspendLayout();
-            if (newView == ChildViewType.Default)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Returning to the default view disposes the text box and shows the hidden
                 // controls again. Calling this when already in the default view changes nothing.

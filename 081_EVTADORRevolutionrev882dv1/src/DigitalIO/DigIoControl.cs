@@ -86,7 +86,7 @@ namespace EVTADOR.Revolution.rev882d.v1.DigitalIO
             // Switching back to the basic view disposes the text box and shows the original
             // children again. The next text view is built fresh, so it reflects any edits made in
             // between.
-            if (newView == ChildViewType.BasicView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -1,22 +1,11 @@
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.rev882d.v1.DataView;
 using EVTADOR.Revolution.rev882d.v1.Analog;
-using EVTADOR.Revolution.rev882d.v1.Setpoint;
 using EVTADOR.Revolution.rev882d.v1.Properties;
-using EVTADOR.Revolution.rev882d.v1.Common;
 using EVTADOR.Revolution.rev882d.v1.Stream;
 using EVTADOR.Revolution.rev882d.v1.Ticket;
-using EVTADOR.Revolution.rev882d.v1.Relay;
-using EVTADOR.Revolution.rev882d.v1.Terminal;
 using EVTADOR.Revolution.rev882d.v1.Database;
-using EVTADOR.Revolution.rev882d.v1.Sanding;
 using EVTADOR.Revolution.rev882d.v1.Hardware;
-using EVTADOR.Revolution.rev882d.v1.Form;
-using EVTADOR.Revolution.rev882d.v1.Database.Common;
-using EVTADOR.Revolution.rev882d.v1.Macro;
-using EVTADOR.Revolution.rev882d.v1.Utilities;
-using EVTADOR.Revolution.rev882d.v1.Display;
 
 namespace EVTADOR.Revolution.rev882d.v1.Navigation
 {

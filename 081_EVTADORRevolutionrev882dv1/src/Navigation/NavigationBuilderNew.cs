@@ -173,7 +173,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Navigation
             INavigationGroup ig = m_navHost.AddGroup(INDICATOR_GROUP_ID, "Indicator", null);
             m_groups.Add(INDICATOR_GROUP_ID, ig);
             m_navHost.AddItem((int)IndicatorFeature.IndicatorInfo, "Indicator Info", GetItemImage("EVTADOR.Revolution.rev882d.v1.Resources.LargeIcons.IndicatorInfoL.ico"), ig);
-            m_navHost.AddItem((int)IndicatorFeature.HardwareOptions, "Hardware", GetItemImage("EVTADOR.Revolution.rev882d.v1.Resources.LargeIcons.audit.ico"), ig);
+            m_navHost.AddItem((int)IndicatorFeature.Hardware, "Hardware", GetItemImage("EVTADOR.Revolution.rev882d.v1.Resources.LargeIcons.audit.ico"), ig);
             m_navHost.AddItem((int)IndicatorFeature.AuditTrail, "Audit Trail Info", GetItemImage("EVTADOR.Revolution.rev882d.v1.Resources.LargeIcons.audit.ico"), ig);
             m_navHost.AddItem((int)IndicatorFeature.Versions, "FW Version Info", GetItemImage("EVTADOR.Revolution.rev882d.v1.Resources.LargeIcons.audit.ico"), ig);
         }
@@ -189,7 +189,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Navigation
 
             if (string.IsNullOrEmpty(resourcePath) == false)
             {
-                Stream stream = asm.GetManifestResourceStream(resourcePath);
+                var stream = asm.GetManifestResourceStream(resourcePath);
 
                 if (stream != null)
                     return Image.FromStream(stream);

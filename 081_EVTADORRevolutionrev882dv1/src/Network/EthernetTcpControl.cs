@@ -77,7 +77,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Network
             // Layout is held until the swap between tabs and text view is finished, so the page is
             // laid out once instead of per step.
             SuspendLayout();
-            if (newView == ChildViewType.Editor)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text box is disposed on return to the editor, so the next text view is
                 // rebuilt from the current data rather than reusing an old snapshot.

@@ -200,7 +200,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
             // Layout is suspended so that hiding the tabs and adding the text box show up as one
             // change.
             SuspendLayout();
-            if (newView == ChildViewType.Normal)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -136,7 +136,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 		{
 			SuspendLayout();
 
-			if (newView == Interfaces.ChildViewType.Normal)
+			if (newView == Interfaces.ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{
@@ -460,7 +460,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 			//Ascii
 			if (state == ChildEditorStates.Ascii)
 			{
-                asciiEditorControl = new AsciiEditorControl(true)
+                asciiEditorControl = new AsciiEditorControl()
 				{
 					Location = new Point(18, 120),
 					Size = new Size(440, 264),
