@@ -269,7 +269,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Communications
 		void IClipboard.Paste()
 		{
 			var txtBox = ActiveControl as TextBoxBase;
-			if ((txtBox != null) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if ((txtBox != null) && Clipboard.ContainsText())
 			{
 				txtBox.Paste();
 			}
@@ -280,7 +280,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Communications
 		/// </summary>
 		bool IClipboard.CanPaste
 		{
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		void IClipboard.Undo()

@@ -122,7 +122,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Hardware
                 }
             }
 
-            sb.Append(Environment.NewLine);
+            sb.Append("\r\n");
 
             return sb.ToString();
         }

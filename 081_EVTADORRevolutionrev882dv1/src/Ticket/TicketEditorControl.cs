@@ -1,4 +1,4 @@
-// From 016_EVTADORRevolutionrev880v302/src/Ticket/TicketEditorControl.cs, namespace renamed.
+// From 016_EVTADORRevolutionrev880v302/src/Ticket/TicketEditorControl.cs, namespace renamed; the clipboard is asked for text with ContainsText, which Mono answers when it is empty.
 using System;
 using System.Globalization;
 using System.Drawing;
@@ -374,8 +374,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Ticket
         {
             get
             {
-                return Clipboard.GetDataObject().
-                    GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
         /// <summary>
@@ -402,8 +401,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Ticket
         }
         void IClipboard.Paste()
         {
-            if (Clipboard.GetDataObject().
-                GetDataPresent(DataFormats.Text))
+            if (Clipboard.ContainsText())
                 AXRevTicket.PasteFromClipboard();
         }
         void IClipboard.Undo()
