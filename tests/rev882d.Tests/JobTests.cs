@@ -331,5 +331,198 @@ namespace rev882d.Tests
             Assert.Equal("100", module.Scale["SC.BELTLENGTH"].ToString());
             Assert.Equal("100", Ui.Field<TextBox>(m_revolution.Screen, "beltLengthTextBox").Text);
         }
+
+        /// <summary>
+        /// File, Generate iRite Import File writes the constants and database types an iRite
+        /// program includes: the digital I/O, the analog outputs and each table with its fields.
+        /// </summary>
+        [Fact]
+        public void TheFileMenusIRiteImportItemWritesTheAliases()
+        {
+            var module = m_revolution.NewDocument<Rev882d>();
+            module.Database.Single().AddTable();
+            var table = module.Database.Single().Cast<EVTADOR.Revolution.rev882d.v1.Database.Table>().Single();
+            table.TableName = "Trucks";
+            table.Schema.Add(new EVTADOR.Revolution.rev882d.v1.Database.DatabaseField("Weight", EVTADOR.Revolution.rev882d.v1.Database.DatabaseType.DBType.SingleReal));
+            MenuItem file = m_revolution.Form.Menu.MenuItems[0];
+
+            string include = Path.Combine(m_folder, "belt.iri");
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, include));
+            file.MenuItems.Cast<MenuItem>().First(m => m.Text == "Generate iRite Import File").PerformClick();
+
+            string aliases = File.ReadAllText(include);
+            Assert.Contains("DIOCRD0   : constant integer := 0;", aliases);
+            Assert.Contains("DIO0_4    : constant integer := 4;", aliases);
+            Assert.Contains("type TrucksDatabase is database (\"Trucks\")", aliases);
+            Assert.Contains("    Weight: Real;", aliases);
+            Assert.Contains("Trucks    : TrucksDatabase;", aliases);
+        }
+
+        /// <summary>Database Schema: Add Table adds a table, Edit Table's dialog names it and gives it fields, Delete Table removes it.</summary>
+        [Fact]
+        public void TheDatabaseSchemaButtonsAddEditAndDeleteATable()
+        {
+            var module = m_revolution.NewDocument<Rev882d>();
+            var database = module.Database.Single();
+            Control screen = m_revolution.Open("Database Schema");
+            DataGridView tables = Ui.Field<DataGridView>(screen, "m_databaseGrid");
+
+            m_revolution.ClickButton("Add Table");
+            var table = database.Cast<EVTADOR.Revolution.rev882d.v1.Database.Table>().Single();
+            Assert.Equal(1, tables.Rows.Count);
+
+            tables.CurrentCell = tables.Rows[0].Cells[0];
+            Ui.WhenShown("DatabaseConfigForm", form =>
+            {
+                Ui.Field<TextBox>(form, "tableName").Text = "Trucks";
+                Ui.Field<NumericUpDown>(form, "maxRecords").Value = 50;
+                Ui.Field<DataGridView>(form, "fields").Rows.Add("PLATE", "Fixed Length String", "12");
+                Ui.Press(form, "OK");
+            });
+            m_revolution.ClickButton("Edit Table");
+            Assert.Equal("Trucks", table.TableName);
+            Assert.Equal("50,1,PLATE,6,12", table.SchemaString);
+            Assert.Equal("Trucks", tables.Rows[0].Cells[1].Value);
+
+            tables.CurrentCell = tables.Rows[0].Cells[0];
+            m_revolution.ClickButton("Delete Table");
+            Assert.Empty(database.Cast<object>());
+            Assert.Equal(0, tables.Rows.Count);
+        }
+
+        /// <summary>The Data Editor's table: one with a key and a name field, chosen in the screen's tree.</summary>
+        private System.Data.DataTable OpenDataEditorTable(out Control screen)
+        {
+            var database = ((Rev882d)m_revolution.Indicator).Database.Single();
+            database.AddTable();
+            var table = database.Cast<EVTADOR.Revolution.rev882d.v1.Database.Table>().Single();
+            table.MaxRecords = 3;
+            table.Schema.Add(new EVTADOR.Revolution.rev882d.v1.Database.DatabaseField("ID", EVTADOR.Revolution.rev882d.v1.Database.DatabaseType.DBType.LongInt));
+            table.Schema.Add(new EVTADOR.Revolution.rev882d.v1.Database.DatabaseField("NAME", EVTADOR.Revolution.rev882d.v1.Database.DatabaseType.DBType.FixedString));
+            screen = m_revolution.Open("Data Editor");
+            TreeView tree = Ui.Field<TreeView>(screen, "memoryList");
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
+            Ui.Call(screen, "memoryList_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            return table.DataTable;
+        }
+
+        /// <summary>
+        /// Data Editor: Download sends each filled record of the table to the indicator, Upload
+        /// fills the table with the indicator's records, Clear All clears the indicator's table and
+        /// the editor's.
+        /// </summary>
+        [Fact]
+        public void TheDataEditorsDownloadUploadAndClearAllButtonsTalkToTheIndicator()
+        {
+            using (var device = new StandInDevice())
+            {
+                m_revolution.NewDocument<Rev882d>();
+                Control screen;
+                System.Data.DataTable records = OpenDataEditorTable(out screen);
+                records.Rows[0].ItemArray = new object[] { 1, "Belt1" };
+                records.Rows[1].ItemArray = new object[] { 2, "Belt2" };
+                Connect(device);
+
+                m_revolution.ClickButton("Download");
+                Assert.Equal(new[] { "DB.ADD#2=1,Belt1", "DB.ADD#2=2,Belt2" }, device.Commands.Where(c => c.StartsWith("DB.ADD")).ToArray());
+
+                device.Seed(new[] { "DB.DATA#2=7,Belt7" });
+                m_revolution.ClickButton("Upload");
+                var grid = Ui.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
+                Assert.Equal(new object[] { 7, "Belt7" }, ((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().Single().ItemArray);
+
+                device.ModeCommands.Add("DB.CLEAR#*");
+                m_revolution.ClickButton("Clear All");
+                Assert.Contains("DB.CLEAR#2", device.Commands);
+                Assert.True(((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().All(r => r.IsNull(0)), string.Join(" | ", m_revolution.Messages));
+            }
+        }
+
+        /// <summary>Data Editor: Export writes the table's records to a file, Clear Table empties the editor's table, Import reads the file back.</summary>
+        [Fact]
+        public void TheDataEditorsExportClearTableAndImportButtons()
+        {
+            m_revolution.NewDocument<Rev882d>();
+            Control screen;
+            System.Data.DataTable records = OpenDataEditorTable(out screen);
+            records.Rows[0].ItemArray = new object[] { 1, "Belt1" };
+            string file = Path.Combine(m_folder, "belts.txt");
+
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, file));
+            m_revolution.ClickButton("Export");
+            Assert.Equal(new[] { "ID,NAME", "1,Belt1" }, File.ReadAllLines(file));
+
+            var grid = Ui.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(screen, "fieldList");
+            m_revolution.ClickButton("Clear Table");
+            Assert.True(((System.Data.DataTable)grid.DataSource).Rows.Cast<System.Data.DataRow>().All(r => r.IsNull(0)));
+
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, file));
+            Ui.WhenShown("ImportWizard", wizard => Ui.Press(wizard, "Import"));
+            m_revolution.ClickButton("Import");
+            Assert.Equal(new object[] { 1, "Belt1" }, ((System.Data.DataTable)grid.DataSource).Rows[0].ItemArray);
+        }
+
+        /// <summary>
+        /// The Audit Trail and Firmware Versions screens' Refresh buttons show what the indicator
+        /// answers to DUMPAUDIT and DUMPVERSIONS.
+        /// </summary>
+        [Fact]
+        public void TheAuditTrailAndFirmwareVersionsRefreshButtonsReadTheIndicator()
+        {
+            using (var device = new StandInDevice())
+            {
+                m_revolution.NewDocument<Rev882d>();
+                Control screen = m_revolution.Open("FW Version Info");
+                RichTextBox output = Ui.Field<RichTextBox>(screen, "versionOutput");
+                Assert.DoesNotContain("Core 2.05.00", output.Text);
+                Connect(device);
+                device.Seed(new[] { "DUMPAUDIT=Calibration changed 3 times", "DUMPVERSIONS=Core 2.05.00" });
+
+                m_revolution.ClickButton("Refresh Firmware Version Info");
+                for (int i = 0; i < 100 && !output.Text.Contains("Core 2.05.00"); i++)
+                    Ui.Pump(50);
+                Assert.Contains("Core 2.05.00", output.Text);
+
+                screen = m_revolution.Open("Audit Trail Info");
+                RichTextBox audit = Ui.Field<RichTextBox>(screen, "auditOutput");
+                audit.Text = "";
+                m_revolution.ClickButton("Refresh Audit Trail Info");
+                Assert.Contains("Calibration changed 3 times", audit.Text);
+            }
+        }
+
+        /// <summary>
+        /// Setpoint Definition: New Setpoint gives the first free setpoint the kind chosen in the
+        /// dialog, and the grid shows it; a kind chosen in the grid resets the setpoint's other
+        /// settings as the setpoint's kind change does.
+        /// </summary>
+        [Fact]
+        public void TheSetpointScreensNewSetpointAndKindChange()
+        {
+            var module = m_revolution.NewDocument<Rev882d>();
+            Control screen = m_revolution.Open("Setpoint Definition");
+
+            Ui.WhenShown("SetpointAddForm", form =>
+            {
+                TreeView kinds = Ui.Field<TreeView>(form, "treeView1");
+                kinds.SelectedNode = kinds.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "Pause Setpoint");
+                Ui.Press(form, "Add Setpoint");
+            });
+            Ui.Call(screen, "btnNew_Click", null, EventArgs.Empty);
+
+            var setpoint = module.Setpoints.GetSetpoint(1);
+            Assert.Equal("Pause", setpoint["SP.KIND"].ToString());
+            Assert.Equal("On", setpoint["SP.BATSEQ"].ToString());
+            DataGridView grid = Ui.Find<DataGridView>(screen, g => true);
+            Assert.Equal("Pause", grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SP.KIND#1").Cells[1].Value);
+
+            setpoint["SP.VALUE"].Value = 50.0;
+            DataGridViewRow kind = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SP.KIND#1");
+            kind.Cells[1].Value = "Rate";
+            Ui.Pump(100);
+            Assert.Equal("Rate", setpoint["SP.KIND"].ToString());
+            Assert.Equal("0", setpoint["SP.VALUE"].ToString());
+            Assert.Equal("Off", setpoint["SP.BATSEQ"].ToString());
+        }
     }
 }
