@@ -95,13 +95,15 @@ namespace rev882d.Tests
             Assert.Equal("IndicatorInfoControl", m_revolution.GoTo("Indicator Info").GetType().Name);
         }
 
-        private StandInDevice Connect(StandInDevice device)
+        /// <summary>Communications, Connect to the stand-in answering as an 882D with a digital I/O and an analog output card.</summary>
+        internal static void Connect(RevolutionApp revolution, StandInDevice device)
         {
             device.Version = "882D 2.05.00";
             device.Seed(new[] { "HARDWARE=000,032,153" });
-            m_revolution.Connect(device);
-            return device;
+            revolution.Connect(device);
         }
+
+        private void Connect(StandInDevice device) => Connect(m_revolution, device);
 
         /// <summary>An edit on a screen is kept when the screen is left and opened again, and the document counts as changed.</summary>
         [Fact]
