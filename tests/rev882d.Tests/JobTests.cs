@@ -124,6 +124,47 @@ namespace rev882d.Tests
         }
 
         /// <summary>
+        /// The other screens show the template's values too, and keep an edit made in them: a
+        /// port's baud rate, the Ethernet server's port, a stream token, a print format's width,
+        /// an onboard digital I/O function, a feature in the settings grid.
+        /// </summary>
+        [Fact]
+        public void TheOtherScreensShowTheTemplatesValuesAndKeepAnEdit()
+        {
+            var module = m_revolution.NewDocument<Rev882d>();
+            Func<string, Func<Control, Control>, Control> field = (item, find) => find(m_revolution.Open(item));
+
+            var baud = (ListBox)field("Comm Ports", screen => Ui.Field<ListBox>(screen, "baudRateList"));
+            Assert.Equal("9600", baud.Text);
+            baud.SelectedItem = "19200";
+            var port = (TextBox)field("Ethernet TCP", screen => Ui.Field<TextBox>(screen, "txtServerPort"));
+            Assert.Equal("10001", port.Text);
+            port.Text = "10002";
+            var ok = (TextBox)field("Stream Editor", screen => Ui.Field<TextBox>(screen, "txtOK"));
+            Assert.Equal("O", ok.Text);
+            ok.Text = "K";
+            var columns = (NumericUpDown)field("Ticket Information", screen => Ui.Field<NumericUpDown>(screen, "spinnerCols"));
+            Assert.Equal(80, columns.Value);
+            columns.Value = 40;
+            var input = (ComboBox)field("Digital I/O", screen => Ui.Find<ComboBox>(screen, "onboardCombo0"));
+            Assert.Equal("Off", input.Text);
+            input.SelectedItem = "Print";
+            var grid = (DataGridView)field("Features", screen => Ui.Find<DataGridView>(screen, g => true));
+            DataGridViewRow unitId = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "UID");
+            Assert.Equal("1", unitId.Cells[1].Value);
+            unitId.Cells[1].Value = "BELT2";
+
+            Assert.Equal(new[] { "19200", "10002", "K", "40", "Print", "BELT2" },
+                         new[] { module.CommPorts.GetCommPort("#1")["EDP.BAUD"].ToString(), module.EthernetTcp["ETH.SERVER.PORT"].ToString(), module.StreamData["STR.OK"].ToString(),
+                                 module.Tickets.GetTicket("Print Format 1").TicketWidth.ToString(), module.DigitalIo.Cast<EVTADOR.Revolution.rev882d.v1.DigitalIO.DigitalIo>().Single()["DIO.1#0"].ToString(),
+                                 module.GeneralFeatures["UID"].ToString() });
+            Assert.True(module.IsDirty);
+            Assert.Equal("19200", ((ListBox)field("Comm Ports", screen => Ui.Field<ListBox>(screen, "baudRateList"))).Text);
+            Assert.Equal("BELT2", ((DataGridView)field("Features", screen => Ui.Find<DataGridView>(screen, g => true))).Rows.Cast<DataGridViewRow>()
+                                      .Single(r => (string)r.Cells[0].Value == "UID").Cells[1].Value);
+        }
+
+        /// <summary>
         /// Save As writes the setup with its ConfigHash; Open reads it back unchanged, and a file
         /// whose Config text was changed is refused; Import takes another file's values.
         /// </summary>
