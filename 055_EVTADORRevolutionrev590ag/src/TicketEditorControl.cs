@@ -180,7 +180,7 @@ namespace EVTADOR.Revolution.rev590ag
 		void IChildView.SetView(ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if ( newView == ChildViewType.FormTreeView )
+			if ( newView == ChildViewType.ControllerGraphics )
 			{
                 // Switching back to the grid view throws away the text view so it is rebuilt from
                 // fresh data next time; without a text view there is nothing to do.
@@ -255,7 +255,7 @@ namespace EVTADOR.Revolution.rev590ag
 				IDataObject iData;
 				iData = Clipboard.GetDataObject();
 				// Only plain text on the clipboard counts as pasteable; other formats are ignored.
-				if (iData.GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					return true;
 				else
 					return false;
@@ -292,7 +292,7 @@ namespace EVTADOR.Revolution.rev590ag
 		void IClipboard.Paste()
 		{
 			IDataObject iData = Clipboard.GetDataObject();
-			if(iData.GetDataPresent(DataFormats.Text))
+			if(Clipboard.ContainsText())
 				AXRevTicket.PasteFromClipboard();
 		}
 
