@@ -1,8 +1,6 @@
-// From 064_EVTADORRevolutionrev1280v308/src/Support.cs, namespace renamed.
+// From 064_EVTADORRevolutionrev1280v308/src/Support.cs, namespace renamed; without its enum helpers, which nothing here calls.
 using System;
 using System.Reflection;
-using System.ComponentModel;
-using System.Collections.Generic;
 
 namespace EVTADOR.Revolution.rev882d.v1
 {
@@ -35,33 +33,6 @@ namespace EVTADOR.Revolution.rev882d.v1
             return data;
         }
 
-        /// <summary>
-        /// Returns the [Description] text of an enum value, or its name if it has none. If the
-        /// value matches no named member, as with combined flags, GetField returns null and the
-        /// call throws.
-        /// </summary>
-        public static string GetEnumDescription(System.Enum value)
-        {
-            var enumAttribute = (DescriptionAttribute[])
-                value.GetType().
-                GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
-            if (enumAttribute != null && enumAttribute.Length > 0)
-                return enumAttribute[0].Description;
-            return value.ToString();
-        }
-
-        /// <summary>
-        /// T must be an enum type, or Enum.GetValues throws. The list follows the enum's declared
-        /// value order.
-        /// </summary>
-        public static List<string> GetEnumList<T>()
-        {
-            var enumType = typeof(T);
-            var list = new List<string>();
-            foreach (var val in Enum.GetValues(enumType))
-                list.Add(GetEnumDescription((System.Enum)val));
-            return list;
-        }
         #endregion
 
         #region properties

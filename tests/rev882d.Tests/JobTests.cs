@@ -375,6 +375,26 @@ namespace rev882d.Tests
             Assert.Equal("100", Ui.Field<TextBox>(m_revolution.Screen, "beltLengthTextBox").Text);
         }
 
+        /// <summary>Edit, Copy and Paste move text between the screen's boxes, and the pasted text is the setting's.</summary>
+        [Fact]
+        public void EditCopyAndPasteMoveTextBetweenTheScreensBoxes()
+        {
+            var module = m_revolution.NewDocument<Rev882d>();
+            var screen = (ContainerControl)m_revolution.Open("Scale");
+            TextBox from = Ui.Field<TextBox>(screen, "beltLengthTextBox"), to = Ui.Field<TextBox>(screen, "fixedSpeedTextBox");
+            from.Text = "321";
+            screen.ActiveControl = from;
+            from.SelectAll();
+            m_revolution.Click("mnuEditCopy_Click");
+
+            screen.ActiveControl = to;
+            to.SelectAll();
+            m_revolution.Click("mnuEditPaste_Click");
+
+            Assert.Equal("321", to.Text);
+            Assert.Equal("321", module.Scale["SC.FIXEDSPEED"].ToString());
+        }
+
         /// <summary>
         /// File, Generate iRite Import File writes the constants and database types an iRite
         /// program includes: the digital I/O, the analog outputs and each table with its fields.
