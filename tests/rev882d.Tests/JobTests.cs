@@ -126,7 +126,8 @@ namespace rev882d.Tests
         /// <summary>
         /// The other screens show the template's values too, and keep an edit made in them: a
         /// port's baud rate, the Ethernet server's port, a stream token, a print format's width,
-        /// an onboard digital I/O function, a feature in the settings grid.
+        /// an onboard digital I/O function, the card in an option slot (which brings its analog
+        /// output), a feature in the settings grid.
         /// </summary>
         [Fact]
         public void TheOtherScreensShowTheTemplatesValuesAndKeepAnEdit()
@@ -149,6 +150,9 @@ namespace rev882d.Tests
             var input = (ComboBox)field("Digital I/O", screen => Ui.Find<ComboBox>(screen, "onboardCombo0"));
             Assert.Equal("Off", input.Text);
             input.SelectedItem = "Print";
+            var slot1 = (ComboBox)field("Hardware", screen => Ui.Find<ComboBox>(screen, c => (string)c.Tag == "#0"));
+            Assert.Equal("Not Installed", slot1.Text);
+            slot1.SelectedIndex = slot1.FindStringExact("Single Analog Out Board");
             var grid = (DataGridView)field("Features", screen => Ui.Find<DataGridView>(screen, g => true));
             DataGridViewRow unitId = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "UID");
             Assert.Equal("1", unitId.Cells[1].Value);
@@ -158,6 +162,9 @@ namespace rev882d.Tests
                          new[] { module.CommPorts.GetCommPort("#1")["EDP.BAUD"].ToString(), module.EthernetTcp["ETH.SERVER.PORT"].ToString(), module.StreamData["STR.OK"].ToString(),
                                  module.Tickets.GetTicket("Print Format 1").TicketWidth.ToString(), module.DigitalIo.Cast<EVTADOR.Revolution.rev882d.v1.DigitalIO.DigitalIo>().Single()["DIO.1#0"].ToString(),
                                  module.GeneralFeatures["UID"].ToString() });
+            Assert.NotNull(module.AnalogOutputs.GetAnalogOut("#1"));
+            Assert.Equal("Single Analog Out Board", ((ComboBox)field("Hardware", screen => Ui.Find<ComboBox>(screen, c => (string)c.Tag == "#0"))).Text);
+            Assert.NotNull(module.AnalogOutputs.GetAnalogOut("#1"));
             Assert.True(module.IsDirty);
             Assert.Equal("19200", ((ListBox)field("Comm Ports", screen => Ui.Field<ListBox>(screen, "baudRateList"))).Text);
             Assert.Equal("BELT2", ((DataGridView)field("Features", screen => Ui.Find<DataGridView>(screen, g => true))).Rows.Cast<DataGridViewRow>()

@@ -1,4 +1,5 @@
-// From 022_EVTADORRevolutionrev1280v305/src/Hardware/HardwareControl.cs, namespace renamed; this model's Indicator names its analog outputs AnalogOutputs.
+// From 022_EVTADORRevolutionrev1280v305/src/Hardware/HardwareControl.cs, namespace renamed; this model's Indicator names its analog outputs AnalogOutputs,
+// and each slot's list is bound before it is shown, so that showing it keeps the slot's card.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -152,6 +153,9 @@ namespace EVTADOR.Revolution.rev882d.v1.Hardware
                     Size = new System.Drawing.Size(150, 21),
                     Tag = port,
                     TabIndex = i,
+                    // Bound at once, before the handler is attached: bound only once the screen
+                    // is shown, the list would select its first card and store it in the slot.
+                    BindingContext = new BindingContext(),
                 };
                 combo.DropDownStyle = ComboBoxStyle.DropDownList;
                 // Every OptionCard member needs a DescriptionAttribute, or this throws. The
