@@ -126,8 +126,8 @@ namespace rev882d.Tests
         /// <summary>
         /// The other screens show the template's values too, and keep an edit made in them: a
         /// port's baud rate, the Ethernet server's port, a stream token, a print format's width,
-        /// an onboard digital I/O function, the card in an option slot (which brings its analog
-        /// output), a feature in the settings grid.
+        /// an onboard digital I/O function, the cards in the option slots and the analog output
+        /// and fieldbus they bring, a feature in the settings grid.
         /// </summary>
         [Fact]
         public void TheOtherScreensShowTheTemplatesValuesAndKeepAnEdit()
@@ -153,6 +153,14 @@ namespace rev882d.Tests
             var slot1 = (ComboBox)field("Hardware", screen => Ui.Find<ComboBox>(screen, c => (string)c.Tag == "#0"));
             Assert.Equal("Not Installed", slot1.Text);
             slot1.SelectedIndex = slot1.FindStringExact("Single Analog Out Board");
+            var slot2 = (ComboBox)Ui.Find<ComboBox>(m_revolution.Screen, c => (string)c.Tag == "#1");
+            slot2.SelectedIndex = slot2.FindStringExact("Fieldbus");
+            var source = (ListBox)field("Analog Outputs", screen => Ui.Field<ListBox>(screen, "lstSource"));
+            Assert.Equal("Rate", source.Text);
+            source.SelectedItem = "Speed";
+            var byteSwap = (ListBox)field("Fieldbus", screen => Ui.Field<ListBox>(screen, "byteSwapList"));
+            Assert.Equal("Off", byteSwap.Text);
+            byteSwap.SelectedItem = "On";
             var grid = (DataGridView)field("Features", screen => Ui.Find<DataGridView>(screen, g => true));
             DataGridViewRow unitId = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "UID");
             Assert.Equal("1", unitId.Cells[1].Value);
@@ -162,7 +170,7 @@ namespace rev882d.Tests
                          new[] { module.CommPorts.GetCommPort("#1")["EDP.BAUD"].ToString(), module.EthernetTcp["ETH.SERVER.PORT"].ToString(), module.StreamData["STR.OK"].ToString(),
                                  module.Tickets.GetTicket("Print Format 1").TicketWidth.ToString(), module.DigitalIo.Cast<EVTADOR.Revolution.rev882d.v1.DigitalIO.DigitalIo>().Single()["DIO.1#0"].ToString(),
                                  module.GeneralFeatures["UID"].ToString() });
-            Assert.NotNull(module.AnalogOutputs.GetAnalogOut("#1"));
+            Assert.Equal(new[] { "Speed", "On" }, new[] { module.AnalogOutputs.GetAnalogOut("#1")["ALG.SOURCE"].ToString(), module.FieldBus.GetFieldbus("#2")["FB.BYTESWAP"].ToString() });
             Assert.Equal("Single Analog Out Board", ((ComboBox)field("Hardware", screen => Ui.Find<ComboBox>(screen, c => (string)c.Tag == "#0"))).Text);
             Assert.NotNull(module.AnalogOutputs.GetAnalogOut("#1"));
             Assert.True(module.IsDirty);
