@@ -125,7 +125,7 @@ namespace rev882d.Tests
 
         /// <summary>
         /// The other screens show the template's values too, and keep an edit made in them: a
-        /// port's baud rate, the Ethernet server's port, a stream token, a print format's width,
+        /// port's baud rate, the Ethernet server's port, a stream token, a print format's width and text,
         /// an onboard digital I/O function, the cards in the option slots and the analog output
         /// and fieldbus they bring, a feature in the settings grid.
         /// </summary>
@@ -147,6 +147,9 @@ namespace rev882d.Tests
             var columns = (NumericUpDown)field("Ticket Information", screen => Ui.Field<NumericUpDown>(screen, "spinnerCols"));
             Assert.Equal(80, columns.Value);
             columns.Value = 40;
+            var ticket = (AxRVTICKETLib.AxRvTicket)field("Ticket Editor", screen => Ui.Field<AxRVTICKETLib.AxRvTicket>(screen, "AXRevTicket"));
+            Assert.Equal("<G><NL>", ticket.GetFormatString());
+            ticket.InsertPrintCodes("<T>");
             var input = (ComboBox)field("Digital I/O", screen => Ui.Find<ComboBox>(screen, "onboardCombo0"));
             Assert.Equal("Off", input.Text);
             input.SelectedItem = "Print";
@@ -170,6 +173,7 @@ namespace rev882d.Tests
                          new[] { module.CommPorts.GetCommPort("#1")["EDP.BAUD"].ToString(), module.EthernetTcp["ETH.SERVER.PORT"].ToString(), module.StreamData["STR.OK"].ToString(),
                                  module.Tickets.GetTicket("Print Format 1").TicketWidth.ToString(), module.DigitalIo.Cast<EVTADOR.Revolution.rev882d.v1.DigitalIO.DigitalIo>().Single()["DIO.1#0"].ToString(),
                                  module.GeneralFeatures["UID"].ToString() });
+            Assert.Contains("<T>", module.Tickets.GetTicket("Print Format 1").Format);
             Assert.Equal(new[] { "Speed", "On" }, new[] { module.AnalogOutputs.GetAnalogOut("#1")["ALG.SOURCE"].ToString(), module.FieldBus.GetFieldbus("#2")["FB.BYTESWAP"].ToString() });
             Assert.Equal("Single Analog Out Board", ((ComboBox)field("Hardware", screen => Ui.Find<ComboBox>(screen, c => (string)c.Tag == "#0"))).Text);
             Assert.NotNull(module.AnalogOutputs.GetAnalogOut("#1"));
