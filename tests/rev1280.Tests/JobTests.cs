@@ -227,6 +227,11 @@ namespace rev1280.Tests
                 Assert.Equal("GROSS", ((EVTADOR.Revolution.rev1280.v308.Base.SerialCommandList)module.Setpoints.GetSetpoint(2)["SP.KIND"]).MachineValue);
                 Assert.Equal("587", Ui.Find<TextBox>(m_revolution.Screen, t => t.Name == "serverPortTextBox").Text);
                 Assert.False(module.IsDirty);
+                // The Hardware screen shows the card read, and showing it keeps the card.
+                string card = module.HardwareCards.OptionCards["#0"].ToString();
+                Assert.NotEqual("NotInstalled", card);
+                Assert.NotEqual("Not Installed", Ui.Find<ComboBox>(m_revolution.Open("Hardware"), c => (string)c.Tag == "#0").Text);
+                Assert.Equal(card, module.HardwareCards.OptionCards["#0"].ToString());
             }
         }
 

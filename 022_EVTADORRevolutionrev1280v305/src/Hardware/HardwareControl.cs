@@ -151,6 +151,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Hardware
                     Size = new System.Drawing.Size(150, 21),
                     Tag = port,
                     TabIndex = i,
+                    // Bound at once, before the handler is attached: bound only once the screen
+                    // is shown, the list would select its first card and store it in the slot.
+                    BindingContext = new BindingContext(),
                 };
                 combo.DropDownStyle = ComboBoxStyle.DropDownList;
                 // Every OptionCard member needs a DescriptionAttribute, or this throws. The
