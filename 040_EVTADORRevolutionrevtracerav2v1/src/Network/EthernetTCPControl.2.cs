@@ -102,7 +102,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Network
         /// <summary>
         /// Switches between the tabbed editor and a text view. The text view is built once, from
         /// GetTextViewData at that moment. Asking for it again while it exists does nothing, so it
-        /// does not refresh. Returning to ControlView removes and disposes it, so the next text
+        /// does not refresh. Returning to ControllerGraphics removes and disposes it, so the next text
         /// view is rebuilt with current data.
         /// </summary>
         void IChildView.SetView(ChildViewType newView)

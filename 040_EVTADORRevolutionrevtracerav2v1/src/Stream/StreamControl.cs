@@ -108,7 +108,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Stream
 		{
 			SuspendLayout();
 
-			// Any view other than Interactive is shown as plain text. Switching to it twice does
+			// Any view other than ControllerGraphics is shown as plain text. Switching to it twice does
 			// not rebuild the text box or reread its data.
 			if (newView == ChildViewType.ControllerGraphics)
 			{
