@@ -283,6 +283,16 @@ namespace Revolution.Testing
         }
 
         /// <summary>
+        /// The page renderer of the program's printing library, which is also the token source it
+        /// hands every section as Print and Print Section ask them for their text.
+        /// </summary>
+        public static IPrintController PrintDocumentOf(IChildPrint child)
+        {
+            Assembly printing = Assembly.LoadFrom(Path.Combine(ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
+            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
+        }
+
+        /// <summary>
         /// Ends the test's dialog waits and closes the program; a changed document is closed
         /// unsaved (its prompt answered No).
         /// </summary>

@@ -292,14 +292,6 @@ namespace rev1280.Tests
             }
         }
 
-        private static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>
         /// Print covers every section of the setup, Print Section the screen shown, as the printing
         /// library's page renderer asks them for their text.
@@ -310,7 +302,7 @@ namespace rev1280.Tests
             var module = m_revolution.NewDocument<Rev1280>();
             module.Scales.GetScaleData("#1").ScaleType = ScaleData.ScaleOperatingType.LoadCell;
             module.Scales.GetScaleData("#1")["SC.ALIAS"].Value = "Hopper";
-            IPrintController pc = PrintDocumentOf((IChildPrint)module);
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             Assert.Contains("Hopper", all);

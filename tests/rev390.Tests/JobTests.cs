@@ -235,21 +235,13 @@ namespace rev390.Tests
             }
         }
 
-        private static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>Print and Print Section hand the printing library the Program settings as the user reads them.</summary>
         [Fact]
         public void PrintAndPrintSectionGiveTheProgramSettings()
         {
             var module = m_revolution.NewDocument<Rev390>();
             Ui.Choose(m_revolution.Screen, "lstRegulatory", "Canada");
-            IPrintController pc = PrintDocumentOf((IChildPrint)module);
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             Assert.Contains(pc.SectionToken + "Program Features", all);

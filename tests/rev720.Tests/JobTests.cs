@@ -296,14 +296,6 @@ namespace rev720.Tests
             }
         }
 
-        private static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>
         /// Print covers every section of the setup, Print Section the screen shown, as the printing
         /// library's page renderer asks them for their text.
@@ -313,7 +305,7 @@ namespace rev720.Tests
         {
             var module = m_revolution.NewDocument<Rev720>();
             module.Scales.GetScaleData("#1")["SC.GRADS"].Value = "4321";
-            IPrintController pc = PrintDocumentOf((IChildPrint)module);
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             Assert.Contains("Graduations: 4321", all);

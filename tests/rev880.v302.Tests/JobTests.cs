@@ -269,21 +269,13 @@ namespace rev880.v302.Tests
             }
         }
 
-        private static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The printing library's page renderer, which is also the token source it hands every
-            // section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "880.rev");
-        }
-
         /// <summary>Print covers every section of the setup, Print Section the screen shown.</summary>
         [Fact]
         public void PrintCoversTheSetupAndPrintSectionTheScreenShown()
         {
             var module = m_app.NewDocument<Indicator880>();
             module.Scale["SC.GRADS"].Value = 4321;
-            IPrintController pc = PrintDocumentOf((IChildPrint)module);
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             foreach (string line in new[] { "Graduations: 4321", "Regulatory Mode: NTEP", "Industrial Regulatory Mode Settings", "Baud Rate", "Stream Positive Polarity",

@@ -347,14 +347,6 @@ namespace rev882d.Tests
             }
         }
 
-        private static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>
         /// Print covers every section of the setup, Print Section the screen shown, as the printing
         /// library's page renderer asks them for their text.
@@ -367,7 +359,7 @@ namespace rev882d.Tests
             module.HardwareCards.LoadCards("153,000");
             module.AnalogOutputs.LoadChildren();
             module.Database.Single().AddTable();
-            IPrintController pc = PrintDocumentOf((IChildPrint)module);
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             foreach (string line in new[] { "Belt Length: 250", "Features", "COM (Port#1)", "Setpoint Configuration", "Analog Output #1", "Table 2", "Slot #1: SingleAnalogOut" })
