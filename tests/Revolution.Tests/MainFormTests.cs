@@ -434,25 +434,7 @@ namespace Revolution.Tests
             Assert.True(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0, "No printer: printing needs CUPS with a printer (cups-pdf).");
         }
 
-        /// <summary>
-        /// Runs a print handler, prints to a file in the print dialog and returns the text of the
-        /// printed pages (Ghostscript's ps2ascii reads the PostScript Mono writes).
-        /// </summary>
-        private string PrintToFile(string handler)
-        {
-            string output = Path.Combine(m_folder, "printed.ps");
-            Ui.WhenShown("DialogForm", print =>
-            {
-                Ui.Find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
-                Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
-                Ui.Press(print, "OK");
-            });
-            m_app.Click(handler);
-            Assert.StartsWith("%!PS", File.ReadAllText(output));
-            var ps2ascii = new System.Diagnostics.ProcessStartInfo("ps2ascii", "\"" + output + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var process = System.Diagnostics.Process.Start(ps2ascii))
-                return process.StandardOutput.ReadToEnd();
-        }
+        private string PrintToFile(string handler) => m_app.PrintToFile(handler, Path.Combine(m_folder, "printed.ps"));
 
         [Fact]
         public void PrintWritesTheDocumentToTheChosenPrinterOrFile()

@@ -283,6 +283,25 @@ namespace Revolution.Testing
         }
 
         /// <summary>
+        /// Runs a print handler, prints to the file <paramref name="output"/> in the print dialog and
+        /// returns the text of the printed pages (Ghostscript's ps2ascii reads the PostScript Mono writes).
+        /// </summary>
+        public string PrintToFile(string handler, string output)
+        {
+            Ui.WhenShown("DialogForm", print =>
+            {
+                Ui.Find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
+                Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
+                Ui.Press(print, "OK");
+            });
+            Click(handler);
+            Assert.StartsWith("%!PS", File.ReadAllText(output));
+            var ps2ascii = new System.Diagnostics.ProcessStartInfo("ps2ascii", "\"" + output + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = System.Diagnostics.Process.Start(ps2ascii))
+                return process.StandardOutput.ReadToEnd();
+        }
+
+        /// <summary>
         /// The page renderer of the program's printing library, which is also the token source it
         /// hands every section as Print and Print Section ask them for their text.
         /// </summary>

@@ -256,21 +256,7 @@ namespace rev682.Tests
             Assert.DoesNotContain("Capacity:", section);
         }
 
-        /// <summary>Runs a print handler, prints to a file in the print dialog and returns the printed text.</summary>
-        private string PrintToFile(string handler)
-        {
-            string output = Path.Combine(m_folder, handler + ".ps");
-            Ui.WhenShown("DialogForm", print =>
-            {
-                Ui.Find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
-                Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
-                Ui.Press(print, "OK");
-            });
-            m_app.Click(handler);
-            var ps2ascii = new System.Diagnostics.ProcessStartInfo("ps2ascii", "\"" + output + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var process = System.Diagnostics.Process.Start(ps2ascii))
-                return process.StandardOutput.ReadToEnd();
-        }
+        private string PrintToFile(string handler) => m_app.PrintToFile(handler, Path.Combine(m_folder, handler + ".ps"));
 
         /// <summary>Edit, Copy and Paste move text between the screen's boxes into the setting; Reload Defaults restores the template's values.</summary>
         [Fact]
