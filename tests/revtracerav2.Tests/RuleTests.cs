@@ -121,7 +121,7 @@ namespace revtracerav2.Tests
                 string[] sent = device.Commands.Skip(before).Where(c => c != "KNIX").ToArray();
                 Assert.Equal(9, sent.Length);
                 Assert.All(sent, c => Assert.Matches(@"^EDP\.[A-Z]+#1=", c));
-                IPrintController pc = JobTests.PrintDocumentOf((IChildPrint)app.Indicator);
+                IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)app.Indicator);
                 string printed = ((IChildPrint)app.Screen).GetPrintData(pc);
                 Assert.Contains(pc.SectionToken + "USBCOM (Port#4)\r\nType: Command\r\nTermination: CR/LF\r\n", printed);
                 Assert.Contains(pc.SectionToken + "RS-232 (Port#1)\r\nBaud Rate: 9600\r\n", printed);
