@@ -512,7 +512,7 @@ namespace EVTADOR.Revolution.revcw90.v313
 		void IChildView.SetView(EVTADOR.Revolution.Interfaces.ChildViewType newView)
 		{
 			this.SuspendLayout();
-			if (newView == ChildViewType.SplitView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// The text view is disposed so that the next switch rebuilds it from current data.
 				if (m_rtfTextView != null)

@@ -642,7 +642,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 {
                     EVTADOR.Revolution.Interfaces.LoadErrorEventArgs e =
                         new EVTADOR.Revolution.Interfaces.LoadErrorEventArgs();
-                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.FileRevision;
+                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.AssemblyVersion;
                     this.LoadError(this, e);
                     allOk = e.Continue;
                 }
@@ -680,7 +680,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 {
                     EVTADOR.Revolution.Interfaces.LoadErrorEventArgs e =
                         new EVTADOR.Revolution.Interfaces.LoadErrorEventArgs();
-                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.FileModel;
+                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.IndicatorType;
                     this.LoadError(this, e);
                     allOk = e.Continue;
                 }
@@ -707,7 +707,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 {
                     EVTADOR.Revolution.Interfaces.LoadErrorEventArgs e =
                         new EVTADOR.Revolution.Interfaces.LoadErrorEventArgs();
-                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.FileCorrupt;
+                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.HashValue;
                     this.LoadError(this, e);
                     allOk = e.Continue;
                 }

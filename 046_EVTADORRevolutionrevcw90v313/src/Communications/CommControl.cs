@@ -6,8 +6,6 @@ using System.Globalization;
 using System.Text;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
-using EVTADOR.Revolution.Library.Theme;
-using EVTADOR.Revolution.Library.Direct;
 
 using EVTADOR.Revolution.revcw90.v313.Base;
 using System.IO;
@@ -693,7 +691,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Communications
         {
             this.SuspendLayout();
 
-            if (newView == ChildViewType.Graphical)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -359,7 +359,7 @@ namespace EVTADOR.Revolution.revcw90.v313.DigitalIO {
 		/// </summary>
 		void IChildView.SetView(ChildViewType newView) {
 			this.SuspendLayout();
-			if(newView == ChildViewType.Default) {
+			if(newView == ChildViewType.ControllerGraphics) {
 				//Clean up the text view, if its instantiated.
 				if(m_rtfTextView != null) {
 					m_rtfTextView.Visible = false;

@@ -68,7 +68,7 @@ namespace EVTADOR.Revolution.revcw90.v313.General
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			FormPosManager.GetInstance().RegisterForm(this);
+			EVTADOR.Windows.Forms.FormPosManager.GetInstance().RegisterForm(this);
 	
 			m_indicator = indicator;
 			m_generalData = m_indicator.GeneralFeatures;

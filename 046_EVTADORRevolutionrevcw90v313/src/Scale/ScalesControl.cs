@@ -6,10 +6,8 @@ using System.Globalization;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
-using EVTADOR.Revolution.Library.HelperClasses;
 using EVTADOR.Revolution.revcw90.v313.Base;
 using EVTADOR.Revolution.revcw90.v313.Calibration;
-using EVTADOR.Revolution.revcw90.v313.Indicator;
 
 namespace EVTADOR.Revolution.revcw90.v313.Scale
 {
@@ -1725,7 +1723,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
         {
             try
             {
-                Help.ShowHelp(this, m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
+                System.Windows.Forms.Help.ShowHelp(this, m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
             }
             catch (Exception ex)
             {
@@ -2127,7 +2125,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
         {
             SuspendLayout();
 
-            if (newView == ChildViewType.Normal)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -8,6 +8,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using EVTADOR.Revolution.Library;
 
 namespace EVTADOR.Revolution.revcw90.v313.Stream
 {
@@ -1203,7 +1204,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 		{
 			this.SuspendLayout();
 
-			if(newView == EVTADOR.Revolution.Interfaces.ChildViewType.DefaultView)
+			if(newView == EVTADOR.Revolution.Interfaces.ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{
