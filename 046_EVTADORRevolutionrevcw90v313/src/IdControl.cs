@@ -620,7 +620,7 @@ namespace EVTADOR.Revolution.revcw90.v313
 			{
 				// Paste is offered whenever the clipboard holds text, but Paste acts only when a
 				// text box has focus.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -652,7 +652,7 @@ namespace EVTADOR.Revolution.revcw90.v313
 
 		void IClipboard.Paste()
 		{
-			if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
 			{
 				((TextBoxBase)ActiveControl).Paste();
 			}

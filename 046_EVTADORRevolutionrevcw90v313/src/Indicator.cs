@@ -867,9 +867,10 @@ namespace EVTADOR.Revolution.revcw90.v313
                 LoadChildren(parsed);
                 m_interfaceHandler.UpdateChild();
             }
-            // Calls kernel32 Beep at FREQ_BEEP Hz for DURATION_BEEP ms.
+            // Calls kernel32 Beep at FREQ_BEEP Hz for DURATION_BEEP ms; kernel32 exists on Windows
+            // only, elsewhere the console bell sounds.
             if (beepOnComplete)
-                Beep(FREQ_BEEP, DURATION_BEEP);
+                try { Beep(FREQ_BEEP, DURATION_BEEP); } catch (TypeLoadException) { Console.Write('\a'); }
         }
         #endregion IIndicator Implementations
         #endregion Methods

@@ -815,7 +815,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Communications
 
         void IClipboard.Paste()
         {
-            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (this.ActiveControl is TextBoxBase && Clipboard.ContainsText())
             {
                 ((TextBoxBase)this.ActiveControl).Paste();
             }
@@ -855,7 +855,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Communications
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

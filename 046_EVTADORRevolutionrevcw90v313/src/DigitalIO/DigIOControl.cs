@@ -453,7 +453,7 @@ namespace EVTADOR.Revolution.revcw90.v313.DigitalIO {
 			if(ActiveControl is TextBoxBase) {
 				IDataObject data = Clipboard.GetDataObject();
 				// Pasting happens only when text is on the clipboard.
-				if(data.GetDataPresent(DataFormats.Text)) {
+				if(Clipboard.ContainsText()) {
 					((TextBoxBase)ActiveControl).Paste();
 				}
 			}
@@ -484,7 +484,7 @@ namespace EVTADOR.Revolution.revcw90.v313.DigitalIO {
 			get {
 				// Unlike the other Can properties, this one does not check which control is
 				// active.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

@@ -2246,7 +2246,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
             // The active control is checked first, so the clipboard is queried only when a text
             // box has focus.
             if (this.ActiveControl is TextBoxBase &&
-                Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                Clipboard.ContainsText())
             {
                 ((TextBoxBase)this.ActiveControl).Paste();
             }
@@ -2285,7 +2285,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
             get
             {
                 // Unlike the other Can properties this does not require a focused text box.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

@@ -1298,7 +1298,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 
 		void EVTADOR.Revolution.Interfaces.IClipboard.Paste()
 		{
-			if((ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(System.Windows.Forms.DataFormats.Text))
+			if((ActiveControl is TextBoxBase) && Clipboard.ContainsText())
 			{
 				(ActiveControl as TextBoxBase).Paste();
 			}
@@ -1336,7 +1336,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 		{
 			get
 			{
-				return  Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return  Clipboard.ContainsText();
 			}
 		}
 
