@@ -100,8 +100,8 @@ namespace revcw90.Tests
         }
 
         /// <summary>
-        /// A ticket's printer and size are kept in the file's custom data and read back by Open;
-        /// for the slip printer a format that releases the slip (ESC q) drops its last new line.
+        /// A ticket's printer and size are kept in the file's custom data and read back by Open,
+        /// unchanged after the save and the load; for the slip printer a format that releases the slip (ESC q) drops its last new line.
         /// </summary>
         [Fact]
         public void TicketPrintersAndSizesAreKeptInTheFileAndTheSlipPrinterDropsTheLastNewLine()
@@ -112,17 +112,20 @@ namespace revcw90.Tests
             gross.TicketHeight = 20;
             gross.TicketWidth = 40;
             gross.Format = "<G>\u001bq<NL>";
+            Assert.True(module.IsDirty);
             Assert.Contains("GFMT.FMT=<G>\u001bq\r\n", module.Tickets.Save());
             Assert.Equal("<G>\u001bq", gross.Format);
             module.Tickets.GetTicket("Net Format").Format = "<N><NL>";
             Assert.Contains("NFMT.FMT=<N><NL>\r\n", module.Tickets.Save());
 
             string file = m_app.SaveAs(Path.Combine(m_folder, "tickets.rev"));
+            Assert.False(module.IsDirty);
             m_app.Click("mnuFileClose_Click");
             m_app.NewDocument();
             m_app.OpenFile(file);
             var reopened = ((Cw90)m_app.Indicator).Tickets.GetTicket("Gross Format");
             Assert.Equal(new[] { 1, 20, 40 }, new[] { reopened.Printer, reopened.TicketHeight, reopened.TicketWidth });
+            Assert.False(m_app.Indicator.IsDirty);
             Assert.Equal(0, ((Cw90)m_app.Indicator).Tickets.GetTicket("Header One").Printer);
         }
 

@@ -111,6 +111,17 @@ namespace EVTADOR.Revolution.revcw90.v313.Ticket
  
 		}
 
+		/// <summary>
+		/// The ticket's settings are its own fields, not the base's Parameters, so they are cleared
+		/// here, as IsDirty reads them.
+		/// </summary>
+		protected override void MarkAsNotDirtyImpl()
+		{
+			foreach (SerialCommandBase command in new SerialCommandBase[] { m_format, m_printer, m_vert, m_horz })
+				if (command != null)
+					command.MarkAsNotDirty();
+		}
+
 		protected override bool SendToIndicatorImpl(IIndicatorComm IndicatorComm, DownloadErrorHandlerCallback callbackFunc)
 		{
 			ArrayList list = new ArrayList();
@@ -466,6 +477,12 @@ namespace EVTADOR.Revolution.revcw90.v313.Ticket
 					return false;
 			}
 			return true;
+		}
+
+		protected override void MarkAsNotDirtyImpl()
+		{
+			foreach(Ticket ticket in m_tickets.Values)
+				ticket.MarkAsNotDirty();
 		}
 
 		#endregion
