@@ -134,7 +134,7 @@ namespace EVTADOR.Revolution.rev880.v302.Analog
         {
             SuspendLayout();
 
-            if (newView == ChildViewType.FormView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text view is disposed rather than hidden. The next switch builds it again,
                 // so its text reflects the values at that time.
@@ -229,7 +229,7 @@ namespace EVTADOR.Revolution.rev880.v302.Analog
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 
@@ -240,7 +240,7 @@ namespace EVTADOR.Revolution.rev880.v302.Analog
         {
             var textbox = ActiveControl as TextBoxBase;
 
-            if (textbox != null && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (textbox != null && Clipboard.ContainsText())
             {
                 textbox.Paste();
             }
