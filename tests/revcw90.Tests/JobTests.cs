@@ -275,21 +275,13 @@ namespace revcw90.Tests
             }
         }
 
-        internal static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>Print covers every section, Print Section the screen shown, as the printing library's page renderer asks them for their text.</summary>
         [Fact]
         public void PrintCoversEverySectionAndPrintSectionTheScreenShown()
         {
             m_app.NewDocument();
             Ui.Choose(m_app.Open("Comm Ports"), "baudRateList", "2400");
-            IPrintController pc = PrintDocumentOf((IChildPrint)m_app.Indicator);
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)m_app.Indicator);
             string all = ((IChildPrint)m_app.Indicator).GetPrintData(pc);
             foreach (string heading in new[] { "Scale ", "Features", "Industrial Regulatory Mode Settings", "Digital I/O", "Comm Port Configuration",
                 "Ticket Configuration", "Stream Formatting", "Product Registers", "Register #50" })
