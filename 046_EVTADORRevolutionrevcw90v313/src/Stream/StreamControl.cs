@@ -8,6 +8,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using EVTADOR.Revolution.Library;
 
 namespace EVTADOR.Revolution.revcw90.v313.Stream
 {
@@ -1203,7 +1204,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 		{
 			this.SuspendLayout();
 
-			if(newView == EVTADOR.Revolution.Interfaces.ChildViewType.DefaultView)
+			if(newView == EVTADOR.Revolution.Interfaces.ChildViewType.ControllerGraphics)
 			{
 				if(m_rtfTextView != null)
 				{
@@ -1297,7 +1298,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 
 		void EVTADOR.Revolution.Interfaces.IClipboard.Paste()
 		{
-			if((ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(System.Windows.Forms.DataFormats.Text))
+			if((ActiveControl is TextBoxBase) && Clipboard.ContainsText())
 			{
 				(ActiveControl as TextBoxBase).Paste();
 			}
@@ -1335,7 +1336,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 		{
 			get
 			{
-				return  Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return  Clipboard.ContainsText();
 			}
 		}
 
