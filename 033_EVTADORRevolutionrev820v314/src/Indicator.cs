@@ -514,7 +514,7 @@ namespace EVTADOR.Revolution.rev820.v314
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs LoadArgs = new LoadErrorEventArgs();
-                    LoadArgs.ErrorType = LoadErrors.RevolutionVersion;
+                    LoadArgs.ErrorType = LoadErrors.AssemblyVersion;
                     LoadError(this, LoadArgs);
                     doLoad = LoadArgs.Continue;
                 }
@@ -527,7 +527,7 @@ namespace EVTADOR.Revolution.rev820.v314
                     if (LoadError != null)
                     {
                         LoadErrorEventArgs LoadArgs = new LoadErrorEventArgs();
-                        LoadArgs.ErrorType = LoadErrors.Version;
+                        LoadArgs.ErrorType = LoadErrors.IndicatorVersion;
                         LoadError(this, LoadArgs);
                         doLoad = LoadArgs.Continue;
                     }
@@ -542,7 +542,7 @@ namespace EVTADOR.Revolution.rev820.v314
                     if (LoadError != null) 
                     {
                         LoadErrorEventArgs LoadArgs = new LoadErrorEventArgs();
-                        LoadArgs.ErrorType = LoadErrors.Model;
+                        LoadArgs.ErrorType = LoadErrors.IndicatorType;
                         LoadError(this, LoadArgs);
                         doLoad = LoadArgs.Continue;
                     }
@@ -563,7 +563,7 @@ namespace EVTADOR.Revolution.rev820.v314
                     if ( LoadError != null )
                     {
                         LoadErrorEventArgs LoadArgs = new LoadErrorEventArgs();
-                        LoadArgs.ErrorType = LoadErrors.HashError;
+                        LoadArgs.ErrorType = LoadErrors.HashValue;
                         LoadError( this, LoadArgs);
                         doLoad = LoadArgs.Continue;
                     }

@@ -799,7 +799,7 @@ namespace EVTADOR.Revolution.rev820.v314.Analog
             this.SuspendLayout();
 
 			// if the new view is graphical make the list controls visible
-			if(newView == ChildViewType.GraphicalView)
+			if(newView == ChildViewType.ControllerGraphics)
 			{
                 // The text box is removed from Panel2 before it is disposed so the panel holds no
                 // disposed child.

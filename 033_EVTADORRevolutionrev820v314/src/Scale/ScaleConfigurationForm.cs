@@ -63,7 +63,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
 			this.InitializeComponent();
 
 			// Registers the form with FormPosManager before any data is loaded.
-			FormPosManager.GetInstance().RegisterForm(this);
+			EVTADOR.Windows.Forms.FormPosManager.GetInstance().RegisterForm(this);
 
 			this.sourcesList.Sorting = SortOrder.Ascending;
 			this.selectedList.Sorting = SortOrder.Ascending;

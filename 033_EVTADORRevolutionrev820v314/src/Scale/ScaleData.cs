@@ -206,7 +206,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
 		/// </summary>
 		/// <param name="IndicatorComm"></param>
 		/// <returns>Whether or not the commands were successfully sent to the indicator.</returns>
-		protected override bool SendToIndicatorImpl (IIndicatorComm IndicatorComm, EVTADOR.Revolution.Interfaces.DownloadErrorHandlerCallback callbackFunc)
+		protected override bool SendToIndicatorImpl (IIndicatorComm IndicatorComm, DownloadErrorHandlerCallback callbackFunc)
 		{
 			ArrayList requiredCommands = new ArrayList();
 

@@ -443,7 +443,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
 			// panel stays usable.
 			try
 			{
-				Help.ShowHelp(this, m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
+				System.Windows.Forms.Help.ShowHelp(this, m_currentScale.Indicator.HelpFilePath, HelpNavigator.Topic, "filter.htm");
 			}
 			catch ( Exception ex )
 			{

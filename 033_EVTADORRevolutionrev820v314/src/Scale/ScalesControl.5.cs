@@ -353,7 +353,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
             // The tree view disposes the text box, and the text view builds a new one each time it
             // opens, so the text always shows the data as it is at that moment. Picking the text
             // view again while it is already open keeps the existing text without refreshing it.
-            if (newView == ChildViewType.TreeView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

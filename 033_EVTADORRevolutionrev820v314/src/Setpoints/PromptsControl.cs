@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Data;
-using EVTADOR.Revolution.rev820.v314.Utilities;
 
 namespace EVTADOR.Revolution.rev820.v314.Setpoints
 {
@@ -228,7 +227,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 		{
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.GridView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{

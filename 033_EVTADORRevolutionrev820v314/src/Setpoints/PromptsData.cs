@@ -2,7 +2,6 @@ using System;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Data;
 using EVTADOR.Revolution.rev820.v314.Base;
-using EVTADOR.Revolution.rev820.v314.Utilities;
 
 namespace EVTADOR.Revolution.rev820.v314.Setpoints
 {

@@ -4304,7 +4304,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 			// The text view is a snapshot of GetTextViewData taken when it is created. Switching
 			// back to grid view disposes it, so the next switch to text view rebuilds it with
 			// current data.
-			if (newView == ChildViewType.Grid)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// Destroy text view
 				if (m_rtfTextView != null)
