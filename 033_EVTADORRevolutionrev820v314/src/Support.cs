@@ -28,7 +28,7 @@ namespace EVTADOR.Revolution.rev820.v314
                 //Get the data from the Assembly info.
                 Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
                 // Drops the file name from the assembly path: "C:\Tools\x.dll" gives "C:\Tools\".
-                return (AddFinalSlash(asm.Location.Substring(0, asm.Location.LastIndexOf("\\"))));
+                return (AddFinalSlash(System.IO.Path.GetDirectoryName(asm.Location)));
             }
         }
         public static string AppVersion

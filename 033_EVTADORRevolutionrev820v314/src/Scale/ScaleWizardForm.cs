@@ -1,4 +1,4 @@
-// From 073_EVTADORRevolutionrev1280v307cyle/src/ScaleWizardForm.cs, namespace renamed; it sets the 820 scale's settings.
+// From 073_EVTADORRevolutionrev1280v307cyle/src/ScaleWizardForm.cs, namespace renamed; it sets the 820 scale's settings, whose decimal point formats have seven digits.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -13,7 +13,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
 	{
 		private const string RATTLETRAP_ON = "b";
 		private const string RATTLETRAP_OFF = "";
-		private const int WEIGHT_DIGITS = 6;
+		private const int WEIGHT_DIGITS = 7;
 
 		private enum WizardStep
 		{
