@@ -24,10 +24,10 @@ namespace EVTADOR.Revolution.rev820.v314
 
 		private class NativeMethods 
 		{
-			[DllImport("winmm.dll",CharSet=CharSet.Auto)]
-				public static extern int timeGetTime();
-			[DllImport("kernel32.dll",CharSet=CharSet.Auto)]
-				public static extern bool Beep(int freq, int dur);
+			// winmm.dll and kernel32.dll are absent under Mono; Environment.TickCount counts the same
+			// milliseconds and Console.Beep sounds the tone.
+				public static int timeGetTime() => Environment.TickCount;
+				public static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 		}
 
 

@@ -65,8 +65,8 @@ namespace EVTADOR.Revolution.rev820.v314
         private const string PRINTERS_TAG="Printers";
         private const string XML_FILENAME= "820std.v314.xml";
 
-        [System.Runtime.InteropServices.DllImport("kernel32.dll")]
-        static extern bool Beep(int freq, int dur);
+        // kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+        static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 
 
 

@@ -928,7 +928,7 @@ namespace EVTADOR.Revolution.rev820.v314.Analog
             {
                 // Paste goes ahead only when the clipboard holds text, which keeps other formats
                 // out of the number fields.
-                if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if(Clipboard.ContainsText())
                 {
                     TextBoxBase textBox = (TextBoxBase)ActiveControl;
                     textBox.Paste();
@@ -970,7 +970,7 @@ namespace EVTADOR.Revolution.rev820.v314.Analog
             {
                 // Unlike the other Can properties, this one does not check the focused control. It
                 // can report true while Paste would do nothing.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

@@ -909,8 +909,8 @@ namespace EVTADOR.Revolution.rev820.v314.Communications
 
 		void IClipboard.Paste()
 		{
-			// GetDataObject can return null when the clipboard is empty.
-			if ((ActiveControl is TextBoxBase) && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			// Only text on the clipboard is pasted.
+			if ((ActiveControl is TextBoxBase) && Clipboard.ContainsText())
 			{
 				((TextBoxBase)ActiveControl).Paste();
 			}
@@ -940,7 +940,7 @@ namespace EVTADOR.Revolution.rev820.v314.Communications
 		{
 			// This checks only the clipboard and ignores which control has focus. Paste itself
 			// also needs a text box to be active.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo

@@ -455,7 +455,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
         {
             // Paste runs only when the clipboard holds text, so other formats are never pasted
             // into a text box.
-            if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
                 ((TextBoxBase)ActiveControl).Paste();
         }
 
@@ -491,7 +491,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
             {
                 // Unlike Paste, this does not check the active control, so it can be true while
                 // focus is outside a text box.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

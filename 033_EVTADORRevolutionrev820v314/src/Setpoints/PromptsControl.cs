@@ -174,6 +174,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 			m_isLoading = true;
 
 			this.SuspendLayout();
+			// A reload (Get Section, Reload Defaults) replaces the rows it made before.
+			this.TabPage1.Controls.Clear();
 
 			// Prompts are numbered from 1 in keys and labels but from 0 in the loop, so i = 0
 			// gives "PROMPT#1" and "Prompt # 1".
@@ -321,7 +323,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 			if (this.ActiveControl is TextBoxBase)
 			{
 				// Pastes only when the clipboard holds text.
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 				{
 					((TextBoxBase)this.ActiveControl).Paste();
 				}
@@ -356,7 +358,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 		bool IClipboard.CanUndo

@@ -1048,7 +1048,7 @@ namespace EVTADOR.Revolution.rev820.v314.Stream
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -1090,7 +1090,7 @@ namespace EVTADOR.Revolution.rev820.v314.Stream
 		void IClipboard.Paste()
 		{
 			if(this.ActiveControl is TextBoxBase &&
-				Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				Clipboard.ContainsText())
 			{
 				((TextBoxBase)this.ActiveControl).Paste();
 			}

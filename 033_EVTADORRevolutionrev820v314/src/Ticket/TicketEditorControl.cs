@@ -551,7 +551,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
         void IClipboard.Paste()
         {
             // Paste goes ahead only when the clipboard holds text.
-            if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if(Clipboard.ContainsText())
                 AXRevTicket.PasteFromClipboard();
         }
         //---------------------------------------------------------------------
@@ -578,7 +578,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
         /// <summary>Test if Paste is possible.</summary>
         bool IClipboard.CanPaste
         {
-            get{return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);}
+            get{return Clipboard.ContainsText();}
         }
         //---------------------------------------------------------------------
         /// <summary>Test if Undo is possible.</summary>
