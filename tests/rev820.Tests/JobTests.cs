@@ -318,26 +318,28 @@ namespace rev820.Tests
             }
         }
 
-        /// <summary>Send Section and Get Section move just the open screen's settings.</summary>
+        /// <summary>Send Section and Get Section move just the open screen's settings (the analog output shown).</summary>
         [Fact]
         public void SendAndGetSectionMoveTheOpenScreensSettings()
         {
             using (var device = new StandInDevice())
             {
                 var module = m_revolution.NewDocument<Rev820>();
+                module.AnalogOutputs.GetAnalogOut("#2")["ALG.MAX"].Value = 500;
                 module.Prompts["PROMPT#1"].Value = "Load truck";
-                module.GeneralFeatures["UID"].Value = "42";
                 Connect(device);
-                m_revolution.Open("Prompts");
+                device.Seed(new[] { "HARDWARE=0,04,0" });
+                m_revolution.Open("Analog Outputs");
 
                 m_revolution.Click("mnuCommDownloadSection_Click");
-                Assert.Equal("Load truck", device.GetValue("PROMPT#1"));
-                Assert.Null(device.GetValue("UID"));
+                Assert.Equal("500", device.GetValue("ALG.MAX#2"));
+                Assert.Null(device.GetValue("ALG.MAX#4"));
+                Assert.Null(device.GetValue("PROMPT#1"));
 
-                device.Seed(new[] { "PROMPT#1=Empty truck" });
+                device.Seed(new[] { "ALG.MAX#2=750" });
                 m_revolution.Click("mnuCommUploadSection_Click");
-                Assert.Equal("Empty truck", Ui.Find<TextBox>(m_revolution.Screen, "promptEntry0").Text);
-                Assert.Equal("Empty truck", module.Prompts["PROMPT#1"].ToString());
+                Assert.Equal("750", Ui.Find<TextBox>(m_revolution.Screen, "txtMax").Text);
+                Assert.Equal("750", module.AnalogOutputs.GetAnalogOut("#2")["ALG.MAX"].ToString());
             }
         }
 
@@ -376,16 +378,7 @@ namespace rev820.Tests
         public void ReloadDefaultsRestoresTheTemplatesValuesAndCopyPasteMovesText()
         {
             var module = m_revolution.NewDocument<Rev820>();
-            var screen = (ContainerControl)m_revolution.Open("Analog Outputs");
-            Ui.Find<TextBox>(screen, "txtMax").Text = "500";
-            Ui.Call(m_revolution.Form, "SetEditMenuState", null, EventArgs.Empty);
-            Assert.True(Ui.Field<MenuItem>(m_revolution.Form, "mnuEditReloadDefaults").Enabled);
-
-            m_revolution.Click("mnuEditReloadDefaults_Click");
-            Assert.Equal("10000", module.AnalogOutputs.GetAnalogOut("#2")["ALG.MAX"].ToString());
-            Assert.Equal("10000", Ui.Find<TextBox>(m_revolution.Screen, "txtMax").Text);
-
-            screen = (ContainerControl)m_revolution.Open("Prompts");
+            var screen = (ContainerControl)m_revolution.Open("Prompts");
             TextBox from = Ui.Find<TextBox>(screen, "promptEntry0"), to = Ui.Find<TextBox>(screen, "promptEntry1");
             from.Text = "Tare";
             screen.ActiveControl = from;
@@ -396,6 +389,13 @@ namespace rev820.Tests
             m_revolution.Click("mnuEditPaste_Click");
             Assert.Equal("Tare", to.Text);
             Assert.Equal("Tare", module.Prompts["PROMPT#2"].ToString());
+
+            Ui.Call(m_revolution.Form, "SetEditMenuState", null, EventArgs.Empty);
+            Assert.True(Ui.Field<MenuItem>(m_revolution.Form, "mnuEditReloadDefaults").Enabled);
+            m_revolution.Click("mnuEditReloadDefaults_Click");
+            Assert.Equal("", module.Prompts["PROMPT#1"].ToString());
+            Assert.Equal("", Ui.Find<TextBox>(m_revolution.Screen, "promptEntry0").Text);
+            Assert.Equal("", Ui.Find<TextBox>(m_revolution.Screen, "promptEntry1").Text);
         }
 
         /// <summary>
