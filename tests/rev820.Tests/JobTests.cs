@@ -286,8 +286,7 @@ namespace rev820.Tests
             {
                 var module = m_revolution.NewDocument<Rev820>();
                 module.GeneralFeatures["UID"].Value = "42";
-                module.Scales.GetScaleData("#1").ScaleType = EVTADOR.Revolution.rev820.v314.Scale.ScaleData.ScaleOperatingType.LoadCell;
-                module.Scales.GetScaleData("#1").AddScaleComponent(1);
+                module.Convert("SC.SRC#1=A,1\r\nSC.SRC#2=T,1\r\n");
                 module.Scales.GetScaleData("#1")["SC.ALIAS"].Value = "Hopper";
                 module.CommPorts.GetCommPort("#3")["EDP.INPUT"].Value = "cyleDex";
                 module.Setpoints.GetSetpoint(1).ChangeSetpointKind("GROSS");
@@ -312,8 +311,12 @@ namespace rev820.Tests
                 Assert.NotNull(device.GetValue("ALG.SOURCE#4"));
                 Assert.Equal("GROSS", device.GetValue("SP.KIND#1"));
                 Assert.NotNull(device.GetValue("GFMT.PORT"));
-                string[] sent = device.Commands;
-                Assert.Equal("SJ.DOWNLOAD#3", sent.Last().Trim());
+                string[] sent = device.Commands.Select(c => c.Trim()).ToArray();
+                // The scales first clear the cyleDex ports' routing and every source, then set the
+                // plain scales' sources before the totals'.
+                int cleared = Array.IndexOf(sent, "SC.SRC#2=NONE"), loadCell = Array.IndexOf(sent, "SC.SRC#1=A,1"), total = Array.IndexOf(sent, "SC.SRC#2=T,1");
+                Assert.True(Array.IndexOf(sent, "EDP.INPUT#4=CMD") < cleared && cleared < loadCell && loadCell < total, string.Join(" ", sent.Take(20)));
+                Assert.Equal("SJ.DOWNLOAD#3", sent.Last());
                 Assert.True(m_revolution.Messages.Count == 0, string.Join(" | ", m_revolution.Messages));
             }
         }
