@@ -194,7 +194,7 @@ namespace EVTADOR.Revolution.rev480.v311.Network
             // Layout is suspended while the tab control and text view trade places, then resumed
             // with a full layout.
             this.SuspendLayout();
-            if (newView == ChildViewType.NormalView)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Switching to the normal view removes and disposes the text view. The next switch
                 // away builds a fresh one with current data.
@@ -255,7 +255,7 @@ namespace EVTADOR.Revolution.rev480.v311.Network
             {
                 // This depends only on the clipboard holding text, not on which control is active.
                 // Paste itself still requires a text box.
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 
@@ -291,7 +291,7 @@ namespace EVTADOR.Revolution.rev480.v311.Network
         {
             // Both conditions are checked again here, because a call can arrive without a prior
             // CanPaste check.
-            if (ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (ActiveControl is TextBoxBase && Clipboard.ContainsText())
                 ((TextBoxBase)ActiveControl).Paste();
         }
 
