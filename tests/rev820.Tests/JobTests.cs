@@ -456,12 +456,16 @@ namespace rev820.Tests
                 m_revolution.Open("Setpoint Definition");
                 Ui.WhenShown("BatchingWizardForm", wizard =>
                 {
+                    Ui.Find<CheckBox>(wizard, "chkGenerateNames").Checked = true;
                     for (int step = 0; step < 6 && wizard.Visible; step++)
                         Ui.Press(wizard, Ui.Find<Button>(wizard, "btnNext").Text.Replace("&", ""));
                 });
                 m_revolution.Click("mnuToolsBatchWizard_Click");
                 Assert.Equal("GROSS", ((EVTADOR.Revolution.rev820.v314.Base.SerialCommandList)module.Setpoints.GetSetpoint(1)["SP.KIND"]).MachineValue);
                 Assert.Equal("ON", ((EVTADOR.Revolution.rev820.v314.Base.SerialCommandList)module.Setpoints.GetSetpoint(1)["SP.BATCH"]).MachineValue);
+                // The step's name is the prompt its SP.NAME selects.
+                Assert.Equal("1", ((EVTADOR.Revolution.rev820.v314.Base.SerialCommandList)module.Setpoints.GetSetpoint(1)["SP.NAME"]).MachineValue);
+                Assert.Contains(module.Prompts["PROMPT#1"].ToString(), new[] { "Tare Scale", "Change to Gross" });
             }
         }
 

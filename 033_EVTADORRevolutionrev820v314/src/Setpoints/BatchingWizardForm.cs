@@ -1,4 +1,4 @@
-// From 022_EVTADORRevolutionrev1280v305/src/Setpoints/BatchingWizardForm.cs, namespace renamed; each step's prompt text goes to the 820 setpoint's SP.NAME (it has no SP.PROMPT).
+// From 022_EVTADORRevolutionrev1280v305/src/Setpoints/BatchingWizardForm.cs, namespace renamed; the 820 setpoint has no SP.PROMPT, so a step's name is set as the prompt its SP.NAME selects (SetName).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -922,6 +922,17 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
         }
 
         /// <summary>
+        /// Names a step: the name becomes the prompt of the setpoint's own number (setpoint #3,
+        /// PROMPT#3), which the setpoint's SP.NAME then selects.
+        /// </summary>
+        private void SetName(Setpoint setpoint, string name)
+        {
+            string number = setpoint.CommandSuffix.TrimStart('#');
+            m_indicator.Prompts["PROMPT#" + number].Value = name;
+            setpoint["SP.NAME"].Value = number;
+        }
+
+        /// <summary>
         /// Each builder reloads defaults first and then takes setpoints with GetFirstFreeSetpoint.
         /// The order of those calls is the order of the batch sequence: tare, then ingredients,
         /// then the optional total.
@@ -945,9 +956,9 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
             if (chkGenerateNames.Checked)
             {
                 if (optModeNet.Checked)
-                    tare["SP.NAME"].Value = "Tare Scale";
+                    SetName(tare, "Tare Scale");
                 else
-                    tare["SP.NAME"].Value = "Change to Gross";
+                    SetName(tare, "Change to Gross");
             }
 
             if (optModeNet.Checked)
@@ -986,7 +997,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 ingredient["SP.ACCESS"].Value = ((SerialCommandList)tare["SP.ACCESS"]).ParameterList.GetHumanReadable("ON");
 
                 if (chkGenerateNames.Checked)
-                    ingredient["SP.NAME"].Value = string.Format("Fill Ing {0}", (1 + i));
+                    SetName(ingredient, string.Format("Fill Ing {0}", (1 + i)));
             }
 
             // The gross total step is added only in net mode. In gross mode the "show total"
@@ -1004,7 +1015,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 grossTotal["SP.ACCESS"].Value = ((SerialCommandList)grossTotal["SP.ACCESS"]).ParameterList.GetHumanReadable("OFF");
 
                 if (chkGenerateNames.Checked)
-                    grossTotal["SP.NAME"].Value = "Display Total";
+                    SetName(grossTotal, "Display Total");
             }
         }
 
@@ -1025,9 +1036,9 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
             if (chkGenerateNames.Checked)
             {
                 if (optModeNet.Checked)
-                    tare["SP.NAME"].Value = "Tare Scale";
+                    SetName(tare, "Tare Scale");
                 else
-                    tare["SP.NAME"].Value = "Change to Gross";
+                    SetName(tare, "Change to Gross");
             }
 
             if (optModeNet.Checked)
@@ -1051,7 +1062,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 ingredient["SP.ACCESS"].Value = ((SerialCommandList)tare["SP.ACCESS"]).ParameterList.GetHumanReadable("ON");
 
                 if (chkGenerateNames.Checked)
-                    ingredient["SP.NAME"].Value = string.Format("Fill Ing {0}", (1 + i));
+                    SetName(ingredient, string.Format("Fill Ing {0}", (1 + i)));
 
                 // Dual speed uses two setpoints per ingredient. The first is a fast fill with no
                 // preact, accumulation or print. This second one is the slow fill that carries the
@@ -1085,7 +1096,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 filingredient["SP.ACCESS"].Value = ((SerialCommandList)tare["SP.ACCESS"]).ParameterList.GetHumanReadable("ON");
 
                 if (chkGenerateNames.Checked)
-                    filingredient["SP.NAME"].Value = string.Format("Slow Fill Ing {0}", (1 + i));
+                    SetName(filingredient, string.Format("Slow Fill Ing {0}", (1 + i)));
 
             }
 
@@ -1102,7 +1113,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 grossTotal["SP.ACCESS"].Value = ((SerialCommandList)grossTotal["SP.ACCESS"]).ParameterList.GetHumanReadable("OFF");
 
                 if (chkGenerateNames.Checked)
-                    grossTotal["SP.NAME"].Value = "Display Total";
+                    SetName(grossTotal, "Display Total");
             }
 
         }
@@ -1122,7 +1133,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
             tare["SP.ACCESS"].Value = ((SerialCommandList)tare["SP.ACCESS"]).ParameterList.GetHumanReadable("OFF");
 
             if (chkGenerateNames.Checked)
-                tare["SP.NAME"].Value = "Tare Scale";
+                SetName(tare, "Tare Scale");
 
             tare["SP.PSHTARE"].Value = ((SerialCommandList)tare["SP.PSHTARE"]).ParameterList.GetHumanReadable("ON");
 
@@ -1139,7 +1150,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
             target["SP.ACCESS"].Value = ((SerialCommandList)target["SP.ACCESS"]).ParameterList.GetHumanReadable("ON");
 
             if (chkGenerateNames.Checked)
-                target["SP.NAME"].Value = "Target Weight";
+                SetName(target, "Target Weight");
 
             for (int i = 0; i < trkIngredients.Value; i++)
             {
@@ -1173,7 +1184,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 ingredient["SP.ACCESS"].Value = ((SerialCommandList)tare["SP.ACCESS"]).ParameterList.GetHumanReadable("HIDE");
 
                 if (chkGenerateNames.Checked)
-                    ingredient["SP.NAME"].Value = string.Format("Fill Ing {0}", (1 + i));
+                    SetName(ingredient, string.Format("Fill Ing {0}", (1 + i)));
             }
 
             if (optModeNet.Checked && chkShowTotal.Checked)
@@ -1190,7 +1201,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 
                 if (chkGenerateNames.Checked)
-                    grossTotal["SP.NAME"].Value = "Display Total";
+                    SetName(grossTotal, "Display Total");
             }
         }
 
@@ -1209,7 +1220,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
             tare["SP.ACCESS"].Value = ((SerialCommandList)tare["SP.ACCESS"]).ParameterList.GetHumanReadable("OFF");
 
             if (chkGenerateNames.Checked)
-                tare["SP.NAME"].Value = "Tare Scale";
+                SetName(tare, "Tare Scale");
 
             tare["SP.PSHTARE"].Value = ((SerialCommandList)tare["SP.PSHTARE"]).ParameterList.GetHumanReadable("ON");
 
@@ -1238,7 +1249,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 ingredient["SP.ACCESS"].Value = ((SerialCommandList)tare["SP.ACCESS"]).ParameterList.GetHumanReadable("ON");
 
                 if (chkGenerateNames.Checked)
-                    ingredient["SP.NAME"].Value = string.Format("Fill Ing {0}", (1 + i));
+                    SetName(ingredient, string.Format("Fill Ing {0}", (1 + i)));
             }
 
             if (optModeNet.Checked && chkShowTotal.Checked)
@@ -1254,7 +1265,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 grossTotal["SP.ACCESS"].Value = ((SerialCommandList)grossTotal["SP.ACCESS"]).ParameterList.GetHumanReadable("OFF");
 
                 if (chkGenerateNames.Checked)
-                    grossTotal["SP.NAME"].Value = "Display Total";
+                    SetName(grossTotal, "Display Total");
             }
         }
 
