@@ -61,12 +61,16 @@ namespace rev820.Tests
         }
 
         /// <summary>
-        /// The Program section sends the industrial mode settings only in the industrial
-        /// regulatory mode, and those only in full when their audit agency is industrial; an
-        /// alert server must be an IP address and a contact address an e-mail address.
+        /// What a section sends follows its settings: the Program section sends the industrial
+        /// mode settings only in the industrial regulatory mode, and those in full only when their
+        /// audit agency is industrial; a setpoint sends what its kind uses (an OFF setpoint only its
+        /// kind, a digital output only with an output slot). A change between weight kinds keeps a
+        /// setpoint's settings, any other change reloads the defaults, and a batch control kind
+        /// always has batch ON. An alert server must be an IP address, a contact address an e-mail
+        /// address and a setpoint alias no iRite keyword.
         /// </summary>
         [Fact]
-        public void TheIndustrialModeSettingsGoOnlyInIndustrialMode()
+        public void WhatASectionSendsFollowsItsSettings()
         {
             var module = m_revolution.NewDocument<Rev820>();
             Connect();
@@ -76,19 +80,35 @@ namespace rev820.Tests
             string[] ntep = Sent(() => general.SendToIndicator(m_revolution.Comm, stop));
             Assert.Contains("REGULAT=NTEP", ntep);
             Assert.DoesNotContain(ntep, c => c.StartsWith("REG.") || c.StartsWith("AUDIT.AGENCY"));
-
             general["REGULAT"].Value = "INDUST";
             string[] industrial = Sent(() => general.SendToIndicator(m_revolution.Comm, stop));
             Assert.Contains("AUDIT.AGENCY=NTEP", industrial);
             Assert.DoesNotContain(industrial, c => c.StartsWith("REG.HTARE"));
-
             general.IndustrialModeSettings["AUDIT.AGENCY"].Value = "INDUST";
             Assert.Contains("REG.HTARE=OFF", Sent(() => general.SendToIndicator(m_revolution.Comm, stop)));
+
+            Setpoint setpoint = module.Setpoints.GetSetpoint(5);
+            Assert.Equal(new[] { "SP.KIND#5=OFF" }, Sent(() => setpoint.SendToIndicator(m_revolution.Comm, stop)));
+            setpoint.ChangeSetpointKind("GROSS");
+            setpoint["SP.VALUE"].Value = "120";
+            string[] gross = Sent(() => setpoint.SendToIndicator(m_revolution.Comm, stop));
+            Assert.Contains("SP.VALUE#5=120", gross);
+            Assert.DoesNotContain(gross, c => c.StartsWith("SP.DIGOUT"));
+            setpoint["SP.DSLOT"].Value = "Onboard";
+            Assert.Contains("SP.DIGOUT#5=BIT1", Sent(() => setpoint.SendToIndicator(m_revolution.Comm, stop)));
+
+            setpoint.ChangeSetpointKind("NET");
+            Assert.Equal("120", setpoint["SP.VALUE"].ToString());
+            setpoint.ChangeSetpointKind("DELAY");
+            Assert.Equal("0", setpoint["SP.VALUE"].ToString());
+            Assert.Equal("ON", ((SerialCommandList)setpoint["SP.BATCH"]).MachineValue);
 
             Assert.Throws<ArgumentException>(() => general["ALERT.SERV"].Value = "mail.example");
             general["ALERT.SERV"].Value = "192.168.0.25";
             Assert.Throws<ArgumentException>(() => general["CONTACT.EMAIL"].Value = "scales");
             general["CONTACT.EMAIL"].Value = "scales@example.com";
+            Assert.Throws<ArgumentException>(() => setpoint["SP.ALIAS"].Value = "while");
+            setpoint["SP.ALIAS"].Value = "Fill";
         }
 
         /// <summary>
@@ -119,38 +139,6 @@ namespace rev820.Tests
             total.RemoveScaleComponent(1);
             Assert.Equal("T,2", total["SC.SRC"].ToString());
             Assert.Throws<ArgumentException>(() => scale.AddScaleComponent(4));
-        }
-
-        /// <summary>
-        /// A setpoint's kind decides what it sends (an OFF setpoint only its kind, a digital output
-        /// only with an output slot); a change between weight kinds keeps the settings, any other
-        /// change reloads the defaults; a batch control kind always has batch ON.
-        /// </summary>
-        [Fact]
-        public void ASetpointsKindDecidesWhatItKeepsAndSends()
-        {
-            var module = m_revolution.NewDocument<Rev820>();
-            Connect();
-            DownloadErrorHandlerCallback stop = command => true;
-            Setpoint setpoint = module.Setpoints.GetSetpoint(5);
-            Assert.Equal(new[] { "SP.KIND#5=OFF" }, Sent(() => setpoint.SendToIndicator(m_revolution.Comm, stop)));
-
-            setpoint.ChangeSetpointKind("GROSS");
-            setpoint["SP.VALUE"].Value = "120";
-            string[] gross = Sent(() => setpoint.SendToIndicator(m_revolution.Comm, stop));
-            Assert.Contains("SP.VALUE#5=120", gross);
-            Assert.DoesNotContain(gross, c => c.StartsWith("SP.DIGOUT"));
-            setpoint["SP.DSLOT"].Value = "Onboard";
-            Assert.Contains("SP.DIGOUT#5=BIT1", Sent(() => setpoint.SendToIndicator(m_revolution.Comm, stop)));
-
-            setpoint.ChangeSetpointKind("NET");
-            Assert.Equal("120", setpoint["SP.VALUE"].ToString());
-            setpoint.ChangeSetpointKind("DELAY");
-            Assert.Equal("0", setpoint["SP.VALUE"].ToString());
-            Assert.Equal("ON", ((SerialCommandList)setpoint["SP.BATCH"]).MachineValue);
-
-            Assert.Throws<ArgumentException>(() => setpoint["SP.ALIAS"].Value = "while");
-            setpoint["SP.ALIAS"].Value = "Fill";
         }
 
         /// <summary>A soft key added takes the next free key; one removed moves the keys after it up.</summary>
