@@ -15,8 +15,8 @@ namespace EVTADOR.Revolution.rev820.v314
     /// A screen over one or more configuration sections: the sections in a list on the left (when
     /// there is more than one), the chosen section's settings in a grid, each value editable as
     /// text or as a choice of its value list. An edit that a setting refuses shows its message on
-    /// the cell and the value goes back. The screens the v308 code names but that no rev1280 part
-    /// holds (Features, Ticket Formatting, Setpoint Definition) are built on it.
+    /// the cell and the value goes back. The Program and Digital I/O screens the v3.14 code names,
+    /// which no rev820 part holds, are built on it.
     /// </summary>
     public class SectionControl : TitledControl, IChildView, IChildPrint, IReloadDefaults, IChildSync
     {

@@ -19,7 +19,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
         {
             m_setpointCommandSuffix = setpointCommandSuffix;
             m_setpoints = setpoints;
-            // Throws unless the suffix is "#1" to "#8".
+            // Throws unless the suffix is "#1" to "#100".
             Setpoint sp = m_setpoints.GetSetpoint( setpointCommandSuffix );
             // These literals equal NODEWIDTH and NODEHEIGHT; change them together.
             Size = new SizeF( 60, 35 );

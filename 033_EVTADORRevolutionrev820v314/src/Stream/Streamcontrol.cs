@@ -1,4 +1,4 @@
-// From 021_EVTADORRevolutionrevcounterpart/src/Stream/Streamcontrol.cs, namespace renamed; its ASCII editor is the Library's.
+// From 021_EVTADORRevolutionrevcounterpart/src/Stream/Streamcontrol.cs, namespace renamed; its ASCII editor is the Library's and it keeps the 820's custom formats in streams_820.dat.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -24,7 +24,7 @@ namespace EVTADOR.Revolution.rev820.v314.Stream
 		private AppSettings m_Settings;
         private bool m_isLoading = false;
 
-        private const string USER_STREAM_FILENAME = "streams_counterpart.dat";
+        private const string USER_STREAM_FILENAME = "streams_820.dat";
         private CustomStreams userStreams = null;
         private ArrayList loadedStreams;
 
