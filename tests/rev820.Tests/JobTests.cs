@@ -346,14 +346,6 @@ namespace rev820.Tests
             }
         }
 
-        private static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>
         /// Print covers every section of the setup, Print Section the screen shown, as the printing
         /// library's page renderer asks them for their text.
@@ -364,7 +356,7 @@ namespace rev820.Tests
             var module = m_revolution.NewDocument<Rev820>();
             module.Prompts["PROMPT#1"].Value = "Load truck";
             module.CommPorts.GetCommPort("#2")["EDP.BAUD"].Value = "19200";
-            IPrintController pc = PrintDocumentOf((IChildPrint)module);
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             foreach (string text in new[] { "Scales Configuration", "Features", "Digital I/O", "Analog Output Configuration", "Comm Port Configuration",
