@@ -178,15 +178,25 @@ namespace Revolution.Testing
             ComboBox name = Find<ComboBox>(dialog, c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
             Button accept = Find<Button>(dialog, b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save");
             // The process's first Mono file dialog may still be filling its folder view and ignore
-            // the press, so it is pressed again until the dialog closes.
+            // the press, so it is pressed again until the dialog closes. Mono shows the same form
+            // again for the program's next file dialog, so the presses stop as this one closes.
             var timer = new Timer { Interval = 500 };
             int presses = 0;
+            EventHandler closed = null;
+            closed = (s, e) =>
+            {
+                if (dialog.Visible)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                dialog.VisibleChanged -= closed;
+            };
+            dialog.VisibleChanged += closed;
             timer.Tick += (s, e) =>
             {
-                if (!dialog.Visible || ++presses > 20)
+                if (++presses > 20)
                 {
                     timer.Stop();
-                    timer.Dispose();
                     return;
                 }
                 WaitForFolderView(view);
