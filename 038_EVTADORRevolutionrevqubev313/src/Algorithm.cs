@@ -56,6 +56,7 @@ namespace EVTADOR.Revolution.revqube.v313
         /// and reports use this slot.
         /// </summary>
         private const int USRINDEX = 1;
+        private const string m_eolChars = "\r\n";
         /// <summary>
         /// Builds one write packet for one platform, so that SendWritePacket can send any of the
         /// per-platform writes.

@@ -601,6 +601,7 @@ namespace EVTADOR.Revolution.revqube.v313
         /// </summary>
         private const int DEFINDEX = 0;
         private const int USRINDEX = 1;
+        private enum DataSets { DEFAULT = DEFINDEX, REVISED = USRINDEX }
 
         /// <summary>
         /// These lengths fix the string field widths in encoded packets, so changing them changes

@@ -458,7 +458,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		{
 			if (m_currentCell!=null)
 			{
-				m_currentCell.DataChanged += new EVTADOR.Revolution.Interfaces.DataChildBase.DataChangedEventHandler(Cell_DataChanged);
+				m_currentCell.DataChanged += new DataChildBase.DataChangedEventHandler(Cell_DataChanged);
 			}
 		}
 
@@ -466,7 +466,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		{
 			if (m_currentCell!=null)
 			{
-				m_currentCell.DataChanged -= new EVTADOR.Revolution.Interfaces.DataChildBase.DataChangedEventHandler(Cell_DataChanged);
+				m_currentCell.DataChanged -= new DataChildBase.DataChangedEventHandler(Cell_DataChanged);
 			}
 		}
 
@@ -594,7 +594,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		}
 
 		// cell events
-		private void Cell_DataChanged(object sender, EVTADOR.Revolution.Interfaces.DataChildBase.DataChangedEventArgs e)
+		private void Cell_DataChanged(object sender, DataChildBase.DataChangedEventArgs e)
 		{
 			if (m_isLoading)
 				return;

@@ -575,15 +575,15 @@ namespace EVTADOR.Revolution.revqube.v313
                             // Board1 to Board5. A short body throws, which gives
                             // ParameterOutOfRange, but boards already read keep their new values.
                             currentPos += Packet.DecodeByte(out boardCells, myPacket[currentPos]);
-                            m_boardCellCount[(int)CoreBoardSelector.Board1] = boardCells;
+                            m_boardCellCount[0] = boardCells;
                             currentPos += Packet.DecodeByte(out boardCells, myPacket[currentPos]);
-                            m_boardCellCount[(int)CoreBoardSelector.Board2] = boardCells;
+                            m_boardCellCount[1] = boardCells;
                             currentPos += Packet.DecodeByte(out boardCells, myPacket[currentPos]);
-                            m_boardCellCount[(int)CoreBoardSelector.Board3] = boardCells;
+                            m_boardCellCount[2] = boardCells;
                             currentPos += Packet.DecodeByte(out boardCells, myPacket[currentPos]);
-                            m_boardCellCount[(int)CoreBoardSelector.Board4] = boardCells;
+                            m_boardCellCount[3] = boardCells;
                             currentPos += Packet.DecodeByte(out boardCells, myPacket[currentPos]);
-                            m_boardCellCount[(int)CoreBoardSelector.Board5] = boardCells;
+                            m_boardCellCount[4] = boardCells;
 
                             OnDataChanged(new DataChangedEventArgs("BoardCellCount"));
                         }

@@ -474,7 +474,7 @@ namespace EVTADOR.Revolution.revqube.v313
 
 			// Every mode writes its fields in the same slots. A field a mode does not use is sent
 			// as an early-terminate token, which the parser skips as a single byte.
-			if( m_mode[USRINDEX] == DigitalIOMode.Conventional )
+			if( m_mode[USRINDEX] == DigitalIOMode.Host )
 			{
 				// nothing special
 				packetData.Add(Packet.PacketEarlyTerminateToken);

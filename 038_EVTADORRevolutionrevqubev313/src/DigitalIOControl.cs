@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using EVTADOR.Revolution.Interfaces;
 using System.Globalization;
-using EVTADOR.Revolution.Library.Exceptions;
 using TorteTia.DownloadControls;
 namespace EVTADOR.Revolution.revqube.v313
 {

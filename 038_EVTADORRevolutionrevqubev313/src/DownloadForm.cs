@@ -9,7 +9,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using RF = EVTADOR.Revolution.revqube;
+using RF = EVTADOR.Revolution.revqube.v313;
 
 namespace EVTADOR.Revolution.revqube.v313
 {

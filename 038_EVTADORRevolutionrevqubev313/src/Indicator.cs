@@ -703,7 +703,7 @@ namespace EVTADOR.Revolution.revqube.v313
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs lea = new LoadErrorEventArgs();
-                    lea.ErrorType = LoadErrors.RevisionMismatch;
+                    lea.ErrorType = LoadErrors.AssemblyVersion;
                     LoadError(this, lea);
                     loadokay = lea.Continue;
                 }
@@ -719,7 +719,7 @@ namespace EVTADOR.Revolution.revqube.v313
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs lea = new LoadErrorEventArgs();
-                    lea.ErrorType = LoadErrors.VersionMismatch;
+                    lea.ErrorType = LoadErrors.IndicatorVersion;
                     LoadError(this, lea);
                     loadokay = lea.Continue;
                 }
@@ -735,7 +735,7 @@ namespace EVTADOR.Revolution.revqube.v313
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs lea = new LoadErrorEventArgs();
-                    lea.ErrorType = LoadErrors.ModelMismatch;
+                    lea.ErrorType = LoadErrors.IndicatorType;
                     LoadError(this, lea);
                     loadokay = lea.Continue;
                 }
@@ -755,7 +755,7 @@ namespace EVTADOR.Revolution.revqube.v313
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs lea = new LoadErrorEventArgs();
-                    lea.ErrorType = LoadErrors.Unknown;
+                    lea.ErrorType = LoadErrors.HashValue;
                     LoadError(this, lea);
                     loadokay = lea.Continue;
                 }

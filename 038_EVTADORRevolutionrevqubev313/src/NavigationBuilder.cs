@@ -188,21 +188,21 @@ namespace EVTADOR.Revolution.revqube.v313
 			m_groups.Add(CYLEDEX_GROUP_ID, group);
 			
 			// Each item ID is the feature's enum value, which the click handler casts back.
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.TITLE,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.Info,
 				"cyleDex Info", GetItemImage(INFO_ICON_PATH), group);
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.CORE,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.Core,
 				"Core", GetItemImage(CORE_ICON_PATH), group);
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.CELL,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.Cells,
 				"Cells", GetItemImage(CELL_ICON_PATH), group);
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.PLATFORM,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.Platforms,
 				"Platforms", GetItemImage(PLATFORM_ICON_PATH), group);
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.SYSTEM,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.Systems,
 				"Systems", GetItemImage(SYSTEM_ICON_PATH), group);
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.DIGITALIO,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.DigitalIO,
 				"Digital I/O", GetItemImage(DIGITALIO_ICON_PATH), group);
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.ANALOG_OUTPUT,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.AnalogOutput,
 				"Analog Outputs", GetItemImage(ANALOG_ICON_PATH), group);
-			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.DIAGNOSTICS,
+			m_navHost.AddItem((int)InterfaceHandler.IndicatorFeature.DiagSetup,
 				"Diagnostics Setup", GetItemImage(DIAG_ICON_PATH), group);
 
 			

@@ -6,6 +6,8 @@ namespace EVTADOR.Revolution.revqube.v313
   public enum PacketError: int
   {
     Success = 0,
+    None = Success,
+    NoError = Success,
     BadCommand = 1,
     ParameterOutOfRange = 2,
     BadParameter = 3,

@@ -61,7 +61,7 @@ namespace EVTADOR.Revolution.revqube.v313
         PlatformStatusFormat statusFormat;
         PlatformStatusFlag status;
         if(EVTADOR.Revolution.revqube.v313.Platform.ParseStatusPacket(Packet.ConvertTo(resp),
-          out value, out platformNumber, out statusFormat, out status) == PacketParseResult.Success)
+          out value, out platformNumber, out statusFormat, out status) == PacketError.Success)
         {
           // make sure we got the data that we asked for and store it
           if(format == statusFormat && m_platform.PlatformNumber == platformNumber)

@@ -61,7 +61,7 @@ namespace EVTADOR.Revolution.revqube.v313
         QubeSystemStatusFormat statusFormat;
         QubeSystemStatusFlag status;
         if(Revolution.revqube.v313.QubeSystem.ParseStatusPacket(Packet.ConvertTo(resp), out value, 
-          out systemNumber, out statusFormat, out status) == PacketParseResult.Success)
+          out systemNumber, out statusFormat, out status) == PacketError.Success)
         {
           // make sure we got the data that we asked for and store it
           if(format == statusFormat && m_system.SystemNumber == systemNumber)

@@ -30,9 +30,8 @@ namespace EVTADOR.Revolution.revqube.v313
 			get
 			{
 				Assembly assem = Assembly.GetExecutingAssembly();
-				// Cuts the assembly file name at the last backslash and re-adds the slash, leaving
-				// the folder path with a trailing separator.
-				return AddFinalSlash(assem.Location.Substring(0, assem.Location.LastIndexOf(@"\")));
+				// The assembly's folder with a trailing separator.
+				return AddFinalSlash(System.IO.Path.GetDirectoryName(assem.Location));
 			}
 		}
 

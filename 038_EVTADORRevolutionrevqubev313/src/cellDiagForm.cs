@@ -382,7 +382,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			}
 			item.SubItems[1].Text = rt.Cell.Name;
 			
-			if (rt.UpdateStatus == UpdateStatus.NoError)
+			if (rt.UpdateStatus == UpdateStatusFlag.NoError)
 			{
 				// When the status is as expected then add texts to all the sub items appropriately.
 				item.SubItems[2].Text = rt.Value.ToString();

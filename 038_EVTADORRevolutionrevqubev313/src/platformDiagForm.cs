@@ -221,7 +221,7 @@ namespace EVTADOR.Revolution.revqube.v313
       {
         ListViewItem listItem = new ListViewItem();
         listItem.Text = mRtPlatform.Platform.Name;
-        if (mRtPlatform.UpdateStatus == PlatformUpdateStatus.Updated)
+        if (mRtPlatform.UpdateStatus == UpdateStatusFlag.NoError)
         {
           listItem.SubItems.Add(mRtPlatform.Value.ToString());
           if (mRtPlatform.Format == PlatformStatusFormat.RawMilliVoltReading)

@@ -304,9 +304,9 @@ namespace EVTADOR.Revolution.revqube.v313
 
                 listItem.Text = sys.QubeSystem.Name;
                 
-                // item hasn't received any updates yet...   
+                // the item has been updated:
                 // Set the format and value....
-                if (sys.UpdateStatus == RTSystemStatus.WaitingForUpdate)
+                if (sys.UpdateStatus == UpdateStatusFlag.NoError)
                 {
                     listItem.SubItems.Add(sys.Value.ToString());
                     if (sys.Format == QubeSystemStatusFormat.RawMilliVoltReading)
