@@ -11,6 +11,7 @@ namespace EVTADOR.Revolution.Library
     /// the two comma-separated lists of a module's template XML (HRvalues/MRvalues), entry by
     /// entry.
     /// </summary>
+    [Serializable]
     public class TextList
     {
         private readonly List<string> m_humanReadable = new List<string>();
