@@ -32,7 +32,8 @@ namespace ObdeRex
     /// </summary>
     public class JalvaNiaClass
     {
-        private static readonly Encoding Ansi = Encoding.GetEncoding(28591);
+        /// <summary>Strings go out and come in as the control's Windows code page (1252) bytes.</summary>
+        private static readonly Encoding Ansi = Encoding.GetEncoding(1252);
         private readonly StringBuilder m_inBuffer = new StringBuilder();
         private SerialPort m_port;
         private Thread m_reader;

@@ -25,8 +25,11 @@ namespace EVTADOR.Revolution.Library
         /// serial line does not have.
         /// </summary>
         private const int QUIET_DELAY = 400;
-        /// <summary>Bytes are read as single characters, as the serial control does.</summary>
-        private static readonly Encoding LINE_ENCODING = Encoding.GetEncoding(28591);
+        /// <summary>
+        /// Bytes are read as single characters, as the serial control does: in the Windows code
+        /// page (1252), in which the modules also turn their binary packets into strings.
+        /// </summary>
+        private static readonly Encoding LINE_ENCODING = Encoding.GetEncoding(1252);
 
         private RevTcpClient m_client;
         private bool m_connected;
