@@ -1,6 +1,7 @@
 // Command line of the indicator stand-in (see StandInDevice.cs): serves until it is stopped.
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace IndicatorStandIn
@@ -9,7 +10,7 @@ namespace IndicatorStandIn
     {
         private const string Usage =
             "IndicatorStandIn [--tcp PORT] [--pty LINK] [--version TEXT] [--verify CMD] [--ok CMD]...\n" +
-            "                 [--seed FILE] [--echo] [--refuse] [--silent] [--log FILE] [NAME=VALUE]...";
+            "                 [--seed FILE] [--packet HEX]... [--echo] [--refuse] [--silent] [--log FILE] [NAME=VALUE]...";
 
         public static int Main(string[] args)
         {
@@ -28,6 +29,7 @@ namespace IndicatorStandIn
                     case "--ok": device.ModeCommands.Add(value); i++; break;
                     case "--seed": device.Seed(File.ReadAllLines(value)); i++; break;
                     case "--log": device.LogFile = value; i++; break;
+                    case "--packet": device.KeepPacket(Enumerable.Range(0, value.Length / 2).Select(b => Convert.ToByte(value.Substring(2 * b, 2), 16)).ToArray()); i++; break;
                     case "--echo": device.Echo = true; break;
                     case "--refuse": device.Refuse = true; break;
                     case "--silent": device.Silent = true; break;

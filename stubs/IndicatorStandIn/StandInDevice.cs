@@ -4,6 +4,13 @@
 // replies end in CR LF. NAME=VALUE -> OK (kept); NAME -> the kept value; DUMPALL -> every kept
 // NAME=VALUE line; VERSION and the verify command -> the configured version; mode commands -> OK;
 // anything else -> ??. A frame STX addr command CR (RS-485) is answered STX addr reply ETX CR.
+// A binary packet (the cyleDex's: 0xF1, command, sub-command, data, 7-bit checksum, 0xF2) is
+// unwrapped. One that begins a longer packet kept under its command and sub-command (a seed) is a
+// read of it, as is one of at most a one-byte address that a write under the neighbouring
+// sub-command begins with (one up for a read that names an address: a cell, platform, system...;
+// one down for a read of the board's own settings): it is answered with the kept data. Any other
+// packet longer than a header and a one-byte address is a write, kept and acknowledged; the rest,
+// and a bad checksum, is NAKed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +30,12 @@ namespace IndicatorStandIn
         private readonly List<Action> m_stops = new List<Action>();
         private readonly List<Thread> m_threads = new List<Thread>();
         private volatile bool m_stopped;
+
+        private const char PacketStart = '\xF1', PacketEnd = '\xF2';
+        private const byte PacketAck = 0x06, PacketNak = 0x15, NakBadCommand = 0x80, NakBadCrc = 0x9D;
+
+        /// <summary>The kept packets (command, sub-command, data), oldest first.</summary>
+        public List<byte[]> Packets { get; } = new List<byte[]>();
 
         /// <summary>The kept settings, in the order they were first set.</summary>
         public List<KeyValuePair<string, string>> Values { get; } = new List<KeyValuePair<string, string>>();
@@ -54,6 +67,16 @@ namespace IndicatorStandIn
         {
             foreach (string pair in pairs.Where(p => p.Contains("=")))
                 Set(pair.Substring(0, pair.IndexOf('=')).Trim(), pair.Substring(pair.IndexOf('=') + 1).Trim());
+        }
+
+        /// <summary>Keeps a packet (command, sub-command, data) as if written: replaces the one kept under the same command, sub-command and first data byte.</summary>
+        public void KeepPacket(byte[] packet)
+        {
+            lock (Packets)
+            {
+                Packets.RemoveAll(p => p[0] == packet[0] && p[1] == packet[1] && (p.Length > 2 ? p[2] : -1) == (packet.Length > 2 ? packet[2] : -1));
+                Packets.Add(packet);
+            }
         }
 
         public string GetValue(string name)
@@ -109,6 +132,42 @@ namespace IndicatorStandIn
             return reply + "\r\n";
         }
 
+        /// <summary>The reply (a wrapped packet) to the bytes between a packet's start and end, or "" for none.</summary>
+        private string AnswerPacket(string inner)
+        {
+            byte[] bytes = Ansi.GetBytes(inner);
+            byte[] packet = bytes.Take(Math.Max(bytes.Length - 1, 0)).ToArray();
+            lock (m_commands)
+                m_commands.Add(BitConverter.ToString(packet).Replace('-', ' '));
+            if (Silent)
+                return "";
+            if (bytes.Length == 0 || bytes[bytes.Length - 1] != Checksum(packet))
+                return Wrap(PacketNak, NakBadCrc);
+            if (Refuse || packet.Length < 2)
+                return Wrap(PacketNak, NakBadCommand);
+            byte[] kept;
+            lock (Packets)
+                kept = Packets.LastOrDefault(p => p[0] == packet[0] && p.Length > packet.Length
+                    && (p[1] == packet[1] || (packet.Length <= 3 && p[1] == (packet.Length == 3 ? packet[1] + 1 : packet[1] - 1)))
+                    && p.Skip(2).Take(packet.Length - 2).SequenceEqual(packet.Skip(2)));
+            if (kept != null)
+                return Wrap(new[] { packet[0], packet[1] }.Concat(kept.Skip(2)).ToArray());
+            if (packet.Length <= 3)
+                return Wrap(PacketNak, NakBadCommand);
+            KeepPacket(packet);
+            return Wrap(PacketAck);
+        }
+
+        private static string Wrap(params byte[] packet)
+        {
+            return PacketStart + Ansi.GetString(packet) + (char)Checksum(packet) + PacketEnd;
+        }
+
+        private static byte Checksum(byte[] packet)
+        {
+            return (byte)(packet.Sum(b => b) & 0x7F);
+        }
+
         private static bool IsMatch(string pattern, string name)
         {
             int star = pattern.IndexOf('*');
@@ -125,8 +184,20 @@ namespace IndicatorStandIn
             pending.Append(text);
             string all = pending.ToString();
             int end;
-            while ((end = all.IndexOf('\r')) >= 0)
+            while ((end = all.IndexOf('\r')) >= 0 || all.IndexOf(PacketStart) >= 0)
             {
+                int start = all.IndexOf(PacketStart);
+                if (start >= 0 && (end < 0 || start < end))
+                {
+                    int stop = all.IndexOf(PacketEnd, start);
+                    if (stop < 0)
+                        break;
+                    string answer = AnswerPacket(all.Substring(start + 1, stop - start - 1));
+                    all = all.Substring(stop + 1);
+                    if (answer.Length > 0)
+                        send(answer);
+                    continue;
+                }
                 string line = all.Substring(0, end).TrimStart('\n');
                 all = all.Substring(end + 1);
                 string reply;
