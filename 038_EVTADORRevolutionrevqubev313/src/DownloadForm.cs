@@ -41,11 +41,11 @@ namespace EVTADOR.Revolution.revqube.v313
         private Stack m_errorStack;
 
 		#region Fields
-		[DllImport("winmm.dll", EntryPoint="timeGetTime")]
-		private static extern int timeGetTime();
+		// winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+		private static int timeGetTime() => Environment.TickCount;
 		
-		[DllImport("kernel32.dll")]
-		private static extern bool Beep(Int32 freq, Int32 dur);
+		// kernel32.dll is absent under Mono; Console.Beep sounds the tone.
+		private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 		
 		internal CheckBox cellsCheck;
 		internal CheckBox platformsCheck;

@@ -52,8 +52,8 @@ namespace EVTADOR.Revolution.revqube.v313
         /// function retrieves the system time. The time is expressed in milliseconds.
         /// </summary>
         /// <returns></returns>
-        [System.Runtime.InteropServices.DllImport("winmm.dll")]
-        private static extern int timeGetTime();
+        // winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+        private static int timeGetTime() => Environment.TickCount;
 
         /// <summary>
         /// Constructor

@@ -58,8 +58,8 @@ namespace EVTADOR.Revolution.revqube.v313
         private const string PRINTERS_TAG = "Printers";
 
         // API functions
-        [DllImport("kernel32.dll")]
-        private static extern bool Beep(int freq, int dur);
+        // kernel32.dll is absent under Mono; Console.Beep sounds the tone.
+        private static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 
         #endregion
 

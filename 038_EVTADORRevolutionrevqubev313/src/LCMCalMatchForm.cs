@@ -13,8 +13,8 @@ namespace EVTADOR.Revolution.revqube.v313
 
 	public class LCMCalMatchForm : System.Windows.Forms.Form
 	{
-		[System.Runtime.InteropServices.DllImport("winmm.dll")]
-		private static extern Int32 timeGetTime();
+		// winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+		private static int timeGetTime() => Environment.TickCount;
 
 		private Indicator m_indicator;
 		private IIndicatorComm m_comm;

@@ -33,8 +33,8 @@ namespace EVTADOR.Revolution.revqube.v313
 		private float[] m_adjustFactors = new float[5] {0.1f,0.05f,0.01f,0.005f,0.001f};
 
 		// Send progress bar
-		[System.Runtime.InteropServices.DllImport("winmm.dll")]
-		private static extern int timeGetTime();
+		// winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+		private static int timeGetTime() => Environment.TickCount;
 		/// <summary>
 		/// timeGetTime reading in milliseconds, taken when a send starts. sendTimer_Tick subtracts
 		/// it to get the elapsed time.

@@ -18,8 +18,8 @@ namespace EVTADOR.Revolution.revqube.v313
         /// readings to get the elapsed time of the current wait, so the absolute value is never
         /// used.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("winmm.dll")]
-        private static extern int timeGetTime();
+        // winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+        private static int timeGetTime() => Environment.TickCount;
         private Indicator m_indicator;
         private EVTADOR.Revolution.Interfaces.IIndicatorComm m_comm;
         private Platform m_currentPlatform;

@@ -44,8 +44,8 @@ namespace EVTADOR.Revolution.revqube.v313 {
         /// Milliseconds since system start; the int difference of two readings stays correct across
         /// a wrap in unchecked arithmetic.
         /// </summary>
-        [DllImport("winmm.dll", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall)]
-        private static extern int timeGetTime();
+        // winmm.dll is absent under Mono; Environment.TickCount counts the same milliseconds.
+        private static int timeGetTime() => Environment.TickCount;
 
         #endregion
 
