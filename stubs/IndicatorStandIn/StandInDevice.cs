@@ -56,7 +56,7 @@ namespace IndicatorStandIn
         /// <summary>When set, each command received is appended to this file as a line.</summary>
         public string LogFile { get; set; }
 
-        /// <summary>Every command received so far (without its line end), oldest first.</summary>
+        /// <summary>Every command received so far (without its line end; a packet as its bytes in hex), oldest first.</summary>
         public string[] Commands
         {
             get { lock (m_commands) return m_commands.ToArray(); }
@@ -137,8 +137,13 @@ namespace IndicatorStandIn
         {
             byte[] bytes = Ansi.GetBytes(inner);
             byte[] packet = bytes.Take(Math.Max(bytes.Length - 1, 0)).ToArray();
+            string command = BitConverter.ToString(packet).Replace('-', ' ');
             lock (m_commands)
-                m_commands.Add(BitConverter.ToString(packet).Replace('-', ' '));
+            {
+                m_commands.Add(command);
+                if (LogFile != null)
+                    File.AppendAllText(LogFile, command + Environment.NewLine);
+            }
             if (Silent)
                 return "";
             if (bytes.Length == 0 || bytes[bytes.Length - 1] != Checksum(packet))
