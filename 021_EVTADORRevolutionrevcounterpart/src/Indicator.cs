@@ -653,7 +653,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.OldCounterpartVersion;
+                    loadError.ErrorType = LoadErrors.AssemblyVersion;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }
@@ -672,7 +672,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.OldIndicatorVersion;
+                    loadError.ErrorType = LoadErrors.IndicatorVersion;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }
@@ -689,7 +689,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.DifferentIndicatorModel;
+                    loadError.ErrorType = LoadErrors.IndicatorType;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }
@@ -710,7 +710,7 @@ namespace EVTADOR.Revolution.revcounterpart
                 if (m_LoadError != null)
                 {
                     LoadErrorEventArgs loadError = new LoadErrorEventArgs();
-                    loadError.ErrorType = LoadErrors.CorruptedContentsOfFile;
+                    loadError.ErrorType = LoadErrors.HashValue;
                     m_LoadError(this, loadError);
                     proceed = loadError.Continue;
                 }
@@ -923,8 +923,9 @@ namespace EVTADOR.Revolution.revcounterpart
 
             if (beepOnComplete)
             {
-                // 700 Hz for 800 ms through the kernel32 Beep call.
-                Beep(0x2bc, 800);
+                // 700 Hz for 800 ms through the kernel32 Beep call; kernel32 exists on Windows only,
+                // elsewhere the console bell sounds.
+                try { Beep(0x2bc, 800); } catch (TypeLoadException) { Console.Write('\a'); }
             }
         }
 

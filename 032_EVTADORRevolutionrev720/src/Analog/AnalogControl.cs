@@ -725,7 +725,7 @@ namespace EVTADOR.Revolution.rev720.Analog
 			// Layout is suspended while one view is swapped for the other and resumed with a
 			// layout pass at the end.
 			this.SuspendLayout();
-			if (newView == ChildViewType.View)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				// Going back to the form view disposes the text box, so the next switch to text
 				// view builds it again from current model data.
@@ -843,13 +843,13 @@ namespace EVTADOR.Revolution.rev720.Analog
 			{
 				// This checks only the clipboard contents, not which control has focus. Paste
 				// itself also requires a text box to be active.
-				return (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text));
+				return (System.Windows.Forms.Clipboard.ContainsText());
 			}
 		}
 
 		void IClipboard.Paste()
 		{
-			if ((this.ActiveControl is TextBoxBase) && System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if ((this.ActiveControl is TextBoxBase) && System.Windows.Forms.Clipboard.ContainsText())
 				((TextBoxBase)this.ActiveControl).Paste ();
 		}
 
