@@ -324,30 +324,14 @@ namespace revqube.v313.Tests
                 app.NewDocument();
                 AssignCells(app, "Hopper");
                 Ui.Find<TextBox>(app.Open("Systems"), "name").Text = "Line";
-                string all = PrintToFile(app, "mnuFilePrint_Click");
+                string all = app.PrintToFile("mnuFilePrint_Click", Path.Combine(m_folder, "all.ps"));
                 foreach (string heading in new[] { "Core Configuration", "Load Cell Configuration", "Platform Configuration", "System Configuration",
                     "Analog Output Configuration", "Digital I/O Configuration", "Diagnostics Setup", "Calibration", "Hopper", "Line" })
                     Assert.Contains(heading, all);
-                string section = PrintToFile(app, "mnuFilePrintSection_Click");
+                string section = app.PrintToFile("mnuFilePrintSection_Click", Path.Combine(m_folder, "section.ps"));
                 Assert.Contains("Line", section);
                 Assert.DoesNotContain("Core Configuration", section);
             }
-        }
-
-        /// <summary>Runs a print handler, prints to a file in the print dialog and returns the printed text.</summary>
-        private string PrintToFile(RevolutionApp app, string handler)
-        {
-            string output = Path.Combine(m_folder, handler + ".ps");
-            Ui.WhenShown("DialogForm", print =>
-            {
-                Ui.Find<CheckBox>(print, c => c.Text.Replace("&", "") == "Print to file").Checked = true;
-                Ui.WhenShown("DialogForm", file => Ui.AnswerFileDialog(file, output));
-                Ui.Press(print, "OK");
-            });
-            app.Click(handler);
-            var ps2ascii = new System.Diagnostics.ProcessStartInfo("ps2ascii", "\"" + output + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var process = System.Diagnostics.Process.Start(ps2ascii))
-                return process.StandardOutput.ReadToEnd();
         }
 
         /// <summary>Edit, Reload Defaults puts the screen's section back to the template's values (the screens offer no clipboard edits).</summary>
