@@ -625,8 +625,8 @@ namespace EVTADOR.Revolution.revqube2
         #endregion
 
         #region public methods
-        [global::System.Runtime.InteropServices.DllImportAttribute("kernel32.dll")]
-        extern static bool Beep(int freq, int dur);
+        // kernel32.dll is absent under Mono; Console.Beep sounds the same tone.
+        static bool Beep(int freq, int dur) { Console.Beep(freq, dur); return true; }
 
         string IChildPrint.GetPrintData(IPrintController pc)
         {
@@ -801,7 +801,7 @@ namespace EVTADOR.Revolution.revqube2
                 if (LoadError != null)
                 {
                     LoadErrorEventArgs errEvent = new LoadErrorEventArgs();
-                    errEvent.ErrorType = LoadErrors.RevolutionVersionMismatch;
+                    errEvent.ErrorType = LoadErrors.AssemblyVersion;
                     LoadError(this, errEvent);
                     continueLoading = errEvent.Continue;
                 }
@@ -817,7 +817,7 @@ namespace EVTADOR.Revolution.revqube2
                     if (LoadError != null)
                     {
                         LoadErrorEventArgs errEvent = new LoadErrorEventArgs();
-                        errEvent.ErrorType = LoadErrors.IndicatorSoftwareVersionMismatch;
+                        errEvent.ErrorType = LoadErrors.IndicatorVersion;
                         LoadError(this, errEvent);
                         continueLoading = errEvent.Continue;
                     }
@@ -834,7 +834,7 @@ namespace EVTADOR.Revolution.revqube2
                     if (LoadError != null)
                     {
                         LoadErrorEventArgs errEvent = new LoadErrorEventArgs();
-                        errEvent.ErrorType = LoadErrors.IndicatorModelMismatch;
+                        errEvent.ErrorType = LoadErrors.IndicatorType;
                         LoadError(this, errEvent);
                         continueLoading = errEvent.Continue;
                     }
@@ -853,7 +853,7 @@ namespace EVTADOR.Revolution.revqube2
                     if (LoadError != null)
                     {
                         LoadErrorEventArgs errEvent = new LoadErrorEventArgs();
-                        errEvent.ErrorType = LoadErrors.HashMismatch;
+                        errEvent.ErrorType = LoadErrors.HashValue;
                         LoadError(this, errEvent);
                         continueLoading = errEvent.Continue;
                     }

@@ -323,6 +323,14 @@ namespace EVTADOR.Revolution.revqube2
 		}
 
 		/// <summary>
+		/// LoadParmValueArray : a value with no list of its own, from the parameter dictionary
+		/// </summary>
+		protected void LoadParmValueArray( ListDictionary dicConfig, string command, Array array )
+		{
+			LoadParmValueArray( dicConfig, null, command, array );
+		}
+
+		/// <summary>
 		/// SetArrayValue : converts arrays contents to desired type, handling exceptions
 		/// </summary>
 		/// <param name="dataArray"></param>

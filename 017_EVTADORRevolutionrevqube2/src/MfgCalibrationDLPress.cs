@@ -1,4 +1,3 @@
-using EVTADOR.WiFi.WizardWorks;
 using EVTADOR.Revolution.Library;
  
 namespace EVTADOR.Revolution.revqube2 {

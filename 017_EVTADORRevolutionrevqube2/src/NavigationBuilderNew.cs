@@ -4,8 +4,7 @@ using System.IO;
 using System.Diagnostics;
 
 using EVTADOR.Revolution.Interfaces;
-using Revolution.Library;
-using InterfaceHandler;
+using static EVTADOR.Revolution.revqube2.InterfaceHandler;
 
 namespace EVTADOR.Revolution.revqube2
 {

@@ -1024,7 +1024,7 @@ namespace EVTADOR.Revolution.revqube2
 		{
             this.SuspendLayout();
 
-			if (newView == ChildViewType.Parameter)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
                 if (m_rtfTextView != null)
 				{

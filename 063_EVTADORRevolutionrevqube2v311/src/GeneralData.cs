@@ -8,7 +8,7 @@ using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 
 
-namespace EVTADOR.Revolution.revqube2.v311
+namespace EVTADOR.Revolution.revqube2
 {
     /// <summary>
     /// Class to provide access to the indicator's general settings.  This allows the user
@@ -579,33 +579,33 @@ namespace EVTADOR.Revolution.revqube2.v311
       // Heading nodes get no icon and are tagged SECTION_ID so they cannot be chosen.
       NavigationNode = this.tvwSections.Nodes.Add("Indicator");
       NavigationNode.Tag = SECTION_ID;
-      NavigationNode.Nodes.Add(CreateNavigationItem("Indicator Info", InterfaceHandler.IndicatorFeature.eIndicatorInfo, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.IndicatorInfoL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Indicator Info", InterfaceHandler.IndicatorFeature.eIndicatorInfo, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.IndicatorInfoL.ico"));
 
       NavigationNode = this.tvwSections.Nodes.Add("Base Configuration");
       NavigationNode.Tag = SECTION_ID;
 
-      NavigationNode.Nodes.Add(CreateNavigationItem("Primary Secondary", InterfaceHandler.IndicatorFeature.eMasterSlave, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.MasterSlaveL.ico"));
-	    NavigationNode.Nodes.Add(CreateNavigationItem("General", InterfaceHandler.IndicatorFeature.eGeneral, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.GeneralL.ico"));
-      NavigationNode.Nodes.Add(CreateNavigationItem("Load Cells", InterfaceHandler.IndicatorFeature.eLoadcells, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.Cell.ico"));
-      NavigationNode.Nodes.Add(CreateNavigationItem("Load Cell Assignment", InterfaceHandler.IndicatorFeature.eLoadcellAssignment, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.PlatformL.ico"));
-      NavigationNode.Nodes.Add(CreateNavigationItem("Comm Ports", InterfaceHandler.IndicatorFeature.eCommunications, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.CommL.ico"));
-      NavigationNode.Nodes.Add(CreateNavigationItem("Digital I/O", InterfaceHandler.IndicatorFeature.eDigitalIO, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.DigioL.ico"));
-      NavigationNode.Nodes.Add(CreateNavigationItem("Diagnostics", InterfaceHandler.IndicatorFeature.eDiagnostics, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.AnalogOutputL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Primary Secondary", InterfaceHandler.IndicatorFeature.eMasterSlave, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.MasterSlaveL.ico"));
+	    NavigationNode.Nodes.Add(CreateNavigationItem("General", InterfaceHandler.IndicatorFeature.eGeneral, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.GeneralL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Load Cells", InterfaceHandler.IndicatorFeature.eLoadcells, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.Cell.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Load Cell Assignment", InterfaceHandler.IndicatorFeature.eLoadcellAssignment, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.PlatformL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Comm Ports", InterfaceHandler.IndicatorFeature.eCommunications, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.CommL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Digital I/O", InterfaceHandler.IndicatorFeature.eDigitalIO, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.DigioL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Diagnostics", InterfaceHandler.IndicatorFeature.eDiagnostics, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.AnalogOutputL.ico"));
 
       NavigationNode = this.tvwSections.Nodes.Add("Scale Configuration");
       NavigationNode.Tag = SECTION_ID;
 
-      NavigationNode.Nodes.Add(CreateNavigationItem("Scales", InterfaceHandler.IndicatorFeature.eScales, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.ScalesL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Scales", InterfaceHandler.IndicatorFeature.eScales, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.ScalesL.ico"));
 
       NavigationNode = this.tvwSections.Nodes.Add("Formatting");
       NavigationNode.Tag = SECTION_ID;
 
-      NavigationNode.Nodes.Add(CreateNavigationItem("Format Editor", InterfaceHandler.IndicatorFeature.eTicketEditor, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.TicketEditorL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Format Editor", InterfaceHandler.IndicatorFeature.eTicketEditor, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.TicketEditorL.ico"));
 
       NavigationNode = this.tvwSections.Nodes.Add("Setpoints");
       NavigationNode.Tag = SECTION_ID;
       
-      NavigationNode.Nodes.Add(CreateNavigationItem("Setpoint Definition", InterfaceHandler.IndicatorFeature.eSetpointDefinition, "EVTADOR.Revolution.revqube2.v311.Resources.LargeIcons.SetpointL.ico"));
+      NavigationNode.Nodes.Add(CreateNavigationItem("Setpoint Definition", InterfaceHandler.IndicatorFeature.eSetpointDefinition, "EVTADOR.Revolution.revqube2.Resources.LargeIcons.SetpointL.ico"));
 
       // Counts headings plus their direct children, i.e. every row once the tree is fully
       // expanded; deeper levels are not counted.

@@ -1,4 +1,4 @@
-namespace EVTADOR.Revolution.revqube2.forklift
+namespace EVTADOR.Revolution.revqube2
 {
     using System;
     using System.Collections;
