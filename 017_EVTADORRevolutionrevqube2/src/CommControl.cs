@@ -838,7 +838,7 @@ namespace EVTADOR.Revolution.revqube2
             if (ActiveControl is TextBoxBase)
             {
                 // Pastes only when the clipboard holds text.
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     ((TextBoxBase)ActiveControl).Paste();
                 }
@@ -877,7 +877,7 @@ namespace EVTADOR.Revolution.revqube2
         {
             get
             {
-                return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
 

@@ -836,7 +836,7 @@ namespace EVTADOR.Revolution.revqube2
 				// alone.
 				IDataObject iData = Clipboard.GetDataObject();
 				// Determines if there is any text in the Clipboard to paste into the text box.
-				if (iData.GetDataPresent(DataFormats.Text) == true)
+				if (Clipboard.ContainsText())
 					((TextBoxBase)(this.ActiveControl)).Paste();
 			}
 		}
@@ -873,7 +873,7 @@ namespace EVTADOR.Revolution.revqube2
 		{
 			// This reports clipboard text even when no text box has focus, while Paste itself acts
 			// only on a focused text box.
-			get { return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text); }
+			get { return Clipboard.ContainsText(); }
 		}
 
 		bool IClipboard.CanUndo

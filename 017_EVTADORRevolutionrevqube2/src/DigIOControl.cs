@@ -530,7 +530,7 @@ namespace EVTADOR.Revolution.revqube2
 			{
 				// Checks the clipboard directly, so this can be true even when the focused control
 				// is not a text box.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 
@@ -571,7 +571,7 @@ namespace EVTADOR.Revolution.revqube2
 		{
 			if(ActiveControl is System.Windows.Forms.TextBoxBase)
 			{
-				if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if(Clipboard.ContainsText())
 				{
 					((System.Windows.Forms.TextBoxBase)ActiveControl).Paste();
 				}

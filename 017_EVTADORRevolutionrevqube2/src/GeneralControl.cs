@@ -697,7 +697,7 @@ namespace EVTADOR.Revolution.revqube2
 		void IClipboard.Paste()
 		{
 			// Are we pasting text
-			if(this.ActiveControl is System.Windows.Forms.TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) == true)
+			if(this.ActiveControl is System.Windows.Forms.TextBoxBase && Clipboard.ContainsText() == true)
 				((System.Windows.Forms.TextBoxBase)this.ActiveControl).Paste();
 
 		}
@@ -742,7 +742,7 @@ namespace EVTADOR.Revolution.revqube2
 			{
 				// Unlike Paste, this does not check the focused control, so it can report true
 				// when Paste would do nothing.
-				if(Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if(Clipboard.ContainsText())
 					return true;
 
 				return false;

@@ -557,7 +557,7 @@ namespace EVTADOR.Revolution.revqube2
 		void IClipboard.Paste()
 		{
 			//Code to perform Paste
-			if ( this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) )
+			if ( this.ActiveControl is TextBoxBase && Clipboard.ContainsText() )
 				((TextBoxBase)this.ActiveControl).Paste();
 		}
 
@@ -596,7 +596,7 @@ namespace EVTADOR.Revolution.revqube2
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

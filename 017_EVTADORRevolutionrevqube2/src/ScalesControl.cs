@@ -3073,7 +3073,7 @@ namespace EVTADOR.Revolution.revqube2
 		void IClipboard.Paste()
 		{
 			// Pastes only into a text box, and only when text is on the clipboard.
-			if((ActiveControl is TextBoxBase) && (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)))
+			if((ActiveControl is TextBoxBase) && (Clipboard.ContainsText()))
 			{
 				((TextBoxBase)ActiveControl).Paste();
 			}
@@ -3108,7 +3108,7 @@ namespace EVTADOR.Revolution.revqube2
 		{
 			get
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

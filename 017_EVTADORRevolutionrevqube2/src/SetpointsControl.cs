@@ -569,7 +569,7 @@ namespace EVTADOR.Revolution.revqube2
 		void IClipboard.Paste()
 		{
 			if (this.ActiveControl is TextBoxBase)
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					((TextBoxBase)this.ActiveControl).Paste();
 		}
 		void IClipboard.Undo()
@@ -607,7 +607,7 @@ namespace EVTADOR.Revolution.revqube2
 			{
 				// Unlike the other checks, this one does not look at the focused control. It only
 				// checks that the clipboard holds text.
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+				return Clipboard.ContainsText();
 			}
 		}
 

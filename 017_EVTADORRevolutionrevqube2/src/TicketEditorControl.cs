@@ -167,7 +167,7 @@ namespace EVTADOR.Revolution.revqube2
 			LoadList();
 
 			//Load the formats
-			SelectCurrentFormat();
+			LoadData();
 
 			//set focus
 			lvwTktType.Focus();
@@ -1173,7 +1173,7 @@ namespace EVTADOR.Revolution.revqube2
         {
             // Pastes only when the clipboard holds text.
             if (this.ActiveControl is TextBoxBase  &&
-                    Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                    Clipboard.ContainsText())
             {
                 ((TextBoxBase)this.ActiveControl).Paste();
             }
@@ -1216,7 +1216,7 @@ namespace EVTADOR.Revolution.revqube2
             get
             {
                 // Reports whether the clipboard holds text, whichever control has focus.
-                if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     return true;
                 }

@@ -648,7 +648,7 @@ namespace EVTADOR.Revolution.revqube2
             get
             {
                 IDataObject clipObj = Clipboard.GetDataObject();
-                return (clipObj.GetDataPresent(DataFormats.Text));
+                return Clipboard.ContainsText();
             }
         }
         bool IClipboard.CanUndo
@@ -688,7 +688,7 @@ namespace EVTADOR.Revolution.revqube2
             {
                 IDataObject clipObj = Clipboard.GetDataObject();
 
-                if (clipObj.GetDataPresent(DataFormats.Text))
+                if (Clipboard.ContainsText())
                 {
                     TextBoxBase tb = (TextBoxBase)this.ActiveControl;
                     tb.Paste();
