@@ -993,10 +993,9 @@ namespace EVTADOR.Revolution.revqube2
                 m_oldLinearCalData.Weight[2] = GetParameterValue(BuildCommandHeader() + LINWEIGHTBASE + "3");
                 m_oldLinearCalData.Weight[3] = GetParameterValue(BuildCommandHeader() + LINWEIGHTBASE + "4");
                 m_oldLinearCalData.Weight[4] = GetParameterValue(BuildCommandHeader() + LINWEIGHTBASE + "5");
-                // The loop runs from 0 to MaxCellsPerScale inclusive against 16-slot arrays, so
-                // MaxCellsPerScale must be at most 15. Load cell parameters take no scale prefix,
-                // for example "LC1.TRIM".
-                for (ctr = 0; ctr <= Indicator.MaxCellsPerScale; ctr++)
+                // One slot of the 16-slot arrays per load cell. Load cell parameters take no scale
+                // prefix, for example "LC1.TRIM".
+                for (ctr = 0; ctr < Indicator.MaxCellsPerScale; ctr++)
                 {
                     m_oldLoadcellData.Trim[ctr] = GetParameterValue("LC" + (ctr + 1).ToString() + ".TRIM");
                     m_oldLoadcellData.Zero[ctr] = GetParameterValue("LC" + (ctr + 1).ToString() + ".ZERO");
@@ -1027,7 +1026,7 @@ namespace EVTADOR.Revolution.revqube2
             m_newLinearCalData.Weight[2] = GetParameterValue(BuildCommandHeader() + LINWEIGHTBASE + "3");
             m_newLinearCalData.Weight[3] = GetParameterValue(BuildCommandHeader() + LINWEIGHTBASE + "4");
             m_newLinearCalData.Weight[4] = GetParameterValue(BuildCommandHeader() + LINWEIGHTBASE + "5");
-            for (ctr = 0; ctr <= Indicator.MaxCellsPerScale; ctr++)
+            for (ctr = 0; ctr < Indicator.MaxCellsPerScale; ctr++)
             {
                 m_newLoadcellData.Trim[ctr] = GetParameterValue("LC" + (ctr + 1).ToString() + ".TRIM");
                 m_newLoadcellData.Zero[ctr] = GetParameterValue("LC" + (ctr + 1).ToString() + ".ZERO");

@@ -206,7 +206,7 @@ namespace revqube2.Tests
                 app.SaveAs(file);
             }
             string[] dump = ConfigOf(file).Select(l => l.Replace("SC1.GRADS=10000", "SC1.GRADS=7000").Replace("COM3.BAUD=9600", "COM3.BAUD=4800")
-                                                        .Replace("SC1.NCELLS=1,2,3,4", "SC1.NCELLS=1,2").Replace("SP2.KIND=OFF", "SP2.KIND=NET")).ToArray();
+                                                        .Replace("SC1.NCELLS=1,2", "SC1.NCELLS=1,2,3").Replace("SP2.KIND=OFF", "SP2.KIND=NET")).ToArray();
             using (var device = Device(dump))
             using (var app = new RevolutionApp(Dll))
             {
@@ -218,7 +218,7 @@ namespace revqube2.Tests
                 Assert.Contains("DUMPALL", device.Commands);
                 Assert.Equal("7000", Ui.Find<TextBox>(app.Open("Scales"), "uxGraduations").Text);
                 Assert.Equal("4800", Ui.Find<ListBox>(Item(app, "Comm Ports", "lvwItemsList", 2), "uxBaud").Text);
-                Assert.Equal(2, rev.ScaleLoadcellAssignmentChild[0].AssignedCellCount());
+                Assert.Equal(3, rev.ScaleLoadcellAssignmentChild[0].AssignedCellCount());
                 Assert.Equal("Net", Ui.Find<ListBox>(Item(app, "Setpoint Definition", "lvwItemsList", 1), "lstSptKind").Text);
                 Assert.False(rev.IsDirty);
             }
@@ -339,6 +339,94 @@ namespace revqube2.Tests
                 app.Click("mnuEditReloadDefaults_Click");
                 Assert.Equal("00000000", rev.MasterSlaveChild.Slave2Id);
                 Assert.Equal("00000000", Ui.Find<TextBox>(app.Screen, "uxSlaveOneId").Text);
+            }
+        }
+        /// <summary>
+        /// Tools, Calibration Wizard on the Scales screen: the indicator's calibration type and
+        /// cells are checked against the setup, Standard opens the corner-match wizard of scale
+        /// #1's two forks, which sets the serial number, calibrates the span and reads the new
+        /// calibration back into the setup.
+        /// </summary>
+        [Fact]
+        public void TheCalibrationWizardCalibratesTheScaleThroughTheIndicator()
+        {
+            string[] linear = Enumerable.Range(1, 5).SelectMany(n => new[] { "SC1.WLIN.W" + n + "=0", "SC1.WLIN.V" + n + "=0" }).ToArray();
+            using (var device = Device(new[] { "SC1.CALTYPE=CORNER", "SC1.NCELLS=1,2", "SC1.CW=123456", "SC1.WVAL=500" }.Concat(linear).ToArray()))
+            using (var app = new RevolutionApp(Dll))
+            {
+                var rev = app.NewDocument<EVTADOR.Revolution.revqube2.Indicator>();
+                // Over RS-232 (the stand-in's pty): the wizard reads some hundred settings, and a
+                // serial read ends sooner than a TCP one.
+                app.Connect(device, Path.Combine(m_folder, "tty"));
+                device.ModeCommands.Add("SC1.CALSPAN");
+                app.Open("Scales");
+                string status = null;
+                Ui.WhenShown("CalibrationSelectionForm", selection => Ui.Find<Button>(selection, "uxStandard").PerformClick());
+                Ui.WhenShown("CornerCalibrationWizard", wizard =>
+                {
+                    Action next = () => Ui.Press(wizard, "Next >");
+                    Ui.Find<TextBox>(wizard, "serialNumberTextBox").Text = "123456";
+                    next();
+                    Ui.Find<RadioButton>(wizard, "uxSpanOnlyCalibration").Checked = true;
+                    next();
+                    next();
+                    Ui.Find<Button>(wizard, "uxCalibrateSpan").PerformClick();
+                    status = Ui.Find<StatusBar>(wizard, s => true).Panels[0].Text;
+                    next();
+                    Ui.Press(wizard, "Finish");
+                });
+                app.Click("mnuToolsCalWizard_Click");
+
+                Assert.Equal("Span Calibration Complete.", status);
+                Assert.Equal("123456", device.GetValue("SERIAL_NUMBER"));
+                Assert.Contains("SC1.CALSPAN", device.Commands);
+                Assert.Equal(123456, rev.ScalesChild[0].SpanCounts);
+                Assert.Equal(500, rev.ScalesChild[0].WeightValue);
+                Assert.Equal("123456", Ui.Find<TextBox>(app.Screen, "uxSpanCoefficient").Text);
+            }
+        }
+
+        /// <summary>
+        /// The module's Interactive menu: Cell Emulation sends the simulated cell chosen for a
+        /// scale of two or more cells; the Diagnostics Viewer shows the indicator's answer to the
+        /// diagnostic chosen.
+        /// </summary>
+        [Fact]
+        public void TheInteractiveMenusCellEmulationAndDiagnosticsViewerTalkToTheIndicator()
+        {
+            using (var device = Device("SY1.VOLTSEXC=SY1.VOLTSEXC=4.98"))
+            using (var app = new RevolutionApp(Dll))
+            {
+                var rev = app.NewDocument<EVTADOR.Revolution.revqube2.Indicator>();
+                app.Connect(device);
+                MenuItem interactive = app.Form.Menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "&Interactive");
+
+                Ui.WhenShown("CellEmulationForm", form =>
+                {
+                    ListView scales = Ui.Find<ListView>(form, "uxScaleList");
+                    Assert.Equal(new[] { "Scale #1" }, scales.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    scales.Items[0].Selected = true;
+                    ComboBox cells = Ui.Find<ComboBox>(form, "uxCellList");
+                    Assert.Equal(new[] { "None", "1", "2" }, cells.Items.Cast<string>());
+                    cells.SelectedItem = "2";
+                    Ui.Find<Button>(form, "uxDownload").PerformClick();
+                    form.Close();
+                });
+                interactive.MenuItems.Cast<MenuItem>().Single(m => m.Text == "&Cell Emulation").PerformClick();
+                Assert.Equal("2", device.GetValue("SC1.SIM"));
+                Assert.Equal("2", rev.ScaleLoadcellAssignmentChild[0].SimulatedCell);
+                Assert.Contains("Download Complete", string.Join(" | ", app.Messages));
+
+                string output = null;
+                Ui.WhenShown("DiagnosticsViewerForm", form =>
+                {
+                    Ui.Choose(form, "uxDiagnosticList", "Excitation");
+                    Ui.Find<Button>(form, "refreshButton").PerformClick();
+                    output = Ui.Find<TextBox>(form, "outputTextbox").Text;
+                    form.Close();
+                });
+                interactive.MenuItems.Cast<MenuItem>().Single(m => m.Text == "&Diagnostics Viewer").PerformClick();
+                Assert.StartsWith("Board:1 Voltage:4.98", output);
             }
         }
     }
