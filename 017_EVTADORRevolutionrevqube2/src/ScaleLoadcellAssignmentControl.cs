@@ -51,6 +51,7 @@ namespace EVTADOR.Revolution.revqube2
             {
                 lstCells.Items.Add(cell);
             }
+            lstCells.FormattingEnabled = true;
             lstCells.Format += (s, e) => e.Value = "Load Cell " + (((Loadcell)e.ListItem).LoadcellNumber + 1);
 
             lstScales.SelectedIndexChanged += (s, e) => LoadScale();
