@@ -3,6 +3,7 @@ using System.Runtime.Remoting;
 using WizardWorks.GeminiComm;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
+using EVTADOR.Utility;
 using System.Media; //for playing sound files
 
 namespace EVTADOR.Revolution.revqube2

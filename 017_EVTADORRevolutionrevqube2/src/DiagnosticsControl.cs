@@ -1,4 +1,4 @@
-// From 073_EVTADORRevolutionrev1280v307cyle/src/DiagnosticsControl.cs, namespace renamed.
+// From 073_EVTADORRevolutionrev1280v307cyle/src/DiagnosticsControl.cs, namespace renamed; the clipboard asked with ContainsText, which Mono answers when it is empty.
 using System;
 using System.Drawing;
 using System.ComponentModel;

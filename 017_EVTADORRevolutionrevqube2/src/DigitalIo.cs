@@ -1,4 +1,4 @@
-// From 073_EVTADORRevolutionrev1280v307cyle/src/DigitalIo.cs, namespace renamed.
+// From 073_EVTADORRevolutionrev1280v307cyle/src/DigitalIo.cs, namespace renamed; loaded from 017's ListDictionary, its dataset in the qube2 template, its base's members as 017's IndicatorChildBase names them.
 using System.Collections.Specialized;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// From 073_EVTADORRevolutionrev1280v307cyle/src/DownloadForm.cs, namespace renamed.
+// From 073_EVTADORRevolutionrev1280v307cyle/src/DownloadForm.cs, namespace renamed; the digital I/O section named as 017's Indicator names it (DigIOChild); its clock and tone work off Windows.
 using System;
 using System.Runtime.InteropServices;
 using System.Collections;

@@ -1,6 +1,7 @@
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.Interfaces;
 using System.Windows.Forms;
+using EVTADOR.WiFi.WizardWorks;
  
 namespace EVTADOR.Revolution.revqube2 {
 	/// <summary>

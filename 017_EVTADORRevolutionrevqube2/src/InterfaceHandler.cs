@@ -1,4 +1,4 @@
-// From 073_EVTADORRevolutionrev1280v307cyle/src/InterfaceHandler.cs, namespace renamed.
+// From 073_EVTADORRevolutionrev1280v307cyle/src/InterfaceHandler.cs, namespace renamed; the digital I/O section named as 017's Indicator names it (DigIOChild).
 namespace EVTADOR.Revolution.revqube2 {
 	using System;
 	using System.Windows.Forms;

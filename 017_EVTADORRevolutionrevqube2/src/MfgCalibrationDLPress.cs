@@ -1,3 +1,4 @@
+using EVTADOR.WiFi.WizardWorks;
 using EVTADOR.Revolution.Library;
  
 namespace EVTADOR.Revolution.revqube2 {

@@ -1,6 +1,7 @@
 using System;
 
 using EVTADOR.Revolution.Interfaces;
+using Revolution.Library;
 using static EVTADOR.Revolution.revqube2.InterfaceHandler;
 
 namespace EVTADOR.Revolution.revqube2

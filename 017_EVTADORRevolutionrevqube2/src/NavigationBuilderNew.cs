@@ -4,6 +4,7 @@ using System.IO;
 using System.Diagnostics;
 
 using EVTADOR.Revolution.Interfaces;
+using Revolution.Library;
 using static EVTADOR.Revolution.revqube2.InterfaceHandler;
 
 namespace EVTADOR.Revolution.revqube2

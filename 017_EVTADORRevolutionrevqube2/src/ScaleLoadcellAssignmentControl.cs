@@ -1,4 +1,4 @@
-// From 084_EVTADORRevolutionrev1280v308cyle/src/ScaleLoadcellAssignmentControl.cs, namespace renamed.
+// From 084_EVTADORRevolutionrev1280v308cyle/src/ScaleLoadcellAssignmentControl.cs, namespace renamed; its cell list formats its items (Mono shows a list's Format text only with FormattingEnabled).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

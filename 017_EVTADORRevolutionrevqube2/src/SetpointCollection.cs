@@ -1,4 +1,4 @@
-// From 073_EVTADORRevolutionrev1280v307cyle/src/SetpointCollection.cs, namespace renamed.
+// From 073_EVTADORRevolutionrev1280v307cyle/src/SetpointCollection.cs, namespace renamed; created and disposed as 017's Indicator creates its sections (Create, Dispose), loaded from its ListDictionary, its dataset in the qube2 template.
 using System;
 using System.Collections.Specialized;
 using System.Collections;
