@@ -445,7 +445,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 		{			
 			this.SuspendLayout();
 
-			if (newView == ChildViewType.Forms)
+			if (newView == ChildViewType.ControllerGraphics)
 			{	// Switch to Normal Screen
 				if (this.m_rtfTextView != null)
 				{
@@ -515,7 +515,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 		{
 			if (this.ActiveControl is TextBoxBase)
 			{
-				if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (Clipboard.ContainsText())
 					((TextBoxBase)this.ActiveControl).Paste();
 			}
 		}
@@ -550,7 +550,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 		{
 			get 
 			{
-				return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);				
+				return Clipboard.ContainsText();				
 			}
 		}
 
