@@ -289,14 +289,6 @@ namespace revqube2.Tests
             }
         }
 
-        internal static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>Print covers every section, Print Section the screen shown, as the printing library's page renderer asks them for their text.</summary>
         [Fact]
         public void PrintCoversEverySectionAndPrintSectionTheScreenShown()
@@ -305,7 +297,7 @@ namespace revqube2.Tests
             {
                 app.NewDocument();
                 Ui.Choose(app.Open("Comm Ports"), "uxBaud", "2400");
-                IPrintController pc = PrintDocumentOf((IChildPrint)app.Indicator);
+                IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)app.Indicator);
                 string all = ((IChildPrint)app.Indicator).GetPrintData(pc);
                 foreach (string heading in new[] { "Scales Configuration", "Total Scale", "General Features", "COM Port #3", "Loadcell #16", "Setpoint" })
                     Assert.Contains(heading, all);
