@@ -108,7 +108,7 @@ namespace revqube2.Tests
             }
         }
 
-        /// <summary>The screens show the template's defaults; an edit marks the setup changed and is there when the screen is opened again.</summary>
+        /// <summary>The screens show the template's defaults; an edit (a scale's graduations, a print format) marks the setup changed and is there when the screen is opened again.</summary>
         [Fact]
         public void EachScreenShowsTheTemplatesValuesAndKeepsAnEdit()
         {
@@ -132,6 +132,8 @@ namespace revqube2.Tests
                 Assert.Equal("5000", Ui.Find<TextBox>(app.Open("Scales"), "uxGraduations").Text);
                 Assert.Equal(5000, rev.ScalesChild[0].Grads);
                 Assert.Equal(10000, rev.ScalesChild[1].Grads);
+                Ui.Find<TextBox>(app.Open("Format Editor"), "txtFormat").Text = "<G> GROSS<T><NL>";
+                Assert.Equal("<G> GROSS<T><NL>", Ui.Find<TextBox>(app.Open("Format Editor"), "txtFormat").Text);
             }
         }
         /// <summary>Save As writes the setup under its ConfigHash and names the file in the title bar, Open reads it back (a changed Config is refused), and Import takes its values into a new setup.</summary>
