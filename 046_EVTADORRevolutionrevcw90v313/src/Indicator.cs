@@ -642,7 +642,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 {
                     EVTADOR.Revolution.Interfaces.LoadErrorEventArgs e =
                         new EVTADOR.Revolution.Interfaces.LoadErrorEventArgs();
-                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.FileRevision;
+                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.AssemblyVersion;
                     this.LoadError(this, e);
                     allOk = e.Continue;
                 }
@@ -680,7 +680,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 {
                     EVTADOR.Revolution.Interfaces.LoadErrorEventArgs e =
                         new EVTADOR.Revolution.Interfaces.LoadErrorEventArgs();
-                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.FileModel;
+                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.IndicatorType;
                     this.LoadError(this, e);
                     allOk = e.Continue;
                 }
@@ -707,7 +707,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 {
                     EVTADOR.Revolution.Interfaces.LoadErrorEventArgs e =
                         new EVTADOR.Revolution.Interfaces.LoadErrorEventArgs();
-                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.FileCorrupt;
+                    e.ErrorType = EVTADOR.Revolution.Interfaces.LoadErrors.HashValue;
                     this.LoadError(this, e);
                     allOk = e.Continue;
                 }
@@ -867,9 +867,10 @@ namespace EVTADOR.Revolution.revcw90.v313
                 LoadChildren(parsed);
                 m_interfaceHandler.UpdateChild();
             }
-            // Calls kernel32 Beep at FREQ_BEEP Hz for DURATION_BEEP ms.
+            // Calls kernel32 Beep at FREQ_BEEP Hz for DURATION_BEEP ms; kernel32 exists on Windows
+            // only, elsewhere the console bell sounds.
             if (beepOnComplete)
-                Beep(FREQ_BEEP, DURATION_BEEP);
+                try { Beep(FREQ_BEEP, DURATION_BEEP); } catch (TypeLoadException) { Console.Write('\a'); }
         }
         #endregion IIndicator Implementations
         #endregion Methods
