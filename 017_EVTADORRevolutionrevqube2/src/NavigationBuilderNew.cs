@@ -5,7 +5,7 @@ using System.Diagnostics;
 
 using EVTADOR.Revolution.Interfaces;
 using Revolution.Library;
-using InterfaceHandler;
+using static EVTADOR.Revolution.revqube2.InterfaceHandler;
 
 namespace EVTADOR.Revolution.revqube2
 {
