@@ -282,6 +282,17 @@ namespace Revolution.Testing
             Click("importMenuItem_Click");
         }
 
+        /// <summary>Edit, Copy with the text of <paramref name="from"/> selected, then Edit, Paste over the text of <paramref name="to"/>.</summary>
+        public void CopyAndPaste(ContainerControl screen, TextBoxBase from, TextBoxBase to)
+        {
+            screen.ActiveControl = from;
+            from.SelectAll();
+            Click("mnuEditCopy_Click");
+            screen.ActiveControl = to;
+            to.SelectAll();
+            Click("mnuEditPaste_Click");
+        }
+
         /// <summary>
         /// Runs a print handler, prints to the file <paramref name="output"/> in the print dialog and
         /// returns the text of the printed pages (Ghostscript's ps2ascii reads the PostScript Mono writes).

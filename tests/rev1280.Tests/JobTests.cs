@@ -338,13 +338,7 @@ namespace rev1280.Tests
             var screen = (ContainerControl)m_revolution.Open("System Settings");
             TextBox from = Ui.Field<TextBox>(screen, "accountNameTextBox"), to = Ui.Field<TextBox>(screen, "defaultSubjectTextBox");
             from.Text = "scales";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_revolution.Click("mnuEditCopy_Click");
-
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_revolution.Click("mnuEditPaste_Click");
+            m_revolution.CopyAndPaste(screen, from, to);
 
             Assert.Equal("scales", to.Text);
             Assert.Equal("scales", module.SysSettings["EMAIL.DEFAULT_SUBJECT"].ToString());

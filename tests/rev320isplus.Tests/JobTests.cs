@@ -287,12 +287,7 @@ namespace rev320isplus.Tests
                 var screen = (ContainerControl)app.Open("Program");
                 TextBox from = Ui.Find<TextBox>(screen, "txtUnitID"), to = Ui.Find<TextBox>(screen, "txtConsNbr");
                 from.Text = "42";
-                screen.ActiveControl = from;
-                from.SelectAll();
-                app.Click("mnuEditCopy_Click");
-                screen.ActiveControl = to;
-                to.SelectAll();
-                app.Click("mnuEditPaste_Click");
+                app.CopyAndPaste(screen, from, to);
                 Assert.Equal("42", to.Text);
                 Assert.Equal(42, rev.GeneralChild.ConsecutiveNumber);
 

@@ -261,12 +261,7 @@ namespace rev390.Tests
             var screen = (ContainerControl)m_revolution.Screen;
             TextBox from = Ui.Find<TextBox>(screen, "txtConsNbr"), to = Ui.Find<TextBox>(screen, "txtUnitID");
             from.Text = "321";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_revolution.Click("mnuEditCopy_Click");
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_revolution.Click("mnuEditPaste_Click");
+            m_revolution.CopyAndPaste(screen, from, to);
             Assert.Equal(321, module.GeneralChild.UnitID);
 
             m_revolution.Click("mnuEditReloadDefaults_Click");

@@ -232,12 +232,7 @@ namespace rev390.animalweigh.Tests
             Ui.Find<TabControl>(screen, "tabSections").SelectedIndex = 1;
             TextBox from = Ui.Find<TextBox>(screen, "txtSampleTime"), to = Ui.Find<TextBox>(screen, "txtDisplayTime");
             from.Text = "44";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_revolution.Click("mnuEditCopy_Click");
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_revolution.Click("mnuEditPaste_Click");
+            m_revolution.CopyAndPaste(screen, from, to);
             Assert.Equal(44, module.GeneralChild.DisplayTime);
 
             m_revolution.Click("mnuEditReloadDefaults_Click");

@@ -298,12 +298,7 @@ namespace rev480.Tests
             var screen = (ContainerControl)m_app.Open("Program");
             TextBox from = Ui.Find<TextBox>(screen, "UID"), to = Ui.Find<TextBox>(screen, "CONSNUM");
             from.Text = "42";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_app.Click("mnuEditCopy_Click");
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_app.Click("mnuEditPaste_Click");
+            m_app.CopyAndPaste(screen, from, to);
             Assert.Equal("42", to.Text);
             Assert.Equal(42, module.GeneralFeatures["CONSNUM"].Value);
 

@@ -266,12 +266,7 @@ namespace rev682.Tests
             var screen = (ContainerControl)m_app.Open("Scale");
             TextBox from = Ui.Find<TextBox>(screen, "txtCapacity"), to = Ui.Find<TextBox>(screen, "zeroRange");
             from.Text = "42";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_app.Click("mnuEditCopy_Click");
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_app.Click("mnuEditPaste_Click");
+            m_app.CopyAndPaste(screen, from, to);
             Assert.Equal("42", to.Text);
             Assert.Equal(42d, module.Scale["SC.ZRANGE"].Value);
 

@@ -341,13 +341,7 @@ namespace rev720.Tests
             var module = m_revolution.NewDocument<Rev720>();
             var screen = (ContainerControl)m_revolution.Open("Analog Outputs");
             TextBox from = Ui.Find<TextBox>(screen, "txtMax"), to = Ui.Find<TextBox>(screen, "txtMin");
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_revolution.Click("mnuEditCopy_Click");
-
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_revolution.Click("mnuEditPaste_Click");
+            m_revolution.CopyAndPaste(screen, from, to);
 
             Assert.Equal("10000", to.Text);
             Assert.Equal("10000", module.AnalogOut["ALG.MIN#2"].MachineValue);

@@ -314,12 +314,7 @@ namespace rev810.Tests
                 var screen = (ContainerControl)app.Open("Prompts");
                 TextBox from = Ui.Find<TextBox>(screen, "txtPrompt0"), to = Ui.Find<TextBox>(screen, "txtPrompt1");
                 from.Text = "MIX";
-                screen.ActiveControl = from;
-                from.SelectAll();
-                app.Click("mnuEditCopy_Click");
-                screen.ActiveControl = to;
-                to.SelectAll();
-                app.Click("mnuEditPaste_Click");
+                app.CopyAndPaste(screen, from, to);
                 Assert.Equal("MIX", to.Text);
                 Assert.Equal("MIX", rev.PromptsChild[1]);
 

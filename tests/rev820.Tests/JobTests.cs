@@ -376,12 +376,7 @@ namespace rev820.Tests
             var screen = (ContainerControl)m_revolution.Open("Prompts");
             TextBox from = Ui.Find<TextBox>(screen, "promptEntry0"), to = Ui.Find<TextBox>(screen, "promptEntry1");
             from.Text = "Tare";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_revolution.Click("mnuEditCopy_Click");
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_revolution.Click("mnuEditPaste_Click");
+            m_revolution.CopyAndPaste(screen, from, to);
             Assert.Equal("Tare", to.Text);
             Assert.Equal("Tare", module.Prompts["PROMPT#2"].ToString());
 

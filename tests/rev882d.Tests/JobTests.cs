@@ -394,13 +394,7 @@ namespace rev882d.Tests
             var screen = (ContainerControl)m_revolution.Open("Scale");
             TextBox from = Ui.Field<TextBox>(screen, "beltLengthTextBox"), to = Ui.Field<TextBox>(screen, "fixedSpeedTextBox");
             from.Text = "321";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_revolution.Click("mnuEditCopy_Click");
-
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_revolution.Click("mnuEditPaste_Click");
+            m_revolution.CopyAndPaste(screen, from, to);
 
             Assert.Equal("321", to.Text);
             Assert.Equal("321", module.Scale["SC.FIXEDSPEED"].ToString());

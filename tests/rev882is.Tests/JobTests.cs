@@ -324,12 +324,7 @@ namespace rev882is.Tests
                 var screen = (ContainerControl)app.Open("Ethernet TCP");
                 TextBox from = Ui.Find<TextBox>(screen, "ipAddressTextBox"), to = Ui.Find<TextBox>(screen, "defaultGatewayTextBox");
                 from.Text = "192.168.1.20";
-                screen.ActiveControl = from;
-                from.SelectAll();
-                app.Click("mnuEditCopy_Click");
-                screen.ActiveControl = to;
-                to.SelectAll();
-                app.Click("mnuEditPaste_Click");
+                app.CopyAndPaste(screen, from, to);
                 Assert.Equal("192.168.1.20", to.Text);
                 Assert.Equal("192.168.1.20", rev.EthernetTCP["ETH.DEFAULTGATEWAY"].ToString());
 

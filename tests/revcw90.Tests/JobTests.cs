@@ -301,12 +301,7 @@ namespace revcw90.Tests
             var screen = (ContainerControl)m_app.Open("Ids");
             TextBox from = Ui.Find<TextBox>(screen, "desc1TextBox"), to = Ui.Find<TextBox>(screen, "desc2TextBox");
             from.Text = "Washers";
-            screen.ActiveControl = from;
-            from.SelectAll();
-            m_app.Click("mnuEditCopy_Click");
-            screen.ActiveControl = to;
-            to.SelectAll();
-            m_app.Click("mnuEditPaste_Click");
+            m_app.CopyAndPaste(screen, from, to);
             Assert.Equal("Washers", to.Text);
             Assert.Equal("Washers", module.Ids.GetId("#1")["ID.DESC2"].Value);
 

@@ -321,12 +321,7 @@ namespace revqube2.Tests
                 var screen = (ContainerControl)app.Open("Primary Secondary");
                 TextBox from = Ui.Find<TextBox>(screen, "uxSlaveOneId"), to = Ui.Find<TextBox>(screen, "uxSlaveTwoId");
                 from.Text = "0A1B2C3D";
-                screen.ActiveControl = from;
-                from.SelectAll();
-                app.Click("mnuEditCopy_Click");
-                screen.ActiveControl = to;
-                to.SelectAll();
-                app.Click("mnuEditPaste_Click");
+                app.CopyAndPaste(screen, from, to);
                 Assert.Equal("0A1B2C3D", to.Text);
                 Assert.Equal("0A1B2C3D", rev.MasterSlaveChild.Slave2Id);
 
