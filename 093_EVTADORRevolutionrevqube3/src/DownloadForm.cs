@@ -31,10 +31,15 @@ namespace EVTADOR.Revolution.revqube3
 		private int m_startTime;
 		private static class NativeMethods
 		{
-			[DllImport("winmm.dll")]
-			public static extern int timeGetTime();
-			[DllImport("kernel32.dll")]
-			public static extern bool Beep(int freq, int dur);
+			[DllImport("winmm.dll", EntryPoint = "timeGetTime")]
+			private static extern int WinTimeGetTime();
+			[DllImport("kernel32.dll", EntryPoint = "Beep")]
+			private static extern bool WinBeep(int freq, int dur);
+
+			// winmm and kernel32 exist on Windows only: elsewhere the clock is Environment.TickCount,
+			// the same wrapping millisecond count, and the console bell sounds.
+			public static int timeGetTime() { try { return WinTimeGetTime(); } catch (TypeLoadException) { return Environment.TickCount; } }
+			public static bool Beep(int freq, int dur) { try { return WinBeep(freq, dur); } catch (TypeLoadException) { Console.Write('\a'); return true; } }
 		}
 
 

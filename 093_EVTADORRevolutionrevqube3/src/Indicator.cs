@@ -702,7 +702,7 @@ namespace EVTADOR.Revolution.revqube3
             if (node.Attributes["value"].Value.Trim() != Support.AppVersion && this.LoadError != null)
             {
                 LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-                eventArgs.ErrorType = LoadErrors.RevolutionVersionMismatch;
+                eventArgs.ErrorType = LoadErrors.AssemblyVersion;
                 this.LoadError(this, eventArgs);
                 letsContinue = eventArgs.Continue;
             }
@@ -717,7 +717,7 @@ namespace EVTADOR.Revolution.revqube3
             if (node.Attributes["value"].Value.Trim() != this.SoftwareRevision && this.LoadError != null)
             {
                 LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-                eventArgs.ErrorType = LoadErrors.IndicatorVersionMismatch;
+                eventArgs.ErrorType = LoadErrors.IndicatorVersion;
                 this.LoadError(this, eventArgs);
                 letsContinue = eventArgs.Continue;
             }
@@ -732,7 +732,7 @@ namespace EVTADOR.Revolution.revqube3
             if (node.Attributes["value"].Value.Trim() != this.IndicatorName && this.LoadError != null)
             {
                 LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-                eventArgs.ErrorType = LoadErrors.TypeMismatch;
+                eventArgs.ErrorType = LoadErrors.IndicatorType;
                 this.LoadError(this, eventArgs);
                 letsContinue = eventArgs.Continue;
             }
@@ -761,7 +761,7 @@ namespace EVTADOR.Revolution.revqube3
             if (this.GenerateHash(configData).Trim() != hash && this.LoadError != null)
             {
                 LoadErrorEventArgs eventArgs = new LoadErrorEventArgs();
-                eventArgs.ErrorType = LoadErrors.HashMismatch;
+                eventArgs.ErrorType = LoadErrors.HashValue;
                 this.LoadError(this, eventArgs);
                 letsContinue = eventArgs.Continue;
             }
@@ -991,8 +991,9 @@ namespace EVTADOR.Revolution.revqube3
 
             if (beepOnComplete)
             {
-                // This beep is at 700 Hz for 800 ms.
-                Beep(700, 800);
+                // This beep is at 700 Hz for 800 ms. kernel32 exists on Windows only; elsewhere the
+                // console bell sounds.
+                try { Beep(700, 800); } catch (TypeLoadException) { Console.Write('\a'); }
             }
         }
 

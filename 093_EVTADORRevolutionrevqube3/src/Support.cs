@@ -42,10 +42,9 @@ namespace EVTADOR.Revolution.revqube3
             get
             {
                 Assembly assembly = Assembly.GetExecutingAssembly();
-                // Takes everything before the last backslash of the assembly's full file path,
-                // then re-adds the slash, so "C:\App\revqube3.dll" gives "C:\App\". The path must
-                // contain a backslash, or LastIndexOf returns -1 and Substring throws.
-                return Support.AddFinalSlash(assembly.Location.Substring(0, assembly.Location.LastIndexOf(@"\")));
+                // The assembly's folder with a final backslash, so "C:\App\revqube3.dll" gives
+                // "C:\App\" (and a path cut with / under Mono keeps its folder).
+                return Support.AddFinalSlash(Path.GetDirectoryName(assembly.Location));
             }
         }
 

@@ -145,7 +145,7 @@ namespace EVTADOR.Revolution.revqube3.Communications
 
             // Tile view throws away the text view entirely. It is rebuilt from current data the
             // next time the text view is chosen.
-            if (newView == ChildViewType.Tile)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 if (m_rtfTextView != null)
                 {

@@ -400,7 +400,7 @@ namespace EVTADOR.Revolution.revqube3.Scale
 			// at the end.
 			SuspendLayout();
 
-			if (newView == ChildViewType.ParameterView)
+			if (newView == ChildViewType.ControllerGraphics)
 			{
 				if (m_rtfTextView != null)
 				{

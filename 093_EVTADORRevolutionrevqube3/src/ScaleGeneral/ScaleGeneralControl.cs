@@ -139,7 +139,7 @@ namespace EVTADOR.Revolution.revqube3.ScaleGeneral
             // not both flash on screen.
             this.SuspendLayout();
 				
-            if (newView == ChildViewType.Spreadsheet)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // The text view is created only while it is shown. Going back to the spreadsheet
                 // removes and disposes it, so the next text view shows fresh data.

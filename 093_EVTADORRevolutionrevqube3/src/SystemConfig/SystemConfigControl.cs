@@ -103,7 +103,7 @@ namespace EVTADOR.Revolution.revqube3.SystemConfig
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.RichTextView)
+            if (newView == ChildViewType.ControllerText)
             {
                 // The text view is built only on the first switch to it. It holds a snapshot of
                 // the data at that moment and is not refreshed while shown. A null text is shown

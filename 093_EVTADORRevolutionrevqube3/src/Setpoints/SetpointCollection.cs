@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Text;
+using System.Xml;
+using EVTADOR.Revolution.Interfaces;
+using EVTADOR.Revolution.revqube3.Base;
+
+namespace EVTADOR.Revolution.revqube3.Setpoints
+{
+    /// <summary>
+    /// The indicator's setpoint settings: the template's SETPOINTS dataset, saved, printed, sent
+    /// with the setpoints and read back like every other section.
+    /// </summary>
+    public sealed class SetpointCollection : IndicatorChildBase, IChildPrint
+    {
+        private const string XPATH = "//Revolution/Indicator/Dataset[@type='SETPOINTS']";
+
+        public SetpointCollection(XmlDocument xmlDoc, Indicator indicator) : base(xmlDoc, XPATH, indicator, 20)
+        {
+        }
+
+        /// <summary>
+        /// One "Name: value" line per setting under the section heading.
+        /// </summary>
+        string IChildPrint.GetPrintData(IPrintController pc)
+        {
+            var sb = new StringBuilder(MaxPrintLength);
+            sb.Append(pc.SectionToken + "Setpoints\r\n");
+            foreach (KeyValuePair<string, SerialCommandBase> parameter in Parameters)
+            {
+                sb.Append(parameter.Key + ": " + parameter.Value + "\r\n");
+            }
+            sb.Append("\r\n");
+            return sb.ToString();
+        }
+    }
+}
