@@ -287,7 +287,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.Design)
+            if (newView == ChildViewType.ControllerGraphics)
             {
                 // Switching to design only acts when the text view exists. It is disposed and the
                 // design controls are shown again.
@@ -373,8 +373,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
         {
             get
             {
-                return Clipboard.GetDataObject().
-                    GetDataPresent(DataFormats.Text);
+                return Clipboard.ContainsText();
             }
         }
         /// <summary>
@@ -401,8 +400,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
         }
         void IClipboard.Paste()
         {
-            if (Clipboard.GetDataObject().
-                GetDataPresent(DataFormats.Text))
+            if (Clipboard.ContainsText())
                 AXRevTicket.PasteFromClipboard();
         }
         void IClipboard.Undo()
