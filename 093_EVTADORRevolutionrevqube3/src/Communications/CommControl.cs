@@ -231,7 +231,7 @@ namespace EVTADOR.Revolution.revqube3.Communications
         void IClipboard.Paste()
         {
             // Paste is skipped unless the clipboard holds text.
-            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+            if (this.ActiveControl is TextBoxBase && Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true)
             {
                 ((TextBoxBase)this.ActiveControl).Paste();
             }

@@ -476,7 +476,7 @@ namespace EVTADOR.Revolution.revqube3.Scale
 			if (ActiveControl is TextBoxBase)
 			{
 				// Pasting happens only when the clipboard holds text.
-				if (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+				if (System.Windows.Forms.Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true)
 				{
                     ((TextBoxBase)ActiveControl).Paste();
 				}
@@ -515,7 +515,7 @@ namespace EVTADOR.Revolution.revqube3.Scale
 		bool IClipboard.CanPaste
 		{
 			// Unlike the other Can* properties, this one does not check which control has focus.
-			get {return Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);}
+			get {return Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;}
 		}
 
 

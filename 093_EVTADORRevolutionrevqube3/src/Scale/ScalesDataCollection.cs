@@ -1,4 +1,4 @@
-// From 092_EVTADORRevolutionrev1280v310cyle/src/Scale/ScalesDataCollection.cs (cyleDex3's), namespace renamed.
+// From 092_EVTADORRevolutionrev1280v310cyle/src/Scale/ScalesDataCollection.cs (cyleDex3's), namespace renamed. Its print heading names the scales (the copy named them load cells).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +36,7 @@ namespace EVTADOR.Revolution.revqube3.Scale
         string IChildPrint.GetPrintData(IPrintController pc)
         {
             StringBuilder sb = new StringBuilder(MaxPrintLength);
-            sb.Append(pc.SectionToken + "Loadcell Configuration\r\n");
+            sb.Append(pc.SectionToken + "Scale Configuration\r\n");
 
             // The section heading is written once, then each scale appends its own print block
             // after it.

@@ -359,14 +359,14 @@ namespace EVTADOR.Revolution.revqube3.SystemConfig
         }
 
         /// <summary>
-        /// Sends the command and returns the device reply decoded as UTF-8. The delay is passed
+        /// Sends the command and returns the device reply decoded as UTF-8, without its line ending. The delay is passed
         /// through unchanged. Any exception reaches the caller, and only ManualAssignStart and
         /// LoadSystemInfo catch it.
         /// </summary>
         private string GetInfo(string command, int delay, IIndicatorComm indicatorComm)
         {
             // get info
-            return indicatorComm.GetData(command, 0, delay, true, true, Encoding.UTF8);
+            return indicatorComm.GetData(command, 0, delay, true, true, Encoding.UTF8)?.Trim();
         }
 
         private void Buttons_Enable(bool state)
