@@ -308,14 +308,6 @@ namespace revqube3.Tests
             }
         }
 
-        internal static IPrintController PrintDocumentOf(IChildPrint child)
-        {
-            // The page renderer of the program's printing library, which is also the token source
-            // it hands every section (CustomPrintDocument implements IPrintController).
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            return (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), child, "setup.rev");
-        }
-
         /// <summary>Print covers every section, Print Section the screen shown, as the printing library's page renderer asks them for their text.</summary>
         [Fact]
         public void PrintCoversEverySectionAndPrintSectionTheScreenShown()
@@ -324,7 +316,7 @@ namespace revqube3.Tests
             {
                 app.NewDocument();
                 Ui.Choose(Port(app, 2), "baudRateList", "2400");
-                IPrintController pc = PrintDocumentOf((IChildPrint)app.Indicator);
+                IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)app.Indicator);
                 string all = ((IChildPrint)app.Indicator).GetPrintData(pc);
                 foreach (string heading in new[] { "Loadcell Configuration", "Loadcell Assignment", "Scale Configuration", "Scale #5", "General Scale Configuration",
                     "System Configuration - Board Assignments", "Comm Port Configuration", "USB", "Digital I/O", "Analog Out Configuration", "Fieldbus", "Data Formats" })
