@@ -182,6 +182,24 @@ namespace revqube3.Tests
             }
         }
 
+        /// <summary>Import of a plain dump (.txt): lines end in CR LF or CR alone, only the first '=' splits a line, a line without one is skipped, and what the dump leaves out keeps the template's default.</summary>
+        [Fact]
+        public void ImportOfADumpTakesEachLineUpToItsFirstEqualsSign()
+        {
+            string dump = Path.Combine(m_folder, "dump.txt");
+            File.WriteAllText(dump, "SC.NAME#1=A=B\r\nEDP.BAUD#2=4800\rDUMPALL\r\nSC.CAPACITY#3=250\r\n");
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument();
+                app.ImportFile(dump);
+                Assert.Equal("A=B", Ui.Find<TextBox>(Scale(app, 1), "tb_CMD_SC_NAME").Text);
+                Assert.Equal("10000", Ui.Find<TextBox>(app.Screen, "txtCapacity").Text);
+                Assert.Equal("250", Ui.Find<TextBox>(Scale(app, 3), "txtCapacity").Text);
+                Assert.Equal("4800", Ui.Find<ListBox>(Port(app, 2), "baudRateList").Text);
+                Assert.True(app.Indicator.IsDirty);
+            }
+        }
+
         /// <summary>Get Configuration reads the indicator's DUMPALL and its version, and the screens show it.</summary>
         [Fact]
         public void GetConfigurationFillsTheScreensFromTheDump()
