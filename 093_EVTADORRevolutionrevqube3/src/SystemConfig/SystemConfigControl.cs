@@ -103,7 +103,7 @@ namespace EVTADOR.Revolution.revqube3.SystemConfig
         void IChildView.SetView(ChildViewType newView)
         {
             this.SuspendLayout();
-            if (newView == ChildViewType.RichTextView)
+            if (newView == ChildViewType.ControllerText)
             {
                 // The text view is built only on the first switch to it. It holds a snapshot of
                 // the data at that moment and is not refreshed while shown. A null text is shown
@@ -359,14 +359,14 @@ namespace EVTADOR.Revolution.revqube3.SystemConfig
         }
 
         /// <summary>
-        /// Sends the command and returns the device reply decoded as UTF-8. The delay is passed
+        /// Sends the command and returns the device reply decoded as UTF-8, without its line ending. The delay is passed
         /// through unchanged. Any exception reaches the caller, and only ManualAssignStart and
         /// LoadSystemInfo catch it.
         /// </summary>
         private string GetInfo(string command, int delay, IIndicatorComm indicatorComm)
         {
             // get info
-            return indicatorComm.GetData(command, 0, delay, true, true, Encoding.UTF8);
+            return indicatorComm.GetData(command, 0, delay, true, true, Encoding.UTF8)?.Trim();
         }
 
         private void Buttons_Enable(bool state)
