@@ -358,12 +358,7 @@ namespace revqube3.Tests
                 var screen = (ContainerControl)Scale(app, 1);
                 TextBox from = Ui.Find<TextBox>(screen, "txtCapacity"), to = Ui.Find<TextBox>(screen, "tb_CMD_SC_CONSNUM");
                 from.Text = "750";
-                screen.ActiveControl = from;
-                from.SelectAll();
-                app.Click("mnuEditCopy_Click");
-                screen.ActiveControl = to;
-                to.SelectAll();
-                app.Click("mnuEditPaste_Click");
+                app.CopyAndPaste(screen, from, to);
                 Assert.Equal("750", to.Text);
                 Assert.Equal("750", qube.Scales.GetScale("#1")["SC.CONSNUM"].ToString());
 
