@@ -211,8 +211,7 @@ namespace rev390.animalweigh.Tests
             var module = m_revolution.NewDocument<AnimalWeigh>();
             var screen = (ContainerControl)m_revolution.Screen;
             Ui.Choose(screen, "lstWeighMode", "Automatic");
-            System.Reflection.Assembly printing = System.Reflection.Assembly.LoadFrom(Path.Combine(RevolutionApp.ProgramFolder, "EVTADOR.Revolution.Printing.dll"));
-            var pc = (IPrintController)Activator.CreateInstance(printing.GetType("EVTADOR.Revolution.Printing.CustomPrintDocument"), module, "herd.rev");
+            IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
             string all = ((IChildPrint)module).GetPrintData(pc);
             Assert.Contains(pc.SectionToken + "Program Features", all);
             Assert.Contains("Weigh Mode: Automatic", Ui.Field<string[]>(pc, "m_Lines"));
