@@ -57,7 +57,7 @@ namespace EVTADOR.Revolution.rev880.v302
 		/// winmm and kernel32 exist on Windows only: elsewhere the millisecond clock is
 		/// Environment.TickCount (the same wrapping millisecond count) and the tone is the console bell.
 		/// </summary>
-		private static class NativeMethods {
+		internal static class NativeMethods {
 			private static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
 
 			[DllImport("winmm.dll", EntryPoint = "timeGetTime")]

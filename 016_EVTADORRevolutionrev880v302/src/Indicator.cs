@@ -110,11 +110,6 @@ namespace EVTADOR.Revolution.rev880.v302
         public event LoadErrorEventHandler LoadError;
         #endregion
 
-        #region External DLLs
-        [DllImport("kernel32.dll", EntryPoint = "Beep")]
-        private static extern bool Beep(int freq, int dur);
-        #endregion
-
         #region Public Constructors
         /// <summary>
         /// Constructs a class and loads the instantiated collections with the required
@@ -932,8 +927,8 @@ namespace EVTADOR.Revolution.rev880.v302
             }
             if (beepOnComplete)
             {
-                // Win32 Beep at 700 Hz for 800 ms.
-                Beep(700, 800);
+                // The download form's tone: 700 Hz for 800 ms on Windows, the console bell elsewhere.
+                DownloadForm.NativeMethods.Beep(700, 800);
             }
         }
         #endregion

@@ -12,6 +12,7 @@ using IndicatorStandIn;
 using Revolution.Testing;
 using Xunit;
 using TestIndicator = EVTADOR.Revolution.Revolution.Tests.Indicator;
+using ModuleView = EVTADOR.Revolution.Revolution.Tests.ModuleView;
 
 namespace Revolution.Tests
 {
@@ -252,6 +253,28 @@ namespace Revolution.Tests
                 device.Seed(new[] { "SC.CAPAC#1=80" });
                 m_app.Click("mnuCommUploadSection_Click");
                 Assert.Contains("SC.CAPAC#1=80", Module.View.Text);
+            }
+        }
+
+        [Fact]
+        public void GetConfigurationAndSectionNameTheErrorThatStoppedThem()
+        {
+            using (var device = new StandInDevice())
+            {
+                NewDocument();
+                m_app.Connect(device);
+                ModuleView.ReadFault = new InvalidOperationException("The dump was cut short.");
+                try
+                {
+                    m_app.Click("mnuCommUpload_Click");
+                    m_app.Click("mnuCommUploadSection_Click");
+                }
+                finally
+                {
+                    ModuleView.ReadFault = null;
+                }
+                Assert.Equal(2, m_app.Messages.Count(m => m.Contains("upload the configuration file.\r\n\r\nError: The dump was cut short.")));
+                Assert.Contains(m_app.Messages, m => m.Contains("Exception: System.InvalidOperationException"));
             }
         }
 

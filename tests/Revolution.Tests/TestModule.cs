@@ -132,6 +132,8 @@ namespace EVTADOR.Revolution.Revolution.Tests
     public class ModuleView : TextBox, IClipboard, IReloadDefaults, IChildView, IChildPrint, IChildSync, IScaleWizard, IBatchWizard, ICalibration
     {
         public const string DEFAULTS = "GRADS=10000\r\nSC.CAPAC#1=5000";
+        /// <summary>When set, reading from the indicator fails with it, as a module's fault would.</summary>
+        public static Exception ReadFault;
         public ChildViewType? CurrentView;
         public readonly List<string> WizardsShown = new List<string>();
 
@@ -159,6 +161,8 @@ namespace EVTADOR.Revolution.Revolution.Tests
 
         public bool GetFromIndicator(IIndicatorComm indicatorComm)
         {
+            if (ReadFault != null)
+                throw ReadFault;
             var lines = new StringBuilder();
             foreach (string line in indicatorComm.GetData("DUMPALL", true, true).Split('\r', '\n'))
                 if (line.Contains("="))

@@ -100,7 +100,8 @@ namespace Revolution.Testing
         /// <summary>
         /// Starts Revolution.exe from the program folder (another folder only for a module built
         /// beside the tests, as Revolution.Tests' own) with its toolbar and status bar shown, no
-        /// firmware or sound notices and the window at its designed place and size.
+        /// firmware notice, the download sound on (the program's default) and the window at its
+        /// designed place and size.
         /// </summary>
         public RevolutionApp(string moduleDll, string programFolder = null)
         {
@@ -109,7 +110,7 @@ namespace Revolution.Testing
             using (AppSettings settings = AppSettings.Create())
             {
                 settings.ShowFirmwareSupportedDialog = false;
-                settings.AudibleDownloadNotification = false;
+                settings.AudibleDownloadNotification = true;
                 settings.LogCommunications = false;
                 settings.ViewToolbar = true;
                 settings.ViewStatusbar = true;

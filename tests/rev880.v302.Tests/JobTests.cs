@@ -190,7 +190,7 @@ namespace rev880.v302.Tests
             }
         }
 
-        /// <summary>Get configuration: the indicator's dump fills the setup, and the open screen shows it.</summary>
+        /// <summary>Get configuration: the indicator's dump fills the setup, the open screen shows it, and the download sound (on by default) ends it without an error box.</summary>
         [Fact]
         public void GetConfigurationFillsTheScreensFromTheDump()
         {
@@ -209,6 +209,7 @@ namespace rev880.v302.Tests
                 Assert.Equal("NET", module.Setpoints.GetSetpoint(4)["SP.KIND"].MachineValue);
                 Assert.Equal("<G><NL>", module.Tickets.GetTicket("Gross Format").Format);
                 Assert.False(module.IsDirty);
+                Assert.Empty(m_app.Messages);
             }
         }
 

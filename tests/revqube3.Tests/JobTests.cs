@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -179,6 +181,42 @@ namespace revqube3.Tests
                 app.ImportFile(file);
                 Assert.Equal("500", Ui.Find<TextBox>(Scale(app, 2), "txtCapacity").Text);
                 Assert.True(app.Indicator.IsDirty);
+            }
+        }
+
+        /// <summary>Revolution started with a saved setup as its argument (README: mono Revolution.exe [file.rev]) opens it while its splash screen is up: the window's title names the file. The Scale General screen's sample rate list scrolls to 60Hz as it is made.</summary>
+        [Fact]
+        public void StartedWithASavedSetupRevolutionOpensIt()
+        {
+            string file = Path.Combine(m_folder, "start.rev");
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument();
+                Ui.Choose(app.Open("Scale General"), "lb_SMPRAT", "60Hz");
+                // Under another name, so that only the started program's title can name start.rev.
+                File.Copy(app.SaveAs(Path.Combine(m_folder, "setup.rev")), file);
+            }
+            var start = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "Revolution.exe \"" + file + "\"")
+                { WorkingDirectory = RevolutionApp.ProgramFolder, UseShellExecute = false };
+            using (Process revolution = Process.Start(start))
+            {
+                try
+                {
+                    bool opened = false;
+                    for (int i = 0; i < 60 && !opened; i++)
+                    {
+                        Thread.Sleep(500);
+                        var windows = new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true };
+                        using (Process xwininfo = Process.Start(windows))
+                            opened = xwininfo.StandardOutput.ReadToEnd().Contains("\"Revolution start.rev\"");
+                    }
+                    Assert.True(opened);
+                }
+                finally
+                {
+                    revolution.Kill();
+                    revolution.WaitForExit();
+                }
             }
         }
 

@@ -1039,7 +1039,7 @@ namespace EVTADOR.Revolution
                     catch (Exception ex)
                     {
                         m_logger.Error(ex);
-                        Interaction.MsgBox(My.Resources.Resources.AnErrorWasEncounteredWhileAttemptingTheUpl1, MsgBoxStyle.OkOnly, null);
+                        Interaction.MsgBox(string.Format(My.Resources.Resources.AnErrorWasEncounteredWhileAttemptingTheUpl1, ex.Message, ex.GetType().FullName), MsgBoxStyle.OkOnly, null);
                     }
                     finally
                     {
@@ -1712,7 +1712,12 @@ namespace EVTADOR.Revolution
                 }
 
                 if (arg1.Length > 0)
+                {
+                    // The splash screen goes first, so its thread takes none of the events the
+                    // document's screens wait for while they are made.
+                    EVTADOR.Windows.Forms.SplashScreenController.Hide();
                     Open(arg1);
+                }
             }
             catch (Exception ex)
             {
@@ -2680,7 +2685,7 @@ namespace EVTADOR.Revolution
             catch (Exception ex)
             {
                 m_logger.Error(ex);
-                Interaction.MsgBox(My.Resources.Resources.AnErrorWasEncounteredWhileAttemptingTheUpl, MsgBoxStyle.OkOnly, null);
+                Interaction.MsgBox(string.Format(My.Resources.Resources.AnErrorWasEncounteredWhileAttemptingTheUpl, ex.Message), MsgBoxStyle.OkOnly, null);
             }
             finally
             {

@@ -72,6 +72,8 @@ namespace EVTADOR.Windows.Forms
             }
             // After this, SetStatusMessage does nothing.
             _splashForm = null;
+            // Its thread's last message loop ends first: under Mono both threads read one X display.
+            _splashThread.Join();
         }
 
         public static void SetStatusMessage(string message)
