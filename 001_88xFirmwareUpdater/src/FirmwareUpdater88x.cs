@@ -637,9 +637,16 @@ namespace _88xFirmwareUpdater
             }
 
             Updating = true;
-            var result = SendSRecord();
-            ShowResult(result);
-            Updating = false;
+            try
+            {
+                var result = SendSRecord();
+                ShowResult(result);
+            }
+            finally
+            {
+                Updating = false;
+                CloseSerialPort();
+            }
         }
 
         /// <summary>

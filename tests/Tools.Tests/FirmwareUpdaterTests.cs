@@ -74,6 +74,22 @@ namespace Tools.Tests
         }
 
         [Fact]
+        public void AnUpdateThatFailsOnAnEmptyPortBoxLeavesTheFormUsable()
+        {
+            var file = WriteS19("880CPU");
+            using (var device = Device(out var link))
+            using (var form = new FirmwareUpdater88x())
+            {
+                Field<TextBox>(form, "Box_S19File").Text = file;
+                Assert.Throws<TargetInvocationException>(() => Click(form, "button_Program_Click"));
+
+                Field<ComboBox>(form, "Box_CommPort").Text = link;
+                Click(form, "button_Program_Click");
+                Assert.Equal("Success", Field<Label>(form, "Box_Status").Text);
+            }
+        }
+
+        [Fact]
         public void DisplayUpdateRetriesAt9600AndStopsWhenTheDeviceRefuses()
         {
             using (var device = Device(out var link))
