@@ -325,9 +325,11 @@ namespace revlaserlt.Tests
                 Control screen = app.Open("Formatting");
                 Ui.Choose(screen, "specialIndicatorList", "On");
                 Ui.Find<TextBox>(screen, "primaryCharacterTextBox").Text = "80";
+                Ui.Find<TextBox>(screen, "lastWeightPositionTextBox").Text = "5";
                 app.Click("mnuEditReloadDefaults_Click");
                 Assert.Equal("Off", Ui.Find<ListBox>(screen, "specialIndicatorList").Text);
                 Assert.Equal("76", Ui.Find<TextBox>(screen, "primaryCharacterTextBox").Text);
+                Assert.Equal("0", Ui.Find<TextBox>(screen, "lastWeightPositionTextBox").Text);
 
                 screen = app.Open("General");
                 app.Click("mnuViewTextView_Click");

@@ -240,6 +240,7 @@ namespace EVTADOR.Revolution.revlaserlt.Formatting
 			m_negativeLocation[USRINDEX] = m_negativeLocation[DEFINDEX];
 			m_overChar[USRINDEX] = m_overChar[DEFINDEX];
 			m_overLocation[USRINDEX] = m_overLocation[DEFINDEX];
+			m_lastWeightPosition[USRINDEX] = m_lastWeightPosition[DEFINDEX];
 
 			MarkAsDirty();
 		}
