@@ -941,6 +941,7 @@ namespace EVTADOR.Revolution.revlaserlt
                 this.CurrentFilename = filename;
                 this.IsNew = false;
                 this.m_isDirty = false;
+                retVal = true;
             }
 
             finally
