@@ -201,7 +201,7 @@ namespace EVTADOR.Revolution.revlaserlt
                         dataArray.SetValue(Double.Parse(dataValue, CultureInfo.InvariantCulture), this.USRINDEX);
                         break;
 
-                    case "Bool":
+                    case "Boolean":
                         dataArray.SetValue(Boolean.Parse(dataValue), this.USRINDEX);
                         break;
 
@@ -252,11 +252,11 @@ namespace EVTADOR.Revolution.revlaserlt
             char separator = '\r';
             char end = '\n';
 
-            configLines.Replace(end, separator);
+            configLines = configLines.Replace(end, separator);
 
             var commandLines = configLines.Split(separator);
 
-            for (int i = 0; i < commandLines.GetUpperBound(0); i++)
+            for (int i = 0; i <= commandLines.GetUpperBound(0); i++)
             {
                 var cmd = commandLines[i].Trim();
 
