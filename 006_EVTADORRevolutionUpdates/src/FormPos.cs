@@ -112,10 +112,10 @@ namespace EVTADOR.Revolution.Updates
                 Rectangle workingArea;
                 workingArea = Screen.PrimaryScreen.WorkingArea;
 
-                // The offsets use the form's size before it is resized to half the working area.
-                // Example: working area 1920x1040 and form 300x300 give location 810,370 and size
+                // The offsets use the new size, which is half the working area.
+                // Example: working area 1920x1040 and form 300x300 give location 480,260 and size
                 // 960x520.
-                m_Form.SetDesktopBounds(workingArea.Width / 2 - m_Form.Width / 2, workingArea.Height / 2 - m_Form.Height / 2, workingArea.Width / 2, workingArea.Height / 2);
+                m_Form.SetDesktopBounds(workingArea.Width / 2 - (workingArea.Width / 2) / 2, workingArea.Height / 2 - (workingArea.Height / 2) / 2, workingArea.Width / 2, workingArea.Height / 2);
             }
             finally
             {
