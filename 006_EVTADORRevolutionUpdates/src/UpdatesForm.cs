@@ -435,7 +435,7 @@ namespace EVTADOR.Revolution.Updates
                 {
                     m_downloadStream.Close();
                     m_downloadFile.Close();
-                    Invoke((Delegate)new MethodInvoker(MarkAsDisconnected));
+                    Invoke((Delegate)new MethodInvoker(MarkAsConnected));
                     Invoke((Delegate)new MethodInvoker(ClearDownloadItemFlags));
                     m_cancelDownload = false;
                     m_downloadItemIndex = 0;
@@ -613,7 +613,7 @@ namespace EVTADOR.Revolution.Updates
                 int byteCountKB;
 
                 byteCountKB = byteCount / 1024;
-                pbrSend.Value = byteCountKB;
+                pbrSend.Value = Math.Min(byteCountKB, pbrSend.Maximum);
                 sbStatusbar.Panels[0].Text = string.Format("{0} KB of {1} KB", byteCountKB, m_currentFileSize);
             }
             finally
