@@ -228,9 +228,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.SevenInch
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			// While the property grid has focus, Delete and the arrow keys are left to the grid,
-			// so editing a value there does not delete or move the widget.
-			if (!propertyGrid.ContainsFocus)
+			// While the property grid, the text view or the softkey page has focus, Delete and the
+			// arrow keys are left to it, so editing there does not delete or move the widget.
+			if (!propertyGrid.ContainsFocus && m_rtfTextView == null && !ultraTabPageControl2.ContainsFocus)
 			{
 				if (m_selectedWidget != null)
 				{
@@ -241,23 +241,27 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.SevenInch
 					else if (keyData == Keys.Up)
 					{
 						HandleKeyUp();
+						return true;
 					}
 					else if (keyData == Keys.Down)
 					{
 						HandleKeyDown();
+						return true;
 					}
 					else if (keyData == Keys.Left)
 					{
 						HandleKeyLeft();
+						return true;
 					}
 					else if (keyData == Keys.Right)
 					{
 						HandleKeyRight();
+						return true;
 					}
 				}
 			}
-			// The base call still runs for every key, so keys handled here are not marked as
-			// consumed.
+			// Arrow keys that move a widget are consumed above. The base call runs for every
+			// other key, so Delete is not marked as consumed.
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
@@ -743,7 +747,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.SevenInch
 			// time.
 			displayEditor.Image = new Bitmap(displayEditor.Size.Width, displayEditor.Size.Height);
 			// This is the drop target area. DragOver refuses a drop outside it.
-			m_editorArea = new Rectangle(0, 42, 479, 384);
+			m_editorArea = new Rectangle(0, 42, 800, 384);
 			displayEditor.AllowDrop = true;
 		}
 
@@ -1086,7 +1090,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.SevenInch
 		{
 			UnselectAllWidgets();
 			var listItem = e.Data.GetData(typeof(ListViewItem)) as ListViewItem;
-			if (listItem != null)
+			if (listItem != null && listItem.Tag != null)
 				InsertNewWidget((WidgetType)listItem.Tag, new Point(e.X, e.Y));
 
 			// The selection is reset to "No Selection" after a drop, so the next click does not

@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Revolution.Testing;
+using Xunit;
+using Rev1280 = EVTADOR.Revolution.rev1280.v308.Indicator;
+
+namespace rev1280.Tests
+{
+    /// <summary>
+    /// Jobs that run through the sibling parts' classes linked into the module (007, 022), through
+    /// Revolution's own menu handlers with the module loaded from the program folder.
+    /// </summary>
+    [Collection("Revolution")]
+    public class LinkedSiblingTests : IDisposable
+    {
+        private readonly RevolutionApp m_revolution = new RevolutionApp(JobTests.Dll);
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "rev1280-" + Path.GetRandomFileName());
+
+        public LinkedSiblingTests()
+        {
+            Directory.CreateDirectory(m_folder);
+        }
+
+        public void Dispose()
+        {
+            m_revolution.Dispose();
+            Directory.Delete(m_folder, true);
+        }
+
+        /// <summary>7 Inch Display Editor: dropping the widget list's "No Selection" entry on the screen adds no widget.</summary>
+        [Fact]
+        public void DroppingNoSelectionOnTheDisplayEditorAddsNoWidget()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            Control screen = m_revolution.Open("7 Inch Display Editor");
+            var noSelection = new DataObject(Ui.Field<ListView>(screen, "widgetList").Items[0]);
+            Ui.Call(screen, "displayEditor_DragDrop", Ui.Field<PictureBox>(screen, "displayEditor"),
+                    new DragEventArgs(noSelection, 0, 200, 200, DragDropEffects.Copy, DragDropEffects.Copy));
+            Assert.Empty(module.Widgets);
+        }
+    }
+}
