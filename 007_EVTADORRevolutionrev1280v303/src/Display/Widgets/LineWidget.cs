@@ -58,16 +58,15 @@ namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets
         /// </summary>
         public override object Clone()
         {
-            // Orientation is set last in the initializer, so Height and Width are first applied
-            // under the default horizontal rule, which forces Height to 1 before the orientation
-            // swap runs.
+            // Orientation is set first in the initializer, so Height and Width are applied
+            // under the rule of the copied orientation rather than the default horizontal one.
             return new LineWidget(Index, Screen, Position)
             {
+                Orientation = this.Orientation,
                 Height = this.Height,
                 Width = this.Width,
                 Color = this.Color,
-                Visible = this.Visible,
-                Orientation = this.Orientation
+                Visible = this.Visible
             };
         }
 
