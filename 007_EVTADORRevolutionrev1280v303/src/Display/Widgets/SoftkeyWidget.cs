@@ -283,10 +283,10 @@ namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets
         public override object Clone()
         {
             // Orientation is assigned last among the initializers. Its setter overwrites the
-            // Height and Width copied just before it. Alias is not copied, so the clone takes the
-            // default "sk" plus the index.
+            // Height and Width copied just before it. Alias is copied from the original.
             return new SoftkeyWidget(Index, Screen, Position)
             {
+                Alias = Alias,
                 Height = Height,
                 Width = Width,
                 Color = Color,
