@@ -123,11 +123,15 @@ namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets
                     DataSubFields.Add(4, "Overload");
                     DataSubFields.Add(5, "Underload");
 
-                    // When the current field is kept, DataSubField is left unchanged. It may then
-                    // exceed the five scale subfields.
+                    // When the current field is kept, DataSubField is reset to 1 if it is not one
+                    // of the five scale subfields.
                     if (!DataFields.ContainsKey(DataField))
                     {
                         DataField = 1;
+                        DataSubField = 1;
+                    }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
                         DataSubField = 1;
                     }
                     break;
@@ -143,6 +147,10 @@ namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets
                     if (!DataFields.ContainsKey(DataField))
                     {
                         DataField = 1;
+                        DataSubField = 1;
+                    }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
                         DataSubField = 1;
                     }
                     break;
@@ -173,6 +181,10 @@ namespace EVTADOR.Revolution.rev1280.v303.Display.Widgets
                             {
                                 DataSubFields.Add(i + 1, string.Format("Point Number #{0}", i + 1));
                             }
+                        }
+                        if (!DataSubFields.ContainsKey(DataSubField))
+                        {
+                            DataSubField = 1;
                         }
                     }
                     break;
