@@ -133,10 +133,10 @@ namespace EVTADOR.Revolution.rev320.v204.Analog
             sb.Append( BuildCommandHeader() + "SOURCE=" + m_Source[USRINDEX].ToString() + "\r\n");
             sb.Append( BuildCommandHeader() + "ERRACT=" + m_ErrAction[USRINDEX].ToString() + "\r\n");
             sb.Append( BuildCommandHeader() + "OFFSET=" + m_Offset[USRINDEX].ToString() + "\r\n");             
-            // The float is formatted with the current culture, so on a comma-decimal system MIN is
-            // written as "4,5" rather than "4.5".
-            sb.Append( BuildCommandHeader() + "MIN=" + m_Min[USRINDEX].ToString() + "\r\n");             
-            sb.Append( BuildCommandHeader() + "MAX=" + m_Max[USRINDEX].ToString() + "\r\n");             
+            // The float is formatted with the invariant culture, so MIN is always written as "4.5"
+            // whatever the PC's regional settings.
+            sb.Append( BuildCommandHeader() + "MIN=" + m_Min[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+            sb.Append( BuildCommandHeader() + "MAX=" + m_Max[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             sb.Append( BuildCommandHeader() + "TWZERO=" + m_TWZero[USRINDEX].ToString() + "\r\n");             
             sb.Append( BuildCommandHeader() + "TWSPAN=" + m_TWSpan[USRINDEX].ToString() + "\r\n");
 

@@ -57,5 +57,26 @@ namespace rev320.v204.Tests
                 Assert.Contains("AO2.MAX=5000\r\n", config);
             }
         }
+
+        /// <summary>A fractional minimum typed on a comma-decimal PC is sent with a point.</summary>
+        [Fact]
+        public void AFractionalAnalogMinimumIsSentWithAPointOnACommaDecimalPc()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var app = new RevolutionApp(ScreenTests.Dll))
+                {
+                    app.NewDocument();
+                    Ui.Find<TextBox>(CommTests.AnalogOutput(app, 1), "txtMin").Text = "2,5";
+                    Assert.Contains("AO1.MIN=2.5\r\n", FileTests.Config(app));
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
