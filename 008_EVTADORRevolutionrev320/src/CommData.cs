@@ -235,14 +235,14 @@ namespace EVTADOR.Revolution.rev320
 			configData.Append ( EDP_BAUD	 + "=" + m_EDPBaud    [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( EDP_BITS	 + "=" + m_EDPBits    [USRINDEX].ToString()	+ "\r\n"); 
 			configData.Append ( EDP_TERMIN	 + "=" + m_EDPTerm    [USRINDEX].ToString()	+ "\r\n");
-			configData.Append ( EDP_EOLDLY	 + "=" + m_EDPEolDelay[USRINDEX].ToString()	+ "\r\n");
+			configData.Append ( EDP_EOLDLY	 + "=" + m_EDPEolDelay[USRINDEX].ToString(CultureInfo.InvariantCulture)	+ "\r\n");
 			configData.Append ( EDP_ADDRESS  + "=" + m_EDPAddress [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( EDP_PORT	 + "=" + m_EDPPort    [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( EDP_ECHO	 + "=" + m_EDPEcho    [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( PRN_BAUD	 + "=" + m_PRNBaud    [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( PRN_BITS	 + "=" + m_PRNBits    [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( PRN_TERMIN	 + "=" + m_PRNTerm    [USRINDEX].ToString()	+ "\r\n");
-			configData.Append ( PRN_EOLDLY	 + "=" + m_PRNEolDelay[USRINDEX].ToString()	+ "\r\n");
+			configData.Append ( PRN_EOLDLY	 + "=" + m_PRNEolDelay[USRINDEX].ToString(CultureInfo.InvariantCulture)	+ "\r\n");
 			configData.Append ( PRN_ADDRESS  + "=" + m_PRNAddress [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( PRN_PORT	 + "=" + m_PRNPort    [USRINDEX].ToString()	+ "\r\n");
 			configData.Append ( PRN_ECHO	 + "=" + m_PRNEcho    [USRINDEX].ToString()	+ "\r\n");
