@@ -83,16 +83,16 @@ namespace EVTADOR.Revolution.rev320 {
 
 						data.Append(BuildCommandHeader() + "KIND=" + m_kind[USRINDEX] + "\r\n");
 						data.Append(BuildCommandHeader() + "TRIP=" + m_trip[USRINDEX] + "\r\n");
-						// The doubles use ToString() with the current culture, whereas the
-						// defaults are parsed with the invariant culture.
-						data.Append(BuildCommandHeader() + "VALUE=" + m_value[USRINDEX].ToString() + "\r\n");
+						// The doubles are written with the invariant culture, matching how the
+						// defaults are parsed.
+						data.Append(BuildCommandHeader() + "VALUE=" + m_value[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 						data.Append(BuildCommandHeader() + "ACCESS=" + m_access[USRINDEX] + "\r\n");
 						data.Append(BuildCommandHeader() + "ENABLE=" + m_enable[USRINDEX] + "\r\n");
 						// BNDVAL is sent only for the two band trip types; for any other trip the
 						// band value is kept but not written.
 						if(m_trip[USRINDEX]=="OUTBND" || m_trip[USRINDEX]=="INBAND")
-						data.Append(BuildCommandHeader() + "BNDVAL=" + m_bandValue[USRINDEX].ToString() + "\r\n");
-						data.Append(BuildCommandHeader() + "HYSTER=" + m_hysteresis[USRINDEX].ToString() + "\r\n");
+						data.Append(BuildCommandHeader() + "BNDVAL=" + m_bandValue[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
+						data.Append(BuildCommandHeader() + "HYSTER=" + m_hysteresis[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 
 						return data.ToString();
 				}
