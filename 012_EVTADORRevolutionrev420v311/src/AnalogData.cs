@@ -141,8 +141,8 @@ namespace EVTADOR.Revolution.rev420.v311
 			sb.Append(SOURCE + "=" + m_Source[USRINDEX].ToString() + "\r\n");
 			sb.Append(ERRACT + "=" + m_ErrAction[USRINDEX].ToString() + "\r\n");
 			sb.Append(OFFSET + "=" + m_Offset[USRINDEX].ToString() + "\r\n");
-			sb.Append(MIN    + "=" + m_Min[USRINDEX].ToString() + "\r\n");
-			sb.Append(MAX    + "=" + m_Max[USRINDEX].ToString() + "\r\n");
+			sb.Append(MIN    + "=" + m_Min[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
+			sb.Append(MAX    + "=" + m_Max[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 			sb.Append(TWZERO + "=" + m_TWZero[USRINDEX].ToString() + "\r\n");
 			sb.Append(TWSPAN + "=" + m_TWSpan[USRINDEX].ToString() + "\r\n");
 
