@@ -588,24 +588,28 @@ namespace EVTADOR.Revolution.revqube
                             else
                             {
                                 // Reads system numbers until the terminator or MaxSystems. The
-                                // pos++ after the loop skips the terminator, matching the write
-                                // side. GetSystem and GetPlatform receive the byte as decoded.
-                                for (int i = 0;
+                                // pos++ after the loop skips the terminator when the list is not
+                                // full, matching the write side. GetSystem and GetPlatform receive
+                                // the byte as decoded.
+                                int i;
+                                for (i = 0;
                                     (decodedPacket[pos] != Packet.PacketEarlyTerminateToken) && i < Indicator.MaxSystems;
                                     i++, pos++)
                                 {
                                     Packet.DecodeByte(out incomingByte, decodedPacket[pos]);
                                     tmpIO.AddTriggerSerialSystem(m_systems.GetSystem(incomingByte));
                                 }
-                                pos++;
-                                for (int i = 0;
+                                if (i < Indicator.MaxSystems)
+                                    pos++;
+                                for (i = 0;
                                     (decodedPacket[pos] != Packet.PacketEarlyTerminateToken) && i < Indicator.MaxPlatforms;
                                     i++, pos++)
                                 {
                                     Packet.DecodeByte(out incomingByte, decodedPacket[pos]);
                                     tmpIO.AddTriggerSerialPlatform(m_platforms.GetPlatform(incomingByte));
                                 }
-                                pos++;
+                                if (i < Indicator.MaxPlatforms)
+                                    pos++;
                                 pos += Packet.DecodeString(out tmpPlatformName, decodedPacket, pos, MAX_NAME_LENGTH);
                                 tmpIO.Name = tmpPlatformName;
                             }
