@@ -231,9 +231,10 @@ namespace EVTADOR.Revolution.rev1280.Display
 
         protected override Boolean ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Keys go to the property grid while it has focus, so editing a value with arrows or
-            // Delete does not move or delete the widget.
-            if (!propertyGrid.ContainsFocus && m_selectedWidget != null)
+            // Keys go to the property grid, the text view, the combo boxes or the widget list
+            // while one of them has focus, so arrows or Delete there do not move or delete the widget.
+            if (!propertyGrid.ContainsFocus && m_rtfTextView == null && !addedWidgetList.Focused &&
+                !screenList.Focused && !widgetList.Focused && m_selectedWidget != null)
             {
                 switch (keyData)
                 {
