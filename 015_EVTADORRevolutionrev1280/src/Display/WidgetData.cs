@@ -376,14 +376,17 @@ namespace EVTADOR.Revolution.rev1280.Display
                             // If this is a scroll widget use a for next to generate all the scroll widgets.
                             if (int.Parse(data[0]) == 1)
                             {
-                                // Unlike the branch above, data[2] is re-parsed on every pass and
-                                // never rewritten. Each bar is created from the original unchanged
-                                // data.
-                                for (int i = 0; i < int.Parse(data[2]); i++)
+                                // As in the branch above, the count is read before data[2] is
+                                // overwritten, and the bars are stacked down from y 42.
+                                var scrollBars = int.Parse(data[2]);
+                                var top = 42;
+                                for (int i = 0; i < scrollBars; i++)
                                 {
                                     // The index is fetched again for each bar, so every bar gets
                                     // the lowest free index once the previous bar has been added.
                                     nextAvailableWidgetIndex = GetNextAvailableWidgetIndex();
+                                    data[2] = top.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                    top += ScaleWidget.GetSize(int.Parse(data[1])).Height;
                                     m_widgets.Add(nextAvailableWidgetIndex, new WidgetData(m_xmlDoc, m_indicator, string.Format("#{0}", nextAvailableWidgetIndex), WidgetFactory.Create(data, nextAvailableWidgetIndex, true)));
                                 }
                             }
@@ -520,9 +523,11 @@ namespace EVTADOR.Revolution.rev1280.Display
             // on the device after the resend.
             indicatorComm.SendCommand("WDGT.CLR", 0, INITIAL_CONFIG_DATA_LEN, 5, System.Text.Encoding.UTF8);
 
-            // The result of each widget send is ignored, so this method always returns true.
+            // A failed widget send means the error handler stopped the download, so the rest are
+            // not sent and false is returned.
             foreach (var widget in m_widgets.Values)
-                widget.SendToIndicator(indicatorComm, callbackFunc);
+                if (!widget.SendToIndicator(indicatorComm, callbackFunc))
+                    return false;
 
             return true;
         }
