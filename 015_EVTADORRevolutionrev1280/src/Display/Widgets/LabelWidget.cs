@@ -193,7 +193,7 @@ namespace EVTADOR.Revolution.rev1280.Display.Widgets
                         DataSubFields.Add(9, Resources.LabelWidget_DataSourceChanged_Alias);  // ALIAS
 
                         // reset the data field and subfield combobox if the field is invalid
-                        if (DataField == 0)
+                        if (!DataFields.ContainsKey(DataField))
                         {
                             DataField = 1;
                             DataSubField = 1;
@@ -226,7 +226,7 @@ namespace EVTADOR.Revolution.rev1280.Display.Widgets
                     // Field 0 (the current setpoint) keeps DataField 0 and resets only the
                     // subfield. Because setpoint subfields start at 1, a leftover subfield 0 would
                     // have no entry.
-                    if (DataField == 0)
+                    if (DataField == 0 || !DataSubFields.ContainsKey(DataSubField))
                     {
                         DataSubField = 1;
                     }
