@@ -483,7 +483,7 @@ namespace EVTADOR.Revolution.rev1280
         /// </summary>
         private void btnAbort_Click(object sender, EventArgs e)
         {
-            this.btnBegin.Enabled = true;
+            this.btnBegin.Enabled = false;
             this.btnAbort.Enabled = false;
             this.btnClose.Enabled = true;
             this.m_abortDownload = true;
