@@ -680,7 +680,10 @@ namespace EVTADOR.Revolution.rev1280.Ticket
                     }
                 }
 
-                m_format.Value = formatString;
+                if (m_format != null)
+                {
+                    m_format.Value = formatString;
+                }
             }
             
        
