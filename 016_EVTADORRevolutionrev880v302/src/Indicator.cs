@@ -326,6 +326,7 @@ namespace EVTADOR.Revolution.rev880.v302
             _commPorts.Load(configDictionary);
             _digitalIO.Load(configDictionary);
             _scales.Load(configDictionary);         
+            _streamFormats.Load(configDictionary);
             _tickets.Load(configDictionary);
             _streamData.Load(configDictionary);
             _setpoints.Load(configDictionary);
