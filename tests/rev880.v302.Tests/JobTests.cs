@@ -125,6 +125,15 @@ namespace rev880.v302.Tests
             Assert.Equal("Gross", Ui.Find<ComboBox>(setpoints, "cboKind").Text);
         }
 
+        /// <summary>Go To a feature with no screen of its own (Calibration) keeps the screen shown.</summary>
+        [Fact]
+        public void GoToAFeatureWithoutAScreenKeepsTheScreenShown()
+        {
+            m_app.NewDocument();
+            m_app.Open("Scale");
+            Assert.Equal("ScalesControl", m_app.GoTo("Calibration")?.GetType().Name);
+        }
+
         /// <summary>
         /// Save As writes the setup with its ConfigHash; Open reads it back, and a file whose Config
         /// text was changed is refused; Import takes a dump file's values.

@@ -202,8 +202,7 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 		}
 		/// <summary>
 		/// Features without a case, such as Calibration or Prompts from GoToForm, return null.
-		/// LoadChild then throws; the callers catch and trace it, but the previous child has
-		/// already been unloaded.
+		/// LoadChild then throws; the callers catch and trace it and reload the previous feature.
 		/// </summary>
 		private Control GetChild (IndicatorFeature feature)
 		{
@@ -291,6 +290,7 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 			{
 				_parentForm.Refresh();
 				
+				IndicatorFeature previousFeature = _currentFeature;
 				_currentFeature = (IndicatorFeature) item.Tag;
 					
 				try
@@ -303,6 +303,8 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 				catch(Exception ex)
 				{
 					Trace.WriteLine(ex.ToString());
+					_currentFeature = previousFeature;
+					RestoreChild();
 				}
 			}
 			else
@@ -317,6 +319,7 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 	
 						_parentForm.Refresh();
 					
+						IndicatorFeature previousFeature = _currentFeature;
 						_currentFeature = form.SelectedFeature;
 				
 						try
@@ -329,6 +332,8 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 						catch(Exception ex)
 						{
 							Trace.WriteLine(ex.ToString());
+							_currentFeature = previousFeature;
+							RestoreChild();
 						}	
 					}
 				}
@@ -338,6 +343,8 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 		
 		private void LoadChild(Control childControl)
 		{	
+			if (childControl == null)
+				throw new ArgumentNullException("childControl");
 			_parentForm.SuspendLayout();
 			/*
 			 * Configure the child control.
@@ -377,6 +384,7 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 			if(_currentFeature == args.Feature)
 				return;
 
+			IndicatorFeature previousFeature = _currentFeature;
 			_currentFeature = args.Feature;
 
 			try
@@ -389,8 +397,24 @@ namespace EVTADOR.Revolution.rev880.v302.Navigation
 			catch(Exception ex)
 			{
 				Trace.WriteLine(ex.ToString());
+				_currentFeature = previousFeature;
+				RestoreChild();
 			}
 
+		}
+
+		// Reloads the control of the current feature after a failed swap.
+		private void RestoreChild()
+		{
+			try
+			{
+				UnloadChild();
+				LoadChild(GetChild(_currentFeature));
+			}
+			catch(Exception ex)
+			{
+				Trace.WriteLine(ex.ToString());
+			}
 		}
 
 		private void RemoveGotoMenu()
