@@ -46,7 +46,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
       // Leaving the box replaces whatever was typed with the stored value, so text that failed to
       // parse is dropped and the last good value shows again. Setting Text here raises
       // TextChanged, which parses the stored text again.
-      defaultGatewayTextBox.Text = _ethernet["ETH.DEFAULTGATEWAY"].ToString();
+      if (_ethernet != null)
+        defaultGatewayTextBox.Text = _ethernet["ETH.DEFAULTGATEWAY"].ToString();
     }
     private void defaultGatewayTextBox_TextChanged(object sender, EventArgs e)
     {
@@ -163,7 +164,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
         m_rtfTextView.BorderStyle = BorderStyle.None;
         panel2.Controls.Add(m_rtfTextView);
         StringBuilder output = new StringBuilder();
-        output.Append(_ethernet.GetTextViewData());
+        if (_ethernet != null)
+          output.Append(_ethernet.GetTextViewData());
         m_rtfTextView.Text = output.ToString();
         m_rtfTextView.BackColor = System.Drawing.SystemColors.Window;
         m_rtfTextView.Visible = true;
@@ -221,7 +223,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     }
     private void ipAddressTextBox_Leave(object sender, EventArgs e)
     {
-      ipAddressTextBox.Text = _ethernet["ETH.IPADDRESS"].ToString();
+      if (_ethernet != null)
+        ipAddressTextBox.Text = _ethernet["ETH.IPADDRESS"].ToString();
     }
     private void ipAddressTextBox_TextChanged(object sender, EventArgs e)
     {
@@ -315,7 +318,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     }
     private void localPortTextBox_Leave(object sender, EventArgs e)
     {
-      txtServerPort.Text = _ethernet["ETH.SERVER.PORT"].ToString(CultureInfo.CurrentCulture);
+      if (_ethernet != null)
+        txtServerPort.Text = _ethernet["ETH.SERVER.PORT"].ToString(CultureInfo.CurrentCulture);
     }
     private void localPortTextBox_TextChanged(object sender, EventArgs e)
     {
@@ -323,7 +327,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     }
     private void netmaskTextBox_Leave(object sender, EventArgs e)
     {
-      netmaskTextBox.Text = _ethernet["ETH.NETMASK"].ToString();
+      if (_ethernet != null)
+        netmaskTextBox.Text = _ethernet["ETH.NETMASK"].ToString();
     }
     private void netmaskTextBox_TextChanged(object sender, EventArgs e)
     {
@@ -331,7 +336,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     }
     private void primaryDnsTextBox_Leave(object sender, EventArgs e)
     {
-      primaryDnsTextBox.Text = _ethernet["ETH.DNSPRIMARY"].ToString();
+      if (_ethernet != null)
+        primaryDnsTextBox.Text = _ethernet["ETH.DNSPRIMARY"].ToString();
     }
     private void primaryDnsTextBox_TextChanged(object sender, EventArgs e)
     {
@@ -339,7 +345,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     }
     private void remoteServerAddressTextBox_Leave(object sender, EventArgs e)
     {
-      txtClientRemoteServerIP.Text = _ethernet["ETH.CLIENT.REMOTESERVERIP"].ToString();
+      if (_ethernet != null)
+        txtClientRemoteServerIP.Text = _ethernet["ETH.CLIENT.REMOTESERVERIP"].ToString();
     }
     private void remoteServerAddressTextBox_TextChanged(object sender, EventArgs e)
     {
@@ -347,7 +354,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     }
     private void remoteServerPortTextBox_Leave(object sender, EventArgs e)
     {
-      txtClientRemoteServerPort.Text = _ethernet["ETH.CLIENT.REMOTESERVERPORT"].ToString(CultureInfo.CurrentCulture);
+      if (_ethernet != null)
+        txtClientRemoteServerPort.Text = _ethernet["ETH.CLIENT.REMOTESERVERPORT"].ToString(CultureInfo.CurrentCulture);
     }
     private void remoteServerPortTextBox_TextChanged(object sender, EventArgs e)
     {
@@ -355,7 +363,8 @@ namespace EVTADOR.Revolution.rev880.v302.Network
     }
     private void secondaryDnsTextBox_Leave(object sender, EventArgs e)
     {
-      secondaryDnsTextBox.Text = _ethernet["ETH.DNSSECONDARY"].ToString();
+      if (_ethernet != null)
+        secondaryDnsTextBox.Text = _ethernet["ETH.DNSSECONDARY"].ToString();
     }
     private void secondaryDnsTextBox_TextChanged(object sender, EventArgs e)
     {
