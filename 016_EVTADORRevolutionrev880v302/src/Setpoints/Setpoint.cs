@@ -510,9 +510,9 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
 		//to make sure that no illegal values are in place
 		public void ChangeSetpointKind( string newMachineKind )
 		{
-			// Compares the display text of SP.KIND against a machine value, case-insensitively;
+			// Compares the machine value of SP.KIND against the new machine value, case-insensitively;
 			// when the two already match, nothing is reset or rewritten.
-			if( string.Compare( this[ Setpoint.SP_KIND ].ToString(), newMachineKind, true ) != 0 )
+			if( string.Compare( ( ( SerialCommandList ) this[ Setpoint.SP_KIND ] ).MachineValue, newMachineKind, true ) != 0 )
 			{
 				// Moving between two weight kinds (GROSS, NET, -GROSS, -NET, %REL) keeps every
 				// current value, because these kinds share the same parameters.
