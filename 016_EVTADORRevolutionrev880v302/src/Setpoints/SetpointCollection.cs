@@ -24,7 +24,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
 
         #region Instance Fields
         /// <summary>
-        /// Set by MoveSetpoint to record a reordering that no single setpoint reports as its own
+        /// Set by MoveSetpoint and SwapSetpoints to record a reordering that no single setpoint reports as its own
         /// change. Cleared only in SaveImpl.
         /// </summary>
         private bool _isDirty;
@@ -316,6 +316,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
 
 
             SwapCommandSuffixes(fromSetpoint, toSetpoint);
+            _isDirty = true;
         }
 
         /// <summary>
