@@ -313,6 +313,21 @@ namespace rev880.v302.Tests
             Assert.Equal("10000", Ui.Find<TextBox>(m_app.Screen, "txtGraduations").Text);
         }
 
+        /// <summary>Reload Defaults on the Stream Editor with the port list's selection cleared reloads the last port's screen.</summary>
+        [Fact]
+        public void StreamEditorReloadsDefaultsWithNoPortSelected()
+        {
+            m_app.NewDocument();
+            Control stream = m_app.Open("Stream Editor");
+            string gross = Ui.Find<TextBox>(stream, "txtGross").Text;
+            Ui.Find<TextBox>(stream, "txtGross").Text = "GR";
+            Ui.Find<ListView>(stream, "lvwPorts").SelectedItems.Clear();
+
+            m_app.Click("mnuEditReloadDefaults_Click");
+
+            Assert.Equal(gross, Ui.Find<TextBox>(m_app.Screen, "txtGross").Text);
+        }
+
         /// <summary>
         /// Tools, Calibration Wizard on the Scale screen zeroes and spans the scale on the
         /// indicator and keeps its new counts; Tools, Batching Wizard on the Setpoint screen builds

@@ -709,7 +709,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 					var index = this.lstFormats.SelectedIndex;
 					if (index >=0)
 					{
-                        switch (this.lvwPorts.SelectedItems[0].Tag as string)
+                        switch (this.SelectedPortTag())
                         {
                             case "#1":
                             case "#2":
@@ -765,7 +765,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 					var index = this.lstFormats.SelectedIndex;
 					if (index >=0)
 					{
-                        switch (this.lvwPorts.SelectedItems[0].Tag as string)
+                        switch (this.SelectedPortTag())
                         {
                             case "#1":
                             case "#2":
@@ -801,7 +801,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
             if (instanceName != string.Empty)
             {
                 UserStream newStream;
-                switch (this.lvwPorts.SelectedItems[0].Tag as string)
+                switch (this.SelectedPortTag())
                 {
                     case "#1":
                     case "#2":
@@ -855,6 +855,15 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 				throw new ApplicationException("Control type must be a listbox or combobox");
 		}
 		
+		private string SelectedPortTag()
+		{
+			if (this.lvwPorts.SelectedItems.Count > 0)
+				return this.lvwPorts.SelectedItems[0].Tag as string;
+			if (this._selectedStreamFormat != null)
+				return this._selectedStreamFormat.CommandSuffix;
+			return this._selectedPort != null ? this._selectedPort.CommandSuffix : null;
+		}
+
 		private void LoadData()
 		{
 			if (this._streamData == null || (this._selectedPort == null && this._selectedStreamFormat == null)) return;
@@ -881,7 +890,7 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 
             this.txtCenterOfZero.Text = this._streamData["STR.ZERO"].ToString();
 
-		    var tag = this.lvwPorts.SelectedItems[0].Tag as string;
+		    var tag = this.SelectedPortTag();
 		    switch (tag)
 		    {
                 case "#1":
