@@ -253,6 +253,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
                 spinnerCols.Enabled = true;
                 spinnerRows.Enabled = true;
                 lstPrinterModel.Enabled = true;
+                btnDefaultSize.Enabled = true;
                 // Value must lie within the spinner's Minimum..Maximum or the setter throws.
                 // Columns run from 0 to 320, and lines use the default range of 0 to 100.
                 spinnerCols.Value = m_currentTicket.TicketWidth;
@@ -271,6 +272,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
                 spinnerCols.Enabled = false;
                 spinnerRows.Enabled = false;
                 lstPrinterModel.Enabled = false;
+                btnDefaultSize.Enabled = false;
             }
             LoadListControl(this.cboPort, m_currentTicket.Ports);
             // FindStringExact returns -1 when the ticket's port is not in the list, which leaves
