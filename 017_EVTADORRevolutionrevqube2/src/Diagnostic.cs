@@ -159,21 +159,21 @@ namespace EVTADOR.Revolution.revqube2
 			StringBuilder sbData = new StringBuilder(MaxDataLength);
 
 			sbData.Append(BuildCommandHeader() + DRIFTENABLE + "=" + m_driftEnable[USRINDEX] + "\r\n");
-			// ToString() uses the current culture, unlike the InvariantCulture parse used for the
-			// defaults. In a comma-decimal culture, 12.5 is written as "12,5".
-			sbData.Append(BuildCommandHeader() + DRIFTRANGE + "=" + m_driftRange[USRINDEX].ToString() + "\r\n");
-			sbData.Append(BuildCommandHeader() + DRIFTTHRESH + "=" + m_driftThreshold[USRINDEX].ToString() + "\r\n");
+			// Decimal values are written with InvariantCulture, matching the parse used for the
+			// defaults.
+			sbData.Append(BuildCommandHeader() + DRIFTRANGE + "=" + m_driftRange[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+			sbData.Append(BuildCommandHeader() + DRIFTTHRESH + "=" + m_driftThreshold[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
 			sbData.Append(BuildCommandHeader() + DRIFTTIME + "=" + m_driftTime[USRINDEX].ToString() + "\r\n");
 			sbData.Append(BuildCommandHeader() + NOISEENABLE + "=" + m_noiseEnable[USRINDEX] + "\r\n");
-			sbData.Append(BuildCommandHeader() + OVERLOAD + "=" + m_overload[USRINDEX].ToString() + "\r\n");
+			sbData.Append(BuildCommandHeader() + OVERLOAD + "=" + m_overload[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
 			sbData.Append(BuildCommandHeader() + UNBALENABLE + "=" + m_unbalEnable[USRINDEX] + "\r\n");
-			sbData.Append(BuildCommandHeader() + UNBALRANGE + "=" + m_unbalRange[USRINDEX].ToString() + "\r\n");
-			sbData.Append(BuildCommandHeader() + UNBALTHRESH + "=" + m_unbalThreshold[USRINDEX].ToString() + "\r\n");
-			sbData.Append(BuildCommandHeader() + UNDERLOAD + "=" + m_underload[USRINDEX].ToString() + "\r\n");
+			sbData.Append(BuildCommandHeader() + UNBALRANGE + "=" + m_unbalRange[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+			sbData.Append(BuildCommandHeader() + UNBALTHRESH + "=" + m_unbalThreshold[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+			sbData.Append(BuildCommandHeader() + UNDERLOAD + "=" + m_underload[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
 			sbData.Append(BuildCommandHeader() + ZREFENABLE + "=" + m_zrefEnable[USRINDEX] + "\r\n");
-			sbData.Append(BuildCommandHeader() + ZREFRANGE + "=" + m_zrefRange[USRINDEX].ToString() + "\r\n");
+			sbData.Append(BuildCommandHeader() + ZREFRANGE + "=" + m_zrefRange[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
 			sbData.Append(BuildCommandHeader() + ZREFTIME + "=" + m_zrefTime[USRINDEX].ToString() + "\r\n");
-			sbData.Append(BuildCommandHeader() + ZREFTHRESH + "=" + m_zrefThreshold[USRINDEX].ToString() + "\r\n");
+			sbData.Append(BuildCommandHeader() + ZREFTHRESH + "=" + m_zrefThreshold[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
 
 			return sbData.ToString();
 		}

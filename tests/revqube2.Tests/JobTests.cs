@@ -176,6 +176,29 @@ namespace revqube2.Tests
             }
         }
 
+        /// <summary>Under a culture that writes a decimal comma, Save As still writes decimals with a point.</summary>
+        [Fact]
+        public void ACommaDecimalCultureSavesDecimalPoints()
+        {
+            string file = Path.Combine(m_folder, "comma.rev");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (var app = new RevolutionApp(Dll))
+            {
+                var rev = app.NewDocument<EVTADOR.Revolution.revqube2.Indicator>();
+                rev.DiagnosticsChild[0].DriftRange = 2.5;
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    app.SaveAs(file);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+                Assert.Contains("SC1.DIA.DRIFT.RANGE=2.5", ConfigOf(file));
+            }
+        }
+
         /// <summary>Connect verifies the cyleDex2 by its version; the configuration-mode check reads SYSMODE, and a cyleDex2 not in setup mode gets no Send Section.</summary>
         [Fact]
         public void ConnectVerifiesTheIndicatorAndTheConfigModeCheckGuardsASend()
