@@ -112,15 +112,15 @@ namespace EVTADOR.Revolution.revqube2
 				sbData.Append(child.GetConfigData(false));
 				sbData.Append("\r\n");
 			}
-			sbData.Append(NOISETHRESH + "=" + m_noiseThreshold[USRINDEX].ToString() + "\r\n");
-			sbData.Append(NOISETIME + "=" + m_noiseTime[USRINDEX].ToString() + "\r\n");
+			sbData.Append(NOISETHRESH + "=" + m_noiseThreshold[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+			sbData.Append(NOISETIME + "=" + m_noiseTime[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
 
 			return sbData.ToString();
 		}
 
 		internal override void MarkAsNotDirty()
 		{
-			// The children are cleared first because IsDirty is computed only from them.
+			// The children are cleared first because IsDirty is computed from them and this object.
 			foreach (Diagnostic child in m_childList)
 			{
 				child.MarkAsNotDirty();
@@ -220,15 +220,15 @@ namespace EVTADOR.Revolution.revqube2
 		}
 
 		/// <summary>
-		/// Only the children are checked. A change to NoiseThreshold or NoiseTime alone does not
-		/// make this return true.
+		/// The children and this object are checked. A change to NoiseThreshold or NoiseTime alone
+		/// makes this return true.
 		/// </summary>
 		public override bool IsDirty
 		{
 			get
 			{
-				/* We are dirty if any of our contained children are dirty */
-				bool AmIDirty = false;
+				/* We are dirty if we or any of our contained children are dirty */
+				bool AmIDirty = base.IsDirty;
 				foreach (Diagnostic child in m_childList)
 				{
 					AmIDirty = AmIDirty || child.IsDirty;
