@@ -99,11 +99,11 @@ namespace EVTADOR.Revolution.revqube2
 		protected internal override string GetConfigData( bool savingToFile)
 		{
 			StringBuilder sb = new StringBuilder(MaxDataLength);
-			// Numbers are formatted with the current culture here but parsed with InvariantCulture
-			// in LoadFactoryDefaults, so a culture with comma decimals writes "1,5" for trim.
-			sb.Append(BuildCommandHeader()	+ CAPACITY		+ "=" + m_capacity[USRINDEX].ToString()		+ "\r\n");
+			// Numbers are formatted with InvariantCulture here, matching the parse in
+			// LoadFactoryDefaults, so trim is always written as "1.5" whatever the culture.
+			sb.Append(BuildCommandHeader()	+ CAPACITY		+ "=" + m_capacity[USRINDEX].ToString(CultureInfo.InvariantCulture)		+ "\r\n");
 			sb.Append(BuildCommandHeader()	+ ID			+ "=" + m_id[USRINDEX]						+ "\r\n");
-			sb.Append(BuildCommandHeader()	+ SENSITIVITY	+ "=" + m_sensitivity[USRINDEX].ToString()	+ "\r\n");
+			sb.Append(BuildCommandHeader()	+ SENSITIVITY	+ "=" + m_sensitivity[USRINDEX].ToString(CultureInfo.InvariantCulture)	+ "\r\n");
 			sb.Append(BuildCommandHeader()	+ SERIALNUMBER	+ "=" + m_serialNumber[USRINDEX]			+ "\r\n");
 
 			// Trim, zero and sample go out only when saving to a file; a config sent to the
@@ -123,7 +123,7 @@ namespace EVTADOR.Revolution.revqube2
 		protected internal override string GetCalibrationData()
 		{
 			StringBuilder sb = new StringBuilder(MaxDataLength);
-			sb.Append(BuildCommandHeader()	+ TRIM	+ "=" + m_trim[USRINDEX].ToString()	+ "\r\n");
+			sb.Append(BuildCommandHeader()	+ TRIM	+ "=" + m_trim[USRINDEX].ToString(CultureInfo.InvariantCulture)	+ "\r\n");
 			sb.Append(BuildCommandHeader()	+ ZERO	+ "=" + m_zero[USRINDEX].ToString()	+ "\r\n");
 			sb.Append(BuildCommandHeader()	+ SAMPLE	+ "=" + m_sample[USRINDEX]		+ "\r\n");
 
