@@ -278,13 +278,13 @@ namespace EVTADOR.Revolution.revqube2
                             // LoadcellChild. A value that is not a number or is out of range
                             // throws, and the catch below then skips the remaining steps.
                             Loadcell TempCell = m_indicator.LoadcellChild[ Convert.ToInt32( CellNumber, CultureInfo.InvariantCulture ) - 1 ];
-                            // AddLoadCell writes into the USRINDEX row. The ReloadDefaults call
-                            // below then overwrites that row with DEFINDEX, so the cells added
-                            // here are not kept in the working values.
+                            // AddLoadCell writes into the USRINDEX row. That row is copied
+                            // into DEFINDEX below, so the cells added here become the defaults.
                             AddLoadCell( TempCell );
                             TempCell.Used = true;
                         }
                     }
+                    m_AssignedCells[ DEFINDEX ] = (Loadcell[])m_AssignedCells[ USRINDEX ].Clone();
                 }
                 // Do a copy
                 ((IReloadDefaults)this).ReloadDefaults();
@@ -353,9 +353,8 @@ namespace EVTADOR.Revolution.revqube2
 
         void IReloadDefaults.ReloadDefaults()
         {
-            // This assigns the array reference and does not copy the elements, so both rows then
-            // share one array.
-            m_AssignedCells[ USRINDEX ]    = m_AssignedCells[ DEFINDEX ];
+            // This copies the elements into a new array, so the two rows stay separate.
+            m_AssignedCells[ USRINDEX ]    = (Loadcell[])m_AssignedCells[ DEFINDEX ].Clone();
 
             m_calibrationType[ USRINDEX ]  = m_calibrationType[ DEFINDEX ];
             m_Sim[ USRINDEX ]              = m_Sim[ DEFINDEX ];
