@@ -315,8 +315,8 @@ namespace EVTADOR.Revolution.revqube2
 
         public void SaveFormat(string FormatStr)
         {
-            // Writes only the user value. The current TktFormat's FormatString is not updated
-            // here. A null m_CurrentFormat throws.
+            // Writes the user value and the current TktFormat's FormatString.
+            // A null m_CurrentFormat throws.
             switch (m_CurrentFormat.TicketType)
             {
                 case eTicketType.eFMT1:
@@ -338,6 +338,7 @@ namespace EVTADOR.Revolution.revqube2
                     m_format6[USRINDEX] = FormatStr;
                     break;
             }
+            m_CurrentFormat.FormatString = FormatStr;
             MarkAsDirty();
         }
 
