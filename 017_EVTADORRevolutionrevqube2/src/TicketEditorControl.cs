@@ -1133,6 +1133,9 @@ namespace EVTADOR.Revolution.revqube2
                 //set the format object for the current view
                 m_TicketData.CurrentFormat = m_TicketData.GetFormat(tktFormatName);
 
+                //refresh the list so item tags hold the loaded format objects
+                this.LoadList();
+
                 //reload the view
                 this.LoadData();
             }
