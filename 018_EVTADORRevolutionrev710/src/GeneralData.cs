@@ -175,7 +175,7 @@ namespace EVTADOR.Revolution.rev710
 
         /// <summary>
         /// Emits only the user slot as NAME=value lines in a fixed order. SPPWD is read by Load and
-        /// GetFromIndicator but is not written here, so a saved file carries no setpoint password.
+        /// GetFromIndicator and is written here after CFGPWD.
         /// </summary>
         protected internal override string GetConfigData()
         {
@@ -198,6 +198,7 @@ namespace EVTADOR.Revolution.rev710
             sb.Append("TARE100" + EQ + m_truckMode[USRINDEX] + CRLF);
             sb.Append("ACCUM" + EQ + m_accumulator[USRINDEX] + CRLF);
             sb.Append("CFGPWD" + EQ + m_configPassword[USRINDEX].ToString() + CRLF);
+            sb.Append("SPPWD" + EQ + m_setpointPassword[USRINDEX].ToString() + CRLF);
             sb.Append("AUXLK" + EQ + m_auxKeyboardLock[USRINDEX] + CRLF);
             sb.Append("MACONLY" + EQ + m_macroOnly[USRINDEX] + CRLF);
             sb.Append("ALPHAKB" + EQ + m_alphaEntryKey[USRINDEX] + CRLF);
