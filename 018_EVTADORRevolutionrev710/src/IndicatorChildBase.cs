@@ -224,9 +224,8 @@ namespace EVTADOR.Revolution.rev710
 			char newLine = '\n';
 
 			
-			// The result of Replace is discarded, so LF characters stay and are removed by the
-			// Trim on each line below.
-			configLines.Replace( newLine , lineSep );
+			// LF characters are turned into CR, so either line ending separates commands.
+			configLines = configLines.Replace( newLine , lineSep );
 
 			string[] cmds = configLines.Split(lineSep);
 			
@@ -311,8 +310,7 @@ namespace EVTADOR.Revolution.rev710
 
 		/// <summary>
 		/// Arrays hold the default value at index 0 and the user value at index 1. The element type
-		/// is read from the first element, so that element must not be null. Boolean arrays match
-		/// no case, because the type name is "Boolean", and are left unchanged. Parse failures are
+		/// is read from the first element, so that element must not be null. Parse failures are
 		/// rethrown as CommunicationsDataException carrying "command = value".
 		/// </summary>
 		private void SetArrayValue( System.Array dataArray , string dataValue , string command )
@@ -336,8 +334,8 @@ namespace EVTADOR.Revolution.rev710
 						dataArray.SetValue( Double.Parse( dataValue , CultureInfo.InvariantCulture ) , USRINDEX ); 
 						break;
 
-					case "Bool" :
-						dataArray.SetValue( Boolean.Parse( dataValue ) , USRINDEX ); 
+					case "Boolean" :
+						dataArray.SetValue( dataValue == "ON" , USRINDEX ); 
 						break;
 			
 					case "Single" : 

@@ -131,6 +131,21 @@ namespace rev710.Tests
         }
 
         [Fact]
+        public void GetSectionReadsTheScalesRattleTrap()
+        {
+            using (var device = Device("RATLTRAP=ON"))
+            using (var module = new RevolutionApp(ScreenTests.Dll))
+            {
+                module.NewDocument();
+                module.Connect(device);
+                module.Open("Scale");
+                module.Click("mnuCommUploadSection_Click");
+                Assert.Empty(module.Messages);
+                Assert.True(Ui.Find<CheckBox>(module.Screen, "chkRattleTrap").Checked);
+            }
+        }
+
+        [Fact]
         public void TheConfigModeCheckStopsASendTheIndicatorRefuses()
         {
             using (var device = Device("GRADS=7500"))
