@@ -244,7 +244,7 @@ namespace EVTADOR.Revolution.rev710 {
 				string sCommand = Command + GetEDPKeyCommand(i+1);
 				string data = IndicatorComm.GetData(sCommand, false, true).Trim();
 				int eolIndex = data.IndexOf("\r");
-				string sResponse = data.Substring(0, eolIndex);
+				string sResponse = (eolIndex >= 0) ? data.Substring(0, eolIndex) : data;
 				// A key whose response fails IsValidResponse keeps its current value.
 				if (IsValidResponse(sResponse))
 				{

@@ -146,6 +146,21 @@ namespace rev710.Tests
         }
 
         [Fact]
+        public void GetSectionReadsTheMacrosKeys()
+        {
+            using (var device = Device("MACRO1.K03=TARE:NAME.2"))
+            using (var module = new RevolutionApp(ScreenTests.Dll))
+            {
+                var model = module.NewDocument<EVTADOR.Revolution.rev710.Indicator>();
+                module.Connect(device);
+                module.Open("Macro Definition");
+                module.Click("mnuCommUploadSection_Click");
+                Assert.Empty(module.Messages);
+                Assert.Equal("TARE:NAME.2", model.Macros[0][2].GetEDPCommandText());
+            }
+        }
+
+        [Fact]
         public void TheConfigModeCheckStopsASendTheIndicatorRefuses()
         {
             using (var device = Device("GRADS=7500"))
