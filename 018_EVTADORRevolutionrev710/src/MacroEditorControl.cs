@@ -626,6 +626,12 @@ namespace EVTADOR.Revolution.rev710
 				cboPrompt.Items.Add((i+1).ToString() + " " + PROMPT_DELIMITER + " " + m_macros.Indicator.PromptsChild[i]);
 			}
 
+			if (m_selectedNode != null)
+			{
+				m_selectedNode.MacroTypeChanged -= new System.EventHandler(this.MacroKey_TypeCommandChanged);
+				m_selectedNode = null;
+			}
+
 			DrawFlowChart();
 
 			// If anything above throws, m_isLoading stays true and all edits are ignored from then
