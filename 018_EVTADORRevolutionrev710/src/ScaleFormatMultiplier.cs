@@ -57,7 +57,7 @@ namespace EVTADOR.Revolution.rev710
             conversion[(int)ConversionWeights.Megagrams] =        0.000001;   // 1 megagram
             conversion[(int)ConversionWeights.Ounces] =           0.03527394; // 1 avoirdupois ounce
             conversion[(int)ConversionWeights.Pounds] =           0.002204621;// 1 avoirdupois pound
-            conversion[(int)ConversionWeights.Stones] =           0.001574729;  // 1 stone
+            conversion[(int)ConversionWeights.Stones] =           0.0001574729; // 1 stone
             // Troy units are set after the others here, but order doesn't matter since each slot
             // is assigned by its enum index.
             conversion[(int)ConversionWeights.TroyOunces] =       0.03215075;  // 1 troy ounce = 1.097114286 avoirdupois ounce
