@@ -380,6 +380,19 @@ namespace EVTADOR.Revolution.rev710
 				}
 				m_Formats.Add(fmt);
 			}
+			if (m_CurrentFormat != null)
+			{
+				TktFormat oldCurrent = m_CurrentFormat;
+				m_CurrentFormat = (TktFormat) m_Formats[0];
+				foreach (TktFormat f in m_Formats)
+				{
+					if (f.TicketType == oldCurrent.TicketType)
+					{
+						m_CurrentFormat = f;
+						break;
+					}
+				}
+			}
 			MarkAsNotDirty();
 			return(true);
 
@@ -440,7 +453,7 @@ namespace EVTADOR.Revolution.rev710
 
 		/// <summary>
 		/// Writes TYPE, PRTR, COLS and ROWS per format in list order. This is the line format that
-		/// CustomLoad reads back. A null PrinterName throws.
+		/// CustomLoad reads back. A null PrinterName is written as empty.
 		/// </summary>
 		string IChildCustomPersist.CustomSave()
 		{
@@ -450,7 +463,7 @@ namespace EVTADOR.Revolution.rev710
 				TktFormat fmt = (TktFormat) m_Formats[i];
 				
 				sb.Append(TYPE + DELIMITER + fmt.TicketType.ToString() + CRLF); 
-				sb.Append(PRTR + DELIMITER + fmt.PrinterName.ToString()  + CRLF); 
+				sb.Append(PRTR + DELIMITER + fmt.PrinterName  + CRLF); 
 				sb.Append(COLS + DELIMITER + fmt.Columns.ToString() + CRLF); 
 				sb.Append(ROWS + DELIMITER + fmt.Rows.ToString() + CRLF); 
 			}
