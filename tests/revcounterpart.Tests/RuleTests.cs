@@ -133,6 +133,23 @@ namespace revcounterpart.Tests
             }
         }
 
+        /// <summary>With a gap among the soft keys a dump set, Add fills the gap and overwrites no key.</summary>
+        [Fact]
+        public void AnAddedSoftKeyFillsTheGapADumpLeft()
+        {
+            using (var device = JobTests.Device("SK#1=TIMEDATE", "SK#3=DSPTAR"))
+            {
+                var module = m_app.NewDocument<Counterpart>();
+                m_app.Connect(device);
+                m_app.Click("mnuCommUpload_Click");
+                TabControl tabs = Ui.Find<TabControl>(m_app.Open("Program"), "tabSections");
+                tabs.SelectedIndex = 3;
+                Ui.Find<ComboBox>(tabs.TabPages[3], b => true).SelectedItem = "Sample";
+                Ui.Find<Button>(tabs.TabPages[3], b => b.Text == "Add").PerformClick();
+                Assert.Equal(new[] { "TIMEDATE", "SAMPLE", "DSPTAR" }, Enumerable.Range(1, 3).Select(i => module.GeneralFeatures.SoftKeys["SK#" + i].MachineValue));
+            }
+        }
+
         /// <summary>
         /// A ticket's printer and size are kept in the file's custom data, outside the Config the
         /// hash covers, and come back on Open; for the TM-U295 a format that cuts the paper drops

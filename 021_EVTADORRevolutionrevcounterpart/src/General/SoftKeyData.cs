@@ -102,10 +102,9 @@ namespace EVTADOR.Revolution.revcounterpart.General
 			// check configuration
 			if (dicConfig != null)
 			{
-				// Counts the keys holding a value that is neither empty nor "NONE" (compared
-				// case-insensitively). AddSoftkey treats this count as the position of the next
-				// slot to fill.
-				m_insertIndex = 0;
+				// Records the first key whose value is empty or "NONE" (compared case-insensitively),
+				// less one. AddSoftkey fills that free slot, which the soft key list shows next.
+				m_insertIndex = MAX_DEFINED_SOFTKEYS;
 				foreach (DictionaryEntry entry in Parameters)
 				{
 					SerialCommandBase aParameter = (SerialCommandBase)entry.Value;
@@ -113,14 +112,14 @@ namespace EVTADOR.Revolution.revcounterpart.General
 					//load commands from file
 					aParameter.Load(dicConfig);
 
-					// Only entries whose command starts with "SK#" are counted.
+					// Only entries whose command starts with "SK#" are considered.
 					if (aParameter.EDPCommand.StartsWith(SOFTKEY_COMMAND))
 					{
 						SerialCommandList commandList = (SerialCommandList)aParameter;
-						if (commandList.Value.ToString().Length > 0
-							&& String.Compare(commandList.Value.ToString(), "NONE", true) != 0)
+						if (commandList.Value.ToString().Length == 0
+							|| String.Compare(commandList.Value.ToString(), "NONE", true) == 0)
 						{
-							m_insertIndex++;
+							m_insertIndex = Math.Min(m_insertIndex, Int32.Parse(aParameter.EDPCommand.Substring(3), CultureInfo.InvariantCulture) - 1);//"SK#" is 3 characters
 						}
 					}
 				}
@@ -201,7 +200,7 @@ namespace EVTADOR.Revolution.revcounterpart.General
 		public SerialCommandList AddSoftkey(string humanReadableListValue)
 		{
 
-			// The slot is the count plus one. With 2 keys set, the new value goes into SK#3.
+			// Fills the first free slot. With SK#1 and SK#2 set, the new value goes into SK#3.
 			SerialCommandList softkeyCmd = Parameters[SOFTKEY_COMMAND + (m_insertIndex + 1).ToString(CultureInfo.InvariantCulture)] as SerialCommandList;
 
 			softkeyCmd.Value = humanReadableListValue;
