@@ -506,9 +506,12 @@ namespace EVTADOR.Revolution.revcounterpart
 
                 // Detaches before disposing the handler so that no late child change calls back
                 // into this disposed indicator.
-                m_interfaceHandler.ChildChange -= InterfaceHandler_ChildChange;
-                m_interfaceHandler.Dispose();
-                m_interfaceHandler = null;
+                if (m_interfaceHandler != null)
+                {
+                    m_interfaceHandler.ChildChange -= InterfaceHandler_ChildChange;
+                    m_interfaceHandler.Dispose();
+                    m_interfaceHandler = null;
+                }
 
                 m_disposed = true;
             }
@@ -804,6 +807,14 @@ namespace EVTADOR.Revolution.revcounterpart
             XmlTextWriter writer = null;
             try
             {
+                // Dump the configuration data.
+                StringBuilder sb = new StringBuilder(32000);
+                foreach (IndicatorChildBase rc in m_children)
+                {
+                    sb.Append(rc.Save());
+                }
+                string configData = sb.ToString();
+
                 // Delete the old file
                 if (File.Exists(filename))
                 {
@@ -813,14 +824,6 @@ namespace EVTADOR.Revolution.revcounterpart
                 //  Create the new file using an XmlTextWriter
                 fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 writer = new XmlTextWriter(fs, Encoding.UTF8);
-
-                // Dump the configuration data.
-                StringBuilder sb = new StringBuilder(32000);
-                foreach (IndicatorChildBase rc in m_children)
-                {
-                    sb.Append(rc.Save());
-                }
-                string configData = sb.ToString();
 
                 // Build the data file
                 writer.Formatting = Formatting.Indented;
