@@ -1300,6 +1300,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
                                 // If we don't set the FormatterAssemblyStyle to simple, we get unusual errors 
                                 //		(especially after making changes to this enum)
                                 bin.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+                                bin.Binder = new UserStreamBinder();
 
                                 loadedStreams = (ArrayList)bin.Deserialize(userStreamStream);
                                 bin = null;
@@ -1352,6 +1353,37 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
 			{
 				lstFormats.Items.Clear();
 				lstFormats.Items.AddRange(userStreams.ToArray());
+			}
+		}
+
+		/// <summary>
+		/// Restricts the legacy stream list to the list type and the application's own types.
+		/// </summary>
+		private sealed class UserStreamBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				if(typeName == typeof(ArrayList).FullName)
+				{
+					return typeof(ArrayList);
+				}
+
+				System.Reflection.Assembly[] allowed = { typeof(StreamControl).Assembly, typeof(CustomStreams).Assembly };
+				string name = new System.Reflection.AssemblyName(assemblyName).Name;
+
+				foreach(System.Reflection.Assembly asm in allowed)
+				{
+					if(asm.GetName().Name == name)
+					{
+						Type type = asm.GetType(typeName);
+						if(type != null)
+						{
+							return type;
+						}
+					}
+				}
+
+				throw new System.Runtime.Serialization.SerializationException("Unexpected type in stream file: " + typeName);
 			}
 		}
 
