@@ -73,12 +73,13 @@ namespace EVTADOR.Revolution.revcounterpart.Ticket
 		}
 
 		/// <summary>
-		/// Stops at the first ticket that fails, leaving the rest not read.
+		/// Stops at the first ticket that fails, leaving the rest not read, unless upload errors
+		/// are ignored.
 		/// </summary>
 		protected override bool GetFromIndicatorImpl(IIndicatorComm IndicatorComm, bool ignoreUploadErrors)
 		{
 			foreach (Ticket ticket in m_tickets.Values)
-				if (ticket.GetFromIndicator(IndicatorComm) == false)
+				if (ticket.GetFromIndicator(IndicatorComm) == false && !ignoreUploadErrors)
 					return false;
 
 			return true;
