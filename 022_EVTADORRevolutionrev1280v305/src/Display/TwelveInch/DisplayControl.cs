@@ -1078,7 +1078,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.TwelveInch
             displayEditor.Image = new Bitmap(displayEditor.Size.Width, displayEditor.Size.Height);
             m_editorArea =
                 new Rectangle(0, DisplayRepository.GetInstance().TitleBarHeight,
-                    DisplayRepository.GetInstance().ScreenHeight,
+                    DisplayRepository.GetInstance().ScreenWidth,
                     DisplayRepository.GetInstance().ClientAreaHeight);
             displayEditor.AllowDrop = true;
         }
