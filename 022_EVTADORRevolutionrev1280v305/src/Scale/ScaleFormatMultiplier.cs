@@ -64,7 +64,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 		{
 			//Values relate to conversion to grams
 			//see http://www.metric-conversions.org/weight/weight-conversion.htm
-			var arrWeights = new[] { 1000000000000d, 1000000000d, 1000000d, 1000.0, 100, 10, 1, 0.1, 0.01, 0.001, 0.000001, 0.03527394, 0.002204621, 0.001574729, 1.102293E-06, 9.841899E-07, 15.43236, 0.009806482, 0.000001 };
+			var arrWeights = new[] { 1000000000000d, 1000000000d, 1000000d, 1000.0, 100, 10, 1, 0.1, 0.01, 0.001, 0.000001, 0.03527394, 0.002204621, 0.0001574729, 1.102293E-06, 9.841899E-07, 15.43236, 0.009806482, 0.000001 };
 			// Each array entry is units per gram, in the same order as ConversionWeights. Adding
 			// an enum member without an entry throws IndexOutOfRangeException. Example: 500 pounds
 			// = 500 / 0.002204621 * 0.001 ≈ 226.796 kg.
