@@ -295,11 +295,14 @@ namespace EVTADOR.Revolution.rev1280.v305.Setpoints
         {
             // A type is accepted only if setpoint 1's SP.KIND parameter list has it as a
             // machine-readable value. Otherwise the click does nothing and the dialog stays open.
-            // Category nodes go through the same check.
+            // Category nodes go through the same check. With no collection, any type node under a
+            // category is accepted.
             if (treeView1.SelectedNode != null)
             {
                 string sptype = treeView1.SelectedNode.Tag.ToString();
-                if (((SerialCommandList)m_setpoints.GetSetpoint(1)["SP.KIND"]).ParameterList.IsMachineReadablePresent(sptype))
+                if (m_setpoints == null
+                        ? treeView1.SelectedNode.Parent != null
+                        : ((SerialCommandList)m_setpoints.GetSetpoint(1)["SP.KIND"]).ParameterList.IsMachineReadablePresent(sptype))
                 {
                     SelectedSetpointType = sptype;
                     base.DialogResult = DialogResult.OK;
