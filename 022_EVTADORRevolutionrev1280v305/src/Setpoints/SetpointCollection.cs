@@ -188,7 +188,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
         }
 
         /// <summary>
-        /// Clears only the collection-level flag set by MoveSetpoint. The setpoints' own flags are
+        /// Clears only the collection-level flag set by MoveSetpoint and SwapSetpoints. The setpoints' own flags are
         /// left to them.
         /// </summary>
         protected override string SaveImpl()
@@ -603,6 +603,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
             UpdateStart(fromSetpoint, toSetpoint, true);
             UpdateEnd(fromSetpoint, toSetpoint, true);
             SwapCommandSuffixes(fromSetpoint, toSetpoint);
+            m_isDirty = true;
         }
 
         public Setpoint GetFirstFreeSetpoint()
