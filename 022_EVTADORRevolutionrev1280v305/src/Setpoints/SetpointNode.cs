@@ -89,7 +89,8 @@ namespace EVTADOR.Revolution.rev1280.v305.Setpoints
             }
             set
             {
-                m_setpoints.GetSetpoint(value.CommandSuffix);
+                m_setpointCommandSuffix =
+                    m_setpoints.GetSetpoint(value.CommandSuffix).CommandSuffix;
             }
         }
 
