@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using EVTADOR.Revolution.rev1280.v308.Ticket;
 using Revolution.Testing;
 using Xunit;
 using Rev1280 = EVTADOR.Revolution.rev1280.v308.Indicator;
@@ -27,6 +28,28 @@ namespace rev1280.Tests
         {
             m_revolution.Dispose();
             Directory.Delete(m_folder, true);
+        }
+
+        private void Import920File(string content, string section)
+        {
+            string config920 = Path.Combine(m_folder, "scale.920");
+            File.WriteAllText(config920, content);
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, config920));
+            Ui.WhenShown("ImportFileForm", form =>
+            {
+                Ui.Field<CheckBox>(form, section).Checked = true;
+                Ui.Call(form, "btnImport_Click", null, EventArgs.Empty);
+            });
+            m_revolution.Form.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().First(m => m.Text == "Import 920i File").PerformClick();
+        }
+
+        /// <summary>Import 920i File, Ticket Formats: the audit ticket, which has no format, takes the file's audit port.</summary>
+        [Fact]
+        public void A920iImportWithAnAuditFormatTakesTheAuditPort()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            Import920File("HARDWARE=0,0,0,0,0,0\r\nAUD.FMT=AUDIT\r\nAUD.FMT.PORT=PORT2\r\n", "chkTickets");
+            Assert.Equal("Port 2", module.Tickets.Cast<Ticket>().Single(t => t.TicketType == TicketType.Audit).Port1);
         }
 
         /// <summary>7 Inch Display Editor: dropping the widget list's "No Selection" entry on the screen adds no widget.</summary>

@@ -752,7 +752,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
                         formatString += "<" + b.ToString("000") + ">";
                     }
                 }
-                m_format.Value = formatString;
+                if (m_format != null)
+                {
+                    m_format.Value = formatString;
+                }
             }
             // The port key is the same prefix with ".PORT" added.
             if (dicConfig.ContainsKey(prefix + ".PORT"))
