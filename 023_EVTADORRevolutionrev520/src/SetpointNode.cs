@@ -96,7 +96,7 @@ namespace EVTADOR.Revolution.rev520
             }
             set
             {
-                m_Setpoints.GetSetpoint(value.SptNumber);
+                m_setpointNumber = m_Setpoints.GetSetpoint(value.SptNumber).SptNumber;
             }
         }
 
