@@ -117,6 +117,7 @@ namespace EVTADOR.Revolution.rev1280.v301.Analog {
                         if(!m_analogOuts.ContainsKey(upperSuffix)) {
                             m_analogOuts.Add(upperSuffix,  new AnalogOut(m_xmlDoc, m_indicator, upperSuffix));
                         }
+                        m_analogOuts.Remove(lowerSuffix);
                         break;
                     case HardwareCollection.OptionCard.DualAnalogOut:
                         if(!m_analogOuts.ContainsKey(upperSuffix)) {
