@@ -662,7 +662,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Database
 			}
 
 			//add all the rows to the selected item list
-			fieldList.Selected.Rows.AddRange(fieldList.Rows.All as UltraGridRow[]);
+			fieldList.Selected.Rows.AddRange(fieldList.Rows.All.Cast<UltraGridRow>().ToArray());
 		}
 
 		/// <summary>
