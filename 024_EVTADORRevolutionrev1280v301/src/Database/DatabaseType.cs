@@ -328,7 +328,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Database {
 			int maxSize = 0;
 
 			if(type == typeof(byte)) {
-				maxSize = 1;
+				maxSize = 3;
 			} else if(type == typeof(short)) {
 				maxSize = 5;
 			} else if(type == typeof(int)) {
