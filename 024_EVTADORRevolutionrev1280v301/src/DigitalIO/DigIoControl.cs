@@ -505,8 +505,13 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
             try
             {
                 NativeMethods.SuspendDrawing(tabPage1);
-                // Clear removes the controls from the page but does not dispose them.
+                // Clear removes the controls from the page but does not dispose them, so the
+                // removed controls are disposed afterwards.
+                Control[] oldControls = new Control[tabPage1.Controls.Count];
+                tabPage1.Controls.CopyTo(oldControls, 0);
                 tabPage1.Controls.Clear();
+                foreach (Control oldControl in oldControls)
+                    oldControl.Dispose();
             }
             finally
             {
