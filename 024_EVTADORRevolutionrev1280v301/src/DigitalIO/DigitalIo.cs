@@ -175,7 +175,7 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
 
         #region IIRiteImport Members
         /// <summary>
-        /// Writes one constant per port, named by its alias and valued by its port number, e.g.
+        /// Writes one constant per port that has an alias, named by its alias and valued by its port number, e.g.
         /// "DIO0_1    : constant integer := 1;". The alias is padded to ten characters so the
         /// colons line up.
         /// </summary>
@@ -191,6 +191,10 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
                     // Invariant culture keeps the number in the imported source free of locale
                     // formatting.
                     string portNum = (port + 1).ToString(CultureInfo.InvariantCulture);
+                    if (Parameters[string.Format(ONBOARD_DIGIO_ALIAS_COMMAND, portNum)].ToString().Length == 0)
+                    {
+                        continue;
+                    }
                     value.Append(string.Format("{0,-10}", Parameters[string.Format(ONBOARD_DIGIO_ALIAS_COMMAND, portNum)]));
                     value.Append(": constant integer := ");
                     value.Append(portNum + ";");
@@ -203,6 +207,10 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
                 for (int port = 0; port < MAX_RELAY_IO; port++)
                 {
                     string portNum = (port + 1).ToString(CultureInfo.InvariantCulture);
+                    if (Parameters[string.Format(ADDON_DIGIO_ALIAS_COMMAND, portNum, CommandSuffix)].ToString().Length == 0)
+                    {
+                        continue;
+                    }
                     value.Append(string.Format("{0,-10}", Parameters[string.Format(ADDON_DIGIO_ALIAS_COMMAND, portNum, CommandSuffix)]));
                     value.Append(": constant integer := ");
                     value.Append(portNum + ";");
@@ -215,6 +223,10 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
                 for (int port = 0; port < MAX_ADDON_IO; port++)
                 {
                     string portNum = (port + 1).ToString(CultureInfo.InvariantCulture);
+                    if (Parameters[string.Format(ADDON_DIGIO_ALIAS_COMMAND, portNum, CommandSuffix)].ToString().Length == 0)
+                    {
+                        continue;
+                    }
                     value.Append(string.Format("{0,-10}", Parameters[string.Format(ADDON_DIGIO_ALIAS_COMMAND, portNum, CommandSuffix)]));
                     value.Append(": constant integer := ");
                     value.Append(portNum + ";");
