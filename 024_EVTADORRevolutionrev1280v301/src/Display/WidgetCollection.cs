@@ -165,16 +165,21 @@ namespace EVTADOR.Revolution.rev1280.v301.Display
                 }
                 else
                 {
-                    // This first lookup is replaced on every pass of the type-1 loop. Unlike the
-                    // branch above, the copies here keep the original field 2.
+                    // This first lookup is replaced on every pass of the type-1 loop. As in the
+                    // branch above, each copy gets field 2 rewritten to a running top.
                     Int32 index = GetNextAvailableWidgetIndex();
 
                     //Case for scale widget is handled differently
                     if( int.Parse( splitValue[0] ) == 1 )
                     {
-                        for( int i = 0; i < Int32.Parse( splitValue[2] ); i++ )
+                        Int32 count = Int32.Parse( splitValue[2] );
+                        Int32 topBar = 42;
+
+                        for( int i = 0; i < count; i++ )
                         {
                             index = GetNextAvailableWidgetIndex();
+                            splitValue[2] = topBar.ToString( CultureInfo.InvariantCulture );
+                            topBar += ScaleWidget.GetSize( Int32.Parse( splitValue[1] ) ).Height;
                             m_widgets.Add( index, new WidgetData( m_xmlDoc, m_indicator, string.Format( "#{0}", index ), WidgetFactory.Create( splitValue, index, true ) ) );
                         }
                     }
