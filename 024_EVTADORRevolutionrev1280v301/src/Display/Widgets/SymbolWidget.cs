@@ -163,6 +163,10 @@ namespace EVTADOR.Revolution.rev1280.v301.Display.Widgets
                         DataField = 1;
                         DataSubField = 1;
                     }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
+                        DataSubField = 1;
+                    }
                     break;
                 case DATASOURCE_SETPOINT:
                     // Setpoints are numbered 1 to 100, so key 1 is "Setpoint Number #1".
@@ -174,6 +178,10 @@ namespace EVTADOR.Revolution.rev1280.v301.Display.Widgets
                     if (!DataFields.ContainsKey(DataField))
                     {
                         DataField = 1;
+                        DataSubField = 1;
+                    }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
                         DataSubField = 1;
                     }
                     break;
@@ -205,6 +213,10 @@ namespace EVTADOR.Revolution.rev1280.v301.Display.Widgets
                                 DataSubFields.Add(i + 1, string.Format("Point Number #{0}", i + 1));
                             }
                         }
+                    }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
+                        DataSubField = 1;
                     }
 
                     break;
