@@ -444,9 +444,9 @@ namespace EVTADOR.Revolution.rev1280.v301
             configLines = configLines.Replace( "\n", "" );
             var configLine = configLines.Split( new[] { '\r' } );
 
-            // GetUpperBound(0) is the last index, so the element after the final CR is never sent.
-            // For "A\rB\r" the split gives "A", "B", "" and only A and B are sent.
-            for( int index = 0; index < configLine.GetUpperBound( 0 ); index++ )
+            // GetUpperBound(0) is the last index, and the empty element after a final CR is skipped
+            // as blank. For "A\rB\r" the split gives "A", "B", "" and only A and B are sent.
+            for( int index = 0; index <= configLine.GetUpperBound( 0 ); index++ )
             {
                 string command = configLine[index].Trim();
                 if( command.Length > 0 &&
@@ -472,7 +472,7 @@ namespace EVTADOR.Revolution.rev1280.v301
             configLines = configLines.Replace( "\n", "" );
             var configLine = configLines.Split( new[] { '\r' } );
 
-            for( int index = 0; index < configLine.GetUpperBound( 0 ); index++ )
+            for( int index = 0; index <= configLine.GetUpperBound( 0 ); index++ )
             {
                 string command = configLine[index].Trim();
                 if( command.Length > 0 &&
@@ -561,9 +561,9 @@ namespace EVTADOR.Revolution.rev1280.v301
         /// </summary>
         private void btnAbort_Click( object sender, EventArgs e )
         {
-            btnBegin.Enabled = true;
+            btnBegin.Enabled = false;
             btnAbort.Enabled = false;
-            btnClose.Enabled = true;
+            btnClose.Enabled = false;
             m_abortDownload = true;
         }
 
