@@ -757,20 +757,16 @@ namespace EVTADOR.Revolution.rev1280.v301
 			}
 
 			bool retVal = true;
+			string tempFilename = null;
 			System.IO.FileStream theFileStream = null;
 			XmlTextWriter xmlWriter = null;
 			try
 			{
-				// The existing file is deleted before writing starts, so a failure later in Save
-				// leaves no file at all.
-				if (System.IO.File.Exists(filename))
-				{
-					System.IO.File.Delete(filename);
-				}
+				// The data is written to a temporary file first and copied over the target only
+				// once complete, so a failure in Save leaves the existing file in place.
+				tempFilename = System.IO.Path.GetTempFileName();
 
-				// CreateNew together with FileShare.None fails if another process recreates the
-				// file between the delete and this line.
-				theFileStream = new System.IO.FileStream(filename, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write, System.IO.FileShare.None);
+				theFileStream = new System.IO.FileStream(tempFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
 				xmlWriter = new XmlTextWriter(theFileStream, System.Text.Encoding.UTF8);
 
 				var configData = new System.Text.StringBuilder();
@@ -822,6 +818,10 @@ namespace EVTADOR.Revolution.rev1280.v301
 				xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
 
+				xmlWriter.Close();
+				xmlWriter = null;
+				System.IO.File.Copy(tempFilename, filename, true);
+
 				this.CurrentFilename = filename;
 				this.m_isNew = false;
 				this.m_isDirty = false;
@@ -841,6 +841,18 @@ namespace EVTADOR.Revolution.rev1280.v301
 				if (theFileStream != null)
 				{
 					theFileStream.Close();
+				}
+
+				if (tempFilename != null)
+				{
+					try
+					{
+						System.IO.File.Delete(tempFilename);
+					}
+					catch (Exception ex)
+					{
+						System.Diagnostics.Trace.WriteLine(ex);
+					}
 				}
 			}
 
