@@ -473,9 +473,9 @@ namespace EVTADOR.Revolution.rev1280.v301.Scale
 
 		private void okButton_Click(object sender, EventArgs e)
 		{
-			// If the scale has no components when closed, its type is reset to None, so an empty
-			// scale is never left with a source type.
-			if (m_currentScale != null && m_currentScale.ComponentCount == 0)
+			// If a scale other than a program scale has no components when closed, its type is
+			// reset to None, so an empty scale is never left with a source type.
+			if (m_currentScale != null && m_currentScale.ComponentCount == 0 && m_currentScale.ScaleType != ScaleData.ScaleOperatingType.ProgramScale)
 				m_currentScale.ScaleType = ScaleData.ScaleOperatingType.None;
 
 			DialogResult = DialogResult.OK;
