@@ -277,8 +277,18 @@ namespace EVTADOR.Revolution.rev1280.v301.Scale
         {
             // The scale list is rebuilt after reading, because the label of each scale shows its
             // type, which the read may change.
+            var suffix = m_currentScale.CommandSuffix;
             m_currentScale.GetFromIndicator(indicatorComm, true);
             LoadScalesList();
+            foreach (ListViewItem item in itemsList.Items)
+            {
+                if (Equals(item.Tag, suffix))
+                {
+                    itemsList.SelectedItems.Clear();
+                    item.Selected = true;
+                    break;
+                }
+            }
             LoadData();
             return true;
         }
