@@ -137,6 +137,8 @@ namespace EVTADOR.Revolution.rev1280.v301.Scale
 
         private void btnSelectTerMultiplier_Click(object sender, EventArgs e)
         {
+            if (m_currentScale == null) return;
+
             // The dialog gets the primary and third unit names so that it can suggest a multiplier
             // between them. An empty result means nothing was chosen, and the box is left as it
             // was.
@@ -802,7 +804,7 @@ namespace EVTADOR.Revolution.rev1280.v301.Scale
 
         private void informatList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (m_isLoading) return;
+            if (m_isLoading || m_currentScale == null) return;
 
             // The selected list text is written as the input format value directly, with no ON/OFF
             // mapping.
