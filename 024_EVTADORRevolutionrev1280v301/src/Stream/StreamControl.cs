@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -426,6 +427,21 @@ namespace EVTADOR.Revolution.rev1280.v308.Stream
             return false;
         }
 
+        private sealed class LegacyStreamBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var name = new System.Reflection.AssemblyName(assemblyName).Name;
+                var assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name);
+                var type = assembly == null ? null : assembly.GetType(typeName, false);
+                var check = type != null && type.IsArray ? type.GetElementType() : type;
+                if (check != null && (check.IsPrimitive || check == typeof(string) || check == typeof(ArrayList) || check == typeof(Hashtable)
+                    || (check.Namespace != null && check.Namespace.StartsWith("EVTADOR.", StringComparison.Ordinal))))
+                    return type;
+                throw new SerializationException("Unexpected type in stream file: " + typeName);
+            }
+        }
+
         private void LoadUserStreams()
         {
             string userStreamFilePath = Path.Combine(Application.CommonAppDataPath, USER_STREAM_FILENAME);
@@ -452,6 +468,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Stream
                                 fileStream.Seek(0, SeekOrigin.Begin);
                                 // Tell the formatter that it needs to ignore the differences between REv v1.1 and REv v1.0.
                                 binFormatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+                                binFormatter.Binder = new LegacyStreamBinder();
                                 m_loadedStreams = (ArrayList)binFormatter.Deserialize(fileStream);
                                 fileStream.Close();
                             }
