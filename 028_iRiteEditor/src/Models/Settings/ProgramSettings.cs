@@ -207,9 +207,10 @@ namespace iRiteEditor.Models.Settings {
             try {
 
                 // The key number is the entry's position plus one, so the third file is saved as
-                // "RecentFile3". This matches the names LoadSettings reads. An empty list writes
-                // nothing.
+                // "RecentFile3". This matches the names LoadSettings reads. Slots past the end of
+                // the list, up to the ten that LoadSettings reads, are written empty.
                 RecentFiles.ForEach(f=> PersistSettings.SaveSetting(RECENT_FILES, String.Format("RecentFile{0}", RecentFiles.IndexOf(f) + 1).ToString(CultureInfo.InvariantCulture),f));
+                for (var i = RecentFiles.Count + 1; i <= 10; i++) PersistSettings.SaveSetting(RECENT_FILES, String.Format(CultureInfo.InvariantCulture, "RecentFile{0}", i), "");
 
                 return true;
             } catch (Exception e) {
@@ -227,6 +228,7 @@ namespace iRiteEditor.Models.Settings {
                 // The same numbering as recent files is used, so the first folder becomes
                 // "RecentFolder1". LoadSettings reads only slots 1 to 5.
                 FindInFilesRecentFolders.ForEach(f => PersistSettings.SaveSetting(FIND_IN_FILES_FOLDERS, String.Format("RecentFolder{0}", FindInFilesRecentFolders.IndexOf(f) + 1).ToString(CultureInfo.InvariantCulture), f));
+                for (var i = FindInFilesRecentFolders.Count + 1; i <= 5; i++) PersistSettings.SaveSetting(FIND_IN_FILES_FOLDERS, String.Format(CultureInfo.InvariantCulture, "RecentFolder{0}", i), "");
 
                 return true;
             } catch (Exception e) {
