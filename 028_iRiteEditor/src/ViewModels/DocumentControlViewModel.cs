@@ -147,7 +147,10 @@ namespace iRiteEditor.ViewModels
 					if (System.Windows.MessageBox.Show("The file is marked read only. Would you like to save anyway?", "Read Only File Detected",
 						System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
 					{
-						File.SetAttributes(filePath, FileAttributes.Normal);
+						if (File.Exists(filePath))
+							File.SetAttributes(filePath, FileAttributes.Normal);
+						_fileName = Path.GetFileName(filePath);
+						FilePath = filePath;
 					}
 					else
 					{
@@ -172,11 +175,11 @@ namespace iRiteEditor.ViewModels
 					_fileName = Path.GetFileName(filePath);
 					FilePath = filePath;
 				}
-				// The flag is cleared before writing. A failed Save falls through to the catch
+				// The flag is cleared after writing. A failed Save falls through to the catch
 				// block and returns false.
-				IsChanged = false;
-
 				_textDocument.Save(FilePath);
+
+				IsChanged = false;
 
 				return true;
 			}
@@ -664,10 +667,10 @@ namespace iRiteEditor.ViewModels
 				var manager = GetSelectionManager();
 				if (manager != null)
 				{
-					// The replacement is limited to the span that starts at the caret and has the
-					// selection's length.
+					// The replacement is limited to the span that starts at the selection's start
+					// and has the selection's length.
 					_activeDocumentView?.Document.FindReplaceAll(searchHelper.Criteria, searchHelper.ReplaceText,
-																new TextSpan(GetCurrentOffset(), manager.SelectionLength));
+																new TextSpan(manager.SelectionStartNormalized.Offset, manager.SelectionLength));
 				}
 			}
 			else
