@@ -265,11 +265,11 @@ namespace iRiteEditor.ViewModels
                 : SearchOption.TopDirectoryOnly;
 
             var options = _matchCase ? RegexOptions.None : RegexOptions.IgnoreCase;
-            // FindText goes in as a regular expression pattern, so characters such as . or ( keep
-            // their regex meaning. With MatchWord set, the pattern is wrapped in word boundaries.
+            // FindText is escaped, so characters such as . or ( match literally. With MatchWord
+            // set, the pattern is wrapped in word boundaries.
             var matchWord = _matchWord
-                    ? new Regex(@"\b" + FindText + @"\b", options)
-                    : new Regex(FindText ?? @"", options);
+                    ? new Regex(@"\b" + Regex.Escape(FindText ?? @"") + @"\b", options)
+                    : new Regex(Regex.Escape(FindText ?? @""), options);
 
             // Only the combined first entry holds commas; it splits into "*.iri", " *.src" and "
             // *.920", and each is trimmed before use.
@@ -287,9 +287,9 @@ namespace iRiteEditor.ViewModels
                 }
                 return from file in files
                     let lines = File.ReadAllLines(file).ToList()
-                    from line in lines
-                    where matchWord.IsMatch(line)
-                    select new { file, line, lineIndex = lines.IndexOf(line) }
+                    from entry in lines.Select((text, index) => new { text, index })
+                    where matchWord.IsMatch(entry.text)
+                    select new { file, line = entry.text, lineIndex = entry.index }
                     into d
                     select new FindInFilesResults
                     {
@@ -306,9 +306,9 @@ namespace iRiteEditor.ViewModels
                 let fileList = Directory.EnumerateFiles(_findInFolder, d.fileTypeTrimmed, includeSubFolders)
                 from file in fileList
                 let lines = File.ReadAllLines(file).ToList()
-                from line in lines
-                where matchWord.IsMatch(line)
-                select new {file, line, lineIndex = lines.IndexOf(line)}
+                from entry in lines.Select((text, index) => new { text, index })
+                where matchWord.IsMatch(entry.text)
+                select new {file, line = entry.text, lineIndex = entry.index}
                 into d
                 select new FindInFilesResults
                 {
