@@ -186,9 +186,10 @@ namespace iRiteEditor.ViewModels
 		private void CloseProject()
 		{
 			// _project still holds the closed project after this; the commands below rely on
-			// _isProject or the list count to gate use, and no change notification is raised.
+			// _isProject or the list count to gate use, so the IsProject change is raised.
 			_projects.Clear();
 			_isProject = false;
+			OnPropertyChanged("IsProject");
 		}
 		private void SaveProject()
 		{
