@@ -112,17 +112,26 @@ namespace iRiteEditor.Views
 
         private void Dispatcher_ShutdownStarted(object sender, EventArgs e)
         {
-            // FileMode.Create truncates any existing layout before it is written.
-            using (var layout = new FileStream(_layoutFile, FileMode.Create, FileAccess.Write))
-            using (layout)
+            try
             {
-                // The view model's settings are saved before the pane layout is written.
-                if (_viewModel.SaveLayoutSettings.CanExecute(null))
-                {
-                    _viewModel.SaveLayoutSettings.Execute(null);
-                }
+                Directory.CreateDirectory(Path.GetDirectoryName(_layoutFile));
 
-                DockManager.SaveLayout(layout);
+                // FileMode.Create truncates any existing layout before it is written.
+                using (var layout = new FileStream(_layoutFile, FileMode.Create, FileAccess.Write))
+                using (layout)
+                {
+                    // The view model's settings are saved before the pane layout is written.
+                    if (_viewModel.SaveLayoutSettings.CanExecute(null))
+                    {
+                        _viewModel.SaveLayoutSettings.Execute(null);
+                    }
+
+                    DockManager.SaveLayout(layout);
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Warn("Layout File Not Saved", ex);
             }
         }
 
