@@ -724,20 +724,21 @@ namespace EVTADOR.Revolution.rev880.v320
                 throw new System.ApplicationException("This object is not initialized.");
             }
             bool retVal = false;
+            string tempFilename = filename + ".tmp";
 
             FileStream fStream = null;
             XmlTextWriter xmlWriter = null;
 
             try
             {
-                // The existing file is deleted before the new one is written. If writing then
-                // throws, the old file is already gone and nothing replaces it.
-                if (File.Exists(filename))
+                // The new file is written to a temporary file first. The existing file is only
+                // replaced once writing has finished.
+                if (File.Exists(tempFilename))
                 {
-                    File.Delete(filename);
+                    File.Delete(tempFilename);
                 }
 
-                fStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fStream = new FileStream(tempFilename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 xmlWriter = new XmlTextWriter(fStream, System.Text.Encoding.UTF8);
                 StringBuilder sbConfigData = new StringBuilder(32000);
 
@@ -811,8 +812,17 @@ namespace EVTADOR.Revolution.rev880.v320
                 }
             }
 
-            // retVal is never set, so this overload always returns false even when the file was
-            // written.
+            if (File.Exists(filename))
+            {
+                File.Replace(tempFilename, filename, null);
+            }
+            else
+            {
+                File.Move(tempFilename, filename);
+            }
+
+            // retVal is set only once the file has been written and put in place.
+            retVal = true;
             return retVal;
         }
 
