@@ -885,9 +885,9 @@ namespace EVTADOR.Revolution.rev680.v1
             }
             catch (Exception xcp)
             {
-                // Write errors are only traced, so the caller cannot tell whether the include file
-                // was written.
+                // Write errors are traced and passed on to the caller.
                 Trace.WriteLine(xcp);
+                throw;
             }
         }
         #endregion
