@@ -296,6 +296,17 @@ namespace rev680.Tests
         }
 
         [Fact]
+        public void ChangingThePrimaryUnitsTwiceKeepsTheCapacity()
+        {
+            var module = m_app.NewDocument<Indicator680>();
+            Control scale = m_app.Open("Scale");
+            Ui.Choose(scale, "lstPriUnits", "Kilograms");
+            Ui.Choose(scale, "lstPriUnits", "Pounds");
+            Assert.Equal(10000d, module.Scale["SC.CAPACITY"].Value);
+            Assert.NotEmpty(Ui.Find<TextBox>(scale, "txtCapacity").Text);
+        }
+
+        [Fact]
         public void ScaleWizardWritesCapacityFormatAndUnits()
         {
             var module = m_app.NewDocument<Indicator680>();

@@ -290,14 +290,16 @@ namespace EVTADOR.Revolution.rev680.v1.Scale
                 // Fills displayedPrecision and decimalMultiplier from the decimal list text. The
                 // defaults above apply only if the parse leaves them untouched.
                 ParseDecimalPointInfo(lstPriDecPoint.Text, ref displayedPrecision, ref decimalMultiplier);
+                // Held true while the box is set, so the scaled display text is not written
+                // back into SC.CAPACITY.
+                this.m_isLoading = true;
                 try
                 {
-                    // Both texts must be plain integers in the current culture. Text that already
-                    // holds a decimal or group separator, or is empty, throws and lands in the
-                    // catch.
-                    captmp = ((Int32.Parse(this.txtCapacity.Text, System.Globalization.CultureInfo.CurrentCulture) * (Int32.Parse(lstPriDspDiv.Text, System.Globalization.CultureInfo.CurrentCulture))) * decimalMultiplier);
-                    // Setting Text raises txtCapacity_TextChanged. Because m_isLoading is false
-                    // here, the formatted value is parsed again and written into SC.CAPACITY.
+                    // The stored capacity is the source, and the division text must be a plain
+                    // integer in the current culture. A failed parse lands in the catch.
+                    captmp = ((double.Parse(this.m_currentScale["SC.CAPACITY"].ToString(CultureInfo.CurrentCulture), System.Globalization.CultureInfo.CurrentCulture) * (Int32.Parse(lstPriDspDiv.Text, System.Globalization.CultureInfo.CurrentCulture))) * decimalMultiplier);
+                    // Setting Text raises txtCapacity_TextChanged, which skips writing because
+                    // m_isLoading is true here.
                     this.txtCapacity.Text = string.Format("{0:N" + displayedPrecision + "}", captmp);
                 }
                 catch
@@ -306,6 +308,7 @@ namespace EVTADOR.Revolution.rev680.v1.Scale
                     // partly scaled number.
                     this.txtCapacity.Text = string.Empty;
                 }
+                this.m_isLoading = false;
             }
         }
 
