@@ -438,6 +438,16 @@ namespace rev680.Tests
         }
 
         [Fact]
+        public void ADumpsOldOutbandTripLoadsAsOutOfBand()
+        {
+            var module = m_app.NewDocument<Indicator680>();
+            string path = Path.Combine(m_folder, "dump.txt");
+            File.WriteAllText(path, "SETPOINT=4\r\nSP.TRIP=OUTBND\r\nHARDWARE=000\r\n");
+            Assert.True(module.Import(path));
+            Assert.Equal("Out of Band", module.Setpoints.GetSetpoint(4)["SP.TRIP"].ToString());
+        }
+
+        [Fact]
         public void ASectionSendsItsSettingsAsNameEqualsValueLines()
         {
             using (var device = Device())

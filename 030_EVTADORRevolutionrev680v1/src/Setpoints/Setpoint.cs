@@ -355,7 +355,9 @@ namespace EVTADOR.Revolution.rev680.v1.Setpoints
 			{
 				if (String.CompareOrdinal(dicConfig[SP_TRIP + CommandSuffix], "OUTBND") == 0)
 				{
-					((SerialCommandList)this[SP_TRIP]).ParameterList.GetMachineReadable("Outband");
+					string tripMachine = ((SerialCommandList)this[SP_TRIP]).ParameterList.GetMachineReadable("Out of Band");
+
+					this[SP_TRIP].Value = ((SerialCommandList)this[SP_TRIP]).ParameterList.GetHumanReadable(tripMachine);
 				}
 			}
 
