@@ -532,13 +532,42 @@ namespace EVTADOR.Revolution.rev680.v1.Stream
         /// Restricts which types the legacy binary file may name. Returning null lets the formatter
         /// resolve the type normally. That happens for types from this assembly, and from mscorlib
         /// only for types in System.Collections or System.Collections.Generic, or in System when
-        /// the name does not contain "Delegate". Any other type throws, which ends the legacy load.
+        /// the name does not contain "Delegate". Generic type arguments must pass the same rules.
+        /// Any other type throws, which ends the legacy load.
         /// </summary>
         private sealed class LegacyStreamsBinder : System.Runtime.Serialization.SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
                 var simpleName = new System.Reflection.AssemblyName(assemblyName).Name;
+                var open = typeName.IndexOf('[');
+                if (open >= 0)
+                {
+                    var depth = 0;
+                    var close = open;
+                    for (; close < typeName.Length; close++)
+                    {
+                        if (typeName[close] == '[') depth++;
+                        else if (typeName[close] == ']' && --depth == 0) break;
+                    }
+                    var argList = close < typeName.Length ? typeName.Substring(open + 1, close - open - 1) : typeName.Substring(open + 1);
+                    foreach (var part in SplitTopLevel(argList))
+                    {
+                        if (part.Length == 0 || part == "*")
+                        {
+                            continue;
+                        }
+                        if (part.StartsWith("[", StringComparison.Ordinal) && part.EndsWith("]", StringComparison.Ordinal))
+                        {
+                            var names = SplitTopLevel(part.Substring(1, part.Length - 2));
+                            this.BindToType(string.Join(",", names.Skip(1).ToArray()), names[0]);
+                        }
+                        else
+                        {
+                            this.BindToType(assemblyName, part);
+                        }
+                    }
+                }
                 if (simpleName == typeof(StreamControl).Assembly.GetName().Name)
                 {
                     return null;
@@ -558,6 +587,25 @@ namespace EVTADOR.Revolution.rev680.v1.Stream
                 }
 
                 throw new System.Runtime.Serialization.SerializationException("Unexpected type in stream file: " + typeName);
+            }
+
+            private static System.Collections.Generic.List<string> SplitTopLevel(string text)
+            {
+                var parts = new System.Collections.Generic.List<string>();
+                var depth = 0;
+                var start = 0;
+                for (var i = 0; i < text.Length; i++)
+                {
+                    if (text[i] == '[') depth++;
+                    else if (text[i] == ']') depth--;
+                    else if (text[i] == ',' && depth == 0)
+                    {
+                        parts.Add(text.Substring(start, i - start).Trim());
+                        start = i + 1;
+                    }
+                }
+                parts.Add(text.Substring(start).Trim());
+                return parts;
             }
         }
 
