@@ -78,10 +78,12 @@ namespace EVTADOR.Revolution.rev820.v314
 			base.Dispose( disposing );
 
 			// Unsubscribing runs after base.Dispose, so m_comm has to be non-null for any Dispose
-			// call. Only three of the five handlers are removed here.
+			// call. All five handlers are removed here.
 			m_comm.Retry -= new RetryEventHandler(OnCommRetry);
 			m_comm.Sending -= new SendingEventHandler(OnCommSending);
 			m_comm.CancelSendCommand -= new CancelSendCommandEventHandler(OnCommCancel);
+			m_comm.SendingRawCommand -= new SendingRawEventHandler(m_comm_SendingRawCommand);
+			m_comm.CancelSendRawCommand -= new CancelSendRawCommandEventHandler(m_comm_CancelSendRawCommand);
 		}
 
 		//Required by the Windows Form Designer
@@ -779,9 +781,9 @@ namespace EVTADOR.Revolution.rev820.v314
 
 		private void btnAbort_Click(object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 
 			m_abortDownload = true;
 		}
