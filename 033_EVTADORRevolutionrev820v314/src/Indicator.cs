@@ -467,7 +467,7 @@ namespace EVTADOR.Revolution.rev820.v314
                 ListDictionary dumpLines = ParseConfigData(configData);
                 LoadChildren(dumpLines);
 
-                m_filename = Filename;
+                m_filename = filename;
                 m_isNew = false;
                 m_isDirty = true;
 
@@ -688,6 +688,7 @@ namespace EVTADOR.Revolution.rev820.v314
                 m_filename = filename;
                 m_isNew = false;
                 m_isDirty = false;
+                retVal = true;
 
             }
             finally

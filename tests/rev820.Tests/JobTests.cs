@@ -222,6 +222,21 @@ namespace rev820.Tests
             Assert.True(module.IsDirty);
         }
 
+        /// <summary>After an import, Save writes the imported file and reports success.</summary>
+        [Fact]
+        public void SaveAfterAnImportWritesTheImportedFile()
+        {
+            m_revolution.NewDocument<Rev820>();
+            string path = m_revolution.SaveAs(Path.Combine(m_folder, "setup.rev"));
+            m_revolution.Click("mnuFileClose_Click");
+            var module = m_revolution.NewDocument<Rev820>();
+            m_revolution.ImportFile(path);
+            module.GeneralFeatures["UID"].Value = "43";
+
+            Assert.True(module.Save());
+            Assert.Contains("UID=43", File.ReadAllText(path));
+        }
+
         /// <summary>
         /// Connect verifies the indicator (VERSION against the template's pattern) and reads its
         /// firmware; the configuration-mode check (KNIX) lets a section through when the indicator
