@@ -602,9 +602,9 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
 							m_maxComponentsForType = 0;
 							break;
 					}
-					// The count is rebuilt from nothing on every parse, but the array itself is
-					// not cleared, so entries left from an earlier parse can stay past the new
-					// count.
+					// The count and the array are both rebuilt from nothing on every parse, so no
+					// entries from an earlier parse stay past the new count.
+					Array.Clear(m_components, 0, m_components.Length);
 					m_componentCount = 0;
 					if (m_scaleType != ScaleOperatingType.None) {
 						if (m_scaleType == ScaleOperatingType.ProgramScale) {
