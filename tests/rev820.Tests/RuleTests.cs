@@ -156,5 +156,12 @@ namespace rev820.Tests
             Assert.Equal("NONE", second.MachineValue);
             Assert.Equal("SK#2", softKeys.AddSoftkey("Diagnostics").EDPCommand);
         }
+
+        /// <summary>A stone is 14 pounds.</summary>
+        [Fact]
+        public void StonesConvertToPounds()
+        {
+            Assert.Equal(14.0, ScaleFormatMultiplier.ConvertWeight(1, ScaleFormatMultiplier.ConversionWeights.Stones, ScaleFormatMultiplier.ConversionWeights.Pounds), 3);
+        }
     }
 }

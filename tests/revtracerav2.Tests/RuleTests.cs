@@ -177,5 +177,12 @@ namespace revtracerav2.Tests
                 Assert.Equal("Off", Ui.Find<ComboBox>(app.Open("Stream Editor"), "streamFormatList").Text);
             }
         }
+
+        /// <summary>A stone is 14 pounds.</summary>
+        [Fact]
+        public void StonesConvertToPounds()
+        {
+            Assert.Equal(14.0, EVTADOR.Revolution.revtracerav2.v1.Scale.ScaleFormatMultiplier.ConvertWeight(1, EVTADOR.Revolution.revtracerav2.v1.Scale.ScaleFormatMultiplier.ConversionWeights.Stones, EVTADOR.Revolution.revtracerav2.v1.Scale.ScaleFormatMultiplier.ConversionWeights.Pounds), 3);
+        }
     }
 }

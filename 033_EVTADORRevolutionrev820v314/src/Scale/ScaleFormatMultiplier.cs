@@ -20,7 +20,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
 			Megagrams,      // 1.0E-06
 			Ounces,         // 0.03527394
 			Pounds,         // 0.002204621
-			Stones,         // 0.001574729
+			Stones,         // 0.000157473
 			ShortTons,      // 1.102293E-06
 			LongTons,       // 9.841899E-07
 			Grains,         // 15.43236
@@ -73,7 +73,7 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
 													  0.000001,
 													  0.03527394,
 													  0.002204621,
-													  0.001574729,
+													  0.000157473,
 													  0.000001102293,
 													  0.0000009841899,
 													  15.43236,
