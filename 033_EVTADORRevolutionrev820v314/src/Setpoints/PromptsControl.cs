@@ -174,8 +174,19 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 			m_isLoading = true;
 
 			this.SuspendLayout();
-			// A reload (Get Section, Reload Defaults) replaces the rows it made before.
-			this.TabPage1.Controls.Clear();
+			// A reload (Get Section, Reload Defaults) removes and disposes the rows it made before.
+			for (int j = TabPage1.Controls.Count - 1; j >= 0; j--)
+			{
+				Control item = TabPage1.Controls[j];
+				if (item.Name.StartsWith("promptEntry"))
+				{
+					item.TextChanged -= new EventHandler(PromptEntry_TextChanged);
+					item.Leave -= new EventHandler(PromptEntry_Leave);
+					errorProvider1.SetError(item, "");
+				}
+				TabPage1.Controls.RemoveAt(j);
+				item.Dispose();
+			}
 
 			// Prompts are numbered from 1 in keys and labels but from 0 in the loop, so i = 0
 			// gives "PROMPT#1" and "Prompt # 1".
