@@ -392,7 +392,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
                 // Only type codes that setpoint 1's SP.KIND parameter list recognises are
                 // accepted. For anything else the dialog stays open and m_selectedType keeps its
                 // old value.
-                if (((SerialCommandList)m_setpoints.GetSetpoint(1)["SP.KIND"]).ParameterList.IsMachineReadablePresent(setpointType))
+                if (m_setpoints != null && ((SerialCommandList)m_setpoints.GetSetpoint(1)["SP.KIND"]).ParameterList.IsMachineReadablePresent(setpointType))
                 {
                     m_selectedType = setpointType;
                     DialogResult = DialogResult.OK;
