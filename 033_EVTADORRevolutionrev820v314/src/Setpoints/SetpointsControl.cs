@@ -3654,6 +3654,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 		
 		private void txtValueWt_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			// On leaving the field, the text is replaced with the stored value. This discards any
 			// out-of-range entry still in the box.
 			txtValueWt.Text = m_currentSetpoint["SP.VALUE"].ToString(System.Globalization.CultureInfo.CurrentCulture);
@@ -3693,6 +3695,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 		
 		private void txtBandVal_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			txtBandVal.Text = m_currentSetpoint["SP.BANDVAL"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -3864,6 +3868,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void hysteresis_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			hysteresis.Text = m_currentSetpoint["SP.HYSTER"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -3889,8 +3895,14 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 		private void todTime_Leave(object sender, System.EventArgs e)
 		{
 			// On leaving the picker, it is reset from the stored HHmm value, using the invariant
-			// culture. An empty or malformed stored value throws here.
-			todTime.Value = System.DateTime.ParseExact(m_currentSetpoint["SP.TIME"].ToString(), "HHmm", System.Globalization.CultureInfo.InvariantCulture);
+			// culture. An empty stored value sets midnight today. A malformed stored value throws here.
+			if (m_currentSetpoint == null)
+				return;
+			string tmp = m_currentSetpoint["SP.TIME"].ToString();
+			if (tmp == null || tmp == String.Empty)
+				todTime.Value = System.DateTime.Today;
+			else
+				todTime.Value = System.DateTime.ParseExact(tmp, "HHmm", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private void todDuration_ValueChanged(object sender, System.EventArgs e)
@@ -3914,6 +3926,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void todDuration_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			todDuration.Value = System.DateTime.ParseExact(m_currentSetpoint["SP.DURATION"].ToString(), "HHmmss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
@@ -3937,6 +3951,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void coastTime_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			coastTime.Text = m_currentSetpoint["SP.COAST"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -3960,6 +3976,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void overValue_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			overValue.Text = m_currentSetpoint["SP.VOVER"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -3983,6 +4001,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void underValue_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			underValue.Text = m_currentSetpoint["SP.VUNDER"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -4006,6 +4026,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void toleranceBand_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			toleranceBand.Text = m_currentSetpoint["SP.TOLBAND"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -4029,6 +4051,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void toleranceCount_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			toleranceCount.Text = m_currentSetpoint["SP.TOLCNT"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -4052,6 +4076,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void numberOfSamples_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			numberOfSamples.Text = m_currentSetpoint["SP.NSAMPLE"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -4087,6 +4113,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void preactValue_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			preactValue.Text = m_currentSetpoint["SP.PREVAL"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -4110,6 +4138,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void preactAdjust_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			preactAdjust.Text = m_currentSetpoint["SP.PREADJ"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -4133,6 +4163,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void preactStability_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			preactStability.Text = m_currentSetpoint["SP.PRESTAB"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
@@ -4156,6 +4188,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 
 		private void preactCount_Leave(object sender, System.EventArgs e)
 		{
+			if (m_currentSetpoint == null)
+				return;
 			preactCount.Text = m_currentSetpoint["SP.PCOUNT"].ToString(System.Globalization.CultureInfo.CurrentCulture);
 		}
 
