@@ -205,6 +205,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			this.systemsList.Name = "systemsList";
 			this.systemsList.Size = new System.Drawing.Size(184, 82);
 			this.systemsList.TabIndex = 1;
+			this.systemsList.SelectedIndexChanged += new System.EventHandler(this.systemsList_SelectedIndexChanged);
 			// 
 			// fullScaleValue
 			// 
@@ -496,6 +497,28 @@ namespace EVTADOR.Revolution.revqube.v313
 				m_currentAnalog = analogList.SelectedItems[0].Tag as AnalogOutput;
 				LoadData();
 				AddHandlers();
+			}
+		}
+
+		private void systemsList_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if	(m_currentAnalog == null || m_isLoading)
+			{
+				return;
+			}
+
+			SystemDisplay display = systemsList.SelectedItem as SystemDisplay;
+			if (display == null)
+			{
+				return;
+			}
+			for (int i=0; i<Indicator.MaxSystems; i++)
+			{
+				if (m_indicator.Systems.GetSystem(i) == display.QubeSystem)
+				{
+					m_currentAnalog.SystemNumber = (byte)i;
+					break;
+				}
 			}
 		}
 

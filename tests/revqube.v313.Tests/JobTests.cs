@@ -228,6 +228,20 @@ namespace revqube.v313.Tests
             }
         }
 
+        /// <summary>On the Analog Outputs screen, choosing another source system sets the output's system.</summary>
+        [Fact]
+        public void ChoosingAnAnalogOutputsSystemKeepsIt()
+        {
+            using (var app = new RevolutionApp(Dll))
+            {
+                var rev = app.NewDocument<EVTADOR.Revolution.revqube.v313.Indicator>();
+                AssignCells(app, "Hopper");
+                rev.Systems.GetSystem(1).Platforms[0] = rev.Platforms.GetPlatform(0);
+                Ui.Find<ListBox>(app.Open("Analog Outputs"), "systemsList").SelectedIndex = 1;
+                Assert.Equal(1, rev.AnalogOutputs.getAnalogOutput(0).SystemNumber);
+            }
+        }
+
         /// <summary>Get Configuration reads the cyleDex's board (cell counts, serial numbers) and every section the stand-in keeps, and the screens show them.</summary>
         [Fact]
         public void GetConfigurationFillsTheScreensFromTheCyleDex()
