@@ -344,10 +344,8 @@ namespace EVTADOR.Revolution.revqube.v313
                 Packet.EncodeFloat(out encodedFloat, this.m_linearPointsMV[USRINDEX][i]);
                 Packet.CopyPacketData(packetList, encodedFloat);
             }
-            // The terminator goes in only when fewer than 7 of the 8 points were sent. With
-            // exactly 7 sent (i == 7), no token is written, even though the read parser would
-            // expect one before a ninth slot.
-            if (i < this.m_linearPointsMV[USRINDEX].GetLength(0) - 1)
+            // The terminator goes in whenever fewer than all 8 points were sent.
+            if (i < this.m_linearPointsMV[USRINDEX].GetLength(0))
             {
                 packetList.Add(Packet.PacketEarlyTerminateToken);
             }
@@ -358,7 +356,7 @@ namespace EVTADOR.Revolution.revqube.v313
                 Packet.EncodeFloat(out encodedFloat, this.m_linearPointsWt[USRINDEX][i]);
                 Packet.CopyPacketData(packetList, encodedFloat);
             }
-            if (i < this.m_linearPointsWt[USRINDEX].GetLength(0) - 1)
+            if (i < this.m_linearPointsWt[USRINDEX].GetLength(0))
             {
                 packetList.Add(Packet.PacketEarlyTerminateToken);
             }
@@ -455,10 +453,10 @@ namespace EVTADOR.Revolution.revqube.v313
                                 for (int i = 0; i < MAX_LINEAR_POINTS; i++)
                                 {
                                     // A terminator ends the list early and is consumed. Slots
-                                    // after it keep their earlier values; they are not zeroed
-                                    // here.
+                                    // after it are zeroed.
                                     if (dewrappedPacket[decrunchIndex] == Packet.PacketEarlyTerminateToken)
                                     {
+                                        Array.Clear(this.m_linearPointsMV[USRINDEX], i, MAX_LINEAR_POINTS - i);
                                         decrunchIndex++;    // move past the packet early termination byte
                                         break;
                                     }
@@ -474,6 +472,7 @@ namespace EVTADOR.Revolution.revqube.v313
                                 {
                                     if (dewrappedPacket[decrunchIndex] == Packet.PacketEarlyTerminateToken)
                                     {
+                                        Array.Clear(this.m_linearPointsWt[USRINDEX], i, MAX_LINEAR_POINTS - i);
                                         decrunchIndex++;    // move past the packet early termination byte
                                         break;
                                     }
