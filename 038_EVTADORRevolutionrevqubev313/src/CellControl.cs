@@ -591,6 +591,7 @@ namespace EVTADOR.Revolution.revqube.v313
 				return;
 
 			((IReloadDefaults)m_currentCell).ReloadDefaults();
+			LoadData();
 		}
 
 		// cell events
