@@ -698,7 +698,7 @@ namespace EVTADOR.Revolution.revqube.v313
                             // as a machine-readable entry in the decimal point list; otherwise the
                             // previous user value stays. The port and time fields that follow are
                             // still parsed and applied.
-                            if (DecimalPointsList.IsMachineReadablePresent(tFloat.ToString()) == true)
+                            if (DecimalPointsList.IsMachineReadablePresent(tFloat.ToString(CultureInfo.InvariantCulture)) == true)
                             {
                                 m_decimalPoint[USRINDEX] = tFloat;
                             }
