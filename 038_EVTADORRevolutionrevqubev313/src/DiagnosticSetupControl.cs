@@ -1226,6 +1226,7 @@ namespace EVTADOR.Revolution.revqube.v313 {
             return;
          }
          ((IReloadDefaults)m_algorithm).ReloadDefaults();
+         LoadData();
       }
       #endregion
 
@@ -1338,6 +1339,10 @@ namespace EVTADOR.Revolution.revqube.v313 {
                 return;
           }
 	      m_algorithm.DeadLoadCellAlgorithm = true;
+	      if (dlcStandardAlg.Checked)
+	      {
+		      SetDeadCellMode();
+	      }
       }
 
       private void dlcHopperAlg_CheckedChanged(object sender, System.EventArgs e)
