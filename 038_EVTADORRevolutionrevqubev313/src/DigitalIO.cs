@@ -485,8 +485,6 @@ namespace EVTADOR.Revolution.revqube.v313
 				packetData.Add(Packet.PacketEarlyTerminateToken);
 				packetData.Add(Packet.PacketEarlyTerminateToken);
 				packetData.Add(Packet.PacketEarlyTerminateToken);
-				Packet.EncodeString(out alltypesdata, m_name[USRINDEX], MAX_NAME_LENGTH);
-				Packet.CopyPacketData(packetData, alltypesdata);
 			}
 			else if( m_mode[USRINDEX] == DigitalIOMode.Input_Triggers_Serial_Output )
 			{
@@ -668,10 +666,11 @@ namespace EVTADOR.Revolution.revqube.v313
 							newDigIO.Direction = m_directions.GetHumanReadable(((DigitalIODirection)data).ToString());
 
 							// The list is read until a terminator or until the maximum count is
-							// reached. The i++ after the loop then steps over one more byte.
+							// reached. The i++ after the loop steps over the terminator when there is one.
 							if (unwrappedPacket[i] != Packet.LIST_SELECTION_NONE && unwrappedPacket[i] != Packet.PacketEarlyTerminateToken)
 							{
-								for (int j=0; ((unwrappedPacket[i] != Packet.PacketEarlyTerminateToken) && (j<Indicator.MaxSystems)); j++, i++)
+								int j;
+								for (j=0; ((unwrappedPacket[i] != Packet.PacketEarlyTerminateToken) && (j<Indicator.MaxSystems)); j++, i++)
 								{
 									Packet.DecodeByte(out data, unwrappedPacket[i]);
 									// A system number that GetSystem cannot resolve, or a list
@@ -679,7 +678,10 @@ namespace EVTADOR.Revolution.revqube.v313
 									// ParameterOutOfRange.
 									newDigIO.AddTriggerSerialSystem( m_systems.GetSystem(data) );
 								}
-								i++;
+								if (j < Indicator.MaxSystems)
+								{
+									i++;
+								}
 							}
 							else
 							{
@@ -688,12 +690,16 @@ namespace EVTADOR.Revolution.revqube.v313
 						
 							if (unwrappedPacket[i] != Packet.LIST_SELECTION_NONE && unwrappedPacket[i] != Packet.PacketEarlyTerminateToken)
 							{
-								for (int j=0; ((unwrappedPacket[i] != Packet.PacketEarlyTerminateToken) && (j<Indicator.MaxPlatforms)); j++, i++)
+								int j;
+								for (j=0; ((unwrappedPacket[i] != Packet.PacketEarlyTerminateToken) && (j<Indicator.MaxPlatforms)); j++, i++)
 								{
 									Packet.DecodeByte(out data, unwrappedPacket[i]);
 									newDigIO.AddTriggerSerialPlatform( m_platforms.GetPlatform(data) );
 								}
-								i++;
+								if (j < Indicator.MaxPlatforms)
+								{
+									i++;
+								}
 							}
 							else
 							{

@@ -107,6 +107,32 @@ namespace revqube.v313.Tests
             }
         }
 
+        /// <summary>A digital I/O point that triggers serial output for every system and platform (full lists, sent without terminators) comes back with its name.</summary>
+        [Fact]
+        public void FullTriggerListsComeBackWithTheName()
+        {
+            using (var device = JobTests.Device())
+            using (var app = new RevolutionApp(JobTests.Dll))
+            {
+                var rev = app.NewDocument<EVTADOR.Revolution.revqube.v313.Indicator>();
+                app.Connect(device);
+                app.Open("Digital I/O");
+                EVTADOR.Revolution.revqube.v313.DigitalIO io = rev.DigitalIOs[0];
+                io.Mode = "Input Triggers Serial Output";
+                for (int i = 0; i < 4; i++)
+                {
+                    io.AddTriggerSerialSystem(rev.Systems.GetSystem(i));
+                    io.AddTriggerSerialPlatform(rev.Platforms.GetPlatform(i));
+                }
+                io.Name = "Gate";
+                app.Click("mnuCommDownloadSection_Click");
+                io.Name = "Exit";
+                app.Click("mnuCommUploadSection_Click");
+                Assert.Equal("Gate", io.Name);
+                Assert.Empty(app.Messages);
+            }
+        }
+
         private static byte[][] Windows(byte[] bytes, int size) =>
             Enumerable.Range(0, bytes.Length - size + 1).Select(i => bytes.Skip(i).Take(size).ToArray()).ToArray();
 
