@@ -1122,6 +1122,8 @@ namespace EVTADOR.Revolution.revqube.v313
                 return;
 
             ((IReloadDefaults)m_currentIO).ReloadDefaults();
+            DisplayModeGroup();
+            LoadData();
         }
         #endregion
         #region Item_DataChanged
