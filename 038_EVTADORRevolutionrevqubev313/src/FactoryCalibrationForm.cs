@@ -1066,6 +1066,7 @@ namespace EVTADOR.Revolution.revqube.v313
                 // failure they stay locked.
                 startButton.Enabled = true;
                 platformList.Enabled = true;
+                finishButton.Enabled = false;
             }
         }
 
