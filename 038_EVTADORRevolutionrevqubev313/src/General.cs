@@ -519,14 +519,11 @@ namespace EVTADOR.Revolution.revqube.v313
 
 			systemsList.BeginUpdate();
 			// SetSelected throws if the index is past the end of the list, so MaxSystems must not
-			// exceed the number of items in systemsList. This loop only selects items and never
-			// clears a selection.
+			// exceed the number of items in systemsList. This loop sets each item's selection to
+			// match the stored flag.
 			for (int system = 0; system < Indicator.MaxSystems; ++system)
 			{
-				if (m_indicator.Core.getSystemAutoTransmit(system))
-				{
-					systemsList.SetSelected(system, true);
-				}
+				systemsList.SetSelected(system, m_indicator.Core.getSystemAutoTransmit(system));
 			}
 			systemsList.EndUpdate();
 
@@ -535,10 +532,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			// platformsList.
 			for (int platform = 0; platform < Indicator.MaxPlatforms; ++platform)
 			{
-				if (m_indicator.Core.getPlatformAutoTransmit(platform))
-				{
-					platformsList.SetSelected(platform, true);
-				}
+				platformsList.SetSelected(platform, m_indicator.Core.getPlatformAutoTransmit(platform));
 			}
 			platformsList.EndUpdate();
 
@@ -741,7 +735,6 @@ namespace EVTADOR.Revolution.revqube.v313
 			{
 				m_indicator.Core.setSystemAutoTransmit(system, false);
 			}
-			m_isLoading = false;
 
 			// SelectedIndices holds list positions, so list item N maps directly to system index
 			// N. This needs the list items to keep the same order as the system indices.
@@ -749,6 +742,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			{
 				m_indicator.Core.setSystemAutoTransmit(systemsList.SelectedIndices[system], true);
 			}
+			m_isLoading = false;
 		}
 
 		private void platformsList_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -762,12 +756,12 @@ namespace EVTADOR.Revolution.revqube.v313
 			{
 				m_indicator.Core.setPlatformAutoTransmit(platform, false);
 			}
-			m_isLoading = false;
 
 			for (int platform = 0; platform < platformsList.SelectedIndices.Count; ++platform)
 			{
 				m_indicator.Core.setPlatformAutoTransmit(platformsList.SelectedIndices[platform], true);
 			}
+			m_isLoading = false;
 		}
 
 		// This class verifies that the data it receives is correct on validation
