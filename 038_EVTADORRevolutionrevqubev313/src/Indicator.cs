@@ -879,6 +879,7 @@ namespace EVTADOR.Revolution.revqube.v313
                 m_myData.MarkAsNotDirty();
                 m_isNew = false;
                 m_isDirty = false;
+                ret = true;
             }
             finally
             {
