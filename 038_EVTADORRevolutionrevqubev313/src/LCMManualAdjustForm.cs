@@ -597,6 +597,7 @@ namespace EVTADOR.Revolution.revqube.v313
 				this.btnStart.Enabled=true;
 			}
 			m_isInitialized = true;
+			LoadPlatform(0);
 		}
 
 		private void LoadPlatformList()
