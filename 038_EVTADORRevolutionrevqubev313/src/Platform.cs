@@ -75,6 +75,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			if ((PlatformNbr >= 0) && (PlatformNbr <= Indicator.MaxPlatforms))
 			{
 				m_PlatformNumber[USRINDEX] = PlatformNbr;
+				m_PlatformNumber[DEFINDEX] = PlatformNbr;
 			}
 			else
 			{
@@ -337,13 +338,36 @@ namespace EVTADOR.Revolution.revqube.v313
 							(pf.DecimalPoint == DecimalPoint) &&
 							(pf.SectionType == SectionType) &&
 							(pf.StabilityValue == StabilityValue) &&
-							(pf.LoadCells == LoadCells) )
+							SameCells(pf.LoadCells, LoadCells) )
 				{
 					retVal = true;
 				}
 			}
 			
 			return retVal;
+		}
+
+		private static bool SameCells(Cell[] a, Cell[] b)
+		{
+			if (a.Length != b.Length)
+			{
+				return false;
+			}
+			for (int i=0; i<a.Length; i++)
+			{
+				if ((a[i] == null) || (b[i] == null))
+				{
+					if ((a[i] != null) || (b[i] != null))
+					{
+						return false;
+					}
+				}
+				else if ((a[i].CellIndex != b[i].CellIndex) || (a[i].BoardIndex != b[i].BoardIndex))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		/// <summary>
