@@ -1154,8 +1154,9 @@ namespace EVTADOR.Revolution.revqube.v313
         private void startButton_Click(object sender, System.EventArgs e)
         {
             bool success = false;
-            // A platform without cells has no rows to measure, so Start does nothing.
-            if (m_currentPlatform.AssignedCellCount() == 0)
+            // A platform without cells or without enabled rows has nothing to measure, so Start
+            // does nothing.
+            if (m_currentPlatform.AssignedCellCount() == 0 || !sectionCalibrationControl1.Enabled)
             {
                 return;
             }
