@@ -635,7 +635,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		}
 
 		/// <summary>
-		/// The controls are not refreshed here after defaults are reloaded.
+		/// The controls are refreshed from the model after defaults are reloaded.
 		/// </summary>
 		public void ReloadDefaults()
 		{
@@ -643,6 +643,7 @@ namespace EVTADOR.Revolution.revqube.v313
 				return;
 
 			((IReloadDefaults)m_currentSystem).ReloadDefaults();
+			LoadData();
 		}
 		#endregion
 
@@ -803,7 +804,7 @@ namespace EVTADOR.Revolution.revqube.v313
 					// and 1.
 					m_currentSystem.Platforms[index++] = item.Tag as Platform;
 				}
-				else if (item.Checked)
+				else if (item.Index != e.Index && item.Checked)
 				{
 					m_currentSystem.Platforms[index++] = item.Tag as Platform;
 				}

@@ -228,6 +228,20 @@ namespace revqube.v313.Tests
             }
         }
 
+        /// <summary>On the Systems screen, unticking a platform takes it off the system.</summary>
+        [Fact]
+        public void UntickingAPlatformTakesItOffTheSystem()
+        {
+            using (var app = new RevolutionApp(Dll))
+            {
+                var rev = app.NewDocument<EVTADOR.Revolution.revqube.v313.Indicator>();
+                AssignCells(app, "Hopper");
+                Assert.NotNull(rev.Systems.GetSystem(0).Platforms[0]);
+                Ui.Find<ListView>(app.Screen, "assignedPlatforms").Items[0].Checked = false;
+                Assert.Null(rev.Systems.GetSystem(0).Platforms[0]);
+            }
+        }
+
         /// <summary>On the Analog Outputs screen, choosing another source system sets the output's system.</summary>
         [Fact]
         public void ChoosingAnAnalogOutputsSystemKeepsIt()
