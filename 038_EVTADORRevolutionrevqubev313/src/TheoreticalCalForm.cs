@@ -231,7 +231,7 @@ namespace EVTADOR.Revolution.revqube.v313 {
             if (this.lvwSystem.Items.Count > 0)
             {
                 // LoadQubeSystem treats its argument as an index into m_indicator.Systems.
-                LoadQubeSystem(0);
+                LoadQubeSystem(((QubeSystem)lvwSystem.Items[0].Tag).SystemNumber);
                 lvwSystem.Items[0].Selected = true;
             }
             else
