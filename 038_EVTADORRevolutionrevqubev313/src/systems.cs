@@ -47,6 +47,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			// and GetSystem both require a value below it.
 			if (sysNumber >= 0 && sysNumber <= Indicator.MaxSystems)
 			{
+				m_SystemNumber[DEFINDEX] = sysNumber;
 				m_SystemNumber[USRINDEX] = sysNumber;				
 			}
 			else
@@ -202,8 +203,8 @@ namespace EVTADOR.Revolution.revqube.v313
 
 		public void ReloadDefaults()
 		{
-			// The default system number is never assigned in this class. It stays 0, so reloading
-			// defaults sets the user system number to 0 for every system.
+			// The default system number is the one given at construction, so reloading
+			// defaults keeps each system's own number.
 			m_SystemNumber[USRINDEX] = m_SystemNumber[DEFINDEX];
 			m_Name[USRINDEX] = m_Name[DEFINDEX];
 			//Copy this completely. 
@@ -436,14 +437,15 @@ namespace EVTADOR.Revolution.revqube.v313
 							// looked up in the decimal-point list. The list's machine-readable
 							// entries must match that text exactly, or the setter's parse fails
 							// and the packet is reported as out of range.
-							sys.DecimalPoint = m_decimalPoints.GetHumanReadable(decodedFloat.ToString());
+							sys.DecimalPoint = m_decimalPoints.GetHumanReadable(decodedFloat.ToString(CultureInfo.InvariantCulture));
 
 							//Platforms:
 							byte platformNumber;
 							// Platform bytes are read until the early-terminate token or until
 							// MaxPlatforms entries are read, so a full list carries no terminator.
 							// This must stay in step with the writer in BuildInitPacket.
-							for(int i = 0; (packetContent[nextByte]!=Packet.PacketEarlyTerminateToken)&&(i<Indicator.MaxPlatforms);i++,nextByte++)
+							int i = 0;
+							for(; (packetContent[nextByte]!=Packet.PacketEarlyTerminateToken)&&(i<Indicator.MaxPlatforms);i++,nextByte++)
 							{
 								platformNumber = Platform.DecodePlatformNumber(packetContent[nextByte]);
 
@@ -451,6 +453,13 @@ namespace EVTADOR.Revolution.revqube.v313
 
 								sys.Platforms[i]=platform;
 							}
+							if(i<Indicator.MaxPlatforms) nextByte++;
+
+							nextByte+= Packet.DecodeFloat(out decodedFloat, packetContent, nextByte);
+							sys.SnapToZero = decodedFloat;
+
+							nextByte+= Packet.DecodeFloat(out decodedFloat, packetContent, nextByte);
+							sys.ManualTare = decodedFloat;
 							// The decoded settings go into a temporary QubeSystem and are copied
 							// across by Import only after every field has parsed. A packet that
 							// fails partway leaves this system unchanged.
@@ -713,7 +722,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		{
             get
             {
-                return m_decimalPoints.GetHumanReadable(m_DecimalPoint[USRINDEX].ToString());
+                return m_decimalPoints.GetHumanReadable(m_DecimalPoint[USRINDEX].ToString(CultureInfo.InvariantCulture));
             }
             set
             {

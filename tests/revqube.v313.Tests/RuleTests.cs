@@ -107,6 +107,26 @@ namespace revqube.v313.Tests
             }
         }
 
+        /// <summary>A system's snap-to-zero and manual tare, which follow its platform list, come back from the cyleDex.</summary>
+        [Fact]
+        public void ASystemsTareSettingsComeBack()
+        {
+            using (var device = JobTests.Device())
+            using (var app = new RevolutionApp(JobTests.Dll))
+            {
+                app.NewDocument();
+                app.Connect(device);
+                Control systems = app.Open("Systems");
+                Ui.Find<TextBox>(systems, "snapToZero").Text = "3";
+                Ui.Find<TextBox>(systems, "manualTare").Text = "4.5";
+                app.Click("mnuCommDownloadSection_Click");
+                app.Click("mnuEditReloadDefaults_Click");
+                app.Click("mnuCommUploadSection_Click");
+                Assert.Equal("3", Ui.Find<TextBox>(app.Screen, "snapToZero").Text);
+                Assert.Equal("4.5", Ui.Find<TextBox>(app.Screen, "manualTare").Text);
+            }
+        }
+
         /// <summary>A digital I/O point that triggers serial output for every system and platform (full lists, sent without terminators) comes back with its name.</summary>
         [Fact]
         public void FullTriggerListsComeBackWithTheName()
