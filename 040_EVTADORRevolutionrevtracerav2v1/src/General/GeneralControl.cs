@@ -740,7 +740,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.General
         /// </summary>
         private void SetOrigDestControls()
         {
-            if (gravityAdjustListBox.SelectedItem.ToString() == "Off")
+            if (Convert.ToString(gravityAdjustListBox.SelectedItem) == "Off")
             {
                 latitudeTextBox.Enabled = false;
                 elevationTextBox.Enabled = false;
@@ -749,7 +749,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.General
                 destGravFactor.Enabled = false;
                 origGravFactor.Enabled = false;
             }
-            else if (gravityAdjustListBox.SelectedItem.ToString() == "On")
+            else if (Convert.ToString(gravityAdjustListBox.SelectedItem) == "On")
             {
                 latitudeTextBox.Enabled = true;
                 elevationTextBox.Enabled = true;
