@@ -23,7 +23,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Scale
         {
             // One entry per ConversionWeights member, in declaration order. Each entry is how many
             // of that unit equal one gram, so Grams at index 6 holds 1.
-            double[] multi = new double[] { 1000000000000, 1000000000, 1000000, 1000, 100, 10, 1, 0.1, 0.01, 0.001, 0.000001, 0.03527394, 0.002204621, 0.001574729, 0.000001102293, 0.0000009841899, 15.43236, 0.009806482, 0.000001, 0, 0 };
+            double[] multi = new double[] { 1000000000000, 1000000000, 1000000, 1000, 100, 10, 1, 0.1, 0.01, 0.001, 0.000001, 0.03527394, 0.002204621, 0.0001574729, 0.000001102293, 0.0000009841899, 15.43236, 0.009806482, 0.000001, 0, 0 };
 
             // Dividing by the source factor gives grams, and multiplying by the target factor
             // gives the result. For example, 2 kilograms to grams is 2 / 0.001 * 1 = 2000. An enum
