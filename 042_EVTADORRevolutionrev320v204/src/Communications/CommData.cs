@@ -94,7 +94,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
 			builder.Append("EDP.BAUD=" + this.m_edpBaud[USRINDEX].ToString() + "\r\n");
 			builder.Append("EDP.BITS=" + this.m_edpBits[USRINDEX].ToString() + "\r\n");
 			builder.Append("EDP.TERMIN=" + this.m_edpTerminator[USRINDEX].ToString() + "\r\n");
-			builder.Append("EDP.EOLDLY=" + this.m_edpEndOfLineDelay[USRINDEX].ToString() + "\r\n");
+			builder.Append("EDP.EOLDLY=" + this.m_edpEndOfLineDelay[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 			builder.Append("EDP.ADDRESS=" + this.m_edpAddress[USRINDEX].ToString() + "\r\n");
 			builder.Append("EDP.PORT=" + this.m_edpPort[USRINDEX].ToString() + "\r\n");
 			builder.Append("EDP.ECHO=" + this.m_edpEcho[USRINDEX].ToString() + "\r\n");
@@ -102,7 +102,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
 			builder.Append("PRN.BAUD=" + this.m_printerBaud[USRINDEX].ToString() + "\r\n");
 			builder.Append("PRN.BITS=" + this.m_printerBits[USRINDEX].ToString() + "\r\n");
 			builder.Append("PRN.TERMIN=" + this.m_printerTerminator[USRINDEX].ToString() + "\r\n");
-			builder.Append("PRN.EOLDLY=" + this.m_printerEndOfLineDelay[USRINDEX].ToString() + "\r\n");
+			builder.Append("PRN.EOLDLY=" + this.m_printerEndOfLineDelay[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 			builder.Append("PRN.ADDRESS=" + this.m_printerAddress[USRINDEX].ToString() + "\r\n");
 			builder.Append("PRN.PORT=" + this.m_printerPort[USRINDEX].ToString() + "\r\n");
 			builder.Append("PRN.ECHO=" + this.m_printerEcho[USRINDEX].ToString() + "\r\n");
