@@ -406,9 +406,12 @@ namespace EVTADOR.Revolution.rev320.v204
 				m_ticket.Dispose();
 				this.m_ticket = null;
 
-				m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(this.InterfaceHandler_ChildChange);
-				m_interfaceHandler.Dispose();
-				this.m_interfaceHandler = null;
+				if (m_interfaceHandler != null)
+				{
+					m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(this.InterfaceHandler_ChildChange);
+					m_interfaceHandler.Dispose();
+					this.m_interfaceHandler = null;
+				}
 
 				// Suppress finalize
 				System.GC.SuppressFinalize(this);
@@ -701,6 +704,7 @@ namespace EVTADOR.Revolution.rev320.v204
 				this.m_filename = filename;
 				this.m_isNew = false;
 				this.m_isDirty = false;
+				retVal = true;
 			}
 			finally
 			{
