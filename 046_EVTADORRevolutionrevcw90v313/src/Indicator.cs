@@ -835,6 +835,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 m_filename = filename;
                 m_isNew = false;
                 m_isDirty = false;
+                retVal = true;
             }
             finally
             {
