@@ -2205,15 +2205,14 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
         }
 
         /// <summary>
-        /// Always reports success and reloads all tabs after the read, whatever the scale's read
-        /// returned.
+        /// Reloads all tabs after the read and reports the result of the scale's read.
         /// </summary>
         bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
         {
-            m_currentScale.GetFromIndicator(indicatorComm, true);
+            bool result = m_currentScale.GetFromIndicator(indicatorComm, true);
             LoadData();
 
-            return true;
+            return result;
         }
 
         #endregion
