@@ -373,5 +373,23 @@ namespace revcw90.Tests
             Ui.Call(stream, "btnDeleteFormat_Click", null, EventArgs.Empty);
             Assert.Contains("'Mine' stream format deleted.", string.Join(" | ", m_app.Messages));
         }
+
+        /// <summary>A format saved under a name keeps the centre-of-zero token, and loading it sets the token back.</summary>
+        [Fact]
+        public void ASavedStreamFormatKeepsTheCentreOfZeroToken()
+        {
+            var module = m_app.NewDocument<Cw90>();
+            Control stream = m_app.Open("Stream Editor");
+            string name = "Zero " + Path.GetRandomFileName();
+            module.StreamData["STR.ZERO"].Value = "Z";
+            Ui.WhenShown("InputBox", box => { Ui.Find<TextBox>(box, t => true).Text = name; Ui.Press(box, "OK"); });
+            Ui.Call(stream, "btnSaveFormatAs_Click", null, EventArgs.Empty);
+            module.StreamData["STR.ZERO"].Value = "Q";
+            ListBox formats = Ui.Find<ListBox>(stream, "lstFormats");
+            formats.SelectedIndex = formats.FindStringExact(name);
+            Ui.Call(stream, "btnLoadFormat_Click", null, EventArgs.Empty);
+            Assert.Equal("Z", module.StreamData["STR.ZERO"].Value);
+            Ui.Call(stream, "btnDeleteFormat_Click", null, EventArgs.Empty);
+        }
     }
 }

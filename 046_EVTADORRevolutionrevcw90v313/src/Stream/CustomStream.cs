@@ -185,6 +185,8 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
     private string OK_Token;
     [XmlAttribute("Invalid_Token")]
     private string Invalid_Token;
+    [XmlAttribute("COZ_Token"), System.Runtime.Serialization.OptionalField]
+    private string COZ_Token;
 		
     /// <summary>
     /// Used by the serializer when a preset is read back. All fields start as null.
@@ -252,6 +254,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
       Range_Token = streamData[StreamData.STR_RANGE].ToString();
       OK_Token = streamData[StreamData.STR_OK].ToString();
       Invalid_Token = streamData[StreamData.STR_INVALID].ToString();
+      COZ_Token = streamData[StreamData.STR_COZ].ToString();
     }
 
     /// <summary>
@@ -273,6 +276,8 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
       streamData[StreamData.STR_RANGE].Value = Range_Token;
       streamData[StreamData.STR_OK].Value = OK_Token;
       streamData[StreamData.STR_INVALID].Value = Invalid_Token;
+      if (COZ_Token != null)
+        streamData[StreamData.STR_COZ].Value = COZ_Token;
     }
 
     public string Name
@@ -357,6 +362,12 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
     {
       get{ return Invalid_Token; }
       set{ Invalid_Token = value; }
+    }
+
+    public string CenterOfZeroToken
+    {
+      get{ return COZ_Token; }
+      set{ COZ_Token = value; }
     }
 
   }//end class UserStream
