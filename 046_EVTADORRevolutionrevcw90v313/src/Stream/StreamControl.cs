@@ -955,6 +955,27 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 			return false;
 		}
 
+		private sealed class LegacyStreamBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				string asmName = new System.Reflection.AssemblyName(assemblyName).Name;
+				Type t = null;
+				if (asmName == typeof(StreamControl).Assembly.GetName().Name)
+					t = typeof(StreamControl).Assembly.GetType(typeName, false);
+				else if (asmName == typeof(object).Assembly.GetName().Name)
+				{
+					t = typeof(object).Assembly.GetType(typeName, false);
+					Type el = (t != null && t.IsArray) ? t.GetElementType() : t;
+					if (el == null || !(el.IsPrimitive || el.IsEnum || el == typeof(string) || el == typeof(object) || el == typeof(decimal) || el == typeof(DateTime) || el == typeof(ArrayList)))
+						t = null;
+				}
+				if (t == null)
+					throw new System.Runtime.Serialization.SerializationException("Unexpected type in stream format file: " + typeName);
+				return t;
+			}
+		}
+
 		private void LoadUserStreams()
 		{
 			// ************************************************************
@@ -985,6 +1006,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 								// Move back to the start of the file.
 								AFS.Seek(0, SeekOrigin.Begin);
 								ABinFmt.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+								ABinFmt.Binder = new LegacyStreamBinder();
 
 								// Save the array straight into the arraylist
 								loadedStreams = (ArrayList)ABinFmt.Deserialize(AFS);
