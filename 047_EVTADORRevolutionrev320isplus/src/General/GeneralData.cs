@@ -373,9 +373,8 @@ namespace EVTADOR.Revolution.rev320isplus.General
 		/// </summary>
 		private void LoadLists()
 		{
-			// A failure here is only traced. Lists after the one that threw keep their earlier
-			// value, which is null on the first build, and the matching properties then fail with
-			// NullReferenceException.
+			// A failure here is traced and rethrown, so construction fails instead of leaving
+			// lists null.
 			try
 			{
 				m_regulatoryAgencyList = CreateTextList(REGULAT);
@@ -390,6 +389,7 @@ namespace EVTADOR.Revolution.rev320isplus.General
 			catch(Exception exp)
 			{
 				Trace.WriteLine(exp.ToString());
+				throw;
 			}
 		}
 
@@ -411,11 +411,17 @@ namespace EVTADOR.Revolution.rev320isplus.General
 		public static GeneralData Create(XmlDocument xmlDoc, IIndicator indicator)
 		{
 			m_mutex.WaitOne();
-			if(m_singletonInstance == null)
+			try
 			{
-				m_singletonInstance = new GeneralData(xmlDoc, indicator);
+				if(m_singletonInstance == null)
+				{
+					m_singletonInstance = new GeneralData(xmlDoc, indicator);
+				}
 			}
-			m_mutex.ReleaseMutex();
+			finally
+			{
+				m_mutex.ReleaseMutex();
+			}
 			return m_singletonInstance;
 		}
 
@@ -460,8 +466,7 @@ namespace EVTADOR.Revolution.rev320isplus.General
 
 		/// <summary>
 		/// Numeric defaults are parsed with the invariant culture, so the stored text must use
-		/// plain digits. If a parse throws, the fields after it keep their previous values and
-		/// ReloadDefaults is skipped.
+		/// plain digits. If a parse throws, the error is traced and rethrown.
 		/// </summary>
 		protected override void LoadFactoryDefaults(XmlDocument xmlDoc)
 		{
@@ -487,6 +492,7 @@ namespace EVTADOR.Revolution.rev320isplus.General
 			catch(Exception exp)
 			{
 				Trace.WriteLine(exp.ToString()); 
+				throw;
 			}
 		}
 
