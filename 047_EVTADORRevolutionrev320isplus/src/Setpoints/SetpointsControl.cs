@@ -1104,8 +1104,11 @@ private void InitializeComponent()
 
     private void LoadData()
 	{
-        m_currentUpperGroup = grpUpperBlank;
-        m_currentLowerGroup = grpLowerBlank;
+        if (m_currentUpperGroup == null)
+        {
+            m_currentUpperGroup = grpUpperBlank;
+            m_currentLowerGroup = grpLowerBlank;
+        }
 
         cboGlobalBatching.Items.Clear();
         cboGlobalBatching.Items.AddRange(m_setpoints.GlobalBatchingList.HumanReadableArray);
