@@ -97,6 +97,29 @@ namespace rev320isplus.Tests
             }
         }
 
+        /// <summary>A fractional setpoint value is sent with a point on a comma-decimal PC.</summary>
+        [Fact]
+        public void AFractionalSetpointValueIsSentWithAPointOnACommaDecimalPc()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var app = new RevolutionApp(JobTests.Dll))
+                {
+                    SetpointsData setpoints = app.NewDocument<EVTADOR.Revolution.rev320isplus.Indicator>().Setpoints;
+                    setpoints.ActivateSetpoint(1);
+                    setpoints.ChangeKind(SetpointKind.Gross);
+                    setpoints.Value = 2.5f;
+                    Assert.Contains("VALUE=2.5\r\n", Block(setpoints.GetTextViewData(), 1));
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         private static void AddSetpoint(RevolutionApp app, string kind)
         {
             Ui.WhenShown("SetpointAddForm", add =>

@@ -403,28 +403,28 @@ namespace EVTADOR.Revolution.rev320isplus.Setpoints
                         }
                         returnData.Append(BATCH + "=" + setpoint.Batch + "\r\n");
                         returnData.Append(TRIP + "=" + setpoint.Trip + "\r\n");
-                        returnData.Append(VALUE + "=" + setpoint.Value + "\r\n");
+                        returnData.Append(VALUE + "=" + setpoint.Value.ToString(CultureInfo.InvariantCulture) + "\r\n");
                         // A trip value ending in BAND (case-sensitive) sends BANDVAL, any other
                         // sends HYSTER; never both.
                         if (setpoint.Trip.EndsWith("BAND"))
                         {
-                            returnData.Append(BANDVAL + "=" + setpoint.BandValue + "\r\n");
+                            returnData.Append(BANDVAL + "=" + setpoint.BandValue.ToString(CultureInfo.InvariantCulture) + "\r\n");
                         }
                         else
                         {
-                            returnData.Append(HYSTER + "=" + setpoint.Hysteresis + "\r\n");
+                            returnData.Append(HYSTER + "=" + setpoint.Hysteresis.ToString(CultureInfo.InvariantCulture) + "\r\n");
                         }
                         returnData.Append(PREACT + "=" + setpoint.Preact + "\r\n");
                         // Preact comparisons ignore case. OFF sends nothing more, LEARN and FLOW
                         // add the four adjustment fields, and any other mode sends only PREVAL.
                         if (String.Compare(setpoint.Preact, "off", true) != 0) 
                         {
-                            returnData.Append(PREVAL + "=" + setpoint.PreactValue + "\r\n");
+                            returnData.Append(PREVAL + "=" + setpoint.PreactValue.ToString(CultureInfo.InvariantCulture) + "\r\n");
                             if ((String.Compare(setpoint.Preact, "learn", true) == 0) ||
                                 (String.Compare(setpoint.Preact, "flow", true) == 0))
                             {
                                 returnData.Append(PREADJ + "=" + setpoint.PreactAdjust + "\r\n");
-                                returnData.Append(PREBAND + "=" + setpoint.PreactBand + "\r\n");
+                                returnData.Append(PREBAND + "=" + setpoint.PreactBand.ToString(CultureInfo.InvariantCulture) + "\r\n");
                                 returnData.Append(PRESTAB + "=" + setpoint.PreactStability + "\r\n");
                                 returnData.Append(PRECOUNT + "=" + setpoint.PreactCount + "\r\n");
                             }
@@ -436,7 +436,7 @@ namespace EVTADOR.Revolution.rev320isplus.Setpoints
                         // as a number limited by MaxTimeValue in the Value setter.
                         if (!(IsConditionalSetpoint(setpoint.Kind)))
                         {
-                            returnData.Append(VALUE + "=" + setpoint.Value + "\r\n");
+                            returnData.Append(VALUE + "=" + setpoint.Value.ToString(CultureInfo.InvariantCulture) + "\r\n");
                         }
                     }
 
@@ -502,6 +502,7 @@ namespace EVTADOR.Revolution.rev320isplus.Setpoints
             m_preactCount[USRINDEX] = m_currentSetpoint.PreactCount;
             m_preactBand[USRINDEX] = m_currentSetpoint.PreactBand;
             m_batch[USRINDEX] = m_currentSetpoint.Batch;
+            m_setpointDetails = m_currentSetpoint.SetpointDetails;
 		}
         #endregion
 		#region Private Methods
