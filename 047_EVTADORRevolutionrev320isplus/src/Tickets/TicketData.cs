@@ -467,6 +467,7 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 			// is no "is dirty" information from this persist method, so this data
 			// can be treated as if it were a clean load from the database.
 			
+			TicketFormat previousFormat = m_currentFormat;
 			m_formats.Clear();
 			
 			// Always builds exactly TOTAL_FORMATS entries. A slot with no record keeps its default
@@ -506,6 +507,12 @@ namespace EVTADOR.Revolution.rev320isplus.Tickets
 				}
 				
 				m_formats.Add(tf);
+
+				// keep the selection on the rebuilt entry of the same type, else the first entry
+				if(previousFormat != null && (counter == 0 || (m_currentFormat.TicketType != previousFormat.TicketType && tf.TicketType == previousFormat.TicketType)))
+				{
+					m_currentFormat = tf;
+				}
 			}
 			
 			MarkAsNotDirty();
