@@ -1051,18 +1051,19 @@ namespace EVTADOR.Revolution.rev682.v1
 
             FileStream fs = null;
             XmlTextWriter xmlWriter = null;
+            string tempFilename = filename + ".tmp";
 
             try
             {
-                // The existing file is deleted before the new one is created. If writing fails
-                // afterwards, the old file is already gone. CreateNew throws if something
-                // recreates the file in between.
-                if (File.Exists(filename))
+                // The data is written to a temporary file first, and the existing file is
+                // replaced only after writing succeeds. CreateNew throws if something
+                // recreates the temporary file in between.
+                if (File.Exists(tempFilename))
                 {
-                    System.IO.File.Delete(filename);
+                    System.IO.File.Delete(tempFilename);
                 }
 
-                fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fs = new FileStream(tempFilename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 xmlWriter = new XmlTextWriter(fs, Encoding.UTF8);
 
                 System.Text.StringBuilder strBuilder = new StringBuilder(32000);
@@ -1120,6 +1121,20 @@ namespace EVTADOR.Revolution.rev682.v1
                 xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndDocument();
 
+                xmlWriter.Close();
+                fs.Close();
+                xmlWriter = null;
+                fs = null;
+
+                if (File.Exists(filename))
+                {
+                    System.IO.File.Replace(tempFilename, filename, null);
+                }
+                else
+                {
+                    System.IO.File.Move(tempFilename, filename);
+                }
+
                 m_filename = filename;
                 m_isNew = false;
                 m_isDirty = false;
@@ -1136,6 +1151,17 @@ namespace EVTADOR.Revolution.rev682.v1
                 if (fs != null)
                 {
                     fs.Close();
+                }
+                if (!success)
+                {
+                    try
+                    {
+                        System.IO.File.Delete(tempFilename);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Diagnostics.Trace.WriteLine(ex);
+                    }
                 }
             }
             return success;
