@@ -346,7 +346,7 @@ namespace EVTADOR.Revolution.rev590ag
 					else if(ucCmdName == indVersionLabel) // Identifies file and what build was used
 						m_SoftwareRev = cmdValue;
 					else
-						aDict.Add(ucCmdName, cmdValue);
+						aDict[ucCmdName] = cmdValue;
 				}
 			}
 			return aDict;
