@@ -297,7 +297,7 @@ namespace EVTADOR.Revolution.rev590ag
 					case "Double":
 						dataArray.SetValue(double.Parse(dataValue, CultureInfo.InvariantCulture), USRINDEX);
 						break;
-					case "Bool":
+					case "Boolean":
 						dataArray.SetValue(bool.Parse(dataValue), USRINDEX);
 						break;
 					case "Single":
