@@ -246,9 +246,9 @@ namespace EVTADOR.Revolution.rev590ag
 			TktFormat ticket = (TktFormat)m_Formats[i];
 			buff.Append(sTYPE + "=" + ticket.TicketType.ToString());
 			buff.Append("\r\n");
-			// Throws if a printer name is null. That can happen after CustomLoad leaves a slot
-			// unset.
-			buff.Append(sPRTR + "=" + ticket.PrinterName.ToString());
+			// A null printer name is written as an empty value. That can happen after CustomLoad
+			// leaves a slot unset.
+			buff.Append(sPRTR + "=" + ticket.PrinterName);
 			buff.Append("\r\n");
 			buff.Append(sCOLS + "=" + ticket.Columns.ToString());
 			buff.Append("\r\n");
