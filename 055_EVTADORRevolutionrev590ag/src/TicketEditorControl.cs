@@ -152,9 +152,9 @@ namespace EVTADOR.Revolution.rev590ag
 		{
 			bool boolResult;
 			// The list name is captured before the reload because GetFromIndicator may replace the
-			// formats, and the current format is then found again by name. This throws when
-			// nothing is selected.
-			string szFormat = lvwTktType.SelectedItems[0].Text;
+			// formats, and the current format is then found again by name. With nothing
+			// selected, the current format's name is used.
+			string szFormat = (lvwTktType.SelectedItems.Count > 0) ? lvwTktType.SelectedItems[0].Text : m_TicketData.CurrentFormat.FormatName;
 			boolResult = m_TicketData.GetFromIndicator(indicatorComm);
 			if (boolResult == true)
 			{

@@ -378,5 +378,21 @@ namespace rev590ag.Tests
                 Assert.Equal("80000", rev.ScalesChild.Calibration.SpanCounts);
             }
         }
+
+        /// <summary>Get Section on the Ticket Editor with no format chosen in its list reads the formats and keeps the current one.</summary>
+        [Fact]
+        public void GetSectionOnTheTicketEditorWithNoFormatChosenReadsTheFormats()
+        {
+            using (var device = Device())
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument();
+                app.Connect(device);
+                ListView formats = Ui.Find<ListView>(app.Open("Ticket Editor"), "lvwTktType");
+                formats.SelectedItems.Cast<ListViewItem>().ToList().ForEach(i => i.Selected = false);
+                app.Click("mnuCommUploadSection_Click");
+                Assert.Empty(app.Messages);
+            }
+        }
     }
 }
