@@ -79,7 +79,7 @@ namespace EVTADOR.Revolution.rev380.v1.Scale
 
             converter[(int)ConversionWeights.Ounces] = 35.27394e-3; // 11
             converter[(int)ConversionWeights.Pounds] = 2204.621e-6; // 12
-            converter[(int)ConversionWeights.Stones] = 157.4729e-5; // 13
+            converter[(int)ConversionWeights.Stones] = 157.4729e-6; // 13
             converter[(int)ConversionWeights.ShortTons] = 1.102293e-6; // 14
             converter[(int)ConversionWeights.LongTons] = 984.1899e-9; // 15
             converter[(int)ConversionWeights.Grains] = 15.43236; // 16
