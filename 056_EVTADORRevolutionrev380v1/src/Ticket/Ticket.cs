@@ -242,7 +242,7 @@ namespace EVTADOR.Revolution.rev380.v1.Ticket
                 command += string.Format("#{0}", m_formatIndex);
             }
 
-            if (dicConfig.ContainsKey(command))
+            if (m_format != null && dicConfig.ContainsKey(command))
             {
                 string data = dicConfig[command];
                 // Encoding.Default is the system ANSI code page; characters it cannot represent
