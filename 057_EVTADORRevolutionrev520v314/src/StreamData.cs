@@ -398,7 +398,7 @@ namespace EVTADOR.Revolution.rev520.v314
         /// </summary>
         public override bool GetFromIndicator(IIndicatorComm IndicatorComm)
             {
-            // This value is never changed, so the method always reports success.
+            // Set to false when any read from the indicator fails.
             bool retval = true;
             String lastCmd = "";
 
@@ -417,6 +417,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -432,6 +433,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -445,6 +447,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -456,6 +459,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -467,6 +471,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -478,6 +483,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -489,6 +495,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -500,6 +507,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -511,6 +519,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -522,6 +531,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -533,6 +543,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             try
@@ -544,6 +555,7 @@ namespace EVTADOR.Revolution.rev520.v314
             }
             catch
             {
+                retval = false;
             }
 
             // Values read from the indicator are marked dirty so they differ from the saved
