@@ -420,7 +420,8 @@ namespace EVTADOR.Revolution.rev810
 		/// </summary>
 		private void txtTWZero_Leave(object sender, System.EventArgs e)
 		{
-			txtTWZero.Text = m_currentAnalog.TweakZero.ToString() ;			
+			if( m_currentAnalog != null )
+				txtTWZero.Text = m_currentAnalog.TweakZero.ToString() ;			
 		}
 
 		/// <summary>
@@ -458,7 +459,8 @@ namespace EVTADOR.Revolution.rev810
 		/// </summary>
 		private void txtTWSpan_Leave(object sender, System.EventArgs e)
 		{
-			txtTWSpan.Text = m_currentAnalog.TweakSpan.ToString() ;			
+			if( m_currentAnalog != null )
+				txtTWSpan.Text = m_currentAnalog.TweakSpan.ToString() ;			
 		}
 
 		/// <summary>
