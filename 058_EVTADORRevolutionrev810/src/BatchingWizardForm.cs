@@ -804,9 +804,13 @@ namespace EVTADOR.Revolution.rev810 {
 				m_atFinish = true;
 			}
 			
-			// The intro panel is disabled before the current one is enabled, so it is only enabled
+			// Every step panel is disabled before the current one is enabled, so each is only enabled
 			// while it is the current step.
 			pnlIntro.Enabled = false;
+			pnlBatchType.Enabled = false;
+			pnlIngredients.Enabled = false;
+			pnlOptions.Enabled = false;
+			pnlSummary.Enabled = false;
 			pnlCurrent.Enabled = true;
 
 			// Set the current panel to the front...
