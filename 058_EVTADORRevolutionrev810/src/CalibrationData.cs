@@ -2,6 +2,7 @@ namespace EVTADOR.Revolution.rev810
 {
     using System;
     using System.Collections.Specialized;
+    using System.Globalization;
     using System.Diagnostics;
     using System.Xml;
     using EVTADOR.Revolution.Interfaces;
@@ -196,11 +197,10 @@ namespace EVTADOR.Revolution.rev810
             StringBuilder rData = new StringBuilder(IndicatorChildBase.MaxDataLength);
             // Builds one "NAME#scale=value" line per value, each ending in CRLF. For example,
             // scale 1 with a 500 g weight gives "WVAL#1=500\r\n". The numbers are written with the
-            // current culture's ToString, so a comma decimal separator reaches the indicator
-            // as-is.
-            rData.Append(WVAL + CommandFooter() + "=" + (m_WeightValue[USRINDEX]).ToString() + "\r\n");
-            rData.Append(WSPAN + CommandFooter() + "=" + (m_SpanCounts[USRINDEX]).ToString() + "\r\n");
-            rData.Append(WZERO + CommandFooter() + "=" + (m_ZeroCounts[USRINDEX]).ToString() + "\r\n");
+            // invariant culture, so the indicator always receives a period decimal separator.
+            rData.Append(WVAL + CommandFooter() + "=" + (m_WeightValue[USRINDEX]).ToString(CultureInfo.InvariantCulture) + "\r\n");
+            rData.Append(WSPAN + CommandFooter() + "=" + (m_SpanCounts[USRINDEX]).ToString(CultureInfo.InvariantCulture) + "\r\n");
+            rData.Append(WZERO + CommandFooter() + "=" + (m_ZeroCounts[USRINDEX]).ToString(CultureInfo.InvariantCulture) + "\r\n");
             return rData.ToString();
         }
 
