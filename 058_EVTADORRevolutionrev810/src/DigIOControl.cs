@@ -320,7 +320,15 @@ namespace EVTADOR.Revolution.rev810
 			bool result = m_DigIO.GetFromIndicator(indicatorComm);
 			// The combos are refreshed even when the read fails, so they show whatever values the
 			// data object now holds.
-			LoadData();
+			m_isLoading = true;
+			try
+			{
+				LoadData();
+			}
+			finally
+			{
+				m_isLoading = false;
+			}
 			return result;
 		}
 		#endregion
