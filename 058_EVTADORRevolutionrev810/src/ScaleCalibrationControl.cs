@@ -413,9 +413,9 @@ namespace EVTADOR.Revolution.rev810
 
 					Panel2.Controls.Add(m_rtfTextView);
 
-					// The text view always shows entry 0 of the collection, whichever scale is
-					// selected in the list.
-					string content = this.m_scales[0].Calibration.GetCalibrationData();
+					// The text view shows the scale selected in the list, or entry 0 of the
+					// collection when none has been selected.
+					string content = (m_currentScale != null) ? m_currentScale.Calibration.GetCalibrationData() : this.m_scales[0].Calibration.GetCalibrationData();
 
 					m_rtfTextView.Text = content;
 
