@@ -143,7 +143,7 @@ namespace EVTADOR.Revolution.rev810
             d.Append(SEC_UNITS + GetCommandFooter() + "=" + m_SecUnits[USRINDEX] + "\r\n");
             d.Append(ROC_DECPNT + GetCommandFooter() + "=" + m_RocDecimalPoint[USRINDEX].ToString() + "\r\n");
             d.Append(ROC_DSPDIV + GetCommandFooter() + "=" + m_RocDisplayDiv[USRINDEX] + "\r\n");
-            d.Append(ROC_MULT + GetCommandFooter() + "=" + m_RocMultiplier[USRINDEX].ToString() + "\r\n");
+            d.Append(ROC_MULT + GetCommandFooter() + "=" + m_RocMultiplier[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             d.Append(ROC_TIME + GetCommandFooter() + "=" + m_RocTime[USRINDEX].ToString() + "\r\n");
 
 
@@ -421,9 +421,9 @@ namespace EVTADOR.Revolution.rev810
         /// </summary>
         public String GetFormattedSecondaryMultiplier()
         {
-            // This uses the current culture. The digit test accepts only the digits 0 to 9, so a
-            // comma separator is copied without being counted.
-            String secMultiplier = SecondaryMultiplier.ToString();
+            // This uses the invariant culture, and the decimal form never has an exponent. The digit
+            // test accepts only the digits 0 to 9, so a separator is copied without being counted.
+            String secMultiplier = ((decimal)SecondaryMultiplier).ToString(CultureInfo.InvariantCulture);
             int ctr = 0;
             StringBuilder sbTemp = new StringBuilder();
             for (int i = 0; i < secMultiplier.Length; i++)
