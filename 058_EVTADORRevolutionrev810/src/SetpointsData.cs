@@ -338,6 +338,7 @@ namespace EVTADOR.Revolution.rev810
             this.m_PreactVal[USRINDEX] = this.m_CurrentSpt.PreactVal;
             this.m_Batch[USRINDEX] = this.m_CurrentSpt.Batch;
             this.m_source[USRINDEX] = this.m_CurrentSpt.Source;
+            this.m_setpointDetails = this.m_CurrentSpt.SetpointDetails;
         }
 
 
@@ -607,6 +608,8 @@ namespace EVTADOR.Revolution.rev810
                     ((Setpoint)this.m_Setpoints[iCount]).SetpointDetails = UnescapeXml(node.InnerText.Trim());
                 }
             }
+
+            this.m_setpointDetails = this.m_CurrentSpt.SetpointDetails;
 
             // Loading notes makes the data clean, because the notes now match the stored file.
             this.MarkAsNotDirty();
@@ -1549,7 +1552,7 @@ namespace EVTADOR.Revolution.rev810
                 i++;
             }
 
-            if (i <= TypeNames.GetUpperBound(0))
+            if (TypeNames[i] == TypeLabel)
             {
                 retVal = (eSptKind)i;
             }
