@@ -261,6 +261,7 @@ namespace EVTADOR.Revolution.rev810
 			}
 
             // Now load this data into array list.
+            TktFormat _oldCurrent = m_CurrentFormat;
             m_Formats.Clear();
             // Always builds exactly five formats, even when fewer groups were read; the missing
             // ones keep default type, null printer and zero size.
@@ -283,7 +284,11 @@ namespace EVTADOR.Revolution.rev810
                 }
 
                 m_Formats.Add(_tf);
+                if (m_CurrentFormat == _oldCurrent && _oldCurrent != null && _oldCurrent.TicketType == _tf.TicketType)
+                    m_CurrentFormat = _tf;
             }
+            if (m_CurrentFormat == _oldCurrent)
+                m_CurrentFormat = (TktFormat)m_Formats[0];
 
             MarkAsNotDirty();
             return true;
@@ -360,9 +365,8 @@ namespace EVTADOR.Revolution.rev810
 			{
 				tf = (TktFormat)m_Formats[i];
 				sbBuild.Append("TYPE=" + tf.TicketType.ToString() + "\r\n");
-				// A null printer name throws here, and a null format entry would throw at the
-				// cast.
-				sbBuild.Append("PRTR=" + tf.PrinterName.ToString() + "\r\n");
+				// A null format entry would throw at the cast.
+				sbBuild.Append("PRTR=" + tf.PrinterName + "\r\n");
 				sbBuild.Append("COLS=" + tf.Columns.ToString() + "\r\n");
 				sbBuild.Append("ROWS=" + tf.Rows.ToString() + "\r\n");
 
