@@ -292,6 +292,24 @@ namespace rev1280.Tests
             }
         }
 
+        /// <summary>Send Section on the Comm Ports screen sends every port, #4 too, not just the one selected.</summary>
+        [Fact]
+        public void SendSectionOnTheCommPortsScreenSendsEveryPort()
+        {
+            using (var device = new StandInDevice())
+            {
+                var module = m_revolution.NewDocument<Rev1280>();
+                module.CommPorts.GetCommPort("#2")["EDP.BAUD"].Value = "19200";
+                module.CommPorts.GetCommPort("#4")["EDP.BAUD"].Value = "38400";
+                Connect(device);
+                m_revolution.Open("Comm Ports");
+
+                m_revolution.Click("mnuCommDownloadSection_Click");
+                Assert.Equal("19200", device.GetValue("EDP.BAUD#2"));
+                Assert.Equal("38400", device.GetValue("EDP.BAUD#4"));
+            }
+        }
+
         /// <summary>
         /// Print covers every section of the setup, Print Section the screen shown, as the printing
         /// library's page renderer asks them for their text.

@@ -104,9 +104,13 @@ namespace EVTADOR.Revolution.rev1280.v308.Communications {
 			if (m_currentCommPort == null) {
 				return false;
 			}
-			// KCOMMIT is sent only if every command for the port succeeded, because &&
-			// short-circuits on a false result.
-			return m_currentCommPort.SendToIndicator(indicatorComm, DownloadScreenErrHandler) && indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
+			// KCOMMIT is sent only if every command for every port succeeded.
+			foreach (CommPort commPort in m_commPorts) {
+				if (!commPort.SendToIndicator(indicatorComm, DownloadScreenErrHandler)) {
+					return false;
+				}
+			}
+			return indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
 		}
 
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm) {
