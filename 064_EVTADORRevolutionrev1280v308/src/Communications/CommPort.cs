@@ -423,7 +423,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Communications
                       {
                         { "#1", new CommPort(xmlDoc, indicator, "#1") },
                         { "#2", new CommPort(xmlDoc, indicator, "#2") },
-                        { "#3", new CommPort(xmlDoc, indicator, "#3") }
+                        { "#3", new CommPort(xmlDoc, indicator, "#3") },
+                        { "#4", new CommPort(xmlDoc, indicator, "#4") }
                       };
     }
 
