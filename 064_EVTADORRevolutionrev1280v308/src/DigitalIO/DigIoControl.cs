@@ -545,6 +545,7 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
             m_currentDio.GetFromIndicator(indicatorComm, true);
 
             // Rebuilds the controls from the values just read, then fills them.
+            ClearControls();
             LoadControls();
             LoadData();
 
