@@ -62,10 +62,10 @@ public class LoadCellControl : UserControl, IChildView, IReloadDefaults, IChildP
     string IChildPrint.GetPrintData(IPrintController pc) => ((IChildPrint)m_loadCells).GetPrintData(pc);
 
     /// <summary>
-    /// Sends only the selected cell, then the commit command; if the cell's send fails, the commit
-    /// is not sent. With no cell selected nothing is sent and the result is false.
+    /// Sends every cell in turn, then the commit command; if any cell's send fails, the remaining
+    /// cells and the commit are not sent.
     /// </summary>
-    bool IChildSync.SendToIndicator(IIndicatorComm indicatorComm) => m_currentLoadCell != null && (m_currentLoadCell.SendToIndicator(indicatorComm, DownloadScreenErrHandler) && indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8));
+    bool IChildSync.SendToIndicator(IIndicatorComm indicatorComm) => m_loadCells.ToList().All(loadCell => loadCell.SendToIndicator(indicatorComm, DownloadScreenErrHandler)) && indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
 
     /// <summary>
     /// Reads every cell from the device, then refreshes the boxes for the selected cell before
