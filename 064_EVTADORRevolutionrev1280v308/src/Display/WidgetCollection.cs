@@ -130,9 +130,13 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
                     // one file entry expands into that many widgets.
                     if (int.Parse(parms[0]) == 1) //bar scale has multiple widgets
                     {
-                        for(int i =0; i < int.Parse(parms[2]); i++)
+                        var barCount = int.Parse(parms[2]);
+                        int originY = 42;
+                        for(int i =0; i < barCount; i++)
                         {
                             availableIndex = GetNextAvailableWidgetIndex();
+                            parms[2] = originY.ToString(CultureInfo.InvariantCulture);
+                            originY += ScaleWidget.GetSize(int.Parse(parms[1])).Height;
                             m_widgets.Add(availableIndex, new WidgetData(m_xmlDoc, m_indicator, string.Format("#{0}", availableIndex),
                                 WidgetFactory.Create(parms, availableIndex, true)));
                         }
