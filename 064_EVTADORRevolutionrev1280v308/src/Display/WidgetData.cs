@@ -154,12 +154,18 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
             };
 
             string tempStr = parms[0].Value as string;
-            // Only the first 16 comma-separated fields are kept for older firmware, and the stored
-            // parameter value is replaced, so it stays trimmed until the widget changes again.
+            // Only the first 16 comma-separated fields are kept for older firmware; the stored
+            // parameter value is put back once the send is done.
             parms[0].Value = String.Join(",",  tempStr.Split(',').Take(16));
 
-
-            return parms.All(parm => parm.SendToIndicator(indicatorComm, callbackFunc));
+            try
+            {
+                return parms.All(parm => parm.SendToIndicator(indicatorComm, callbackFunc));
+            }
+            finally
+            {
+                parms[0].Value = tempStr;
+            }
         }
 
         /// <summary>
