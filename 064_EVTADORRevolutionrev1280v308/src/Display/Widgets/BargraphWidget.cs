@@ -216,10 +216,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
                     DataSubFields.Add(1, Resources.BargraphWidget_DataSourceChanged_Gross);
                     DataSubFields.Add(2, Resources.BargraphWidget_DataSourceChanged_Net);
                     DataSubFields.Add(3, Resources.BargraphWidget_DataSourceChanged_Displayed);
-                    // A field of 0 means the previous source was not scale, so it moves to scale
-                    // 1, gross. A valid field from another source is kept even if the scale list
-                    // has no such key.
-                    if (DataField == 0 )
+                    // A field or subfield missing from the scale tables means the previous source
+                    // was not scale, so it moves to scale 1, gross.
+                    if (DataField == 0 || !DataFields.ContainsKey(DataField) || !DataSubFields.ContainsKey(DataSubField))
                     {
                         DataField = 1;
                         DataSubField = 1;
@@ -234,9 +233,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
                         DataFields.Add(i + 1, string.Format(Resources.BargraphWidget_DataSourceChanged_Setpoint_Number__0_, (i + 1)));
                     }
                     DataSubFields.Add(0, Resources.BargraphWidget_DataSourceChanged_None);
-                    // A setpoint field above 0 keeps its subfield even though only key 0 exists
-                    // here.
-                    if (DataField == 0)
+                    // Only subfield key 0 exists here, so any other subfield is reset to 0.
+                    if (!DataSubFields.ContainsKey(DataSubField))
                     {
                         DataSubField = 0;
                     }
@@ -340,10 +338,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
 
             bargraphWidget.Height = Height;
             bargraphWidget.Width = Width;
+            bargraphWidget.Orientation = m_orientation;
             bargraphWidget.Border = m_border;
             bargraphWidget.Style = Style;
             bargraphWidget.Graduations = Graduations;
-            bargraphWidget.Orientation = m_orientation;
             bargraphWidget.Color = Color;
             bargraphWidget.Alias = Alias;
             // DataSource is set before DataField and DataSubField because its setter may reset
