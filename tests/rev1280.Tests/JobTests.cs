@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EVTADOR.Revolution.Interfaces;
+using EVTADOR.Revolution.rev1280.v308.Display;
+using EVTADOR.Revolution.rev1280.v308.Display.Widgets;
 using EVTADOR.Revolution.rev1280.v308.Scale;
 using IndicatorStandIn;
 using Revolution.Testing;
@@ -181,6 +183,29 @@ namespace rev1280.Tests
             var opened = ((Rev1280)m_revolution.Indicator).Widgets.Cast<EVTADOR.Revolution.rev1280.v308.Display.WidgetData>().Single().Widget;
             Assert.Equal(EVTADOR.Revolution.rev1280.v308.Display.Widgets.WidgetType.LabelWidget, opened.Type);
             Assert.Equal(new[] { placed.Left, placed.Top }, new[] { opened.Left, opened.Top });
+        }
+
+        /// <summary>A widget whose data source is changed keeps a field and subfield the new source offers, so Print Section works.</summary>
+        [Fact]
+        public void PrintSectionWorksAfterAWidgetsDataSourceIsChanged()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            Control screen = m_revolution.Open("7 Inch Display Editor");
+            foreach (var type in new[] { WidgetType.LabelWidget, WidgetType.BargraphWidget, WidgetType.SymbolWidget })
+                Ui.Call(screen, "InsertNewWidget", type, new System.Drawing.Point(120, 42 + 100 * module.Widgets.Cast<WidgetData>().Count()));
+            var widgets = module.Widgets.Cast<WidgetData>().Select(w => w.Widget).ToList();
+            var label = widgets.OfType<LabelWidget>().Single();
+            label.DataSource = 3;
+            label.DataField = 50;
+            label.DataSource = 1;
+            widgets.OfType<BargraphWidget>().Single().DataSource = 3;
+            var symbol = widgets.OfType<SymbolWidget>().Single();
+            symbol.DataSubField = 3;
+            symbol.DataSource = 3;
+
+            string section = ((IChildPrint)screen).GetPrintData(RevolutionApp.PrintDocumentOf((IChildPrint)module));
+            Assert.Contains("Scale 1", section);
+            Assert.Contains("Setpoint State", section);
         }
 
         /// <summary>

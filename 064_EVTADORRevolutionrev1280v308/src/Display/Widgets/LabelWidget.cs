@@ -257,11 +257,15 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
                         DataSubFields.Add(8, Resources.LabelWidget_DataSourceChanged_Rate_of_Change);
                         DataSubFields.Add(9, Resources.LabelWidget_DataSourceChanged_Alias);
 
-                        // A nonzero field chosen earlier is kept as it is, even when the source
-                        // changes.
-                        if (DataField == 0)
+                        // A nonzero field chosen earlier is kept when it is still a choice for
+                        // the new source.
+                        if (DataField == 0 || !DataFields.ContainsKey(DataField))
                         {
                             DataField = 1;
+                            DataSubField = 1;
+                        }
+                        if (!DataSubFields.ContainsKey(DataSubField))
+                        {
                             DataSubField = 1;
                         }
                     }
@@ -292,7 +296,11 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
                     DataSubFields.Add(5, @"Evaluation Value");
 
                     // Field 0 is a valid choice here, so only the subfield is moved off 0.
-                    if (DataField == 0)
+                    if (!DataFields.ContainsKey(DataField))
+                    {
+                        DataField = 0;
+                    }
+                    if (DataField == 0 || !DataSubFields.ContainsKey(DataSubField))
                     {
                         DataSubField = 1;
                     }
