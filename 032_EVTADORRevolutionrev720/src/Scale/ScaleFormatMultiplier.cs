@@ -21,7 +21,7 @@ namespace EVTADOR.Revolution.rev720.Scale
 			Megagrams,      // 1.0E-06
 			Ounces,         // 0.03527394
 			Pounds,         // 0.002204621
-			Stones,         // 0.001574729
+			Stones,         // 0.0001574729
 			ShortTons,      // 1.102293E-06
 			LongTons,       // 9.841899E-07
 			Grains,         // 15.43236
@@ -74,7 +74,7 @@ namespace EVTADOR.Revolution.rev720.Scale
 													  0.000001,
 													  0.03527394,
 													  0.002204621,
-													  0.001574729,
+													  0.0001574729,
 													  0.000001102293,
 													  0.0000009841899,
 													  15.43236,
