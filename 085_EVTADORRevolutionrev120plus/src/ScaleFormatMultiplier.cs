@@ -80,7 +80,7 @@ namespace EVTADOR.Revolution.rev120plus {
 													 ,0.000001//Megagrams
 													 ,0.03527394//Ounces
 													 ,0.002204621//Pounds
-													 ,0.001574729//Stones
+													 ,0.0001574729//Stones
 													 ,0.000001102293//Short Tons
 													 ,0.0000009841899//Long Tons
 													 ,15.43236//Grains
