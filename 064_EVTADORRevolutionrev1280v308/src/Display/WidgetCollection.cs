@@ -298,25 +298,29 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
                     {
                         if (widget.Widget is LabelWidget)
                         {
-                            widget.SendToIndicatorWithoutFontFamily(indicatorComm, callbackFunc);
+                            if (!widget.SendToIndicatorWithoutFontFamily(indicatorComm, callbackFunc))
+                                return false;
                         }
                         else
                         {
-                            widget.SendToIndicator(indicatorComm, callbackFunc);
+                            if (!widget.SendToIndicator(indicatorComm, callbackFunc))
+                                return false;
                         }
                     }
                 } else
                 {
                     foreach (var widget in m_widgets.Values)
                     {
-                        widget.SendToIndicator(indicatorComm, callbackFunc);
+                        if (!widget.SendToIndicator(indicatorComm, callbackFunc))
+                            return false;
                     }
                 }
             } else
             {
                 foreach (var widget in m_widgets.Values)
                 {
-                    widget.SendToIndicator(indicatorComm, callbackFunc);
+                    if (!widget.SendToIndicator(indicatorComm, callbackFunc))
+                        return false;
                 }
             }
 
