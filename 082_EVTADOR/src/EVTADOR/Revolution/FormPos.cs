@@ -105,8 +105,8 @@ namespace EVTADOR.Revolution
 				int center_y = rec.Height / 2;
 
 				//center the form
-				m_form.SetDesktopBounds(center_x - (m_form.Width / 2),
-										center_y - (m_form.Height / 2),
+				m_form.SetDesktopBounds(center_x - (rec.Width / 2) / 2,
+										center_y - (rec.Height / 2) / 2,
 										rec.Width / 2,
 										rec.Height / 2);
 			}

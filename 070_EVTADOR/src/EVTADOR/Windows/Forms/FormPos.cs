@@ -56,8 +56,8 @@ namespace EVTADOR.Windows.Forms
 			int h = Screen.PrimaryScreen.WorkingArea.Height; 
 
 			//Center form in primary screen and set bounds;
-			form.SetDesktopBounds((w/2)-(form.Width/2), 
-				(h/2)-(form.Height/2), w/2, h/2);
+			form.SetDesktopBounds((w/2)-((w/2)/2), 
+				(h/2)-((h/2)/2), w/2, h/2);
 		}
 
 		/// <summary>
@@ -91,8 +91,8 @@ namespace EVTADOR.Windows.Forms
 			int h = Screen.PrimaryScreen.WorkingArea.Height; 
 
 			//Center form in primary screen and set bounds;
-			m_form.SetDesktopBounds((w/2)-(m_form.Width/2), 
-				(h/2)-(m_form.Height/2), w/2, h/2);
+			m_form.SetDesktopBounds((w/2)-((w/2)/2), 
+				(h/2)-((h/2)/2), w/2, h/2);
 
 
 		}
