@@ -307,15 +307,13 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 			DownloadErrorHandlerCallback callbackFunc, string configLines)
 		{
 
-			configLines.Replace('\n', '\r');
+			configLines = configLines.Replace('\n', '\r');
 
-			// Splitting on '\r' leaves a leading '\n' on each following piece, which Trim removes.
-			// For example, "A=1\r\nB=2\r\n" gives "A=1", "\nB=2" and "\n".
+			// Line feeds become '\r' first, so "A=1\r\nB=2" gives "A=1", "", "B=2"; empty pieces
+			// are skipped and the last piece is sent even without a trailing separator.
 			string[] cEachLine = configLines.Split('\r');
 
-			// The loop stops before the last element returned by Split, which is the text after
-			// the final '\r'.
-			for (int intIter = 0; intIter < cEachLine.GetUpperBound(0); intIter++)
+			for (int intIter = 0; intIter <= cEachLine.GetUpperBound(0); intIter++)
 			{
 				string sCmd = cEachLine[intIter].Trim();
 
