@@ -588,11 +588,9 @@ namespace EVTADOR.Revolution.rev1280.v308
             configLines = configLines.Replace("\n", "");
             var configArray = configLines.Split('\r');
 
-            // The loop stops one short of the upper bound, so text after the last carriage return
-            // is never sent. For example, "A\rB\rC" splits into three items with upper bound 2,
-            // and only A and B are sent. A file has to end with a carriage return for its final
-            // command to go out.
-            for (int i = 0; i < configArray.GetUpperBound(0); i++)
+            // The loop runs to the upper bound, so text after the last carriage return is sent
+            // too. For example, "A\rB\rC" splits into three items and A, B and C are sent.
+            for (int i = 0; i <= configArray.GetUpperBound(0); i++)
             {
                 string command = configArray[i].Trim();
                 if (command.Length > 0)
@@ -624,7 +622,7 @@ namespace EVTADOR.Revolution.rev1280.v308
             configLines = configLines.Replace("\n", "");
             var configArray = configLines.Split('\r');
 
-            for (int i = 0; i < configArray.GetUpperBound(0); i++)
+            for (int i = 0; i <= configArray.GetUpperBound(0); i++)
             {
                 string command = configArray[i].Trim();
                 if (command.Length > 0)
@@ -718,9 +716,9 @@ namespace EVTADOR.Revolution.rev1280.v308
         /// </summary>
         private void btnAbort_Click(object sender, EventArgs e)
         {
-            btnBegin.Enabled = true;
+            btnBegin.Enabled = false;
             btnAbort.Enabled = false;
-            btnClose.Enabled = true;
+            btnClose.Enabled = false;
             m_abortDownload = true;
         }
 
