@@ -485,9 +485,10 @@ namespace EVTADOR.Revolution.rev1280.v308
         }
 
         /// <summary>
-        /// An existing file is deleted first because FileMode.CreateNew throws if the file exists.
-        /// The writer and stream are closed in finally on every path. Any error is traced and
-        /// returns false rather than throwing.
+        /// The data is written to a temporary file, which is copied over the target only once
+        /// complete, so a failure leaves an existing file in place. The writer and stream are
+        /// closed in finally on every path. Any error is traced and returns false rather than
+        /// throwing.
         /// </summary>
         public bool Save(string filename)
         {
@@ -497,16 +498,13 @@ namespace EVTADOR.Revolution.rev1280.v308
             }
             var allOk = true;
 
+            string tempFilename = null;
             FileStream fileStream = null;
             XmlTextWriter xmlWriter = null;
             try
             {
-                if (File.Exists(filename))
-                {
-                    File.Delete(filename);
-                }
-
-                fileStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                tempFilename = Path.GetTempFileName();
+                fileStream = new FileStream(tempFilename, FileMode.Create, FileAccess.Write, FileShare.None);
                 xmlWriter = new XmlTextWriter(fileStream, Encoding.UTF8);
 
                 // The children are concatenated in the order of m_children. The same string is
@@ -563,6 +561,9 @@ namespace EVTADOR.Revolution.rev1280.v308
                 xmlWriter.WriteEndElement();
 
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                xmlWriter = null;
+                File.Copy(tempFilename, filename, true);
                 CurrentFilename = filename;
                 IsNew = false;
                 m_isDirty = false;
@@ -581,6 +582,17 @@ namespace EVTADOR.Revolution.rev1280.v308
                 if (fileStream != null)
                 {
                     fileStream.Close();
+                }
+                if (tempFilename != null)
+                {
+                    try
+                    {
+                        File.Delete(tempFilename);
+                    }
+                    catch (Exception e)
+                    {
+                        Trace.WriteLine(e);
+                    }
                 }
             }
             return allOk;
