@@ -443,10 +443,21 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
         bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
         {
             // Reads only the currently selected scale. The list and all controls are then rebuilt,
-            // since the read may change names or types shown in them.
+            // since the read may change names or types shown in them, and the scale read is
+            // selected again.
+            var suffix = m_currentScale.CommandSuffix;
             m_currentScale.GetFromIndicator(indicatorComm, true);
 
             LoadScalesList();
+            foreach (ListViewItem item in itemsList.Items)
+            {
+                if (Equals(item.Tag, suffix))
+                {
+                    itemsList.SelectedItems.Clear();
+                    item.Selected = true;
+                    break;
+                }
+            }
             LoadData();
 
             return true;
