@@ -243,6 +243,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
                         DataField = 1;
                         DataSubField = 1;
                     }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
+                        DataSubField = 1;
+                    }
 
                     break;
                 case DATASOURCE_SETPOINT:
@@ -257,6 +261,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
                     if (!DataFields.ContainsKey(DataField))
                     {
                         DataField = 1;
+                        DataSubField = 1;
+                    }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
                         DataSubField = 1;
                     }
                     break;
@@ -280,6 +288,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
                         {
                             DataSubFields.Add(point, string.Format("Point Number #{0}", point));
                         }
+                    }
+                    if (!DataSubFields.ContainsKey(DataSubField))
+                    {
+                        DataSubField = 1;
                     }
                 break;
                 // Programmability and any unknown source give a single "None" entry, and field and
