@@ -507,7 +507,12 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
             {
                 NativeMethods.SuspendDrawing(tabPage1);
 
+                // Clear does not dispose the controls it removes, so they are disposed here.
+                Control[] oldControls = new Control[tabPage1.Controls.Count];
+                tabPage1.Controls.CopyTo(oldControls, 0);
                 tabPage1.Controls.Clear();
+                foreach (Control oldControl in oldControls)
+                    oldControl.Dispose();
             }
             finally
             {
