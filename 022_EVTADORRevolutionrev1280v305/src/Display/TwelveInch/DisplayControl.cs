@@ -377,10 +377,11 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.TwelveInch
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Keys are ignored while the property grid has focus, so Delete and the arrow keys
-            // edit grid values instead of widgets. The base call runs for handled keys too, so
-            // they continue through normal key processing.
-            if (!propertyGrid.ContainsFocus && m_selectedWidgets != null && m_selectedWidgets.Count() > 0)
+            // Keys are ignored while the property grid, the text view or the softkey page has
+            // focus, so Delete and the arrow keys edit there instead of moving widgets. Arrow keys
+            // that move widgets are consumed; Delete runs on through normal key processing.
+            if (!propertyGrid.ContainsFocus && m_rtfTextView == null && !ultraTabPageControl2.ContainsFocus &&
+                m_selectedWidgets != null && m_selectedWidgets.Count() > 0)
             {
                 if (keyData == Keys.Delete)
                 {
@@ -389,18 +390,22 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.TwelveInch
                 else if (keyData == Keys.Up)
                 {
                     HandleKeyUp();
+                    return true;
                 }
                 else if (keyData == Keys.Down)
                 {
                     HandleKeyDown();
+                    return true;
                 }
                 else if (keyData == Keys.Left)
                 {
                     HandleKeyLeft();
+                    return true;
                 }
                 else if (keyData == Keys.Right)
                 {
                     HandleKeyRight();
+                    return true;
                 }
             }
 
@@ -1709,7 +1714,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.TwelveInch
             UnselectAllWidgets();
 
             var data = e.Data.GetData(typeof (ListViewItem)) as ListViewItem;
-            if (data != null)
+            if (data != null && data.Tag != null)
             {
                 InsertNewWidget((WidgetType) data.Tag, new Point(e.X, e.Y));
             }
