@@ -821,17 +821,6 @@ namespace EVTADOR.Revolution.rev880.v302
 
             try
             {
-                // The file is deleted first because FileMode.CreateNew throws if the file already
-                // exists.
-                if (File.Exists(filename))
-                {
-                    File.Delete(filename);
-                }
-
-                xmlFS = new FileStream(filename, FileMode.CreateNew,
-                    FileAccess.Write, FileShare.None);
-                xmlWriter = new XmlTextWriter(xmlFS, Encoding.UTF8);
-
                 // get data from each data block and add it to our buffer
                 StringBuilder configData = new StringBuilder(32000);
                 // Config text is the children's Save output concatenated in _children order, the
@@ -842,6 +831,17 @@ namespace EVTADOR.Revolution.rev880.v302
                 }
 
                 string configDataString = configData.ToString();
+
+                // The file is deleted first because FileMode.CreateNew throws if the file already
+                // exists.
+                if (File.Exists(filename))
+                {
+                    File.Delete(filename);
+                }
+
+                xmlFS = new FileStream(filename, FileMode.CreateNew,
+                    FileAccess.Write, FileShare.None);
+                xmlWriter = new XmlTextWriter(xmlFS, Encoding.UTF8);
 
                 // Write the header data
                 xmlWriter.Formatting = Formatting.Indented;
