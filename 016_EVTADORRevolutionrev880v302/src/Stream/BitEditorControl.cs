@@ -487,8 +487,8 @@ namespace EVTADOR.Revolution.rev880.v302.Stream
 			{
 				numBits += ((BitItemData)item.Tag).BitCount;
 			}
-			// Here Add stays enabled while any of the eight bits remain free.
-			btnAdd.Enabled = ((numBits < MAX_BITS) ? true : false);
+			// Here Add stays enabled only if the selected source item still fits in the eight bits.
+			btnAdd.Enabled = ((lvwBits.SelectedItems.Count > 0 && numBits + ((BitItemData)lvwBits.SelectedItems[0].Tag).BitCount <= MAX_BITS) ? true : false);
 			btnRemove.Enabled = (lvwSelected.SelectedItems.Count > 0) ? true : false;
 			btnMoveUp.Enabled = false;
 			btnMoveDown.Enabled = (lvwSelected.SelectedItems.Count > 1) ? true : false;
