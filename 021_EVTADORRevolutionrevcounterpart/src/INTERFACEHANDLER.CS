@@ -149,6 +149,7 @@ namespace EVTADOR.Revolution.revcounterpart
             {
                 return;
             }
+            IndicatorFeature previousFeature = m_currentFeature;
             m_currentFeature = args.Feature;
             try
             {
@@ -159,11 +160,15 @@ namespace EVTADOR.Revolution.revcounterpart
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
+                m_currentFeature = previousFeature;
+                RestoreChild();
             }
         }
 
 		private void LoadChild(Control childControl)
 		{
+			if (childControl == null)
+				throw new ArgumentNullException("childControl");
 			m_parentForm.SuspendLayout();
 
 			childControl.Name = "ChildControl";
@@ -310,6 +315,7 @@ namespace EVTADOR.Revolution.revcounterpart
 			{
 				m_parentForm.Refresh();	//clear the title bar of any writings
 
+				IndicatorFeature previousFeature = m_currentFeature;
 				m_currentFeature = (IndicatorFeature)sndr.Tag;
 
 				try
@@ -321,6 +327,8 @@ namespace EVTADOR.Revolution.revcounterpart
 				catch(Exception ex)
 				{
 					Trace.WriteLine(ex.ToString());
+					m_currentFeature = previousFeature;
+					RestoreChild();
 				}
 			}
 			else
@@ -331,6 +339,7 @@ namespace EVTADOR.Revolution.revcounterpart
 					{
 						m_parentForm.Refresh();	//clear the title bar of any writings
 
+						IndicatorFeature previousFeature = m_currentFeature;
 						m_currentFeature = f.SelectedFeature;
 
 						try
@@ -342,6 +351,8 @@ namespace EVTADOR.Revolution.revcounterpart
 						catch(Exception ex)
 						{
 							Trace.WriteLine(ex.ToString());
+							m_currentFeature = previousFeature;
+							RestoreChild();
 						}
 					}
 				}
@@ -353,6 +364,19 @@ namespace EVTADOR.Revolution.revcounterpart
         {
             UnloadChild();
             LoadChild(GetChild(m_currentFeature));
+        }
+
+        // Reloads the control of the current feature after a failed swap.
+        private void RestoreChild()
+        {
+            try
+            {
+                UpdateChild();
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex.ToString());
+            }
         }
 
 		#region Properties
