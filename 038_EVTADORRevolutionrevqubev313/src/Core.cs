@@ -846,10 +846,8 @@ namespace EVTADOR.Revolution.revqube.v313
             
         public string DecimalPoint
         {
-            // The lookup key is the float's ToString in the current culture. Parsing uses the
-            // invariant culture, so the two can differ under a locale whose decimal separator is a
-            // comma.
-            get { return m_decimalPoints.GetHumanReadable(m_decimalPoint[USRINDEX].ToString()); }
+            // The lookup key is the float's invariant text, as the setter parses it.
+            get { return m_decimalPoints.GetHumanReadable(m_decimalPoint[USRINDEX].ToString(CultureInfo.InvariantCulture)); }
             set
             {
 				// The human-readable text is mapped to its machine form and parsed with the
