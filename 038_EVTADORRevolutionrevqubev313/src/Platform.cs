@@ -692,7 +692,7 @@ namespace EVTADOR.Revolution.revqube.v313
 							// The raw decimal point and section type are turned into their
 							// human-readable text first, because both setters take the text-list
 							// form.
-							newPf.DecimalPoint = m_decimalPoints.GetHumanReadable(f_Temp.ToString());
+							newPf.DecimalPoint = m_decimalPoints.GetHumanReadable(f_Temp.ToString(CultureInfo.InvariantCulture));
 							newPf.SectionType = m_sectionTypes.GetHumanReadable(((PlatformSectionType)retPacket[i++]).ToString());
 
 							byte cellNbr, boardNbr;
@@ -1077,7 +1077,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		{
 			get
 			{
-				return m_decimalPoints.GetHumanReadable(m_DecimalPoint[USRINDEX].ToString());
+				return m_decimalPoints.GetHumanReadable(m_DecimalPoint[USRINDEX].ToString(CultureInfo.InvariantCulture));
 			}
 			set
 			{
