@@ -435,12 +435,13 @@ namespace EVTADOR.Revolution.rev710
 
 			try
 			{
-				if( File.Exists( filename ) )
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if( File.Exists( filename + ".tmp" ) )
 				{
-					File.Delete( filename );
+					File.Delete( filename + ".tmp" );
 				}
 
-				fs = new FileStream( filename , FileMode.CreateNew , FileAccess.Write , FileShare.None );
+				fs = new FileStream( filename + ".tmp" , FileMode.CreateNew , FileAccess.Write , FileShare.None );
 				xmlWriter = new XmlTextWriter( fs , System.Text.Encoding.UTF8 );
 
 				// Create Config Text
@@ -500,6 +501,11 @@ namespace EVTADOR.Revolution.rev710
 				}
 				xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
+				xmlWriter.Close();
+				if( File.Exists( filename ) )
+					File.Replace( filename + ".tmp" , filename , null );
+				else
+					File.Move( filename + ".tmp" , filename );
 
 				m_Filename	= filename;
 				m_isNew		= false;
