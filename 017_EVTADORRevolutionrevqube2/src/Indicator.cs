@@ -922,13 +922,14 @@ namespace EVTADOR.Revolution.revqube2
 
             try
             {
-                if (System.IO.File.Exists(filename))
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (System.IO.File.Exists(filename + ".tmp"))
                 {
-                    System.IO.File.Delete(filename);
+                    System.IO.File.Delete(filename + ".tmp");
     
                 }
 
-                fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fs = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
 
                 xmlWriter = new XmlTextWriter(fs, System.Text.Encoding.UTF8);
 
@@ -972,6 +973,11 @@ namespace EVTADOR.Revolution.revqube2
 
                 xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (System.IO.File.Exists(filename))
+                    System.IO.File.Replace(filename + ".tmp", filename, null);
+                else
+                    System.IO.File.Move(filename + ".tmp", filename);
 
                 m_Filename = filename;
                 m_isNew = false;
