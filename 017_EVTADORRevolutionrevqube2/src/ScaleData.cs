@@ -141,8 +141,8 @@ namespace EVTADOR.Revolution.revqube2
 				results.Append(BuildCommandHeader() + MOTBAND + "=" + m_motionBand[USRINDEX].ToString() + "\r\n");
 				results.Append(BuildCommandHeader() + OVRLOAD + "=" + m_overload[USRINDEX] + "\r\n");
 				results.Append(BuildCommandHeader() + TAREFN + "=" + m_tareFn[USRINDEX] + "\r\n");
-				results.Append(BuildCommandHeader() + ZRANGE + "=" + m_zRange[USRINDEX].ToString() + "\r\n");
-				results.Append(BuildCommandHeader() + ZTRKBND + "=" + m_zTrackBand[USRINDEX].ToString() + "\r\n");
+				results.Append(BuildCommandHeader() + ZRANGE + "=" + m_zRange[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
+				results.Append(BuildCommandHeader() + ZTRKBND + "=" + m_zTrackBand[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 				results.Append(BuildCommandHeader() + REGULATORY + "=" + m_regulatory[USRINDEX] + "\r\n");
 				results.Append(BuildCommandHeader() + DFSENSE + "=" + m_dfSense[USRINDEX] + "\r\n");
 				results.Append(BuildCommandHeader() + DFTHRESHOLD + "=" + m_dfThreshold[USRINDEX] + "\r\n");
@@ -196,10 +196,10 @@ namespace EVTADOR.Revolution.revqube2
 			if (m_scaleNumber != Indicator.TotalScaleIndex)
 			{
 				results.Append(BuildCommandHeader() + WZERO + "=" + m_ZeroCounts[USRINDEX].ToString() + "\r\n");
-				results.Append(BuildCommandHeader() + WVAL + "=" + m_WeightValue[USRINDEX].ToString() + "\r\n");
+				results.Append(BuildCommandHeader() + WVAL + "=" + m_WeightValue[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 				results.Append(BuildCommandHeader() + WSPAN + "=" + m_SpanCounts[USRINDEX].ToString() + "\r\n");
 				results.Append(BuildCommandHeader() + TEMPZERO + "=" + m_TempZeroCounts[USRINDEX].ToString() + "\r\n");
-				results.Append(BuildCommandHeader() + CALMULT + "=" + m_CalMultiplier[USRINDEX].ToString() + "\r\n");
+				results.Append(BuildCommandHeader() + CALMULT + "=" + m_CalMultiplier[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 				// The key is the base plus the point number, so point 1 gives "WLIN.W1". Load and
 				// GetFromIndicator use the same literal keys.
 				results.Append(BuildCommandHeader() + LINCOUNTBASE + 1.ToString() + "=" + m_LinCounts1[USRINDEX] + "\r\n");
@@ -573,7 +573,7 @@ namespace EVTADOR.Revolution.revqube2
 		/// </summary>
 		public string GetFormattedSecondaryMultiplier()
 		{
-			string strValue = SecondaryMultiplier.ToString();
+			string strValue = SecondaryMultiplier.ToString(CultureInfo.InvariantCulture);
 			int nCount = 0;
 			double testValue;
 			StringBuilder temp = new StringBuilder();
