@@ -115,9 +115,8 @@ namespace EVTADOR.Revolution.revqube2
 
             line.Append(BuildCommandHeader() + KIND + "=" + m_Kind[USRINDEX] + "\r\n");
             line.Append(BuildCommandHeader() + TRIP + "=" + m_Trip[USRINDEX] + "\r\n");
-            // ToString uses the current culture here, while the defaults are parsed with the
-            // invariant culture.
-            line.Append(BuildCommandHeader() + VALUE + "=" + m_Value[USRINDEX].ToString() + "\r\n");
+            // Numbers are written with the invariant culture, as the defaults are parsed.
+            line.Append(BuildCommandHeader() + VALUE + "=" + m_Value[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             line.Append(BuildCommandHeader() + DIGOUT + "=" + m_Digout[USRINDEX] + "\r\n");
             line.Append(BuildCommandHeader() + ENABLE + "=" + m_Enable[USRINDEX] + "\r\n");
 
@@ -125,11 +124,11 @@ namespace EVTADOR.Revolution.revqube2
             // INBAND.
             if ((m_Trip[USRINDEX] == "OUTBND") || (m_Trip[USRINDEX] == "INBAND"))
             {
-                line.Append(BuildCommandHeader() + BNDVAL + "=" + m_BandValue[USRINDEX].ToString() + "\r\n");
+                line.Append(BuildCommandHeader() + BNDVAL + "=" + m_BandValue[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             }
             
             // Hysteresis is sent for every trip mode, after the band value.
-            line.Append(BuildCommandHeader() + HYSTER + "=" + m_Hysteresis[USRINDEX].ToString() + "\r\n");
+            line.Append(BuildCommandHeader() + HYSTER + "=" + m_Hysteresis[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
 
             return (line.ToString());
         }
