@@ -75,7 +75,7 @@ namespace EVTADOR.Revolution.revqube2
         public static double ConvertWeight(double Value, ConversionWeights valueFrom, ConversionWeights valueTo) {
             // Each entry is how many of that unit equal one gram, so Grams is 1.
             double[] ConversionArray = new double[] { 1000000000000, 1000000000, 1000000, 1000, 100, 10, 1, 0.1, 0.01,
-                                                      0.001, 0.000001, 0.03527394, 0.002204621, 0.001574729, 0.000001102293, 0.0000009841899,
+                                                      0.001, 0.000001, 0.03527394, 0.002204621, 0.0001574729, 0.000001102293, 0.0000009841899,
 						    			  15.43236, 0.009806482, 0.000001};
 
             // The value is converted to grams, then to the target unit. For example, 1 kg to
