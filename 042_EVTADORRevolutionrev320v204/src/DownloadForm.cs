@@ -469,9 +469,9 @@ namespace EVTADOR.Revolution.rev320.v204 {
         /// Only sets the flag. Download and the comm layer notice it at their next check.
         /// </summary>
         private void btnAbort_Click(object sender, System.EventArgs e){
-            this.btnBegin.Enabled = true;
+            this.btnBegin.Enabled = false;
             this.btnAbort.Enabled = false;
-            this.btnClose.Enabled = true;
+            this.btnClose.Enabled = false;
             this.m_abortDownload = true;
         }
 
