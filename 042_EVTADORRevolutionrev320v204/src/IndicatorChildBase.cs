@@ -174,7 +174,7 @@ namespace EVTADOR.Revolution.rev320.v204
 					case "Double":
 						dataArray.SetValue(Double.Parse(dataValue, CultureInfo.InvariantCulture), USRINDEX);
 						break;
-					case "Bool":
+					case "Boolean":
 						dataArray.SetValue(Boolean.Parse(dataValue), USRINDEX);
 						break;
 					case "Single":
