@@ -433,7 +433,7 @@ namespace EVTADOR.Revolution.rev320.v204.DigitalIO
             if (!m_isLoading)
             {
                 ComboBox cbo = sender as ComboBox;
-                if (cbo != null)
+                if (cbo != null && cbo.SelectedIndex >= 0)
                 {
                     // The setter maps the shown text to its machine-readable form. It throws
                     // ArgumentOutOfRangeException when the text is not in the function list.
