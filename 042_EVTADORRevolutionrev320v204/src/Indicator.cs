@@ -511,7 +511,7 @@ namespace EVTADOR.Revolution.rev320.v204
 				this.LoadChildCustomPersist(importData);
 	
 				//Only change certain object properties
-				this.m_filename = this.Filename;
+				this.m_filename = filename;
 				this.m_isNew = false;
 				this.m_isDirty = true;
 

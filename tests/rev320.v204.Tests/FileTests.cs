@@ -96,7 +96,7 @@ namespace rev320.v204.Tests
                 app.ImportFile(file);
                 Assert.Equal("Net", Ui.Find<ListBox>(app.Open("Analog Outputs"), "lstSource").Text);
                 Assert.True(app.Indicator.IsDirty);
-                Assert.NotEqual(file, app.Indicator.CurrentFilename);
+                Assert.Equal(file, app.Indicator.CurrentFilename);
             }
         }
 
