@@ -683,7 +683,7 @@ namespace EVTADOR.Revolution.rev320.v204.Analog {
         private void txtMin_Leave(object sender, System.EventArgs e) {
             // Puts back the model's value, so text that failed to parse is dropped on leaving the
             // box. The resulting TextChanged parses cleanly and clears the error icon.
-            txtMin.Text = m_currentAnalog.Minimum.ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalog != null) txtMin.Text = m_currentAnalog.Minimum.ToString(CultureInfo.CurrentCulture);
         }
 
 		private void txtMin_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
@@ -706,7 +706,7 @@ namespace EVTADOR.Revolution.rev320.v204.Analog {
         }
 
         private void txtMax_Leave(object sender, System.EventArgs e) {
-            txtMax.Text = m_currentAnalog.Maximum.ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalog != null) txtMax.Text = m_currentAnalog.Maximum.ToString(CultureInfo.CurrentCulture);
         }
 
 		private void txtMax_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
@@ -727,7 +727,7 @@ namespace EVTADOR.Revolution.rev320.v204.Analog {
         }
 
         private void txtTWZero_Leave(object sender, System.EventArgs e) {
-            txtTWZero.Text = m_currentAnalog.TweakZero.ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalog != null) txtTWZero.Text = m_currentAnalog.TweakZero.ToString(CultureInfo.CurrentCulture);
         }
 
 		private void txtTWZero_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
@@ -749,7 +749,7 @@ namespace EVTADOR.Revolution.rev320.v204.Analog {
         }
 
         private void txtTWSpan_Leave(object sender, System.EventArgs e) {
-            txtTWSpan.Text = m_currentAnalog.TweakSpan.ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalog != null) txtTWSpan.Text = m_currentAnalog.TweakSpan.ToString(CultureInfo.CurrentCulture);
         }
 
         private void txtTWSpan_KeyPress(object sender, KeyPressEventArgs e) {
