@@ -663,7 +663,7 @@ namespace EVTADOR.Revolution.rev820.v314.Analog
         /// </summary>
         private void txtMin_Leave(object sender, System.EventArgs e)
         {
-            txtMin.Text = m_currentAnalogOut["ALG.MIN"].ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalogOut != null) txtMin.Text = m_currentAnalogOut["ALG.MIN"].ToString(CultureInfo.CurrentCulture);
         }
 
         /// <summary>
@@ -701,7 +701,7 @@ namespace EVTADOR.Revolution.rev820.v314.Analog
 
         private void txtMax_Leave(object sender, System.EventArgs e)
         {
-            txtMax.Text = m_currentAnalogOut["ALG.MAX"].ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalogOut != null) txtMax.Text = m_currentAnalogOut["ALG.MAX"].ToString(CultureInfo.CurrentCulture);
         }
 
         private void txtMax_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -737,7 +737,7 @@ namespace EVTADOR.Revolution.rev820.v314.Analog
 
         private void txtTWZero_Leave(object sender, System.EventArgs e)
         {
-            txtTWZero.Text = m_currentAnalogOut["ALG.ZERO"].ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalogOut != null) txtTWZero.Text = m_currentAnalogOut["ALG.ZERO"].ToString(CultureInfo.CurrentCulture);
         }
 
         /// <summary>
@@ -774,7 +774,7 @@ namespace EVTADOR.Revolution.rev820.v314.Analog
 
         private void txtTWSpan_Leave(object sender, System.EventArgs e)
         {
-            txtTWSpan.Text = m_currentAnalogOut["ALG.SPAN"].ToString(CultureInfo.CurrentCulture);
+            if(m_currentAnalogOut != null) txtTWSpan.Text = m_currentAnalogOut["ALG.SPAN"].ToString(CultureInfo.CurrentCulture);
         }
 
         private void txtTWSpan_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
