@@ -312,7 +312,7 @@ namespace EVTADOR.Revolution.rev320isplus
 				// is reported only as a false return.
 				LoadChildCustomPersist(xmlDoc);
 
-				m_filename = Filename;
+				m_filename = filename;
 				m_isNew=false;
 				// The setup is marked dirty after an import, whereas Load clears the flag.
 				m_isDirty = true;
@@ -519,6 +519,7 @@ namespace EVTADOR.Revolution.rev320isplus
 				m_filename=filename;
 				m_isNew=false;
 				m_isDirty=false;
+				ret=true;
 			}
 			finally
 			{
@@ -618,11 +619,14 @@ namespace EVTADOR.Revolution.rev320isplus
 					m_setpoints.Dispose();
 					m_setpoints=null;
 
-					m_interfaceHandler.ChildChange-=new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+					if(m_interfaceHandler != null)
+					{
+						m_interfaceHandler.ChildChange-=new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
 
-					// Dispose other objects.
-					m_interfaceHandler.Dispose();
-					m_interfaceHandler=null;
+						// Dispose other objects.
+						m_interfaceHandler.Dispose();
+						m_interfaceHandler=null;
+					}
 
 					// Suppress finalization.
 					System.GC.SuppressFinalize(this);
