@@ -424,8 +424,11 @@ namespace EVTADOR.Revolution.rev820.v314
                 m_junctionBoxes = null;
                 m_scales.Dispose(); m_scales = null;
                 m_setpoints.Dispose(); m_setpoints = null;
-                m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(this.InterfaceHandler_ChildChange);
-                m_interfaceHandler.Dispose(); m_interfaceHandler = null;
+                if (m_interfaceHandler != null)
+                {
+                    m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(this.InterfaceHandler_ChildChange);
+                    m_interfaceHandler.Dispose(); m_interfaceHandler = null;
+                }
                 m_disposed = true;
             }
         }
