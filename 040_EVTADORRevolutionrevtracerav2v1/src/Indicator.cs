@@ -789,13 +789,15 @@ namespace EVTADOR.Revolution.revtracerav2.v1
                 CommPorts = null;
                 Scale = null;
                 // StreamFormats is the only child disposed here; the others are just released.
-                // Dispose before Initialize throws on m_interfaceHandler.
                 StreamFormats.Dispose();
                 EthernetTcp = null;
                 // Dispose the interface handler
-                m_interfaceHandler.ChildChange -= InterfaceHandler_ChildChange;
-                m_interfaceHandler.Dispose();
-                m_interfaceHandler = null;
+                if (m_interfaceHandler != null)
+                {
+                    m_interfaceHandler.ChildChange -= InterfaceHandler_ChildChange;
+                    m_interfaceHandler.Dispose();
+                    m_interfaceHandler = null;
+                }
                 
                 m_disposed = true;
             }
