@@ -222,14 +222,14 @@ namespace EVTADOR.Revolution.rev320isplus.Communications
             configString.Append("EDP.BAUD=" + m_edpBaud[USRINDEX].ToString() + "\r\n");
             configString.Append("EDP.BITS=" + m_edpBits[USRINDEX].ToString() + "\r\n");
             configString.Append("EDP.TERMIN=" + m_edpTerminator[USRINDEX].ToString() + "\r\n");
-            configString.Append("EDP.EOLDLY=" + m_edpEndOfLineDelay[USRINDEX].ToString() + "\r\n");
+            configString.Append("EDP.EOLDLY=" + m_edpEndOfLineDelay[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             configString.Append("EDP.ADDRESS=" + m_edpAddress[USRINDEX].ToString() + "\r\n");
             configString.Append("EDP.PORT=" + m_edpPort[USRINDEX].ToString() + "\r\n");
             configString.Append("EDP.ECHO=" + m_edpEcho[USRINDEX].ToString() + "\r\n");
             configString.Append("PRN.BAUD=" + m_printerBaud[USRINDEX].ToString() + "\r\n");
             configString.Append("PRN.BITS=" + m_printerBits[USRINDEX].ToString() + "\r\n");
             configString.Append("PRN.TERMIN=" + m_printerTerminator[USRINDEX].ToString() + "\r\n");
-            configString.Append("PRN.EOLDLY=" + m_printerEndOfLineDelay[USRINDEX].ToString() + "\r\n");
+            configString.Append("PRN.EOLDLY=" + m_printerEndOfLineDelay[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             configString.Append("PRN.ADDRESS=" + m_printerAddress[USRINDEX].ToString() + "\r\n");
             configString.Append("PRN.PORT=" + m_printerPort[USRINDEX].ToString() + "\r\n");
             configString.Append("PRN.ECHO=" + m_printerEcho[USRINDEX].ToString() + "\r\n");
