@@ -463,6 +463,7 @@ namespace EVTADOR.Revolution.rev710
             dataBuf.Append(TARE100 + EQUAL_SIGN + m_truckMode[USRINDEX] + "\r\n");
             dataBuf.Append(ACCUM + EQUAL_SIGN + m_accumulator[USRINDEX] + "\r\n");
             dataBuf.Append(CFGPWD + EQUAL_SIGN + m_configPassword[USRINDEX] + "\r\n");
+            dataBuf.Append(SPPWD + EQUAL_SIGN + m_setpointPassword[USRINDEX] + "\r\n");
             dataBuf.Append(AUXLK + EQUAL_SIGN + m_auxKeyboardLock[USRINDEX] + "\r\n");
             dataBuf.Append(MACONLY + EQUAL_SIGN + m_macroOnly[USRINDEX] + "\r\n");
             dataBuf.Append(ALPHAKB + EQUAL_SIGN + m_alphaEntryKey[USRINDEX] + "\r\n");
