@@ -450,9 +450,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
 
             if (dicConfig.ContainsKey(SP_TRIP + CommandSuffix) && string.CompareOrdinal(dicConfig[SP_TRIP + CommandSuffix], "OUTBND") == 0)
             {
-                ((SerialCommandList)this
-                        [SP_TRIP]).ParameterList.GetMachineReadable(
-                "Outband");
+                this[SP_TRIP].Value = ((SerialCommandList)this[SP_TRIP]).ParameterList.GetHumanReadable(((SerialCommandList)this[SP_TRIP]).ParameterList.GetMachineReadable("Outband"));
             }
 
             // The stored slot has the form "SLOT" plus a number. "SLOT2" is reduced to "2" and

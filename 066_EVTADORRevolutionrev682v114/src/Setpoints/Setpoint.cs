@@ -273,11 +273,10 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
                 this[SP_BATCH].Value = humanReadableValue;
             }
 
-            // When the trip value is OUTBND, the lookup result is discarded and this[SP_TRIP] is
-            // left as the base load set it.
+            // When the trip value is OUTBND, this[SP_TRIP] is set to the list's Out of Band entry.
             if (dicConfig.ContainsKey(SP_TRIP + CommandSuffix) &&
                 0 == String.CompareOrdinal(dicConfig[SP_TRIP + CommandSuffix], "OUTBND"))
-                ((SerialCommandList) this[SP_TRIP]).ParameterList.GetMachineReadable("Outband");
+                this[SP_TRIP].Value = ((SerialCommandList) this[SP_TRIP]).ParameterList.GetHumanReadable(((SerialCommandList) this[SP_TRIP]).ParameterList.GetMachineReadable("Out of Band"));
 
             // Remove the "SLOT" prefix
             if (dicConfig.ContainsKey(SP_DSLOT + CommandSuffix) &&
