@@ -567,11 +567,10 @@ namespace EVTADOR.Revolution.revcw90.v313
 
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
 		{
-			// Only the editors are refilled here, while list colours stay as LoadIds set them. The
-			// result is always true.
-			m_idCollection.GetFromIndicator(indicatorComm, true); 
+			// Only the editors are refilled here, while list colours stay as LoadIds set them.
+			bool result = m_idCollection.GetFromIndicator(indicatorComm, true); 
 			LoadData();
-			return true;
+			return result;
 		}
 		#endregion
 		#region IReloadDefaults members
