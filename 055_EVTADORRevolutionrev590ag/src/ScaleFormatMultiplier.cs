@@ -379,7 +379,7 @@ namespace EVTADOR.Revolution.rev590ag
 			WeightFactors[(int)ConversionWeights.Megagrams] = 0.000001;
 			WeightFactors[(int)ConversionWeights.Ounces] = 0.03527394;
 			WeightFactors[(int)ConversionWeights.Pounds] = 0.002204621;
-			WeightFactors[(int)ConversionWeights.Stones] = 0.001574729;
+			WeightFactors[(int)ConversionWeights.Stones] = 0.0001574729;
 			WeightFactors[(int)ConversionWeights.ShortTons] = 0.000001102293;
 			WeightFactors[(int)ConversionWeights.LongTons] = 0.0000009841899;
 			WeightFactors[(int)ConversionWeights.Grains] = 15.43236;
