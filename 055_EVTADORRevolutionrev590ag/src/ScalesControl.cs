@@ -1479,10 +1479,10 @@ namespace EVTADOR.Revolution.rev590ag
 		//--------------------------------------------------------------------------------
 		bool IChildSync.GetFromIndicator( IIndicatorComm indicatorComm )
 		{
-			m_Scales.GetFromIndicator(indicatorComm);
+			bool result = m_Scales.GetFromIndicator(indicatorComm);
 			// The controls are reloaded so that they show the values just read from the indicator.
 			this.LoadData();
-			return true;
+			return result;
 		}
 		#endregion
 
