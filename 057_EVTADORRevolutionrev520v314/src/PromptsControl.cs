@@ -300,11 +300,11 @@ namespace EVTADOR.Revolution.rev520.v314 {
 		}
 
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm) {
-			// Returns true whatever the read did, and reloads the boxes so they show the values
+			// Returns the read's result, and reloads the boxes so they show the values
 			// read from the device.
-			m_Prompts.GetFromIndicator(indicatorComm);
+			bool result = m_Prompts.GetFromIndicator(indicatorComm);
 			LoadData();
-			return true;
+			return result;
 		}
 
 		#endregion
