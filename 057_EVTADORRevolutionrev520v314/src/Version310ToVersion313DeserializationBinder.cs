@@ -23,9 +23,12 @@ namespace EVTADOR.Revolution.rev520.v314
              return Type.GetType(typeName.Replace("EVTADOR.Revolution.rev520.StreamData",
                  "EVTADOR.Revolution.rev520.v314.StreamData"));               
             }
-            // Any other type name is resolved unchanged. Type.GetType returns null if the type
-            // cannot be found.
-            return Type.GetType(typeName);
+            // Any other type name is resolved unchanged, and only this module's types and plain
+            // values and lists of the core library are accepted.
+            Type type = Type.GetType(typeName);
+            if (type == null || (type.Assembly != typeof(UserStream).Assembly && !(type.IsPrimitive || type == typeof(string) || type == typeof(object[]) || type == typeof(System.Collections.ArrayList))))
+                throw new SerializationException("Unexpected type in stream format file: " + typeName);
+            return type;
         }
     }
 }
