@@ -906,6 +906,7 @@ namespace EVTADOR.Revolution.rev810
                 m_Filename = filename;
                 m_isNew = false;
                 m_isDirty = false;
+                retVal = true;
             }
             finally
             {
