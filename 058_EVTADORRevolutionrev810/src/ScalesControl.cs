@@ -1545,11 +1545,10 @@ namespace EVTADOR.Revolution.rev810
 
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
 		{
-			// Controls are reloaded from the scale after the read. The method reports true
-			// regardless of the outcome.
-			this.m_currentScale.GetFromIndicator(indicatorComm);
+			// Controls are reloaded from the scale after the read, which reports the outcome.
+			bool result = this.m_currentScale.GetFromIndicator(indicatorComm);
 			this.LoadData();
-			return true;
+			return result;
 		}
 
 		#endregion IChildSync Members
