@@ -358,9 +358,9 @@ namespace EVTADOR.Revolution.rev810
 		/// </summary>
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
 		{
-		    m_Prompts.GetFromIndicator(indicatorComm);
+		    bool result = m_Prompts.GetFromIndicator(indicatorComm);
 			LoadData();
-			return true;
+			return result;
 		}
 		#endregion
 
