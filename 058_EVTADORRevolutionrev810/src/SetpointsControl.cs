@@ -2438,12 +2438,12 @@ namespace EVTADOR.Revolution.rev810
 		{
 			// The first LoadCurrentSetpoint runs against the old choice lists. After LoadData
 			// refills them, the second call selects the read values in the new lists.
-			m_Setpoints.GetFromIndicator(indicatorComm);
+			bool result = m_Setpoints.GetFromIndicator(indicatorComm);
 			LoadCurrentSetpoint();
 			LoadData();
 			LoadCurrentSetpoint();
 			DrawFlowChart();
-			return true;
+			return result;
 		}
 		#endregion
 
