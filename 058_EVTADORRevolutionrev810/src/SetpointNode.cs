@@ -79,7 +79,7 @@ namespace EVTADOR.Revolution.rev810
         {
             // Looks the setpoint up on every read, so it reflects the shared data.
             get { return m_Setpoints.GetSetpoint(m_setpointNumber); }
-            set { m_Setpoints.GetSetpoint(value.SptNumber); }
+            set { m_setpointNumber = value.SptNumber; }
         }
 
         public bool CurrentSetpointNode
