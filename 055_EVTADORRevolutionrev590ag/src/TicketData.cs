@@ -232,6 +232,13 @@ namespace EVTADOR.Revolution.rev590ag
 			m_Formats.Add(ticket);
 		}
 
+		// The current format is taken again from the rebuilt list, by its type, so edits made
+		// through it reach the list that is saved.
+		TktFormat current = (TktFormat)m_Formats[0];
+		foreach( TktFormat fmt in m_Formats )
+			if( m_CurrentFormat != null && fmt.TicketType == m_CurrentFormat.TicketType ) { current = fmt; break; }
+		m_CurrentFormat = current;
+
 		MarkAsNotDirty();
 		return true;
 	}
