@@ -328,7 +328,7 @@ namespace EVTADOR.Revolution.revcw90.v313.DigitalIO {
 		#region Events
 		private void cboDigIn_SelectedIndexChanged(object sender, System.EventArgs e) {
 			// This stops selections made during construction from writing back, but LoadData
-			// called later by reload or read does trigger a write-back of the same value.
+			// called later by reload does trigger a write-back of the same value.
 			if(!m_isLoading) {
 				ComboBox cbo = sender as ComboBox;
 				if(cbo != null) {
@@ -423,7 +423,13 @@ namespace EVTADOR.Revolution.revcw90.v313.DigitalIO {
 			// The controls are refilled even if the read fails, so they show whatever the data
 			// object holds afterwards.
 			bool toReturn = m_digitalIO.GetFromIndicator(indicatorComm, true);
-			LoadData();
+			m_isLoading = true;
+			try {
+				LoadData();
+			}
+			finally {
+				m_isLoading = false;
+			}
 			return toReturn;
 		}
 
