@@ -169,11 +169,8 @@ namespace EVTADOR.Revolution.rev420.v313
             sb.Append(SOURCE + "=" + m_Source[USRINDEX] + "\r\n");
             sb.Append(ERRACT + "=" + m_ErrAction[USRINDEX] + "\r\n");
             sb.Append(OFFSET + "=" + m_Offset[USRINDEX] + "\r\n");
-            // The doubles are formatted with the current culture, so on a system with a comma
-            // decimal separator 12.5 is written as "12,5", while the defaults are parsed with the
-            // invariant culture.
-            sb.Append(MIN + "=" + m_Min[USRINDEX] + "\r\n");
-            sb.Append(MAX + "=" + m_Max[USRINDEX] + "\r\n");
+            sb.Append(MIN + "=" + m_Min[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+            sb.Append(MAX + "=" + m_Max[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             sb.Append(TWZERO + "=" + m_TWZero[USRINDEX] + "\r\n");
             sb.Append(TWSPAN + "=" + m_TWSpan[USRINDEX] + "\r\n");
             sb.Append(MINNEG + "=" + m_minNeg[USRINDEX] + "\r\n");
