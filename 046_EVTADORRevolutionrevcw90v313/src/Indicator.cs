@@ -778,12 +778,11 @@ namespace EVTADOR.Revolution.revcw90.v313
 
             try
             {
-                if (File.Exists(filename))
-                    File.Delete(filename);
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
 
-                // CreateNew fails if the file exists, which is why any existing file is deleted
-                // first.
-                fs = new System.IO.FileStream(filename, System.IO.FileMode.CreateNew,
+                fs = new System.IO.FileStream(filename + ".tmp", System.IO.FileMode.CreateNew,
                     System.IO.FileAccess.Write, System.IO.FileShare.None);
                 xmlWriter = new XmlTextWriter(fs, Encoding.UTF8);
 
@@ -831,6 +830,11 @@ namespace EVTADOR.Revolution.revcw90.v313
                 xmlWriter.WriteEndElement();
 
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 m_filename = filename;
                 m_isNew = false;
@@ -843,6 +847,8 @@ namespace EVTADOR.Revolution.revcw90.v313
                     xmlWriter.Close();
                 if (fs != null)
                     fs.Close();
+                if (!retVal && File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
             }
             return(retVal);
         }
