@@ -682,15 +682,11 @@ namespace EVTADOR.Revolution.rev590ag
 
 			try 
 			{
-				// First, Delete the old file
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if(File.Exists(filename + ".tmp"))
+					File.Delete(filename + ".tmp");
 
-				if(File.Exists(filename))
-					File.Delete(filename);
-
-				// The old file is deleted first and CreateNew is used, so this call only ever
-				// writes a newly created file. If writing fails after the delete, the previous
-				// file is not restored.
-				fStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+				fStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
 				xmlWriter = new XmlTextWriter( fStream, Encoding.UTF8);
 
 				StringBuilder sb = new StringBuilder(32000);
@@ -739,6 +735,11 @@ namespace EVTADOR.Revolution.rev590ag
 
 				xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
+				xmlWriter.Close();
+				if(File.Exists(filename))
+					File.Replace(filename + ".tmp", filename, null);
+				else
+					File.Move(filename + ".tmp", filename);
 
 				// The filename and flags change only when the whole document was written; an
 				// exception leaves them as they were.
@@ -754,6 +755,8 @@ namespace EVTADOR.Revolution.rev590ag
 					xmlWriter.Close();
 				if(fStream != null)
 					fStream.Close();
+				if(!rc && File.Exists(filename + ".tmp"))
+					File.Delete(filename + ".tmp");
 			}
 			return rc;
 		}
