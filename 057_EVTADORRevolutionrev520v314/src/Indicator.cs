@@ -457,14 +457,13 @@ namespace EVTADOR.Revolution.rev520.v314
 
 			try
 			{
-				if (File.Exists(filename))
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if (File.Exists(filename + ".tmp"))
 				{
-				    // The old file is removed first because FileMode.CreateNew fails if the file
-				    // already exists.
-				    File.Delete(filename);
+				    File.Delete(filename + ".tmp");
 				}
 
-				inputFile = new FileStream(filename, FileMode.CreateNew , FileAccess.Write, FileShare.None);
+				inputFile = new FileStream(filename + ".tmp", FileMode.CreateNew , FileAccess.Write, FileShare.None);
 				xmlWriter = new XmlTextWriter(inputFile, Encoding.UTF8);
 				StringBuilder configData = new StringBuilder(32000);
 
@@ -513,6 +512,11 @@ namespace EVTADOR.Revolution.rev520.v314
 
                 xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
+				xmlWriter.Close();
+				if (File.Exists(filename))
+					File.Replace(filename + ".tmp", filename, null);
+				else
+					File.Move(filename + ".tmp", filename);
 
 				// Update member values after successful save
 				m_Filename = filename;
