@@ -848,12 +848,12 @@ namespace EVTADOR.Revolution.rev810
 
             try
             {
-                //Delete if exists
-                if (File.Exists(filename))
-                    File.Delete(filename);
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
 
                 //Create the file
-                saveStream = new FileStream(filename, System.IO.FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                saveStream = new FileStream(filename + ".tmp", System.IO.FileMode.CreateNew, FileAccess.Write, FileShare.None);
 
                 //Create writter
                 xmlWriter = new XmlTextWriter(saveStream, Encoding.UTF8);
@@ -902,6 +902,11 @@ namespace EVTADOR.Revolution.rev810
 
                 xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 m_Filename = filename;
                 m_isNew = false;
@@ -914,6 +919,8 @@ namespace EVTADOR.Revolution.rev810
                     xmlWriter.Close();
                 if (saveStream != null)
                     saveStream.Close();
+                if (!retVal && File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
             }
 
             return retVal;
