@@ -865,11 +865,11 @@ namespace EVTADOR.Revolution.revlaserlt
 
             try
             {
-                // Make sure it doesn't exist ... didn't work when overwrite was chosen
-                if (File.Exists(filename))
-                    File.Delete(filename);
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
 
-                writeStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                writeStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 xmlWriter = new XmlTextWriter(writeStream, System.Text.Encoding.UTF8);
 
                 var buffer = new StringBuilder(32000);
@@ -934,6 +934,11 @@ namespace EVTADOR.Revolution.revlaserlt
                 // Done
                 xmlWriter.WriteEndElement(); // </root> (End of LaserLT root)
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
 
                 // State is updated only after the whole document has been written. An exception
@@ -952,6 +957,8 @@ namespace EVTADOR.Revolution.revlaserlt
 
                 if (writeStream != null)
                     writeStream.Close();
+                if (!retVal && File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
             }
 
             return retVal;
