@@ -714,12 +714,11 @@ namespace EVTADOR.Revolution.rev720
 
 			try
 			{
-				// The old file is removed first because the stream is opened with CreateNew, which
-				// fails if the file exists.
-				if (File.Exists(filename))
-					File.Delete(filename);
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if (File.Exists(filename + ".tmp"))
+					File.Delete(filename + ".tmp");
 				
-				fileStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+				fileStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
 				xmlWriter = new XmlTextWriter(fileStream, Encoding.UTF8);
 
 				// The config text is built before any XML is written so the hash can be placed
@@ -763,6 +762,11 @@ namespace EVTADOR.Revolution.rev720
 
 				xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
+				xmlWriter.Close();
+				if (File.Exists(filename))
+					File.Replace(filename + ".tmp", filename, null);
+				else
+					File.Move(filename + ".tmp", filename);
 
 				m_filename = filename;
 				m_isNew = false;
