@@ -641,14 +641,13 @@ namespace EVTADOR.Revolution.rev820.v314
             XmlTextWriter SaveWriter= null;
             try
             {
-                // The existing file is removed first because FileMode.CreateNew throws when the
-                // path already exists.
-                if (System.IO.File.Exists(filename))
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (System.IO.File.Exists(filename + ".tmp"))
                 {
-                    System.IO.File.Delete(filename);
+                    System.IO.File.Delete(filename + ".tmp");
                 }
 
-                SaveStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                SaveStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 SaveWriter = new XmlTextWriter(SaveStream, System.Text.Encoding.UTF8);
 
                 // MAX_FILE_SIZE is only the builder's starting capacity, not a size limit.
@@ -685,6 +684,11 @@ namespace EVTADOR.Revolution.rev820.v314
                     SaveWriter.WriteEndElement();
                 SaveWriter.WriteEndElement();
                 SaveWriter.WriteEndDocument();
+                SaveWriter.Close();
+                if (System.IO.File.Exists(filename))
+                    System.IO.File.Replace(filename + ".tmp", filename, null);
+                else
+                    System.IO.File.Move(filename + ".tmp", filename);
 
                 // These state changes are reached only if the whole document was written. An
                 // exception leaves the previous file name and dirty state in place.
@@ -706,6 +710,8 @@ namespace EVTADOR.Revolution.rev820.v314
                 {
                     SaveStream.Close();
                 }
+                if (!retVal && System.IO.File.Exists(filename + ".tmp"))
+                    System.IO.File.Delete(filename + ".tmp");
             }
             return retVal;
         }
