@@ -831,9 +831,10 @@ namespace EVTADOR.Revolution.revqube.v313
 
             try
             {
-                if (File.Exists(filename))
-                    File.Delete(filename);
-                fStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write,
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
+                fStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write,
                     FileShare.None);
 
                 xmlWriter = new XmlTextWriter(fStream, Encoding.UTF8);
@@ -874,6 +875,11 @@ namespace EVTADOR.Revolution.revqube.v313
                 
                 xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 m_Filename = filename;
                 m_myData.MarkAsNotDirty();
@@ -887,6 +893,8 @@ namespace EVTADOR.Revolution.revqube.v313
                     xmlWriter.Close();
                 if (fStream != null)
                     fStream.Close();
+                if (!ret && File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
             }
             return (ret);
         }
