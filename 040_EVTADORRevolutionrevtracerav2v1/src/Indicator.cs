@@ -559,14 +559,12 @@ namespace EVTADOR.Revolution.revtracerav2.v1
             XmlTextWriter xtOut = null;
             try
             {
-                // we cant save to an existing file
-                if (File.Exists(filename))
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
                 {
-                    // Any existing file is deleted first because FileMode.CreateNew throws if the
-                    // file exists. If writing then fails, the old file is already gone.
-                    File.Delete(filename);
+                    File.Delete(filename + ".tmp");
                 }
-                fout = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fout = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 xtOut = new XmlTextWriter(fout, Encoding.UTF8);
 
                 // gather data from the children
@@ -615,6 +613,11 @@ namespace EVTADOR.Revolution.revtracerav2.v1
                 // done
                 xtOut.WriteEndElement();
                 xtOut.WriteEndDocument();
+                xtOut.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 // we do have a file name now
                 CurrentFilename = filename;
