@@ -636,8 +636,8 @@ namespace EVTADOR.Revolution.rev320.v204
 
 
 		/// <summary>
-		/// An existing file is deleted and written anew. The hash covers the unescaped dump text,
-		/// which is what Load gets back through InnerText.
+		/// An existing file is replaced once the new one is written. The hash covers the unescaped
+		/// dump text, which is what Load gets back through InnerText.
 		/// </summary>
 		public bool Save(string filename)
 		{
@@ -652,12 +652,13 @@ namespace EVTADOR.Revolution.rev320.v204
 			
 			try
 			{
-				if (File.Exists(filename) == true)
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if (File.Exists(filename + ".tmp") == true)
 				{
-					File.Delete(filename);
+					File.Delete(filename + ".tmp");
 				}
 
-				fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+				fs = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
 				xw = new XmlTextWriter(fs, System.Text.Encoding.UTF8);
        
 				StringBuilder sb = new StringBuilder(32000);
@@ -700,6 +701,11 @@ namespace EVTADOR.Revolution.rev320.v204
 
 				xw.WriteEndElement();
 				xw.WriteEndDocument();
+				xw.Close();
+				if (File.Exists(filename))
+					File.Replace(filename + ".tmp", filename, null);
+				else
+					File.Move(filename + ".tmp", filename);
 
 				this.m_filename = filename;
 				this.m_isNew = false;
@@ -710,6 +716,7 @@ namespace EVTADOR.Revolution.rev320.v204
 			{
 				if (xw != null) xw.Close();
 				if (fs != null) fs.Close();
+				if (!retVal && File.Exists(filename + ".tmp")) File.Delete(filename + ".tmp");
 			}
 
 			return retVal;
