@@ -453,12 +453,11 @@ namespace EVTADOR.Revolution.rev320isplus
 
 			try
 			{
-				// The old file is deleted before the new one is created with CreateNew. An
-				// exception after this point leaves no file under that name.
-				if(File.Exists(filename))
-					File.Delete(filename);
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if(File.Exists(filename + ".tmp"))
+					File.Delete(filename + ".tmp");
 		
-				fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+				fs = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
 				xmlWriter = new XmlTextWriter(fs, Encoding.UTF8);
 		
 				// Format the output file
@@ -515,6 +514,11 @@ namespace EVTADOR.Revolution.rev320isplus
 				xmlWriter.WriteEndElement();
 
 				xmlWriter.WriteEndDocument();
+				xmlWriter.Close();
+				if(File.Exists(filename))
+					File.Replace(filename + ".tmp", filename, null);
+				else
+					File.Move(filename + ".tmp", filename);
 
 				m_filename=filename;
 				m_isNew=false;
@@ -527,6 +531,8 @@ namespace EVTADOR.Revolution.rev320isplus
 					xmlWriter.Close();
 				if(fs != null)
 					fs.Close();
+				if(!ret && File.Exists(filename + ".tmp"))
+					File.Delete(filename + ".tmp");
 			}
 			return ret;
 		}
