@@ -591,13 +591,12 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 
 		try
 		{
-			// The old file is deleted before the new one is created, so a failure while writing
-			// leaves no file at the path.
-			if (File.Exists(filename))
+			// The file is written beside the old one, which is replaced only once writing succeeds.
+			if (File.Exists(filename + ".tmp"))
 			{
-				File.Delete(filename);
+				File.Delete(filename + ".tmp");
 			}
-			fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+			fs = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
 			xmlWriter = new XmlTextWriter(fs, Encoding.UTF8);
 
 			var sb = new StringBuilder(32000);
@@ -646,6 +645,11 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 
 			xmlWriter.WriteEndElement();
 			xmlWriter.WriteEndDocument();
+			xmlWriter.Close();
+			if (File.Exists(filename))
+				File.Replace(filename + ".tmp", filename, null);
+			else
+				File.Move(filename + ".tmp", filename);
 
 			Filename = filename;
 			IsNew = false;
