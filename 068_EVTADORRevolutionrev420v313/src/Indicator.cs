@@ -464,14 +464,13 @@ namespace EVTADOR.Revolution.rev420.v313
 
 			try
 			{
-				if (File.Exists(filename))
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if (File.Exists(filename + ".tmp"))
 				{
-				    // The old file is removed first because FileMode.CreateNew fails if the file
-				    // already exists.
-				    File.Delete(filename);
+				    File.Delete(filename + ".tmp");
 				}
 
-				inputFile = new FileStream(filename, FileMode.CreateNew , FileAccess.Write, FileShare.None);
+				inputFile = new FileStream(filename + ".tmp", FileMode.CreateNew , FileAccess.Write, FileShare.None);
 				xmlWriter = new XmlTextWriter(inputFile, Encoding.UTF8);
 				StringBuilder configData = new StringBuilder(32000);
 
@@ -520,6 +519,11 @@ namespace EVTADOR.Revolution.rev420.v313
 
                 xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
+				xmlWriter.Close();
+				if (File.Exists(filename))
+					File.Replace(filename + ".tmp", filename, null);
+				else
+					File.Move(filename + ".tmp", filename);
 
 				// Update member values after successful save
 				m_Filename = filename;
@@ -533,6 +537,8 @@ namespace EVTADOR.Revolution.rev420.v313
 				// is closed.
 				xmlWriter.Close();
 				inputFile.Close();
+				if (!returnData && File.Exists(filename + ".tmp"))
+					File.Delete(filename + ".tmp");
 			}
 
 
@@ -634,8 +640,8 @@ namespace EVTADOR.Revolution.rev420.v313
                     DateTime fileSaveTime;
                     try
                     {
-                        // The creation time is used. Because Save deletes and recreates the file,
-                        // this matches the last save.
+                        // The creation time is used. Because Save replaces the file with a newly written
+                        // one, this matches the last save.
                         fileSaveTime = System.IO.File.GetCreationTime(m_Filename);
                         fileDate = fileSaveTime.ToString();
                     }
