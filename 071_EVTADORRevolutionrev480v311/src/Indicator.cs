@@ -678,13 +678,13 @@ namespace EVTADOR.Revolution.rev480.v311
 
             try
             {
-                if (File.Exists(filename))
+                if (File.Exists(filename + ".tmp"))
                 {
-                    File.Delete(filename);
+                    File.Delete(filename + ".tmp");
                 }
-                // The existing file is deleted first, so CreateNew cannot fail because of it.
+                // The file is written beside the old one, which is replaced only once writing succeeds.
                 // Exceptions still propagate after finally closes the writer and stream.
-                fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fs = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 writer = new XmlTextWriter(fs, Encoding.UTF8);
 
                 StringBuilder builder = new StringBuilder(32000);
@@ -733,6 +733,11 @@ namespace EVTADOR.Revolution.rev480.v311
 
                 writer.WriteEndElement();
                 writer.WriteEndDocument();
+                writer.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 //Remeber the info to set our save status.
                 m_filename = filename;
