@@ -692,9 +692,8 @@ namespace EVTADOR.Revolution.rev882d.v1 {
         }
 
         /// <summary>
-        /// An existing file is deleted before the new one is written. If writing then fails, the
-        /// old file is already gone. The return value is always false; errors surface as
-        /// exceptions.
+        /// The file is written beside the old one, which is replaced only once writing succeeds.
+        /// The return value is always false; errors surface as exceptions.
         /// </summary>
         public bool Save(string filename) {
             if (!this.m_isInitialized) {
@@ -706,13 +705,13 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             XmlTextWriter xmlWriter = null;
 
             try {
-                if (File.Exists(filename)) {
-                    File.Delete(filename);
+                if (File.Exists(filename + ".tmp")) {
+                    File.Delete(filename + ".tmp");
                 }
 
                 // CreateNew with FileShare.None fails if the file exists again by now or another
                 // process holds it open.
-                fileStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fileStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 xmlWriter = new XmlTextWriter(fileStream, Encoding.UTF8);
 
                 //Get the config data from the children
@@ -754,6 +753,11 @@ namespace EVTADOR.Revolution.rev882d.v1 {
                 this.SaveChildCustomPersist(xmlWriter);
                 xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
                 this.CurrentFilename = filename;
                 this.IsNew = false;
                 this.m_isDirty = false;
@@ -829,9 +833,9 @@ namespace EVTADOR.Revolution.rev882d.v1 {
         }
 
         /// <summary>
-        /// Returns the file's creation time, not its modification time. Because Save deletes and
-        /// recreates the file, each save may reset it, subject to NTFS tunnelling. Errors give an
-        /// empty string.
+        /// Returns the file's creation time, not its modification time. Because Save replaces
+        /// the file with a newly written one, each save may reset it, subject to NTFS tunnelling.
+        /// Errors give an empty string.
         /// </summary>
         public string FileDate {
             get {
