@@ -412,14 +412,13 @@ namespace EVTADOR.Revolution.rev120plus
 
 			try
 			{
-				// The existing file is deleted so that FileMode.CreateNew can succeed. If writing
-				// fails afterwards, the previous file is already gone.
-				if (File.Exists(filename))
+				// The file is written beside the old one, which is replaced only once writing succeeds.
+				if (File.Exists(filename + ".tmp"))
 				{
-					File.Delete(filename);
+					File.Delete(filename + ".tmp");
 				}
 
-				fileStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+				fileStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
 				xmlWriter = new XmlTextWriter(fileStream, Encoding.UTF8);
 
 				// 32000 is only an initial capacity; the builder grows as needed.
@@ -464,6 +463,11 @@ namespace EVTADOR.Revolution.rev120plus
 
 				xmlWriter.WriteEndElement();
 				xmlWriter.WriteEndDocument();
+				xmlWriter.Close();
+				if (File.Exists(filename))
+					File.Replace(filename + ".tmp", filename, null);
+				else
+					File.Move(filename + ".tmp", filename);
 
 				this.m_filename = filename;
 				this.m_isNew = false;
@@ -476,6 +480,7 @@ namespace EVTADOR.Revolution.rev120plus
 				// too, and those exceptions still propagate to the caller.
 				if (xmlWriter != null) xmlWriter.Close();
 				if (fileStream != null) fileStream.Close();
+				if (!saved && File.Exists(filename + ".tmp")) File.Delete(filename + ".tmp");
 			}
 
 			return saved;
