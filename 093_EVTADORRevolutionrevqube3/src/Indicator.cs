@@ -876,14 +876,13 @@ namespace EVTADOR.Revolution.revqube3
 
             try
             {
-                // The existing file is deleted first so that CreateNew can open the file
-                // exclusively.
-                if (File.Exists(filename))
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
                 {
-                    File.Delete(filename);
+                    File.Delete(filename + ".tmp");
                 }
 
-                fileStream = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fileStream = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 xmlWriter = new XmlTextWriter(fileStream, Encoding.UTF8);
 
                 StringBuilder configSB = new StringBuilder(32000);
@@ -940,6 +939,11 @@ namespace EVTADOR.Revolution.revqube3
 
                 xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 this.Filename = filename;
                 this.IsNew = false;
