@@ -771,6 +771,7 @@ namespace EVTADOR.Revolution.rev720
 				m_filename = filename;
 				m_isNew = false;
 				m_isDirty = false;
+				returnVal = true;
 
 			}
 			finally
