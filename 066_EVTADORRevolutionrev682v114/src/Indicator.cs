@@ -654,6 +654,7 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 			Filename = filename;
 			IsNew = false;
 			m_isDirty = false;
+			result = true;
 		}
 		finally
 		{
@@ -661,7 +662,6 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 			if (fs != null) fs.Close();
 		}
 
-		// Save always returns false, even after a successful write.
 		return result;
 	}
 
