@@ -743,6 +743,7 @@ namespace EVTADOR.Revolution.rev480.v311
                 m_filename = filename;
                 m_isNew = false;
                 m_isDirty = false;
+                ret = true;
             }
             finally
             {
