@@ -948,6 +948,7 @@ namespace EVTADOR.Revolution.revqube3
                 this.Filename = filename;
                 this.IsNew = false;
                 this.m_isDirty = false;
+                letsContinue = true;
             }
             finally
             {
