@@ -383,12 +383,16 @@ namespace rev882is.Tests
                 app.ClickButton("Refresh Audit Trail Info");
                 Assert.Contains("DUMPAUDIT", device.Commands);
                 Assert.Contains("CALIB 3 2024-01-02", string.Concat(Ui.Descendants(app.Screen).Select(c => c.Text)));
+                // The versions are read on a worker thread and shown from the message loop: the
+                // screen reads them as it opens, and Refresh is pressed once that read has ended.
                 app.GoTo("FW Version Info");
-                app.ClickButton("Refresh Firmware Version Info");
-                // The versions are read on a worker thread and shown from the message loop.
                 for (int wait = 0; wait < 50 && !string.Concat(Ui.Descendants(app.Screen).Select(c => c.Text)).Contains("CPU 2.00"); wait++)
                     Ui.Pump(100);
-                Assert.Contains("DUMPVERSIONS", device.Commands);
+                Ui.Find<RichTextBox>(app.Screen, "versionOutput").Text = "";
+                app.ClickButton("Refresh Firmware Version Info");
+                for (int wait = 0; wait < 50 && !string.Concat(Ui.Descendants(app.Screen).Select(c => c.Text)).Contains("CPU 2.00"); wait++)
+                    Ui.Pump(100);
+                Assert.Equal(2, device.Commands.Count(c => c == "DUMPVERSIONS"));
                 Assert.Contains("CPU 2.00", string.Concat(Ui.Descendants(app.Screen).Select(c => c.Text)));
             }
         }
