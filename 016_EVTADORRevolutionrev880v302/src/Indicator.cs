@@ -832,14 +832,13 @@ namespace EVTADOR.Revolution.rev880.v302
 
                 string configDataString = configData.ToString();
 
-                // The file is deleted first because FileMode.CreateNew throws if the file already
-                // exists.
-                if (File.Exists(filename))
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
                 {
-                    File.Delete(filename);
+                    File.Delete(filename + ".tmp");
                 }
 
-                xmlFS = new FileStream(filename, FileMode.CreateNew,
+                xmlFS = new FileStream(filename + ".tmp", FileMode.CreateNew,
                     FileAccess.Write, FileShare.None);
                 xmlWriter = new XmlTextWriter(xmlFS, Encoding.UTF8);
 
@@ -873,6 +872,11 @@ namespace EVTADOR.Revolution.rev880.v302
                 SaveChildCustomPersist(xmlWriter);
                 xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndDocument();
+                xmlWriter.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 // update class members
                 _filename = filename;
@@ -899,6 +903,8 @@ namespace EVTADOR.Revolution.rev880.v302
                 {
                     xmlFS.Close();
                 }
+                if (!retVal && File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
             }
 
             return retVal;

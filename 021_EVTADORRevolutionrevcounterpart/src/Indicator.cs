@@ -815,14 +815,14 @@ namespace EVTADOR.Revolution.revcounterpart
                 }
                 string configData = sb.ToString();
 
-                // Delete the old file
-                if (File.Exists(filename))
+                // The file is written beside the old one, which is replaced only once writing succeeds.
+                if (File.Exists(filename + ".tmp"))
                 {
-                    File.Delete(filename);
+                    File.Delete(filename + ".tmp");
                 }
 
                 //  Create the new file using an XmlTextWriter
-                fs = new FileStream(filename, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+                fs = new FileStream(filename + ".tmp", FileMode.CreateNew, FileAccess.Write, FileShare.None);
                 writer = new XmlTextWriter(fs, Encoding.UTF8);
 
                 // Build the data file
@@ -862,6 +862,11 @@ namespace EVTADOR.Revolution.revcounterpart
 
                 writer.WriteEndElement();
                 writer.WriteEndDocument();
+                writer.Close();
+                if (File.Exists(filename))
+                    File.Replace(filename + ".tmp", filename, null);
+                else
+                    File.Move(filename + ".tmp", filename);
 
                 // set the new filename
                 m_filename = filename;
@@ -887,6 +892,8 @@ namespace EVTADOR.Revolution.revcounterpart
                 {
                     fs.Close();
                 }
+                if (!retBool && File.Exists(filename + ".tmp"))
+                    File.Delete(filename + ".tmp");
             }
 
             return retBool;
