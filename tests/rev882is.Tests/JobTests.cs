@@ -386,14 +386,18 @@ namespace rev882is.Tests
                 // The versions are read on a worker thread and shown from the message loop: the
                 // screen reads them as it opens, and Refresh is pressed once that read has ended.
                 app.GoTo("FW Version Info");
-                for (int wait = 0; wait < 50 && !string.Concat(Ui.Descendants(app.Screen).Select(c => c.Text)).Contains("CPU 2.00"); wait++)
-                    Ui.Pump(100);
-                Ui.Find<RichTextBox>(app.Screen, "versionOutput").Text = "";
+                var output = Ui.Find<RichTextBox>(app.Screen, "versionOutput");
+                void WaitForVersions()
+                {
+                    for (int wait = 0; wait < 50 && !output.Text.Contains("CPU 2.00"); wait++)
+                        Ui.Pump(100);
+                }
+                WaitForVersions();
+                output.Text = "";
                 app.ClickButton("Refresh Firmware Version Info");
-                for (int wait = 0; wait < 50 && !string.Concat(Ui.Descendants(app.Screen).Select(c => c.Text)).Contains("CPU 2.00"); wait++)
-                    Ui.Pump(100);
+                WaitForVersions();
                 Assert.Equal(2, device.Commands.Count(c => c == "DUMPVERSIONS"));
-                Assert.Contains("CPU 2.00", string.Concat(Ui.Descendants(app.Screen).Select(c => c.Text)));
+                Assert.Contains("CPU 2.00", output.Text);
             }
         }
     }
