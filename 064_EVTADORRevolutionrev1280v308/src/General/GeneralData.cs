@@ -156,7 +156,7 @@ namespace EVTADOR.Revolution.rev1280.v308.General
             printString.AppendFormat("Advanced Printing:Model{0}{1}{2}", ": ", Parameters[ADVPRN_MODEL], Environment.NewLine);
             printString.AppendFormat("Advanced Printing:Uri{0}{1}{2}", ": ", Parameters[ADVPRN_URI], Environment.NewLine);
             printString.AppendFormat("FTP Enabled{0}{1}{2}", ": ", Parameters[FTP_ENABLED], Environment.NewLine);
-            printString.AppendFormat("FTP Password{0}{1}{2}", ": ", Parameters[FTP_PASSWORD], Environment.NewLine);
+            printString.AppendFormat("FTP Password{0}{1}{2}", ": ", string.IsNullOrEmpty(Convert.ToString(Parameters[FTP_PASSWORD])) ? string.Empty : "********", Environment.NewLine);
             // The blank line keeps this section apart from the child sections that follow.
             printString.AppendFormat("{0}", Environment.NewLine);
 
