@@ -148,9 +148,8 @@ namespace EVTADOR.Revolution.rev1280.v308
 
         private void btnImportAll_Click(object sender, EventArgs e)
         {
-            // With no encoding argument, the file is read as UTF-8 unless it starts with a byte
-            // order mark.
-            string readText = File.ReadAllText(m_fileName);
+            // Reads using the system ANSI code page.
+            string readText = File.ReadAllText(m_fileName, System.Text.Encoding.Default);
             Dictionary<string, string> dicConfig = ParseConfigData(readText);
 
             m_indicator.HardwareCards.Load(dicConfig);
