@@ -901,8 +901,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 							string name = string.Format("#{0}", num);
 							SerialCommandList serialCommandList = (SerialCommandList)this.m_indicator.CommPorts.GetCommPort(name)["EDP.INPUT"];
 							// Re-types the scale from the port's current input setting: "SCALE"
-							// makes it legal, anything else makes it industrial. A selected TCP
-							// client 3 (103) skips this and keeps the previous serial type.
+							// makes it legal, anything else makes it industrial.
 							this.m_currentScale.ScaleType = ((!(serialCommandList.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
 						else if (num == 101)
@@ -914,6 +913,11 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 						{
 							SerialCommandList serialCommandList3 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"];
 							this.m_currentScale.ScaleType = ((!(serialCommandList3.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
+						}
+						else if (num == 103)
+						{
+							SerialCommandList serialCommandList4 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"];
+							this.m_currentScale.ScaleType = ((!(serialCommandList4.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
 					}
 					if (this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.SensocarDLC && num < 100)
@@ -997,9 +1001,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 
 		private void sourcesList_DoubleClick(object sender, EventArgs e)
 		{
-			// Indexing SelectedItems[0] throws when nothing is selected, for example after a
-			// double-click on empty space. The null test does not prevent that.
-			if (this.sourcesList.SelectedItems[0] != null)
+			// Nothing may be selected, for example after a double-click on empty space, so the
+			// count is checked before SelectedItems[0] is read.
+			if (this.sourcesList.SelectedItems.Count > 0 && this.sourcesList.SelectedItems[0] != null)
 			{
 				this.addButton.PerformClick();
 			}
@@ -1007,7 +1011,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 
 		private void selectedList_DoubleClick(object sender, EventArgs e)
 		{
-			if (this.selectedList.SelectedItems[0] != null)
+			if (this.selectedList.SelectedItems.Count > 0 && this.selectedList.SelectedItems[0] != null)
 			{
 				this.removeButton.PerformClick();
 			}
