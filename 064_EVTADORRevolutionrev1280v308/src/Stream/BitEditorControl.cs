@@ -441,7 +441,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Stream
             {
                 totalBits += ((BitItemData)item.Tag).BitCount;
             }
-            btnAdd.Enabled = (totalBits < MAX_BITS);
+            btnAdd.Enabled = (lvwBits.SelectedItems.Count > 0)
+                             && (totalBits + ((BitItemData)lvwBits.SelectedItems[0].Tag).BitCount <= MAX_BITS);
 
             // Enable Remove only if one or more items are selected
             btnRemove.Enabled = (lvwSelected.SelectedItems.Count > 0);
