@@ -69,7 +69,7 @@ namespace EVTADOR.Revolution.rev1280.v308.SystemSettings
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Name, ": ", Parameters[EMAIL_ACCT_NAME], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Password, ": ", Parameters[EMAIL_ACCT_PASSWD], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Password, ": ", Parameters[EMAIL_ACCT_PASSWD], Environment.NewLine);
-            sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Enable_SSL, ": ", Parameters[EMAIL_ACCT_PASSWD], Environment.NewLine);
+            sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Enable_SSL, ": ", Parameters[EMAIL_ENABLE_SSL], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Default_To_Address, ": ", Parameters[EMAIL_DEF_TOADDR], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Default_From_Address, ": ", Parameters[EMAIL_DEF_FROMADDR], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Default_Subject, ": ", Parameters[EMAIL_DEF_SUBJ], Environment.NewLine);
