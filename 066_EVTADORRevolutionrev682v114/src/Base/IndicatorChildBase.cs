@@ -364,7 +364,7 @@ public abstract class IndicatorChildBase : IReloadDefaults
 
     /// <summary>
     /// Removes this object's handler before serializing so the copy does not carry a subscription
-    /// back to this object; the handler is not restored here.
+    /// back to this object; the handler is restored afterwards.
     /// </summary>
     internal Dictionary<string, SerialCommandBase> GetParameters()
     {
@@ -379,7 +379,15 @@ public abstract class IndicatorChildBase : IReloadDefaults
         var formatter = new BinaryFormatter();
         formatter.Serialize(memStream, this.m_parameters);
         memStream.Seek(0, SeekOrigin.Begin);
-        return (Dictionary<string, SerialCommandBase>)formatter.Deserialize(memStream);
+        var copyParameters = (Dictionary<string, SerialCommandBase>)formatter.Deserialize(memStream);
+
+        // Hook our event handler back up on our own parameters.
+        foreach (var parm in this.m_parameters.Values)
+        {
+            parm.Validate += this.parameter_Validate;
+        }
+
+        return copyParameters;
     }
 
     protected virtual string SaveImpl()
@@ -414,9 +422,9 @@ public abstract class IndicatorChildBase : IReloadDefaults
     {
         configLines = configLines.Replace('\n', '\r');
         var allLines = configLines.Split('\r');
-        // GetUpperBound is the last index, so the final split element is never sent; text ending
+        // GetUpperBound is the last index, so the final split element is sent too; text ending
         // in a line break leaves only an empty element there.
-        for (var i = 0; i < allLines.GetUpperBound(0); i++)
+        for (var i = 0; i <= allLines.GetUpperBound(0); i++)
         {
             if (allLines[i].Trim().Length > 0)
             {
