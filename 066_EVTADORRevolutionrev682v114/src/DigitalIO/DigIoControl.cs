@@ -315,9 +315,11 @@ namespace EVTADOR.Revolution.rev682.v114.DigitalIO
                         
                         // If the stored value matches no list item, FindStringExact returns -1 and
                         // the combo is left with nothing selected.
+                        combo.SelectedIndexChanged -= cboDigIn_SelectedIndexChanged;
                         combo.SelectedIndex = combo
                                                 .FindStringExact(m_digitalIo[$"DIO.{i + 1}#0"]
                                                 .ToString());
+                        combo.SelectedIndexChanged += cboDigIn_SelectedIndexChanged;
                     }
                 }
             }
