@@ -64,11 +64,11 @@ namespace EVTADOR.Revolution.rev682.v114.Scale {
                 bool blnSaveState = m_isLoading;
                 m_isLoading = true;
 
-                // These int.Parse calls throw if a stored range holds a fractional or non-numeric
-                // value. The capacity handlers catch that and report "Value out of range"; a call
-                // from splitList_SelectedIndexChanged does not catch it.
-                int capLow = int.Parse(m_currentScale["SC.RANGE1"].ToString());
-                int capMid = int.Parse(m_currentScale["SC.RANGE2"].ToString());
+                // The stored ranges are read as doubles, since the capacity handlers store them as
+                // doubles before validating. A non-numeric value still throws; the capacity handlers
+                // catch that and report "Value out of range".
+                double capLow = double.Parse(m_currentScale["SC.RANGE1"].ToString(), CultureInfo.CurrentCulture);
+                double capMid = double.Parse(m_currentScale["SC.RANGE2"].ToString(), CultureInfo.CurrentCulture);
                 string fmtLow = m_currentScale["SC.RANGE1.FMT"].ToString();
                 string fmtMid = m_currentScale["SC.RANGE2.FMT"].ToString();
                 LoadListControl(this.splitList_orig, (SerialCommandList)m_currentScale["SC.SPLIT"]);
