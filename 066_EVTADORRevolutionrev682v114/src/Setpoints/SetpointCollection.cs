@@ -195,7 +195,10 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
 		/// </exception>
 		protected override bool GetFromIndicatorImpl(IIndicatorComm indicatorComm, bool ignoreUploadErrors = false)
 		{
-			base.GetFromIndicatorImpl(indicatorComm, ignoreUploadErrors);
+			if (!base.GetFromIndicatorImpl(indicatorComm, ignoreUploadErrors) && !ignoreUploadErrors)
+			{
+				return false;
+			}
 
 			foreach (Setpoint setpoint in m_setpoints)
 			{
@@ -248,11 +251,11 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
 		{
 			// All stops at the first setpoint that fails to send, so later setpoints are not sent;
 			// list order sets send order.
-			base.SendToIndicatorImpl(indicatorComm, callbackFunc);
+			bool baseSent = base.SendToIndicatorImpl(indicatorComm, callbackFunc);
 
 			// http://stackoverflow.com/questions/1889190/both-all-and-some-exist-in-the-ienumerable-class-not-the-list-class
 			// Sending the setpoint 1 first prevents communication errors, due to the setpoint greater than the station setpoint.
-			return m_setpoints.All(setpoint => setpoint.SendToIndicator(indicatorComm, callbackFunc));
+			return m_setpoints.All(setpoint => setpoint.SendToIndicator(indicatorComm, callbackFunc)) && baseSent;
 		}
 
 		/// <summary>
@@ -657,6 +660,8 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
 			// Links are remapped before the list entries change places, because the remap compares
 			// against the old numbers.
 			SwapCommandSuffixes(fromSetpoint, toSetpoint);
+
+			m_isDirty = true;
 		}
 
 		/// <summary>
