@@ -518,7 +518,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
                 // Worked example: nodes 100 wide on a 520-wide chart. The third node (column 2)
                 // tests -10 + 120*4 + 100 = 570 > 520 and wraps, so a row holds two nodes. The
                 // test allows for the next slot plus one more node width.
-                if(-10 + (nodeX.Size.Width + 20) * (rightXPosition + 2) +
+                if(rightXPosition > 0 && -10 + (nodeX.Size.Width + 20) * (rightXPosition + 2) +
                    nodeX.Size.Width > m_sptFlow.Size.Width)
                 {
                     batchRowCounter++;
