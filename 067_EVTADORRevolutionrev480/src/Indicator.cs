@@ -476,11 +476,14 @@ namespace EVTADOR.Revolution.rev480
 				this.m_setpoints.Dispose();
 				this.m_setpoints = null;
 
-				// m_interfaceHandler is created only by Initialize, so Dispose expects Initialize
-				// to have run.
-				this.m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
-				this.m_interfaceHandler.Dispose();
-				this.m_interfaceHandler = null;
+				// m_interfaceHandler is created only by Initialize, so it is null if Initialize
+				// never ran.
+				if (this.m_interfaceHandler != null)
+				{
+					this.m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+					this.m_interfaceHandler.Dispose();
+					this.m_interfaceHandler = null;
+				}
 
 				this.m_disposed = true;
 			}
@@ -544,7 +547,8 @@ namespace EVTADOR.Revolution.rev480
 				// Marked dirty so the imported data counts as unsaved.
 				this.m_isDirty = true;
 
-				this.m_interfaceHandler.UpdateChild();
+				if (this.m_interfaceHandler != null)
+					this.m_interfaceHandler.UpdateChild();
 
 				return true;
 			}
