@@ -134,16 +134,16 @@ using EVTADOR.Revolution.rev480.v311.Base;
       /// </summary>
       public bool SendCalibrationDataToIndicator(IIndicatorComm IndicatorComm, DownloadErrorHandlerCallback callbackFunc)
       {
-         // A Hashtable gives no order guarantee, so the order in which these three commands go out
-         // is not the order they are added below.
+         // A Hashtable gives no order guarantee, so the three commands are sent below by walking
+         // a fixed list of keys in the required order.
          Hashtable sendCalibOnly = new Hashtable();
          // Add throws if a key repeats, so each command appears once in this table.
          sendCalibOnly.Add(ScaleData.CMD_SC_WVAL, Parameters[ScaleData.CMD_SC_WVAL]);
          sendCalibOnly.Add(ScaleData.CMD_SC_LC_CW, Parameters[ScaleData.CMD_SC_LC_CW]);
          sendCalibOnly.Add(ScaleData.CMD_SC_LC_CD, Parameters[ScaleData.CMD_SC_LC_CD]);
-         foreach (DictionaryEntry entry in sendCalibOnly)
+         foreach (string key in new string[] { ScaleData.CMD_SC_LC_CW, ScaleData.CMD_SC_LC_CD, ScaleData.CMD_SC_WVAL })
          {
-            if (!((SerialCommandBase)entry.Value).SendToIndicator(IndicatorComm, callbackFunc))
+            if (!((SerialCommandBase)sendCalibOnly[key]).SendToIndicator(IndicatorComm, callbackFunc))
                return false;
          }
          return true;
