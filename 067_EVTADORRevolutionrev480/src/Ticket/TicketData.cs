@@ -342,11 +342,20 @@ namespace EVTADOR.Revolution.rev480.v311.Ticket
         	}
 
             //  now create the new format list.
+            int recordsRead = i;
+            ArrayList previous = new ArrayList(m_Formats);
             m_Formats.Clear();
-            // The list is always rebuilt with TOTAL_FORMATS entries, even when fewer records were
-            // read.
+            // Slots with no record read keep the format that was already in that position.
             for (i = 0; i < ttypes.GetLength(0); i++)
             {
+                if (i >= recordsRead)
+                {
+                    if (i < previous.Count)
+                    {
+                        m_Formats.Add(previous[i]);
+                    }
+                    continue;
+                }
                 TktFormat fmt = new TktFormat(this);
                 fmt.TicketType = ttypes[i];
                 fmt.FormatName = TktFormat.GetNameFromType(fmt.TicketType);
