@@ -1075,7 +1075,7 @@ namespace EVTADOR.Revolution.rev420.v313
 			try
 			{
 				// All navigation is disabled while the indicator is being read. SetButtonStates in
-				// the finally block restores Next and Back even if a read throws.
+				// the finally block restores Next, Back and Cancel even if a read throws.
 				btnNext.Enabled = false;
 				btnBack.Enabled = false;
 				btnCancel.Enabled = false;
@@ -1306,6 +1306,7 @@ namespace EVTADOR.Revolution.rev420.v313
 		
 		private void SetButtonStates()
 		{
+			btnCancel.Enabled = true;
 			if (!m_atFinish)
 			{
 				btnNext.Text = "&Next >";
@@ -1608,7 +1609,6 @@ namespace EVTADOR.Revolution.rev420.v313
 			// fails after the indicator may have partly applied it.
 			m_haveDoneCalibration = true;
 			DoZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1616,7 +1616,6 @@ namespace EVTADOR.Revolution.rev420.v313
 		{
 			m_haveDoneCalibration = true;
 			DoSpanCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1624,7 +1623,6 @@ namespace EVTADOR.Revolution.rev420.v313
 		{
 			m_haveDoneCalibration = true;
 			DoReZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 
 		}
