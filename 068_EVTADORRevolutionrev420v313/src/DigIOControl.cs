@@ -161,6 +161,8 @@ namespace EVTADOR.Revolution.rev420.v313
 		private void LoadData()
 		{
 			string ctlName;
+			bool wasLoading = m_isLoading;
+			m_isLoading = true;
 
 			for (int i = 0;  i < m_DigIO.MaxDigitalInputs;  i++)
 			{
@@ -176,6 +178,7 @@ namespace EVTADOR.Revolution.rev420.v313
 					}
 				}
 			}
+			m_isLoading = wasLoading;
 		}
 
 
