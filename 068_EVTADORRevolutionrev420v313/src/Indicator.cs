@@ -186,9 +186,12 @@ namespace EVTADOR.Revolution.rev420.v313
 			    m_Setpoints = null;
 
                 // Release the user interface
-			    m_InterfaceHandler.ChildChange -= this.InterfaceHandler_ChildChange;
-                m_InterfaceHandler.Dispose();
-				m_InterfaceHandler = null;
+			    if (m_InterfaceHandler != null)
+			    {
+			        m_InterfaceHandler.ChildChange -= this.InterfaceHandler_ChildChange;
+			        m_InterfaceHandler.Dispose();
+			        m_InterfaceHandler = null;
+			    }
 
 				m_disposed = true;
 			}
