@@ -203,7 +203,7 @@ namespace EVTADOR.Revolution.rev420.v313
                             {
                                 dataArray.SetValue(double.Parse(dataValue, CultureInfo.InvariantCulture), this.USRINDEX);
                             } break;
-                        case "Bool":
+                        case "Boolean":
                             {
                                 dataArray.SetValue(bool.Parse(dataValue), this.USRINDEX);
                             } break;
@@ -273,7 +273,7 @@ namespace EVTADOR.Revolution.rev420.v313
             //
             const char delimiter = '\r';
             const char lf = '\n';
-            configLines.Replace(lf, delimiter);
+            configLines = configLines.Replace(lf, delimiter);
 
             //
             // Split on the CR
@@ -283,7 +283,7 @@ namespace EVTADOR.Revolution.rev420.v313
             //
             // Send each one followed by a CR
             //
-            for (int pIndex = 0; pIndex < parms.GetUpperBound(0); pIndex++)
+            for (int pIndex = 0; pIndex <= parms.GetUpperBound(0); pIndex++)
             {
                 string parm = parms[pIndex].Trim();
                 if (parm.Length > 0)
