@@ -594,6 +594,10 @@ namespace EVTADOR.Revolution.rev420.v313
                 {
                     m_parentComm = parentComm;
                     m_comm = parentComm.GetCommReference();
+                    if (m_comm != null)
+                    {
+                        m_comm.Disconnected += new DisconnectedEventHandler(m_comm_Disconnected);
+                    }
                 }
 
                 if (parentToolbar != null)
@@ -749,7 +753,7 @@ namespace EVTADOR.Revolution.rev420.v313
                     m_comm = m_parentComm.GetCommReference();
                     if (m_comm != null)
                     {
-                        // Subscribes only here, once per held reference. The Disconnected handler
+                        // Subscribes once per held reference. The Disconnected handler
                         // nulls m_comm, so the next idle pass subscribes again to whatever the
                         // parent then returns.
                         m_comm.Disconnected += new DisconnectedEventHandler(m_comm_Disconnected);
