@@ -227,13 +227,13 @@ namespace EVTADOR.Revolution.rev420.v313
             StringBuilder sbData = new StringBuilder(MaxDataLength);
 
             sbData.Append("GRADS=" + m_Grads[USRINDEX] + "\r\n");
-            // Numbers are written with the current culture, so ZRANGE and ZTRKBND may carry a
-            // comma decimal separator on some systems. GRADS uses the default ToString, which is
-            // culture-dependent in the same way.
+            // ZRANGE and ZTRKBND are written with the invariant culture, so their decimal
+            // separator is always a point. GRADS uses the default ToString, which is
+            // culture-dependent.
             sbData.Append("MOTBAND=" + m_MotionBand[USRINDEX].ToString(CultureInfo.CurrentCulture) + "\r\n");
             sbData.Append("OVRLOAD=" + m_Overload[USRINDEX] + "\r\n");
-            sbData.Append("ZRANGE=" + m_ZRange[USRINDEX].ToString(CultureInfo.CurrentCulture) + "\r\n");
-            sbData.Append("ZTRKBND=" + m_ZTrackBand[USRINDEX].ToString(CultureInfo.CurrentCulture) + "\r\n");
+            sbData.Append("ZRANGE=" + m_ZRange[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
+            sbData.Append("ZTRKBND=" + m_ZTrackBand[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             sbData.Append("TAREFN=" + m_TareFunction[USRINDEX] + "\r\n");
             sbData.Append("DIGFLTR1=" + m_DigitalFilter1[USRINDEX] + "\r\n");
             sbData.Append("DIGFLTR2=" + m_DigitalFilter2[USRINDEX] + "\r\n");
@@ -246,9 +246,9 @@ namespace EVTADOR.Revolution.rev420.v313
             sbData.Append("SEC.DECPNT=" + m_SecDecimalPoint[USRINDEX] + "\r\n");
             sbData.Append("SEC.DSPDIV=" + m_SecDisplayDiv[USRINDEX] + "\r\n");
             sbData.Append("SEC.UNITS=" + m_SecUnits[USRINDEX] + "\r\n");
-            // The multiplier goes out in its truncated six-digit form, not at full double
-            // precision.
-            sbData.Append("SEC.MULT=" + GetFormattedSecondaryMultiplier() + "\r\n");
+            // The multiplier goes out in its truncated six-digit form with a point as decimal
+            // separator, not at full double precision.
+            sbData.Append("SEC.MULT=" + GetFormattedSecondaryMultiplier().Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".") + "\r\n");
             sbData.Append("DSPRATE=" + m_DisplayRate[USRINDEX] + "\r\n");
             sbData.Append("SMPRAT=" + m_SampleRate[USRINDEX] + "\r\n");
                    
