@@ -77,9 +77,9 @@ namespace EVTADOR.Revolution.rev420.v313
 			// "SP3.KIND=..." for setpoint index 2.
 			sb.Append(BuildCommandHeader() + KIND + "=" + m_Kind[USRINDEX] +"\r\n");
 			sb.Append(BuildCommandHeader() + TRIP + "=" + m_Trip[USRINDEX] +"\r\n");
-			// The doubles are formatted with the current culture, while the defaults are parsed
+			// The doubles are formatted with the invariant culture, as the defaults are parsed
 			// with the invariant culture.
-			sb.Append(BuildCommandHeader() + VALUE + "=" + m_Value[USRINDEX].ToString()+"\r\n");
+			sb.Append(BuildCommandHeader() + VALUE + "=" + m_Value[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture)+"\r\n");
 			sb.Append(BuildCommandHeader() + ACCESS + "=" + m_Access[USRINDEX] +"\r\n");			
 			sb.Append(BuildCommandHeader() + ENABLE + "=" + m_Enable[USRINDEX] +"\r\n");
 			// The band value is written only for the OUTBND and INBAND trips; for any other trip
@@ -87,9 +87,9 @@ namespace EVTADOR.Revolution.rev420.v313
 			if (((m_Trip[USRINDEX]=="OUTBND") ||
 				(m_Trip[USRINDEX]=="INBAND")))
 			{
-				sb.Append(BuildCommandHeader() + BNDVAL + "=" + m_BandValue[USRINDEX].ToString() +"\r\n");
+				sb.Append(BuildCommandHeader() + BNDVAL + "=" + m_BandValue[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) +"\r\n");
 			}
-			sb.Append(BuildCommandHeader() + HYSTER + "=" + m_Hysteresis[USRINDEX].ToString() +"\r\n");
+			sb.Append(BuildCommandHeader() + HYSTER + "=" + m_Hysteresis[USRINDEX].ToString(System.Globalization.CultureInfo.InvariantCulture) +"\r\n");
 			return sb.ToString();			
 		}
 		protected override void LoadFactoryDefaults(XmlDocument xmlDoc)
