@@ -499,6 +499,9 @@ namespace EVTADOR.Revolution.rev420.v313
 
 		string IChildPrint.GetPrintData(IPrintController pc)
 		{
+			if (m_currentSetpoint == null)
+				return string.Empty;
+
 			return m_currentSetpoint.GetPrintData(pc);
 		}
 
