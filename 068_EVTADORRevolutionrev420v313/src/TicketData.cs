@@ -253,8 +253,10 @@ namespace EVTADOR.Revolution.rev420.v313
 				}
 			}
 
-			// m_CurrentFormat still points at an object from the old list after this clear, so it
-			// is no longer one of TicketFormats.
+			// m_CurrentFormat is moved to the rebuilt format of the same type after this clear, so it
+			// stays one of TicketFormats.
+			TktFormat oldCurrent = m_CurrentFormat;
+			m_CurrentFormat = null;
 			m_Formats.Clear();
 			// Exactly TOTAL_FORMATS formats are always rebuilt; a record missing from the text
 			// keeps the zeroed defaults, so its type is the enum's zero value, its printer null
@@ -283,7 +285,17 @@ namespace EVTADOR.Revolution.rev420.v313
 						break;
 				}
 
+				if(oldCurrent != null && m_CurrentFormat == null && newTktFormat.TicketType == oldCurrent.TicketType)
+				{
+					m_CurrentFormat = newTktFormat;
+				}
+
 				m_Formats.Add(newTktFormat);
+			}
+
+			if(m_CurrentFormat == null)
+			{
+				m_CurrentFormat = (TktFormat)m_Formats[0];
 			}
 
 			MarkAsNotDirty();
