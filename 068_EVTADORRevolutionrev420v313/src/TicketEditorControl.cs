@@ -565,9 +565,11 @@ namespace EVTADOR.Revolution.rev420.v313
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
 		{
 			// Read the selected layout name before the indicator read, because the current format
-			// is looked up again by that name afterwards. This needs a selected item, or
-			// SelectedItems[0] throws.
-			string fmtType = lvwTktType.SelectedItems[0].Text;
+			// is looked up again by that name afterwards. With nothing selected, the name of the
+			// current format is used.
+			string fmtType = lvwTktType.SelectedItems.Count > 0
+				? lvwTktType.SelectedItems[0].Text
+				: m_TicketData.CurrentFormat.FormatName;
 
 			bool bGetGood = m_TicketData.GetFromIndicator(indicatorComm);
 			if (bGetGood)
