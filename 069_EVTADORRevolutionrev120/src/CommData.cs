@@ -198,6 +198,7 @@ namespace EVTADOR.Revolution.rev120
 			buf.Append(string.Format("{0}={1}{2}", STMDLY		, m_StreamDelay[USRINDEX], CRLF));
 			buf.Append(string.Format("{0}={1}{2}", PROTECT      , m_Protect[USRINDEX]	 , CRLF));
 			buf.Append(string.Format("{0}={1}{2}", EDP_TERMIN	, m_EDPTerm[USRINDEX]	 , CRLF ));
+			buf.Append(string.Format("{0}={1}{2}", EDP_ECHO		, m_EDPEcho[USRINDEX]	 , CRLF ));
             buf.Append(string.Format("{0}={1}{2}", EDP_BAUD     , m_EDPBaud[USRINDEX]    , CRLF));
             buf.Append(string.Format("{0}={1}{2}", EDP_BITS     , m_EDPBits[USRINDEX]    , CRLF));
 
