@@ -7,6 +7,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Diagnostics;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
@@ -381,9 +382,9 @@ namespace EVTADOR.Revolution.rev120
                 // from position 4 onward is used.
                 int formatIndex = processedFormat.IndexOf("WWPF\r") + "WWPF\r".Length;
                 string newFormat = processedFormat.Substring(formatIndex);
-                // Each remaining line break becomes "@L1", which the conversion below turns into
-                // <NL>.
-                newFormat = newFormat.Replace("\r", "@L1");
+                // Each remaining line break becomes <NL>, which the conversion below leaves as it
+                // stands.
+                newFormat = newFormat.Replace("\r", "<NL>");
 
                 string uploadedFormat = ConvertFormatString(newFormat, eFormatStyle.eREVCOMMON);
                 m_WWPF[USRINDEX] = uploadedFormat;
@@ -452,8 +453,8 @@ namespace EVTADOR.Revolution.rev120
 								temp.Remove(0, temp.Length);
 								int j;
 								// Collects from '<' up to but not including '>'. If no '>'
-								// follows, j stops at FormatStr.Length and the FormatStr[j] read
-								// below throws.
+								// follows, j stops at FormatStr.Length and the '<' is copied
+								// as it stands.
 								for (j=i; j < FormatStr.Length && FormatStr[j] != '>'; j++)
 								{
 									temp.Append(FormatStr[j]);
@@ -461,7 +462,7 @@ namespace EVTADOR.Revolution.rev120
 								// With the '>' appended, only tags of 4 to 6 characters convert:
 								// "<SP>" maps to count 1, "<SP5>" to 5 and "<NL12>" to 12. Longer
 								// text is copied as it stands.
-								if (temp.Length < 7)
+								if (temp.Length < 7 && j < FormatStr.Length)
 								{
                                     // append the closing '>'
                                     temp.Append(FormatStr[j]);
@@ -542,14 +543,14 @@ namespace EVTADOR.Revolution.rev120
 					FormatStr = FormatStr.Replace("@t", "<TI>");
 					FormatStr = FormatStr.Replace("@d", "<DA>");
 					FormatStr = FormatStr.Replace("@M", "<SU>");
-                    FormatStr = FormatStr.Replace("@L1", "<NL>");
+                    FormatStr = Regex.Replace(FormatStr, "@L1(?![0-9])", "<NL>");
  
 
                     for (int i = 0; i < FormatStr.Length; i++)
                     {
                         if (FormatStr[i] == '@')
                         {
-                            // Reads up to i+4 with no bounds check, so an @S or @L near the end of
+                            // Reads up to i+2 with no bounds check, so an @S or @L near the end of
                             // the string can throw here.
                             if (FormatStr[i + 1] == 'S' || FormatStr[i + 1] == 'L')
                             {
@@ -561,7 +562,7 @@ namespace EVTADOR.Revolution.rev120
                                     // Takes up to two digits after @S/@L: "@S21" gives "<SP21>",
                                     // "@S2x" gives "<SP2>", and "@Sx" gives "<SP>".
                                     int.Parse(tempStr1, CultureInfo.InvariantCulture); //if cannot convert to int, no length is given
-                                    string tempStr2 = FormatStr[i + 3].ToString() + FormatStr[i + 4].ToString();
+                                    string tempStr2 = FormatStr[i + 2].ToString() + FormatStr[i + 3].ToString();
                                     try
                                     {
                                         int.Parse(tempStr2, CultureInfo.InvariantCulture);
