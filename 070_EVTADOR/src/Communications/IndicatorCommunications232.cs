@@ -392,11 +392,14 @@ namespace Communications
 			Thread.Sleep(50);
 
 			var echoed = false;
+			var lengthBefore = 0;
 			// The buffer is never cleared inside the loop. A pass that found only the echo keeps
-			// it, and the rest of the reply is appended on the next pass.
+			// it, and the rest of the reply is appended on the next pass; a pass that brings
+			// nothing new ends the loop.
 			do
 			{
 				// process the response from receiveProcessor
+				lengthBefore = inputBuffer.Length;
 				receiveProcessor.Receive(inputBuffer, outgoingCommand);
 
 				// only process the incoming data if the ReceiveProcesser completed successfully
@@ -424,7 +427,7 @@ namespace Communications
 						break;
 					}
 				}
-			} while ((result.Length == 0 && echoed) || receiveProcessor.ReceiveProcessStatus == ReceiveProcessStatus.Unknown);
+			} while ((result.Length == 0 && echoed && receiveProcessor.ReceiveProcessStatus == ReceiveProcessStatus.Success && inputBuffer.Length > lengthBefore) || receiveProcessor.ReceiveProcessStatus == ReceiveProcessStatus.Unknown);
 
 			return result;
 		}
