@@ -348,11 +348,13 @@ namespace Communications
 			Thread.Sleep(50);
 
 			var echoed = false;
+			var lengthBefore = 0;
 			// ReceiveProcessStatus is not consulted, so whatever the processor left in inputBuffer
-			// is used, complete or not.
+			// is used, complete or not. A pass that brings nothing new ends the loop.
 			do
 			{
 				// process the response from receiveProcessor
+				lengthBefore = inputBuffer.Length;
 				receiveProcessor.Receive(inputBuffer, outgoingCommand);
 
 				var inputString = inputBuffer.ToString();
@@ -373,7 +375,7 @@ namespace Communications
 					result = inputString;
 					break;
 				}
-			} while (result.Length == 0 && echoed);
+			} while (result.Length == 0 && echoed && inputBuffer.Length > lengthBefore);
 
 			return result;
 		}
