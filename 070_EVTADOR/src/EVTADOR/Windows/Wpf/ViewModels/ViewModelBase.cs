@@ -320,18 +320,20 @@ namespace EVTADOR.Windows.Wpf.ViewModels
         private object GetValue(string propertyName)
         {
             object value;
-            if (!_values.TryGetValue(propertyName, out value))
+            // A real property is always read through the type descriptor so its current value is
+            // validated; the name is cached on first read so Error checks it from then on.
+            PropertyDescriptor p = TypeDescriptor.GetProperties(GetType()).Find(propertyName, false);
+            if (p != null)
             {
-                // On a cache miss the value is read through the type descriptor and cached. Later
-                // reads return that cached value until SetValue replaces it.
-                PropertyDescriptor p = TypeDescriptor.GetProperties(GetType()).Find(propertyName, false);
-                if (p == null)
-                {
-                    throw new ArgumentException("Invalid property name", propertyName);
-                }
-
                 value = p.GetValue(this);
-                _values.Add(propertyName, value);
+                if (!_values.ContainsKey(propertyName))
+                {
+                    _values.Add(propertyName, value);
+                }
+            }
+            else if (!_values.TryGetValue(propertyName, out value))
+            {
+                throw new ArgumentException("Invalid property name", propertyName);
             }
             return value;
         }
