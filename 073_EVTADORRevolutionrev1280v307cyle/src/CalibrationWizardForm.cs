@@ -1917,7 +1917,6 @@ public class CalibrationWizardForm : Form
 		// the command failed partway.
 		this.m_haveDoneCalibration = true;
 		DoZeroCalibration();
-		m_canMoveForward = true;
 		SetButtonStates();
 	}
 
@@ -1925,7 +1924,6 @@ public class CalibrationWizardForm : Form
 	{
 		this.m_haveDoneCalibration = true;
 		DoSpanCalibration();
-		m_canMoveForward = true;
 		SetButtonStates();
 	}
 
@@ -1933,7 +1931,6 @@ public class CalibrationWizardForm : Form
 	{
 		this.m_haveDoneCalibration = true;
 		DoReZeroCalibration();
-		m_canMoveForward = true;
 		SetButtonStates();
 	}
 
@@ -1941,7 +1938,6 @@ public class CalibrationWizardForm : Form
 	{
 		this.m_haveDoneCalibration = true;
 		DoTheoreticalCalibration();
-		m_canMoveForward = true;
 		SetButtonStates();
 	}
 
