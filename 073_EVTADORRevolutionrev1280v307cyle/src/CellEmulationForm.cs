@@ -220,6 +220,11 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 			// For ScaleNumber 0 with SimulatedCell "3", this sends "SC1.SIM=3\r". "None" is sent
 			// as the literal text.
+			if (m_currentScaleLoadcellAssignment == null)
+			{
+				return;
+			}
+
 			string command = string.Format("SC{0}.SIM={1}\r", m_currentScaleLoadcellAssignment.ScaleNumber + 1, m_currentScaleLoadcellAssignment.SimulatedCell);
 
 			// Connection is checked again here because the button state was set only once.
