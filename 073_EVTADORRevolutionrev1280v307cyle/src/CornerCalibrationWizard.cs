@@ -990,8 +990,11 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			bool cmdSuccessful;
 			string indicatorCommand;
 
-			indicatorCommand=string.Format("SC{0}.CALSPAN\r", m_scaleNumber+1); 
+			indicatorCommand=string.Format("SC{0}.WVAL={1}\r", m_scaleNumber+1, m_testWeightAmount); 
 			cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
+
+			indicatorCommand=string.Format("SC{0}.CALSPAN\r", m_scaleNumber+1); 
+			cmdSuccessful = cmdSuccessful && m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 
 			// Update Status Label
 			if (cmdSuccessful)
@@ -1114,8 +1117,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 		private void RestoreOldCalibration()
 		{
-			// Writes back the weight value, zero counts, span counts and the five linear count and
-			// weight pairs, in that order. The first failed send throws, so every later value is
+			// Writes back the weight value, zero counts, span counts, the five linear count and
+			// weight pairs and the load cell trim and zero values, in that order. The first failed send throws, so every later value is
 			// left as it stands on the indicator. A value that could not be read is held as an
 			// empty string and is sent that way.
 			SetStatusMessage("Restoring Old Calibration Data...");
@@ -1177,6 +1180,19 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				if (!m_IndicatorComm.SendCommand(BuildCommandHeader()+"WLIN.V5="+m_oldLinearCalData.Weight[4], 0, 10000, 5, System.Text.Encoding.UTF8))
 				{
 					throw new Exception();
+				}
+
+				// Loadcell normalization properties.
+				for (int i=0;i<=(16-1);i++) 
+				{
+					if (!m_IndicatorComm.SendCommand("LC"+(i+1).ToString()+".TRIM="+m_oldLoadcellData.Trim[i], 0, 10000, 5, System.Text.Encoding.UTF8))
+					{
+						throw new Exception();
+					}
+					if (!m_IndicatorComm.SendCommand("LC"+(i+1).ToString()+".ZERO="+m_oldLoadcellData.Zero[i], 0, 10000, 5, System.Text.Encoding.UTF8))
+					{
+						throw new Exception();
+					}
 				}
 			}
 			catch
@@ -1704,6 +1720,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 					{
 						// Failed to set test weight.
 						SetStatusMessage("Calibration Error While Setting Test Weight Value.");
+						controlSendingEvent.EnableCornerMeasure = true;
 					}
 
 				}
@@ -1815,6 +1832,26 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 	
 					if (cmdSuccessful)
 					{
+						if (this.cornerCalibrationControl9.Enabled)
+							this.cornerCalibrationControl9.EnableCornerMeasure = true;
+						m_cornersCalibrated ++ ;
+					}
+				}
+
+				int cornerIndex = m_cornerMatchControls.IndexOf(controlSendingEvent);
+				if (cornerIndex >= 8)
+				{
+					m_calStep = cornerIndex + 1;
+					cmdSuccessful = DoCornerCalibrationStep(out indicatorMessage, m_calStep);
+
+					controlSendingEvent.Status = indicatorMessage;
+					controlSendingEvent.EnableCornerMeasure = !cmdSuccessful;
+
+					// Enable the next
+					if (cmdSuccessful)
+					{
+						if (cornerIndex + 1 < m_cornerMatchControls.Count && ((CornerCalibrationControl)m_cornerMatchControls[cornerIndex + 1]).Enabled)
+							((CornerCalibrationControl)m_cornerMatchControls[cornerIndex + 1]).EnableCornerMeasure = true;
 						m_cornersCalibrated ++ ;
 					}
 				}
