@@ -177,10 +177,10 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
         }
 
         /// <summary>
-        /// Only the scales are checked, so a noise setting change alone does not make the
-        /// collection report dirty.
+        /// The collection's own flag and every scale are checked, so a noise setting change alone
+        /// makes the collection report dirty.
         /// </summary>
-        public override bool IsDirty => m_childList.Aggregate(false, (current, child) => current || child.IsDirty);
+        public override bool IsDirty => base.IsDirty || m_childList.Aggregate(false, (current, child) => current || child.IsDirty);
 
         public double NoiseThreshold
         {
