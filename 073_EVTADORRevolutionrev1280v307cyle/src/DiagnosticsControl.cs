@@ -737,7 +737,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 		string IChildPrint.GetPrintData(IPrintController pc)
 		{
-			// Only the selected scale is printed. This requires a scale to be selected.
+			// Only the selected scale is printed. With no scale selected the output is empty.
+			if (m_currentDiagnostic == null)
+				return String.Empty;
 			return m_currentDiagnostic.GetPrintData(pc);
 		}
 
@@ -768,7 +770,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 					m_rtfTextView.Dock = System.Windows.Forms.DockStyle.Fill;
 					m_rtfTextView.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 					tabPanel.Controls.Add(m_rtfTextView);
-					m_rtfTextView.Text = m_diagnosticList.GetTextViewData();
+					m_rtfTextView.Text = (m_diagnosticList != null) ? m_diagnosticList.GetTextViewData() : String.Empty;
 					m_rtfTextView.BackColor = System.Drawing.SystemColors.Window;
 					m_rtfTextView.Visible = true;
 				}
@@ -793,6 +795,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		{
 			// This callback returns false for every command it is given.
 			DownloadErrorHandlerCallback downloadErrorHandlerCallback  = new DownloadErrorHandlerCallback(this.DownloadScreenErrHandler);
+			if (m_diagnosticList == null)
+				return true;
 			return m_diagnosticList.SendToIndicator(indicatorComm,downloadErrorHandlerCallback);
 		}
 
@@ -800,6 +804,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		{
 			// The fields are refreshed from the collection whatever the transfer result, so they
 			// show whatever the collection holds after a partial or failed read.
+			if (m_diagnosticList == null)
+				return true;
 			bool retVal = m_diagnosticList.GetFromIndicator(indicatorComm);
 			LoadData();
 			return retVal;
