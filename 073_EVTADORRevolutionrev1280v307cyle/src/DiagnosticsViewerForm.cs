@@ -502,9 +502,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
-                        // At least four fields are required here, meaning two or more cell pairs.
-                        // A record with one cell pair prints only a blank line.
-                        if (cellData.Length >= 4)
+                        // At least three fields are required here, meaning one or more cell pairs.
+                        // A record with no cell pair prints only a blank line.
+                        if (cellData.Length >= 3)
                         {
                             data.AppendFormat("Scale:{0} Threshold:{1}\r\n", cellData[0], cellData[1]);
                             data.Append("----------------------------\r\n");
