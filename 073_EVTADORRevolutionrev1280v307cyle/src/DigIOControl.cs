@@ -475,7 +475,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		#region IChildPrint
 		string IChildPrint.GetPrintData(IPrintController pc)
 		{
-			// Prints only the selected digital I/O, not the whole collection.
+			// Prints only the selected digital I/O, not the whole collection; nothing when none is selected.
+			if (m_currentDigitalIo == null)
+				return String.Empty;
 			return m_currentDigitalIo.GetPrintData(pc);
 		}
 		#endregion
