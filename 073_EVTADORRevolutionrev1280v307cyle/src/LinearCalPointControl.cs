@@ -168,6 +168,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex {
 				m_isValid = false;
 			}
 			catch (FormatException) {
+				uxMeasure.Enabled = false;
 				errorProvider.SetError(uxAppliedWeight, "Invalid Weight Entered");
 				m_weight = 0;
 				m_isValid = false;
@@ -213,10 +214,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex {
 				if (m_weight > m_previousStepWeight) {
 					uxMeasure.Enabled = true;
 					errorProvider.SetError(uxAppliedWeight, "");
+					m_isValid = true;
 				}
 				else {
 					uxMeasure.Enabled = false;
 					errorProvider.SetError(uxAppliedWeight, "Weight Must Exceed Previous Step");
+					m_isValid = false;
 				}
 			}
 		}
