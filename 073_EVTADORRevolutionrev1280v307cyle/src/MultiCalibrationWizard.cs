@@ -1188,8 +1188,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			
 			for (i = 0; i <= 15; i ++)
 			{
-				m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_oldLoadcellData.Trim[i]);
-				m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_oldLoadcellData.Zero[i]);
+				m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i]);
+				m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_newLoadcellData.Zero[i]);
 			}
 		}
 
