@@ -193,8 +193,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), MOTBAND, m_motionBand[UserIndex]));
 				sb.Append(BuildCommandHeader() + OVRLOAD + "=" + m_overload[UserIndex] + "\r\n");
 				sb.Append(BuildCommandHeader() + TAREFN + "=" + m_tareFn[UserIndex] + "\r\n");							
-				sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), ZRANGE, m_zRange[UserIndex]));
-				sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), ZTRKBND, m_zTrackBand[UserIndex]));
+				sb.Append(string.Format(CultureInfo.InvariantCulture, "{0}{1}={2}\r\n", BuildCommandHeader(), ZRANGE, m_zRange[UserIndex]));
+				sb.Append(string.Format(CultureInfo.InvariantCulture, "{0}{1}={2}\r\n", BuildCommandHeader(), ZTRKBND, m_zTrackBand[UserIndex]));
 				sb.Append(BuildCommandHeader() + REGULATORY + "=" + m_regulatory[UserIndex] + "\r\n");				
 				sb.Append(BuildCommandHeader() + DFSENSE + "=" + m_dfSense[UserIndex] + "\r\n");
 				sb.Append(BuildCommandHeader() + DFTHRESHOLD + "=" + m_dfThreshold[UserIndex] + "\r\n");				
@@ -243,10 +243,10 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             if (m_scaleNumber != Indicator.TotalScaleIndex)
             {
                 sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), WZERO, m_zeroCounts[UserIndex]));
-                sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), WVAL, m_weightValue[UserIndex]));
+                sb.Append(string.Format(CultureInfo.InvariantCulture, "{0}{1}={2}\r\n", BuildCommandHeader(), WVAL, m_weightValue[UserIndex]));
                 sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), WSPAN, m_spanCounts[UserIndex]));
                 sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), TEMPZERO, m_tempZeroCounts[UserIndex]));
-                sb.Append(string.Format("{0}{1}={2}\r\n", BuildCommandHeader(), CALMULT, m_calMultiplier[UserIndex]));
+                sb.Append(string.Format(CultureInfo.InvariantCulture, "{0}{1}={2}\r\n", BuildCommandHeader(), CALMULT, m_calMultiplier[UserIndex]));
 
                 sb.Append(string.Format("{0}{1}{2}={3}\r\n", BuildCommandHeader(), LINCOUNTBASE, 1, m_linCounts1[UserIndex]));
                 sb.Append(string.Format("{0}{1}{2}={3}\r\n", BuildCommandHeader(), LINCOUNTBASE, 2, m_linCounts2[UserIndex]));
