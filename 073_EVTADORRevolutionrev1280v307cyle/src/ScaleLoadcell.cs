@@ -85,9 +85,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		// ***** IReloadDefaults Interface *****
 		void IReloadDefaults.ReloadDefaults()
 		{
-			// Arrays are reference types, so after this the user and default slots refer to the
-			// same cell array, not two copies.
-			m_assignedCells[UserIndex]	= m_assignedCells[DefaultIndex];
+			// The default cells are copied into the user array, so the two slots stay separate.
+			Array.Copy(m_assignedCells[DefaultIndex], m_assignedCells[UserIndex], m_assignedCells[DefaultIndex].Length);
 			m_calibrationType[UserIndex]= m_calibrationType[DefaultIndex];
 			m_sim[UserIndex]			= m_sim[DefaultIndex];
 
@@ -192,6 +191,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 							l.Used = true;
 						}
 					}
+
+					Array.Copy(m_assignedCells[UserIndex], m_assignedCells[DefaultIndex], m_assignedCells[UserIndex].Length);
 				}
 
 				((IReloadDefaults) this).ReloadDefaults();
