@@ -729,21 +729,21 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		{
 			// The fixed decimal count sets each item's text length, which GetDecimalPointCommand
 			// reads. For example, .010 with N2 is "0.01", not "0.010".
-			cboCountBy.Items.Add(.00001.ToString("N5"));
-			cboCountBy.Items.Add(.00002.ToString("N5"));
-			cboCountBy.Items.Add(.00005.ToString("N5"));
-			cboCountBy.Items.Add(.00010.ToString("N4"));
-			cboCountBy.Items.Add(.00020.ToString("N4"));
-			cboCountBy.Items.Add(.00050.ToString("N4"));
-			cboCountBy.Items.Add(.0010.ToString("N3"));
-			cboCountBy.Items.Add(.0020.ToString("N3"));
-			cboCountBy.Items.Add(.0050.ToString("N3"));
-			cboCountBy.Items.Add(.010.ToString("N2"));
-			cboCountBy.Items.Add(.020.ToString("N2"));
-			cboCountBy.Items.Add(.050.ToString("N2"));
-			cboCountBy.Items.Add(.1.ToString("N1"));
-			cboCountBy.Items.Add(.2.ToString("N1"));
-			cboCountBy.Items.Add(.5.ToString("N1"));
+			cboCountBy.Items.Add(.00001.ToString("N5", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.00002.ToString("N5", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.00005.ToString("N5", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.00010.ToString("N4", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.00020.ToString("N4", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.00050.ToString("N4", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.0010.ToString("N3", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.0020.ToString("N3", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.0050.ToString("N3", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.010.ToString("N2", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.020.ToString("N2", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.050.ToString("N2", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.1.ToString("N1", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.2.ToString("N1", CultureInfo.InvariantCulture));
+			cboCountBy.Items.Add(.5.ToString("N1", CultureInfo.InvariantCulture));
 			cboCountBy.Items.Add("1");
 			cboCountBy.Items.Add("2");
 			cboCountBy.Items.Add("5");
@@ -914,9 +914,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			// Snaps the raw step to the nearest standard count-by, so the secondary display uses
 			// one of the listed 1-2-5 steps.
 			double SecondaryCountBy = FindClosestCountBy(SecondaryValue);
-			// Plain ToString keeps only the significant decimals, so 0.01 becomes "0.01" and
+			// This format keeps only the significant decimals, so 0.01 becomes "0.01" and
 			// GetDecimalPointCommand turns it into "8888.88".
-			string SecondaryCountByStr = SecondaryCountBy.ToString();
+			string SecondaryCountByStr = SecondaryCountBy.ToString("0.#####", CultureInfo.InvariantCulture);
 
 			m_scaleData.SecondaryDecimalPoint = GetDecimalPointCommand(SecondaryCountByStr);
 			m_scaleData.SecondaryDisplayDivision = GetDisplayDivision(SecondaryCountByStr);
@@ -1277,6 +1277,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			}
 			else if (m_currentStep == WizardStep.Capacity)
 			{
+				if (this.errorProvider1.GetError(this.txtCapacity).Length > 0)
+					return;
 				m_currentStep = WizardStep.Filters;
 				m_canMoveForward = true;
 				m_canMoveBackward = true;
@@ -1398,7 +1400,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			    {
 				    // Capacity must be a whole number, and count-by is parsed from the combo text.
 				    // For example, 120000 / 20 = 6000. The cast truncates any fraction.
-				    double graduations = (Int32.Parse(this.txtCapacity.Text, System.Globalization.CultureInfo.CurrentCulture) / Double.Parse(this.cboCountBy.Text, System.Globalization.CultureInfo.CurrentCulture));
+				    double graduations = (Int32.Parse(this.txtCapacity.Text, System.Globalization.CultureInfo.CurrentCulture) / Double.Parse(this.cboCountBy.Text, System.Globalization.CultureInfo.InvariantCulture));
 
 				    // An over-range value returns one past the limit instead of clamping, so a
 				    // caller comparing against MaxWeightValue still sees that it is out of range.
