@@ -113,9 +113,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
             line.Append(BuildCommandHeader() + KIND + "=" + m_Kind[UserIndex] + "\r\n");
             line.Append(BuildCommandHeader() + TRIP + "=" + m_Trip[UserIndex] + "\r\n");
-            // ToString uses the current culture here, while the defaults are parsed with the
-            // invariant culture.
-            line.Append(BuildCommandHeader() + VALUE + "=" + m_Value[UserIndex].ToString() + "\r\n");
+            // Numbers are written with the invariant culture, matching how the defaults are parsed.
+            line.Append(BuildCommandHeader() + VALUE + "=" + m_Value[UserIndex].ToString(CultureInfo.InvariantCulture) + "\r\n");
             line.Append(BuildCommandHeader() + DIGOUT + "=" + m_Digout[UserIndex] + "\r\n");
             line.Append(BuildCommandHeader() + ENABLE + "=" + m_Enable[UserIndex] + "\r\n");
 
@@ -123,11 +122,11 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             // INBAND.
             if ((m_Trip[UserIndex] == "OUTBND") || (m_Trip[UserIndex] == "INBAND"))
             {
-                line.Append(BuildCommandHeader() + BNDVAL + "=" + m_BandValue[UserIndex].ToString() + "\r\n");
+                line.Append(BuildCommandHeader() + BNDVAL + "=" + m_BandValue[UserIndex].ToString(CultureInfo.InvariantCulture) + "\r\n");
             }
             
             // Hysteresis is sent for every trip mode, after the band value.
-            line.Append(BuildCommandHeader() + HYSTER + "=" + m_Hysteresis[UserIndex].ToString() + "\r\n");
+            line.Append(BuildCommandHeader() + HYSTER + "=" + m_Hysteresis[UserIndex].ToString(CultureInfo.InvariantCulture) + "\r\n");
 
             return (line.ToString());
         }
