@@ -467,6 +467,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 		string IChildPrint.GetPrintData(IPrintController pc)
 		{
+			if (this.m_currentSetpoint == null) return string.Empty;
 			return this.m_currentSetpoint.GetPrintData(pc);
 		}
 
