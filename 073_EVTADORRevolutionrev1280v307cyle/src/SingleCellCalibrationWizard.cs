@@ -1080,15 +1080,15 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
         private void calibrationTypePage_PageExit(object sender, WizardWorks.WizardPageEventArgs e)
         {
-            // The current indicator values are captured when the type page is left, before any
-            // calibration command is sent, so Cancel has something to write back.
-            GetCurrentCalibration();
+            // The current indicator values are captured the first time the type page is left,
+            // before any calibration command is sent, so Cancel has something to write back.
+            if (m_oldCalData == null) GetCurrentCalibration();
         }
 
 		private void wizardWorksControl1_CancelButtonClick(object sender, WizardWorks.WizardButtonClickEventArgs e)
 		{
-			// The old values are written back only when the zero step has succeeded in this run.
-			if(m_hasCalibratedZero == true)
+			// The old values are written back whenever they were captured in this run.
+			if(m_oldCalData != null)
 			{
 				this.RestoreOldCalibration();
 			}
