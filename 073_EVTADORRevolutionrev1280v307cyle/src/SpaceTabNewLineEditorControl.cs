@@ -26,9 +26,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		/// Each holds the last accepted count and is restored when typed text fails to parse or
 		/// falls outside 1 to 99.
 		/// </summary>
-		private int							testSpaces = 99;
-		private int							testTabs = 99;
-		private int							testNewLines = 99;
+		private int							testSpaces = 1;
+		private int							testTabs = 1;
+		private int							testNewLines = 1;
 		
 		public SpaceTabNewLineEditorControl()
 		{
