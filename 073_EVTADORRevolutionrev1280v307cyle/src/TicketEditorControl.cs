@@ -106,7 +106,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 			m_ticketData = ticketObj;
 			LoadList();
-			SelectCurrentFormat();
+			LoadData();
 
 			lvwTktType.Focus();
 		}
@@ -952,6 +952,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			//tbbUnits
 			//
 			tbbUnits.ImageIndex = 2;
+			tbbUnits.Style = ToolBarButtonStyle.DropDownButton;
 			tbbUnits.ToolTipText = "Units";
 			//
 			//tbbMultiItems
