@@ -66,7 +66,7 @@ namespace EVTADOR.Revolution.rev882is.v2.Communications
         #region IChildPrint Members
 
         /// <summary>
-        /// The suffix chooses the section: "#1" prints the client stream format, "#2" prints the
+        /// The suffix chooses the section: "SFMT1" prints the client stream format, "SFMT2" prints the
         /// server one, and any other suffix prints only a "Comm Port" header with no format line.
         /// </summary>
         string IChildPrint.GetPrintData(IPrintController pc)
@@ -75,15 +75,15 @@ namespace EVTADOR.Revolution.rev882is.v2.Communications
             StringBuilder sb = new StringBuilder(MaxPrintLength);
 
 
-            if (this.CommandSuffix == "#1")
+            if (this.CommandSuffix == "SFMT1")
             {
                 sb.Append(string.Format("{0}{1}{2}\r\n", pc.SectionToken, "Ethernet Client", this.CommandSuffix));
-                sb.Append("Stream Format: " + this.Parameters[ETH_CLIENT_COMMAND].ToString() + "\r\n");
+                sb.Append("Stream Format: " + this.Indicator.EthernetTCP[ETH_CLIENT_COMMAND].ToString() + "\r\n");
             }
-            else if (this.CommandSuffix == "#2")
+            else if (this.CommandSuffix == "SFMT2")
             {
                 sb.Append(string.Format("{0}{1}{2}\r\n", pc.SectionToken, "Ethernet Server", this.CommandSuffix));
-                sb.Append("Stream Format: " + this.Parameters[ETH_SERVER_COMMAND].ToString() + "\r\n");
+                sb.Append("Stream Format: " + this.Indicator.EthernetTCP[ETH_SERVER_COMMAND].ToString() + "\r\n");
             }
             else
                 sb.Append(string.Format("{0}{1} {2}\r\n", pc.SectionToken, "Comm Port", this.CommandSuffix));
