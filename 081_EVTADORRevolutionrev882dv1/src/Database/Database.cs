@@ -195,18 +195,24 @@ namespace EVTADOR.Revolution.rev882d.v1.Database
         }
 
         /// <summary>
-        /// Tables after the removed one get an Index one lower, but they stay stored under their
-        /// old dictionary keys.
+        /// Tables after the removed one get an Index one lower, and they are stored under that
+        /// new index as their dictionary key.
         /// </summary>
         public void RemoveTable(Table table)
         {
-            m_tables.Remove(table.Index);
-            foreach (int index in m_tables.Keys)
+            int removedIndex = table.Index;
+            m_tables.Remove(removedIndex);
+            var keys = new List<int>(m_tables.Keys);
+            keys.Sort();
+            foreach (int index in keys)
             {
-                if (index > table.Index)
+                if (index > removedIndex)
                 {
                     int newIndex = index - 1;
-                    m_tables[index].Index = newIndex;
+                    Table moved = m_tables[index];
+                    m_tables.Remove(index);
+                    moved.Index = newIndex;
+                    m_tables.Add(newIndex, moved);
                 }
             }
         }
