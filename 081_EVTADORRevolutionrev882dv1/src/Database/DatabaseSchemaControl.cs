@@ -145,6 +145,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Database
                 // Only a reference to the Table is kept. No system clipboard is used.
                 m_copiedTable = table;
                 m_currentDatabase.RemoveTable(table);
+                LoadData();
             }
         }
 
