@@ -325,7 +325,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Database
 
             if (type == typeof(Byte))
             {
-                returnSize = 1;
+                returnSize = 3;
             }
             else if (type == typeof(Int16))
             {
