@@ -540,7 +540,12 @@ namespace EVTADOR.Revolution.rev882d.v1.DigitalIO
             try
             {
                 NativeMethods.SuspendDrawing(tabPage1);
+                Control[] removed = tabPage1.Controls.Cast<Control>().ToArray();
                 tabPage1.Controls.Clear();
+                foreach (Control control in removed)
+                {
+                    control.Dispose();
+                }
             }
             finally
             {
@@ -571,9 +576,9 @@ namespace EVTADOR.Revolution.rev882d.v1.DigitalIO
         /// <returns></returns>
         public bool GetFromIndicator(IIndicatorComm indicatorComm)
         {
-            // This reads the device and rebuilds the controls, but does not clear the existing
-            // ones first.
+            // This reads the device, clears the existing controls and rebuilds them.
             m_currentDio.GetFromIndicator(indicatorComm, true);
+            ClearControls();
             LoadControls();
             LoadData();
             return (true);
