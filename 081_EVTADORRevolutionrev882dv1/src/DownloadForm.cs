@@ -136,9 +136,9 @@ namespace EVTADOR.Revolution.rev882d.v1
 		/// command in progress.
 		/// </summary>
 		private void btnAbort_Click(object sender, System.EventArgs e) {
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 			
 			m_abortDownload = true;
 		}
@@ -339,7 +339,10 @@ namespace EVTADOR.Revolution.rev882d.v1
 					}
 
 				    if ( m_indicator.PulseInputs.PulseInputSupportsCalibration ) {
-				        m_indicator.PulseInputs.SendCalibrationDataToIndicator(m_comm, errorHandler);
+				        if (!m_indicator.PulseInputs.SendCalibrationDataToIndicator(m_comm, errorHandler)) {
+				            lblSending.Text = Properties.Resources.DownloadForm_Download_Download_Error___Calibration_data__1_;
+				            return;
+				        }
 				    }
 
 					#endregion
