@@ -116,9 +116,10 @@ namespace EVTADOR.Revolution.rev882d.v1.Fieldbus
         {
             foreach (Fieldbus c in m_fieldBusCards.Values)
             {
-                c.SendToIndicator(indicatorComm, callbackFunc);
+                if (!c.SendToIndicator(indicatorComm, callbackFunc))
+                    return false;
             }
-            // The result of each card's send is not checked; this always reports success.
+            // Success is reported only when every card's send succeeded.
             return true;
         }
         public Fieldbus GetFieldbus(string commandSuffix)
