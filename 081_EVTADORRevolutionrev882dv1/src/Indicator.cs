@@ -300,6 +300,7 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             this.DigitalIo.Load(configDictionary);
             this.Scale.Load(configDictionary);
             this.FieldBus.Load(configDictionary);
+            this.StreamFormats.Load(configDictionary);
             this.Tickets.Load(configDictionary);
             this.StreamData.Load(configDictionary);
             this.Setpoints.Load(configDictionary);
