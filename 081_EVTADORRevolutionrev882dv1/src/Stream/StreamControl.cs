@@ -323,6 +323,11 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 
 					if (index >= 0)
 					{
+						if (lvwPorts.SelectedItems.Count == 0)
+						{
+							MessageBox.Show(this, "Please select a port from the list and try again.");
+							return;
+						}
 						switch (lvwPorts.SelectedItems[0].Tag as string)
 						{
 							case "#1":
@@ -401,6 +406,12 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 			if (m_userStreams == null)
 			{
 				m_userStreams = new CustomStreams();
+			}
+
+			if (lvwPorts.SelectedItems.Count == 0)
+			{
+				MessageBox.Show(this, "Please select a port from the list and try again.");
+				return;
 			}
 
 			string newName = InputBox.Show(this, "Save Stream Format As", "Enter a name for the new format.", string.Empty);
@@ -991,7 +1002,18 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 				}
 				catch
 				{
-					txtFormat.Text = m_selectedPort["EDP.SFMT"].ToString();
+					if (m_selectedStreamFormat != null && m_selectedStreamFormat.CommandSuffix == "SFMT2")
+					{
+						txtFormat.Text = m_ethernetTcpData["ETH.SERVER.SFMT"].ToString();
+					}
+					else if (m_selectedStreamFormat != null && m_selectedStreamFormat.CommandSuffix == "SFMT1")
+					{
+						txtFormat.Text = m_ethernetTcpData["ETH.CLIENT.SFMT"].ToString();
+					}
+					else if (m_selectedPort != null)
+					{
+						txtFormat.Text = m_selectedPort["EDP.SFMT"].ToString();
+					}
 					txtFormat.SelectAll();
 				}
 			}
