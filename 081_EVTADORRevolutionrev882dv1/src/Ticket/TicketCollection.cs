@@ -75,10 +75,10 @@ namespace EVTADOR.Revolution.rev882d.v1.Ticket
         {
             foreach (Ticket format in m_tickets.Values)
             {
-                // Stops at the first ticket that fails, leaving the later tickets unread.
+                // Unless errors are ignored, stops at the first ticket that fails, leaving the later tickets unread.
                 bool success = format.GetFromIndicator(IndicatorComm);
 
-                if (!success)
+                if (!success && !ignoreUploadErrors)
                 {
                     return false;
                 }
