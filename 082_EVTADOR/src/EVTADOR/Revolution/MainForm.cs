@@ -2288,6 +2288,8 @@ namespace EVTADOR.Revolution
                         catch (Exception)
                         {
                             MessageBox.Show(this, "Unable to open the communcations port. It might be in-use by another application.", Application.ProductName, MessageBoxButtons.OK);
+                            DisconnectFromIndicator();
+                            return;
                         }
 
                         comm.GetData(m_indicator.CommVerifyCommand, true, true);
@@ -2308,6 +2310,8 @@ namespace EVTADOR.Revolution
                         catch (Exception)
                         {
                             MessageBox.Show(this, "Unable to open the communcations port. It might be in-use by another application.", Application.ProductName, MessageBoxButtons.OK);
+                            DisconnectFromIndicator();
+                            return;
                         }
 
                         comm.GetData(m_indicator.CommVerifyCommand, true, true);
