@@ -155,6 +155,7 @@ namespace EVTADOR.Revolution
 				// The main link is disconnected before this form opens its own socket. Closing
 				// reconnects it only when m_wasConnectedOnStart is set.
 				this.DisconnectIndicatorComm();
+				this.m_isConnected = false;
 				this.LocalConnect();
 			}
 			this.UpdateInterfaceState();
@@ -2022,6 +2023,10 @@ namespace EVTADOR.Revolution
 						{
 							string text = string.Format("{0}{1}", array[i], "\r\n");
 							this.SendData(text);
+							if (this.m_localStreamWriter == null)
+							{
+								return;
+							}
 							if (this.m_localEcho)
 							{
 								this.rtfTerminal.AppendText(text);
@@ -2064,7 +2069,7 @@ namespace EVTADOR.Revolution
 		}
 		try
 		{
-			// Without a writer, which means no successful connect yet, the data is dropped
+			// Without a writer, which means no working connection, the data is dropped
 			// silently. Flushing after each write sends every keystroke at once. The data is
 			// captured only after a successful write.
 			if (this.m_localStreamWriter != null)
@@ -2083,6 +2088,7 @@ namespace EVTADOR.Revolution
 					Interaction.MsgBox(My.Resources.Resources.ThereHasBeenAnErrorWhileSendingDataToTheRe, MsgBoxStyle.OkOnly, null);
 					Trace.WriteLine(ex2.ToString());
 					// A failed write shows a message and then closes the socket.
+					this.m_localStreamWriter = null;
 					this.LocalDisconnect();
 					ProjectData.ClearProjectError();
 				}
@@ -2261,7 +2267,15 @@ namespace EVTADOR.Revolution
 		}
 		try
 		{
-			this.pnlSettings.Text = this.m_remotePort.ToString();
+			if (this.InvokeRequired)
+			{
+				MethodInvoker method = new MethodInvoker(UpdateSettings);
+				base.BeginInvoke(method);
+			}
+			else
+			{
+				this.pnlSettings.Text = this.m_remotePort.ToString();
+			}
 		}
 		finally
 		{
@@ -2363,6 +2377,7 @@ namespace EVTADOR.Revolution
 			}
 			try
 			{
+				this.mnuCaptureEnd_Click(this, EventArgs.Empty);
 				AppSettings appSettings = AppSettings.Create();
 				// The connection is handed back only if the main link was connected when this form
 				// opened. LocalDisconnect runs first, so this form's socket is closed before
@@ -2601,7 +2616,7 @@ namespace EVTADOR.Revolution
 			{
 				try
 				{
-					FileStream stream = new FileStream(fileFromSaveDialog, FileMode.OpenOrCreate, FileAccess.Write);
+					FileStream stream = new FileStream(fileFromSaveDialog, FileMode.Create, FileAccess.Write);
 					this.m_captureFile = new StreamWriter(stream);
 				}
 				catch (SecurityException ex)
