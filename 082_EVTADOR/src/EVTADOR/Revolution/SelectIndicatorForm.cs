@@ -148,8 +148,8 @@ namespace EVTADOR.Revolution
                     if (File.Exists(Path.Combine(Application.StartupPath, indicatorMetaData.ChildDll)))
                     {
                         AddIndicatorToListView(indicatorMetaData);
+                        m_indicators.Add(indicatorMetaData);
                     }
-                    m_indicators.Add(indicatorMetaData);
                 }
                 catch (Exception ex)
                 {
@@ -377,26 +377,26 @@ namespace EVTADOR.Revolution
                 IndicatorType[] array = new IndicatorType[unchecked(m_indicators.Count - 1 + 1)];
                 if (lvwIndicators.SelectedItems.Count > 0)
                 {
-                    // Two passes over the shown items, both in list order. The first takes every
+                    // Two passes over all loaded indicators, both in load order. The first takes every
                     // entry sharing the selected model number, and the second takes the rest. For
                     // items A(355), B(390), C(355) with C selected, the result is A, C, B.
                     int index = 0;
                     // Arrange the types so that the "selected" list is first
                     IndicatorListViewItem item = (IndicatorListViewItem)lvwIndicators.SelectedItems[0];
                     var selectedModelNumber = item.IndicatorMetaType.ModelNumber;
-                    foreach (IndicatorListViewItem others in lvwIndicators.Items)
+                    foreach (IndicatorType others in m_indicators)
                     {
-                        if (others.IndicatorMetaType.ModelNumber == selectedModelNumber)
+                        if (others.ModelNumber == selectedModelNumber)
                         {
-                            array[index] = others.IndicatorMetaType;
+                            array[index] = others;
                             index = (index + 1);
                         }
                     }
-                    foreach (IndicatorListViewItem others in lvwIndicators.Items)
+                    foreach (IndicatorType others in m_indicators)
                     {
-                        if (others.IndicatorMetaType.ModelNumber != selectedModelNumber)
+                        if (others.ModelNumber != selectedModelNumber)
                         {
-                            array[index] = others.IndicatorMetaType;
+                            array[index] = others;
                             index = (index + 1);
                         }
                     }
