@@ -671,7 +671,7 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
             {
                 int i = 0;
 
-                using (var fs = new System.IO.FileStream(Filename, System.IO.FileMode.Open))
+                using (var fs = new System.IO.FileStream(Filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                 {
                     using (var sr = new System.IO.StreamReader(fs))
                     {
@@ -1175,6 +1175,12 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
             this.m_localClient.PortOpen = false;
             this.m_localClient = null;
         }
+        if (!(this.m_captureFile is null))
+        {
+            this.m_captureFile.Flush();
+            this.m_captureFile.Close();
+            this.m_captureFile = null;
+        }
     }
 
 
@@ -1423,7 +1429,7 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
                 try
                 {
                     // If opening fails, m_captureFile keeps its previous value.
-                    var fileHandler = new System.IO.FileStream(filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                    var fileHandler = new System.IO.FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                     // Open up for writing
                     this.m_captureFile = new System.IO.StreamWriter(fileHandler);
                 }
