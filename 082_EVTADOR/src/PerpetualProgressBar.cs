@@ -52,6 +52,7 @@ public class PerpetualProgressBar : System.Windows.Forms.UserControl
     {
         if (disposing)
         {
+            StopProcess();
             if (components != null)
             {
                 components.Dispose();
