@@ -325,11 +325,11 @@ namespace EVTADOR.Revolution.rev120plus
 			char LineSeparater = '\r';
 		    char Eliminator = '\n';
 
-		    configLines.Replace(Eliminator, LineSeparater);
+		    configLines = configLines.Replace(Eliminator, LineSeparater);
 
 		    string[] ConfigArray = configLines.Split(LineSeparater);
 
-		    for (int index=0; index < ConfigArray.GetUpperBound(0); ++index )
+		    for (int index=0; index <= ConfigArray.GetUpperBound(0); ++index )
 			{
 				string dataLine = ConfigArray[index].Trim();
 
@@ -378,7 +378,7 @@ namespace EVTADOR.Revolution.rev120plus
 					case "Double": 
 						dataArray.SetValue(Double.Parse(dataValue, CultureInfo.InvariantCulture), USRINDEX);
 						break;
-					case "Bool": 
+					case "Boolean": 
 						dataArray.SetValue(Boolean.Parse(dataValue), USRINDEX);
 						break;
 					case "Single": 
