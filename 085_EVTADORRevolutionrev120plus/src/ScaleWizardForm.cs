@@ -1009,9 +1009,9 @@ namespace EVTADOR.Revolution.rev120plus
             // a capacity of 5000, a multiplier of 0.5 and 5000 graduations give 0.5.
             double secCountBy = (double.Parse(txtCapacity.Text, CultureInfo.CurrentCulture) * GetSecondaryMultiplier()) / Graduations;
             double secCB = FindClosestCountBy(secCountBy);
-            // This uses default double formatting rather than the N formats of the combo list.
+            // This uses invariant fixed-point formatting rather than the N formats of the combo list.
             // GetDecimalPointCommand and GetDisplayDivision read this text.
-            string strSecCB = secCB.ToString();
+            string strSecCB = secCB.ToString("0.#####", CultureInfo.InvariantCulture);
             m_scaleData.SecondaryDecimalPoint = GetDecimalPointCommand(strSecCB);
             m_scaleData.SecondaryDisplayDivision = GetDisplayDivision(strSecCB);
             m_scaleData.SecondaryUnits = cboSecondaryUnits.Text;
@@ -1412,6 +1412,9 @@ namespace EVTADOR.Revolution.rev120plus
             }
             else if (m_currentStep == WizardStep.Capacity)
             {
+                // Stay on this step while the capacity shows an error.
+                if (errorProvider1.GetError(txtCapacity).Length > 0)
+                    return;
                 m_currentStep = WizardStep.Filters;
                 m_canMoveForward = true;
                 m_canMoveBackward = true;
