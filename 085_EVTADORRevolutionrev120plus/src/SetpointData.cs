@@ -178,9 +178,9 @@ namespace EVTADOR.Revolution.rev120plus
             Output.Append(S1_KIND + "=" + m_s1Kind[USRINDEX].ToString() + "\r\n");
             Output.Append(S1_CONTACT + "=" + m_s1Contact[USRINDEX].ToString() + "\r\n");
             Output.Append(S1_CONDITI + "=" + m_s1Condition[USRINDEX].ToString() + "\r\n");
-            // The float is formatted with the current culture, unlike the invariant parse of the
-            // default, so on a comma-decimal system 12.5 is written as "12,5".
-            Output.Append(S1_WVAL + "=" + m_s1Value[USRINDEX].ToString() + "\r\n");
+            // The float is formatted with the invariant culture, like the invariant parse of the
+            // default, so 12.5 is written as "12.5" on every system.
+            Output.Append(S1_WVAL + "=" + m_s1Value[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             Output.Append(S1_HYSTER + "=" + m_s1Hysteresis[USRINDEX].ToString() + "\r\n");
             Output.Append(S1_TIMER + "=" + m_s1Timer[USRINDEX].ToString() + "\r\n");
             Output.Append(S1_DELAY + "=" + m_s1Delay[USRINDEX].ToString() + "\r\n");
@@ -188,7 +188,7 @@ namespace EVTADOR.Revolution.rev120plus
             Output.Append(S2_KIND + "=" + m_s2Kind[USRINDEX].ToString() + "\r\n");
             Output.Append(S2_CONTACT + "=" + m_s2Contact[USRINDEX].ToString() + "\r\n");
             Output.Append(S2_CONDITI + "=" + m_s2Condition[USRINDEX].ToString() + "\r\n");
-            Output.Append(S2_WVAL + "=" + m_s2Value[USRINDEX].ToString() + "\r\n");
+            Output.Append(S2_WVAL + "=" + m_s2Value[USRINDEX].ToString(CultureInfo.InvariantCulture) + "\r\n");
             Output.Append(S2_HYSTER + "=" + m_s2Hysteresis[USRINDEX].ToString() + "\r\n");
             Output.Append(S2_TIMER + "=" + m_s2Timer[USRINDEX].ToString() + "\r\n");
             Output.Append(S2_DELAY + "=" + m_s2Delay[USRINDEX].ToString() + "\r\n");
