@@ -532,7 +532,7 @@ namespace EVTADOR.Revolution.rev120plus
 					{
 						if (FormatStr[i] == '<')
 						{
-							if ( (FormatStr[ i+1 ] == 'S') || (FormatStr[i+1] == 'N') )
+							if ( (i + 1 < FormatStr.Length) && ((FormatStr[ i+1 ] == 'S') || (FormatStr[i+1] == 'N')) )
 							{
 								sbTemp.Remove(0, sbTemp.Length);
 
@@ -547,7 +547,7 @@ namespace EVTADOR.Revolution.rev120plus
 
 								// A run of 7 or more characters without a '>' is not treated as a
 								// tag; its '<' is copied as is.
-								if (sbTemp.Length < 7)
+								if (sbTemp.Length < 7 && j < FormatStr.Length)
 								{
 									sbTemp.Append( FormatStr[j] );
 									// The second character decides the code. 'S' gives a space
@@ -635,7 +635,7 @@ namespace EVTADOR.Revolution.rev120plus
 					FormatStr = FormatStr.Replace("@L1","<NL>");
 
 					// The remaining @S/@L codes are turned back into <SP..>/<NL..> tags. For
-					// example, "@S5x" parses '5' as a digit and then fails on "x?", so it gives
+					// example, "@S5x" parses '5' as a digit and then fails on "5x", so it gives
 					// "<SP5>" and skips two characters. A code with no digit after it gives just
 					// "<SP>" or "<NL>".
 					for (int i=0; i < FormatStr.Length; i++)
@@ -653,7 +653,7 @@ namespace EVTADOR.Revolution.rev120plus
 								{
 									Int32.Parse(u, CultureInfo.InvariantCulture.NumberFormat);
 
-									string t = FormatStr[i+3].ToString() + FormatStr[i+4].ToString();
+									string t = FormatStr[i+2].ToString() + FormatStr[i+3].ToString();
 									
 									try
 									{
