@@ -42,7 +42,7 @@ namespace EVTADOR.Revolution.Library
                 if (incomingData.Length >= 5)
                 {
                     int startPos = incomingData.IndexOf((char)2);
-                    if (startPos > -1)
+                    while (startPos > -1)
                     {
                         if (incomingData.IndexOf((char)3 + "\r", startPos, StringComparison.Ordinal) > -1)
                         {
@@ -52,8 +52,10 @@ namespace EVTADOR.Revolution.Library
                             {
                                 //THIS IS THE MESSAGE
                                 returnString = incomingData.Substring(startPos + 2, incomingData.Length - startPos - 4);
+                                break;
                             }
                         }
+                        startPos = incomingData.IndexOf((char)2, startPos + 1);
                     }
                 }
 
