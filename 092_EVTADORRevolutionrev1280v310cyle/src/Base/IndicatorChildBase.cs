@@ -472,7 +472,14 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Base {
 			// Serialize and deserialize in memory to obtain a deep copy
 			MemoryStream stream = new MemoryStream();
 			BinaryFormatter formatter1 = new BinaryFormatter();
-			formatter1.Serialize(stream, m_parameters);
+			try {
+				formatter1.Serialize(stream, m_parameters);
+			}
+			finally {
+				foreach (SerialCommandBase value in m_parameters.Values) {
+					value.Validate += parameter_Validate;
+				}
+			}
 			stream.Seek(0, SeekOrigin.Begin);
 			// Round-tripping through BinaryFormatter requires every SerialCommandBase and
 			// everything it references to be [Serializable].
