@@ -809,7 +809,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3
                     data.Append(item.Save());
                 }
 
-                data.Append(PARM_FOLLOWING_SETPOINTS + this.OptionCardHardwareSlot1 + "," + this.OptionCardHardwareSlot2 + Environment.NewLine);
+                data.Append(PARM_FOLLOWING_SETPOINTS + "=" + this.OptionCardHardwareSlot1 + "," + this.OptionCardHardwareSlot2 + Environment.NewLine);
                 string parameterString = data.ToString();
 
                 xmlWriter.Formatting = System.Xml.Formatting.Indented;
@@ -865,6 +865,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3
                 Filename = filename;
                 IsNew = false;
                 m_isDirty = false;
+                retValue = true;
             }
             finally
             {
