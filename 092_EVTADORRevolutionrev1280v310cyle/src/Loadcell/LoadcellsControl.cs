@@ -75,9 +75,9 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Loadcell
 		{
 			string text = string.Empty;
 
-			if (m_currentLoadcell.GetType().GetInterface("IChildPrint", true) != null)
+			if (m_currentLoadcell != null && m_currentLoadcell.GetType().GetInterface("IChildPrint", true) != null)
 			{
-				text = ((IChildPrint) m_Loadcells).GetPrintData(pc);
+				text = ((IChildPrint) m_currentLoadcell).GetPrintData(pc);
 			}
 
 			return text;
