@@ -87,6 +87,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.LoadcellAssignment
             m_currentLoadcellAssignment.GetFromIndicator(indicatorComm, true);
 
             // Reloads the lists from the data just read, so the screen matches the indicator.
+            Initialize_Loadcell_Assignment_Array();
             this.LoadData();
             return true;
         }
