@@ -333,11 +333,11 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Scale
         {
             string TextValue = string.Empty;
 
-            // Returns an empty string unless the current scale's type implements an interface
-            // named IChildPrint. The name check ignores case.
-            if (m_currentScale.GetType().GetInterface("IChildPrint", true) != null)
+            // Returns an empty string unless the scale collection implements IChildPrint.
+            EVTADOR.Revolution.Interfaces.IChildPrint printable = m_scales as EVTADOR.Revolution.Interfaces.IChildPrint;
+            if (printable != null)
             {
-                TextValue = ((EVTADOR.Revolution.Interfaces.IChildPrint)m_scales).GetPrintData(pc);
+                TextValue = printable.GetPrintData(pc);
             }
             return (TextValue);
         }
