@@ -156,9 +156,9 @@ namespace EVTADOR.Revolution.revqube3
 
 		private void btnAbort_Click(object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 			// The abort is only a flag. The running download sees it at its next check between
 			// sections, or through OnCommCancel when the next command is sent.
 			m_abortDownload = true;
