@@ -357,9 +357,9 @@ namespace EVTADOR.Revolution.revqube3.Scale
         string IChildPrint.GetPrintData(IPrintController pc)
         {
 	        string printData = string.Empty;
-	        if (m_currentScale.GetType().GetInterface("IChildPrint", true) != null)
+	        if (m_currentScale != null && m_currentScale.GetType().GetInterface("IChildPrint", true) != null)
 	        {
-		        printData = ((IChildPrint)m_scales).GetPrintData(pc);
+		        printData = ((IChildPrint)m_currentScale).GetPrintData(pc);
 	        }
 	        return printData;
         }
