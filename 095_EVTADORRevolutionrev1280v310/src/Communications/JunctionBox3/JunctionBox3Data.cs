@@ -40,6 +40,15 @@ namespace EVTADOR.Revolution.rev1280.v310.Communications.JunctionBox3
             : base(xmlDoc, XPATH, junctionBoxData, indicator, commandSuffix)
         {
             CyleDex3 = new cyleDex3.Indicator(xmlDoc);
+            Dictionary<string, string> dicCopy = new Dictionary<string, string>();
+            foreach (string commandLine in junctionBoxData.CyleDex3.GetWriteableConfiguration().Replace("\n", "").Split('\r'))
+            {
+                string[] data = commandLine.Split('=');
+                if (data.Length == 2)
+                    dicCopy[data[0]] = data[1];
+            }
+            if (dicCopy.Count > 0)
+                CyleDex3.Load(dicCopy);
         }
 
         #region Print data method
