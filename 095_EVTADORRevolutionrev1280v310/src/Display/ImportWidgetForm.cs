@@ -42,8 +42,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
             LoadList(screenList.ToArray());
             // The items must be loaded before this line. Selecting an item raises
             // SelectedIndexChanged, which sets ImportScreen. If the file holds no widgets, the
-            // list is empty and this line throws.
-            importWidgetComboBox.SelectedIndex = 0;
+            // list is empty and no item is selected.
+            if (importWidgetComboBox.Items.Count > 0)
+                importWidgetComboBox.SelectedIndex = 0;
         }
 
         private void LoadList(int[] list)
