@@ -815,9 +815,9 @@ namespace EVTADOR.Revolution.rev1280.v310
 		/// </summary>
 		private void btnAbort_Click(object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 			m_abortDownload = true;
 		}
 
