@@ -247,7 +247,10 @@ namespace EVTADOR.Revolution.rev1280.v310.Fieldbus
 
         void IReloadDefaults.ReloadDefaults()
         {
-            ((IReloadDefaults)m_currentFieldbus).ReloadDefaults();
+            if (m_currentFieldbus != null)
+            {
+                ((IReloadDefaults)m_currentFieldbus).ReloadDefaults();
+            }
             // Defaults are applied to the model only, so the controls have to be reloaded to show
             // them.
             LoadData();
@@ -635,10 +638,13 @@ namespace EVTADOR.Revolution.rev1280.v310.Fieldbus
             // current type's step and maximum.
             m_isLoading = false;
 
-            UpdateInputSizeLabel();
-            UpdateOutputSizeLabel();
-            UpdateInputSize();
-            UpdateOutputSize();
+            if (m_currentFieldbus != null)
+            {
+                UpdateInputSizeLabel();
+                UpdateOutputSizeLabel();
+                UpdateInputSize();
+                UpdateOutputSize();
+            }
 
         }
 
