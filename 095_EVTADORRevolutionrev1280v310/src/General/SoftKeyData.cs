@@ -239,12 +239,12 @@ public sealed class SoftKeyData : IndicatorChildBase, IChildPrint, IDisposable
             if (cmd.EdpCommand.StartsWith(SOFTKEY_COMMAND))
             {
                 SerialCommandList command = (SerialCommandList)cmd;
-                // Counts every assigned key whether or not the assigned keys are contiguous;
+                // Tracks the highest assigned slot number, so gaps below it are never written over;
                 // "NONE" is matched here without regard to case.
                 if (command.Value != null && command.Value.ToString().Length > 0 &&
                     string.Compare(command.Value.ToString(), "NONE", StringComparison.OrdinalIgnoreCase) != 0)
                     {
-                        m_insertIndex++;
+                        m_insertIndex = Math.Max(m_insertIndex, int.Parse(index, CultureInfo.InvariantCulture));
                     }
             }
         }
@@ -310,7 +310,7 @@ public sealed class SoftKeyData : IndicatorChildBase, IChildPrint, IDisposable
     /// <returns>The SerialCommandList that should be added to any related grid</returns>
     public SerialCommandList AddSoftkey(string humanReadableListValue)
     {
-        // Writes to slot m_insertIndex + 1, e.g. with 3 keys assigned the new value goes to
+        // Writes to slot m_insertIndex + 1, e.g. with "SK.OP#3" the highest assigned key the new value goes to
         // "SK.OP#4"; no check is made against MAX_DEFINED_SOFTKEYS.
         SerialCommandList cmd = (SerialCommandList)Parameters[SOFTKEY_COMMAND + (m_insertIndex + 1).ToString(CultureInfo.InvariantCulture)];
         cmd.Value = humanReadableListValue;
