@@ -732,8 +732,9 @@ namespace EVTADOR.Revolution.rev1280.v310.Scale
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
 			// A scale with no components is reset to the None type, so an empty scale does not
-			// keep a type that has no source.
-			if ((m_currentScale != null) && (m_currentScale.ComponentCount == 0))
+			// keep a type that has no source. A program scale takes no sources, so it keeps its type.
+			if ((m_currentScale != null) && (m_currentScale.ComponentCount == 0) &&
+			    (m_currentScale.ScaleType != ScaleData.ScaleOperatingType.ProgramScale))
 				m_currentScale.ScaleType = ScaleData.ScaleOperatingType.None;
 
 			DialogResult = DialogResult.OK;
