@@ -275,7 +275,7 @@ namespace EVTADOR.Revolution.rev482ag.Ticket
       // Cleanup and Reload
       m_Formats.Clear();   
       // The rebuilt list always has TOTAL_FORMATS entries, whatever the stored text held.
-      // m_CurrentFormat still refers to an object from the old list.
+      // m_CurrentFormat is moved to the rebuilt entry of the same type after the loop.
       for (fmtNdx=0; fmtNdx < types.GetLength(0); fmtNdx++)
       {
         TktFormat tktFormat = new TktFormat(this);
@@ -300,6 +300,20 @@ namespace EVTADOR.Revolution.rev482ag.Ticket
             break;
         }
         m_Formats.Add(tktFormat);
+      }
+
+      if (m_CurrentFormat != null)
+      {
+        eTicketType curType = m_CurrentFormat.TicketType;
+        m_CurrentFormat = (TktFormat)m_Formats[0];
+        foreach (TktFormat tf in m_Formats)
+        {
+          if (tf.TicketType == curType)
+          {
+            m_CurrentFormat = tf;
+            break;
+          }
+        }
       }
       
       MarkAsNotDirty();
