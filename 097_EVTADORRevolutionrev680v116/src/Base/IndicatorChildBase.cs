@@ -325,9 +325,19 @@ namespace EVTADOR.Revolution.rev680.v1.Base
             MemoryStream stream = new MemoryStream();
             BinaryFormatter formatter = new BinaryFormatter();
 
-            formatter.Serialize(stream, this.m_parameters);
-            stream.Seek(0, SeekOrigin.Begin);
-            return (Dictionary<string, SerialCommandBase>) formatter.Deserialize(stream);
+            try
+            {
+                formatter.Serialize(stream, this.m_parameters);
+                stream.Seek(0, SeekOrigin.Begin);
+                return (Dictionary<string, SerialCommandBase>) formatter.Deserialize(stream);
+            }
+            finally
+            {
+                foreach (SerialCommandBase cmd in m_parameters.Values)
+                {
+                    cmd.Validate += parameter_Validate;
+                }
+            }
         }
 
         internal void MarkAsNotDirty()
@@ -403,9 +413,9 @@ namespace EVTADOR.Revolution.rev680.v1.Base
             configLines = configLines.Replace('\n', '\r');
 
             string[] configCommands = configLines.Split('\r');
-            // GetUpperBound excludes the last element, so text after the final line break is never
-            // sent; input "A\rB" sends only "A".
-            for (int i = 0; i < configCommands.GetUpperBound(0); i++)
+            // Every element is visited, including text after the final line break; input "A\rB"
+            // sends "A" and "B".
+            for (int i = 0; i <= configCommands.GetUpperBound(0); i++)
             {
                 if (configCommands[i].Trim().Length > 0)
                 {
