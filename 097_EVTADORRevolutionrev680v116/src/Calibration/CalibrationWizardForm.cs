@@ -185,7 +185,6 @@ namespace EVTADOR.Revolution.rev680.v1.Calibration
         {
             m_haveDoneCalibration = true;
             DoSpanCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
@@ -195,7 +194,6 @@ namespace EVTADOR.Revolution.rev680.v1.Calibration
             // counts as a change, so Cancel restores.
             m_haveDoneCalibration = true;
             DoZeroCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
@@ -304,7 +302,6 @@ namespace EVTADOR.Revolution.rev680.v1.Calibration
         {
             m_haveDoneCalibration = true;
             DoReZeroCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
