@@ -317,6 +317,8 @@ namespace EVTADOR.Revolution.rev680.v1.DigitalIO
         private void LoadData()
         {
             string ctrlName;
+            bool wasLoading = m_isLoading;
+            m_isLoading = true;
             for (int i = 0; i < DigitalIO.MAX_ONBOARD_IO; i++)
             {
                 ctrlName = "functionCombo" + i;
@@ -332,6 +334,7 @@ namespace EVTADOR.Revolution.rev680.v1.DigitalIO
                     }
                 }
             }
+            m_isLoading = wasLoading;
         }
 
         // Fill a list box or combo box with the readable values of the command's parameter list.
