@@ -86,7 +86,7 @@ namespace EVTADOR.Revolution.rev680.v116.Scale
             weights[(int)ConversionWeights.Megagrams] = 1e-6;
             weights[(int)ConversionWeights.Ounces] = 0.03527394;
             weights[(int)ConversionWeights.Pounds] = 0.002204621;
-            weights[(int)ConversionWeights.Stones] = 0.001574729;
+            weights[(int)ConversionWeights.Stones] = 0.0001574729;
             weights[(int)ConversionWeights.ShortTons] = 1.102293e-06;
             weights[(int)ConversionWeights.LongTons] = 9.841899e-07;
             weights[(int)ConversionWeights.Grains] = 15.43236;
