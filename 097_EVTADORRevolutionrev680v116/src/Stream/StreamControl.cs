@@ -295,6 +295,7 @@ namespace EVTADOR.Revolution.rev680.v116.Stream
                                 {
                                     stream.Seek(0, SeekOrigin.Begin);
                                     bformatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+                                    bformatter.Binder = new UserStreamBinder();
                                     m_loadedStreams = (ArrayList) bformatter.Deserialize(stream);
                                     stream.Close();
                                 }
@@ -341,6 +342,26 @@ namespace EVTADOR.Revolution.rev680.v116.Stream
             {
                 lstFormats.Items.Clear();
                 lstFormats.Items.AddRange(m_userStreams.ToArray());
+            }
+        }
+
+        private sealed class UserStreamBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var name = new System.Reflection.AssemblyName(assemblyName).Name;
+                foreach (var assembly in new[] {typeof (UserStream).Assembly, typeof (StreamControl).Assembly, typeof (object).Assembly})
+                {
+                    if (assembly.GetName().Name != name) continue;
+                    var type = assembly.GetType(typeName, false);
+                    var element = type;
+                    while (element != null && element.IsArray) element = element.GetElementType();
+                    if (element != null && (assembly != typeof (object).Assembly || element.IsPrimitive || element == typeof (string) || element == typeof (ArrayList)))
+                    {
+                        return type;
+                    }
+                }
+                throw new System.Runtime.Serialization.SerializationException("Type not permitted: " + typeName);
             }
         }
 
