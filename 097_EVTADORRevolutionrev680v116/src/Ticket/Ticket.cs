@@ -249,9 +249,9 @@ namespace EVTADOR.Revolution.rev680.v1.Ticket
 			// local and are kept through CustomSave instead.
 			if (m_format != null)
 			{
-				if (m_printer != null)
+				if (m_printer != null && this.m_printers != null)
 				{
-					// Unlike GetConfigData this does not check m_printers for null.
+					// Like GetConfigData this checks m_printers for null.
 					Format = m_printers.StripNewLineIfNeeded(Format, m_printers.PrinterModels[(int)m_printer.Value].ToString());
 				}
 				commands.Add(m_format);
