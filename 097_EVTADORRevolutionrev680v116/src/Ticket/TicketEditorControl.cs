@@ -60,6 +60,10 @@ namespace EVTADOR.Revolution.rev680.v1.Ticket
 		{
 			// Reads only the ticket currently selected, not the whole collection, then reloads the
 			// editor so it shows what came back from the device.
+			if( m_currentTicket == null )
+			{
+				return false;
+			}
 			bool aOK = m_currentTicket.GetFromIndicator( indicatorComm, true );
 			if( aOK )
 			{
