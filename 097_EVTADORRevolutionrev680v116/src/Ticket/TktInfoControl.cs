@@ -396,6 +396,7 @@ namespace EVTADOR.Revolution.rev680.v1.Ticket
                 this.spinnerCols.Enabled = true;
                 this.spinnerRows.Enabled = true;
                 this.lstPrinterModel.Enabled = true;
+                this.btnDefaultSize.Enabled = true;
                 this.spinnerCols.Value = (decimal)this.m_currentTicket.TicketWidth;
                 this.spinnerRows.Value = (decimal)this.m_currentTicket.TicketHeight;
                 // The ticket stores the printer as an index into lstPrinterModel, so it depends on
@@ -411,6 +412,7 @@ namespace EVTADOR.Revolution.rev680.v1.Ticket
                 this.spinnerCols.Enabled = false;
                 this.spinnerRows.Enabled = false;
                 this.lstPrinterModel.Enabled = false;
+                this.btnDefaultSize.Enabled = false;
             }
             this.LoadListControl(this.cboPort1, this.m_currentTicket.Port1List);
             this.LoadListControl(this.cboPort2, this.m_currentTicket.Port2List);
