@@ -178,9 +178,9 @@ namespace EVTADOR.Revolution.rev882is.v2
 
 		private void btnAbort_Click(object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 			m_abortDownload = true;
 		}
 
@@ -255,6 +255,7 @@ namespace EVTADOR.Revolution.rev882is.v2
             {
                 Trace.WriteLine(ex.ToString());
                 MessageBox.Show(this, Resources.DownloadForm_Download_Unable_to_communicate_with_the_indicator__Check_the_connection_and_try_again_);
+                return;
             }
 
             try
