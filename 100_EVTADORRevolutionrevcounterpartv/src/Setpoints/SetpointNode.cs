@@ -94,7 +94,7 @@ namespace EVTADOR.Revolution.revcounterpart.v204.Setpoints
             }
             set
             {
-                m_setpoints.GetSetpoint(value.CommandSuffix);
+                m_setpointCommandSuffix = m_setpoints.GetSetpoint(value.CommandSuffix).CommandSuffix;
             }
         }
         #endregion
