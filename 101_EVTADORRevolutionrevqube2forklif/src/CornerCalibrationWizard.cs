@@ -1036,7 +1036,8 @@ namespace EVTADOR.Revolution.revqube2
 
         /// <summary>
         /// Values are written back in a fixed order: weight value, zero counts, span counts,
-        /// multiplier, then the five linear counts and five linear weights. The first failed send
+        /// multiplier, the five linear counts and five linear weights, then each load cell's trim
+        /// and zero. The first failed send
         /// stops the sequence, so the indicator can be left with only the earlier values restored.
         /// </summary>
         private void RestoreOldCalibration()
@@ -1087,6 +1088,21 @@ namespace EVTADOR.Revolution.revqube2
                 success = m_IndicatorComm.SendCommand(BuildCommandHeader() + LINWEIGHTBASE + "5" + "=" + m_oldLinearCalData.Weight[4]);
                 if (success == false)
                     throw (new Exception());
+                for (int ctr = 0; ctr < Indicator.MaxCellsPerScale; ctr++)
+                {
+                    if (m_oldLoadcellData.Trim[ctr].Length > 0)
+                    {
+                        success = m_IndicatorComm.SendCommand("LC" + (ctr + 1).ToString() + ".TRIM=" + m_oldLoadcellData.Trim[ctr]);
+                        if (success == false)
+                            throw (new Exception());
+                    }
+                    if (m_oldLoadcellData.Zero[ctr].Length > 0)
+                    {
+                        success = m_IndicatorComm.SendCommand("LC" + (ctr + 1).ToString() + ".ZERO=" + m_oldLoadcellData.Zero[ctr]);
+                        if (success == false)
+                            throw (new Exception());
+                    }
+                }
             }
             catch
             {
@@ -1637,6 +1653,7 @@ namespace EVTADOR.Revolution.revqube2
                     else
                     {
                         SetStatusMessage("Calibration Error While Setting Test Weight Value.");
+                        cornerOne.EnableCornerMeasure = true;
                     }
                 }
                 if (cornerOne == cornerCalibrationControl2)
