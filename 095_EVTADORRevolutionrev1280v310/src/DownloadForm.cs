@@ -695,10 +695,9 @@ namespace EVTADOR.Revolution.rev1280.v310
 			// carriage return alone.
 			configLines = configLines.Replace("\n", "");
 			string[] lines = configLines.Split('\r');
-			// The loop stops one short of the last element, so only text followed by a carriage
-			// return is sent. For "A\rB\rC", the split gives {"A","B","C"} and only A and B are
-			// sent.
-			for (int i = 0; i <= lines.GetUpperBound(0) - 1; i++)
+			// The loop runs to the last element, so text after the last carriage return is sent
+			// too. For "A\rB\rC", the split gives {"A","B","C"} and A, B and C are sent.
+			for (int i = 0; i <= lines.GetUpperBound(0); i++)
 			{
 				string TerminatedCommand = lines[i].Trim();
 				if (TerminatedCommand.Length > 0)
@@ -725,7 +724,7 @@ namespace EVTADOR.Revolution.rev1280.v310
 		{
 			configLines = configLines.Replace("\n", "");
 			string[] lines = configLines.Split('\r');
-			for (int i = 0; i <= lines.GetUpperBound(0) - 1; i++)
+			for (int i = 0; i <= lines.GetUpperBound(0); i++)
 			{
 				string TerminatedCommand = lines[i].Trim();
 				if (TerminatedCommand.Length > 0)
