@@ -84,13 +84,13 @@ namespace EVTADOR.Revolution.rev1280.v310.Fieldbus
 
         /// <summary>
         /// Short-circuit order matters here. KCOMMIT is only sent once a card is selected and all
-        /// its settings went through. A failed setting therefore never gets committed on the
-        /// indicator.
+        /// settings of every card went through. A failed setting therefore never gets committed
+        /// on the indicator.
         /// </summary>
         bool IChildSync.SendToIndicator(IIndicatorComm indicatorComm)
         {
             return (m_currentFieldbus != null
-                && m_currentFieldbus.SendToIndicator(indicatorComm, DownloadScreenErrHandler)
+                && m_fieldbusCards.All(card => card.SendToIndicator(indicatorComm, DownloadScreenErrHandler))
                 && indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8));
         }
 
