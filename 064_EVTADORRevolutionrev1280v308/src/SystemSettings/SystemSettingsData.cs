@@ -67,8 +67,8 @@ namespace EVTADOR.Revolution.rev1280.v308.SystemSettings
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Server_Address, ": ", Parameters[EMAIL_SERVER_ADDR], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Server_Port, ": ", Parameters[EMAIL_SERVER_PORT], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Name, ": ", Parameters[EMAIL_ACCT_NAME], Environment.NewLine);
-            sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Password, ": ", Parameters[EMAIL_ACCT_PASSWD], Environment.NewLine);
-            sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Password, ": ", Parameters[EMAIL_ACCT_PASSWD], Environment.NewLine);
+            sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Password, ": ", string.IsNullOrEmpty(Convert.ToString(Parameters[EMAIL_ACCT_PASSWD])) ? string.Empty : "********", Environment.NewLine);
+            sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Account_Password, ": ", string.IsNullOrEmpty(Convert.ToString(Parameters[EMAIL_ACCT_PASSWD])) ? string.Empty : "********", Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Enable_SSL, ": ", Parameters[EMAIL_ENABLE_SSL], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Default_To_Address, ": ", Parameters[EMAIL_DEF_TOADDR], Environment.NewLine);
             sb.AppendFormat(Properties.Resources.SystemSettingsData_GetPrintData_Email_Default_From_Address, ": ", Parameters[EMAIL_DEF_FROMADDR], Environment.NewLine);
