@@ -151,8 +151,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
             s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_Network_Type_0__1__2_, ": ", Parameters[ETH_WIFI_NETWORK], Environment.NewLine);
             s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_Security_Type_0__1__2_, ": ", Parameters[ETH_WIFI_SECURITY], Environment.NewLine);
             s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_Encryption_Type_0__1__2_, ": ", Parameters[ETH_WIFI_ENCRYPTION], Environment.NewLine);
-            // The WiFi security key is printed as stored, like every other setting in this report.
-            s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_Security_Key_0__1__2_, ": ", Parameters[ETH_WIFI_SECURITYKEY], Environment.NewLine);
+            // The WiFi security key is masked rather than printed.
+            s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_Security_Key_0__1__2_, ": ", string.IsNullOrEmpty(Convert.ToString(Parameters[ETH_WIFI_SECURITYKEY])) ? string.Empty : "********", Environment.NewLine);
             s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_DHCP_0__1__2_, ": ", Parameters[ETH_WIFI_DHCP], Environment.NewLine);
             s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_IP_Address_0__1__2_, ": ", Parameters[ETH_WIFI_IPADDRESS], Environment.NewLine);
             s.AppendFormat(Resources.EthernetTcpData_GetPrintData_Wifi_Subnet_Mark_0__1__2_, ": ", Parameters[ETH_WIFI_NETMASK], Environment.NewLine);
