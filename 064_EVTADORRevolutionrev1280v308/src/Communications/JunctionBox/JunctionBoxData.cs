@@ -38,6 +38,19 @@ namespace EVTADOR.Revolution.rev1280.v308.Communications.JunctionBox
       : base(xmlDoc, XPATH, junctionBoxData, indicator, commandSuffix)
     {
       CyleDex = new EVTADOR.Revolution.rev1280.v308.cyleDex.Indicator(xmlDoc);
+      Dictionary<string, string> dicCopy = new Dictionary<string, string>();
+      foreach (string line in junctionBoxData.CyleDex.GetWriteableConfiguration().Replace("\n", "").Split('\r'))
+      {
+        var combine = line.Split('=');
+        if (combine.Length == 2)
+        {
+          dicCopy[combine[0]] = combine[1];
+        }
+      }
+      if (dicCopy.Count > 0)
+      {
+        CyleDex.Load(dicCopy);
+      }
     }
 
     string IChildPrint.GetPrintData(IPrintController pc)
