@@ -335,6 +335,24 @@ namespace rev1280.Tests
             }
         }
 
+        /// <summary>Send Section on the Fieldbus screen sends every card, not just the one selected.</summary>
+        [Fact]
+        public void SendSectionOnTheFieldbusScreenSendsEveryCard()
+        {
+            using (var device = new StandInDevice())
+            {
+                var module = m_revolution.NewDocument<Rev1280>();
+                ((IIndicator)module).Convert("HARDWARE=8,8,0,0,0,0\r\n");
+                module.FieldBus.GetFieldbus("#2")["FB.DATAFORMAT"].Value = "Float";
+                Connect(device);
+                m_revolution.Open("Fieldbus");
+
+                m_revolution.Click("mnuCommDownloadSection_Click");
+                Assert.Equal("INTEGER", device.GetValue("FB.DATAFORMAT#1"));
+                Assert.Equal("FLOAT", device.GetValue("FB.DATAFORMAT#2"));
+            }
+        }
+
         /// <summary>
         /// Print covers every section of the setup, Print Section the screen shown, as the printing
         /// library's page renderer asks them for their text.
@@ -355,6 +373,20 @@ namespace rev1280.Tests
             string section = ((IChildPrint)m_revolution.Open("Comm Ports")).GetPrintData(pc);
             Assert.Contains("Baud Rate", section);
             Assert.DoesNotContain("Hopper", section);
+        }
+
+        /// <summary>Print shows the FTP and mail passwords and the WiFi key masked, and the mail SSL line the SSL setting.</summary>
+        [Fact]
+        public void PrintMasksThePasswordsAndKeys()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            module.GeneralFeatures["FTP.PASSWORD"].Value = "ftpsecret";
+            module.SysSettings["EMAIL.ACCOUNT_PASSWORD"].Value = "mailsecret";
+            module.EthernetTcp["WIFI.CRYPTO_KEY"].Value = "wifisecret";
+
+            string all = ((IChildPrint)module).GetPrintData(RevolutionApp.PrintDocumentOf((IChildPrint)module));
+            Assert.DoesNotContain("secret", all);
+            Assert.Contains("FTP Password: ********", all);
         }
 
         /// <summary>Edit, Reload Defaults puts the screen's settings back to the template's defaults.</summary>
@@ -385,6 +417,22 @@ namespace rev1280.Tests
 
             Assert.Equal("scales", to.Text);
             Assert.Equal("scales", module.SysSettings["EMAIL.DEFAULT_SUBJECT"].ToString());
+        }
+
+        /// <summary>The scale type dialog keeps a program scale, which takes no sources, when OK is pressed.</summary>
+        [Fact]
+        public void TheScaleTypeDialogKeepsAProgramScale()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            Control screen = m_revolution.Open("Scale");
+            Ui.WhenShown("ScaleConfigurationForm", form =>
+            {
+                Ui.Field<RadioButton>(form, "programScales").Checked = true;
+                Ui.Press(form, "OK");
+            });
+            Ui.Call(screen, "itemsList_DoubleClick", null, EventArgs.Empty);
+
+            Assert.Equal(ScaleData.ScaleOperatingType.ProgramScale, module.Scales.GetScaleData("#1").ScaleType);
         }
 
         /// <summary>
@@ -658,6 +706,22 @@ namespace rev1280.Tests
             Ui.WhenShown("ImportWizard", wizard => Ui.Press(wizard, "Import"));
             m_revolution.ClickButton("Import");
             Assert.Equal(new object[] { 1, "Apple" }, ((System.Data.DataTable)grid.DataSource).Rows[0].ItemArray);
+        }
+
+        /// <summary>12 Inch Display Editor, File, Import Widgets to Current Screen: a setup with no widgets opens the dialog and imports nothing.</summary>
+        [Fact]
+        public void ImportWidgetsFromASetupWithoutWidgetsImportsNothing()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            string path = m_revolution.SaveAs(Path.Combine(m_folder, "nowidgets.rev"));
+            m_revolution.Open("12 Inch Display Editor");
+            bool shown = false;
+            Ui.WhenShown("DialogForm", dialog => Ui.AnswerFileDialog(dialog, path));
+            Ui.WhenShown("ImportWidgetForm", form => { shown = true; Ui.Press(form, "Import"); });
+            m_revolution.Form.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().First(m => m.Text == "Import Widgets to Current Screen").PerformClick();
+
+            Assert.True(shown);
+            Assert.Empty(module.Widgets);
         }
 
         /// <summary>7 Inch Display Editor: Delete Widget removes the selected widget from the screen and the setup.</summary>
