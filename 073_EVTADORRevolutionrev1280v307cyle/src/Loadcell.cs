@@ -97,9 +97,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex {
         protected internal override string GetConfigData(bool savingToFile) {
             var stringBuilder = new StringBuilder(MaxDataLength);
 
-            stringBuilder.Append(BuildCommandHeader() + CAPACITY + "=" + m_capacity[UserIndex] + "\r\n");
+            stringBuilder.Append(BuildCommandHeader() + CAPACITY + "=" + m_capacity[UserIndex].ToString(CultureInfo.InvariantCulture) + "\r\n");
             stringBuilder.Append(BuildCommandHeader() + ID + "=" + m_id[UserIndex] + "\r\n");
-            stringBuilder.Append(BuildCommandHeader() + SENSITIVITY + "=" + m_sensitivity[UserIndex] + "\r\n");
+            stringBuilder.Append(BuildCommandHeader() + SENSITIVITY + "=" + m_sensitivity[UserIndex].ToString(CultureInfo.InvariantCulture) + "\r\n");
             stringBuilder.Append(BuildCommandHeader() + SERIALNUMBER + "=" + m_serialNumber[UserIndex] + "\r\n");
 
             if (savingToFile)
@@ -113,6 +113,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex {
 
             stringBuilder.Append(
                 String.Format(
+                    CultureInfo.InvariantCulture,
                     "{0}{1}={2}\r\n",
                     BuildCommandHeader(),
                     TRIM,
