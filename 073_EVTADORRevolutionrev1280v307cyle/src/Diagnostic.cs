@@ -481,19 +481,19 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             // Each line is "header+command=value" with the user value; the enable settings are
             // written in their machine-readable form.
             strConfig.Append(BuildCommandHeader() + DRIFTENABLE + "=" + m_driftEnable[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + DRIFTRANGE + "=" + m_driftRange[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + DRIFTTHRESH + "=" + m_driftThreshold[UserIndex] + "\r\n");
+            strConfig.Append(BuildCommandHeader() + DRIFTRANGE + "=" + m_driftRange[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+            strConfig.Append(BuildCommandHeader() + DRIFTTHRESH + "=" + m_driftThreshold[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             strConfig.Append(BuildCommandHeader() + DRIFTTIME + "=" + m_driftTime[UserIndex] + "\r\n");
             strConfig.Append(BuildCommandHeader() + NOISEENABLE + "=" + m_noiseEnable[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + OVERLOAD + "=" + m_overload[UserIndex] + "\r\n");
+            strConfig.Append(BuildCommandHeader() + OVERLOAD + "=" + m_overload[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             strConfig.Append(BuildCommandHeader() + UNBALENABLE + "=" + m_unbalEnable[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + UNBALRANGE + "=" + m_unbalRange[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + UNBALTHRESH + "=" + m_unbalThreshold[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + UNDERLOAD + "=" + m_underload[UserIndex] + "\r\n");
+            strConfig.Append(BuildCommandHeader() + UNBALRANGE + "=" + m_unbalRange[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+            strConfig.Append(BuildCommandHeader() + UNBALTHRESH + "=" + m_unbalThreshold[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+            strConfig.Append(BuildCommandHeader() + UNDERLOAD + "=" + m_underload[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             strConfig.Append(BuildCommandHeader() + ZREFENABLE + "=" + m_zrefEnable[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + ZREFRANGE + "=" + m_zrefRange[UserIndex] + "\r\n");
+            strConfig.Append(BuildCommandHeader() + ZREFRANGE + "=" + m_zrefRange[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             strConfig.Append(BuildCommandHeader() + ZREFTIME + "=" + m_zrefTime[UserIndex] + "\r\n");
-            strConfig.Append(BuildCommandHeader() + ZREFTHRESH + "=" + m_zrefThreshold[UserIndex] + "\r\n");
+            strConfig.Append(BuildCommandHeader() + ZREFTHRESH + "=" + m_zrefThreshold[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             return strConfig.ToString();
         }
 
