@@ -101,7 +101,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                 strConfig.Append("\r\n");
             }
             // No scale header here, because the noise settings apply to the whole indicator.
-            strConfig.Append(NOISETHRESH + "=" + m_noiseThreshold[UserIndex] + "\r\n");
+            strConfig.Append(NOISETHRESH + "=" + m_noiseThreshold[UserIndex].ToString(System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
             strConfig.Append(NOISETIME + "=" + m_noiseTime[UserIndex] + "\r\n");
             return strConfig.ToString();
         }
