@@ -1942,12 +1942,14 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 		private void WriteScaleSettings()
 		{
-            // An empty string from a failed read makes double.Parse or int.Parse throw a
-            // FormatException here. The linear values and counts are copied as strings without
-            // parsing.
-            m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
-			m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
-			m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
+            // A value whose read failed (an empty string) is skipped and keeps its old value. The
+            // linear values and counts are copied as strings without parsing.
+            if (m_newCalData.WeightValue.Length > 0)
+                m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+			if (m_newCalData.ZeroCounts.Length > 0)
+				m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
+			if (m_newCalData.SpanCounts.Length > 0)
+				m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
 
 			m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
 			m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
