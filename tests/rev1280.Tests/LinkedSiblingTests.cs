@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using EVTADOR.Revolution.rev1280.v308.Ticket;
@@ -10,7 +12,7 @@ using Rev1280 = EVTADOR.Revolution.rev1280.v308.Indicator;
 namespace rev1280.Tests
 {
     /// <summary>
-    /// Jobs that run through the sibling parts' classes linked into the module (007, 022), through
+    /// Jobs that run through the sibling parts' classes linked into the module (007, 022, 073), through
     /// Revolution's own menu handlers with the module loaded from the program folder.
     /// </summary>
     [Collection("Revolution")]
@@ -62,6 +64,28 @@ namespace rev1280.Tests
             Ui.Call(screen, "displayEditor_DragDrop", Ui.Field<PictureBox>(screen, "displayEditor"),
                     new DragEventArgs(noSelection, 0, 200, 200, DragDropEffects.Copy, DragDropEffects.Copy));
             Assert.Empty(module.Widgets);
+        }
+
+        /// <summary>
+        /// Comm Ports, the cyleDex on port 1 under a decimal-comma culture: its scale's zero range
+        /// is saved with a point, as the template and a reload read it.
+        /// </summary>
+        [Fact]
+        public void ACyleDexZeroRangeIsSavedWithAPointUnderACommaCulture()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                module.JunctionBoxes.GetJunctionBox("#PORT1").CyleDex.ScalesChild[0].ZeroRange = 1.5;
+                string saved = File.ReadAllText(m_revolution.SaveAs(Path.Combine(m_folder, "cyledex.rev")));
+                Assert.Contains("ZRANGE=1.5", saved);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
