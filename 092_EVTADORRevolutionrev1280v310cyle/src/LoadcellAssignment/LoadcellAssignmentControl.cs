@@ -72,9 +72,8 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.LoadcellAssignment
         string IChildPrint.GetPrintData(IPrintController pc)
         {
             string textToBePrinted = string.Empty;
-            // The interface test is made on the current scale's data, but the print text comes
-            // from the whole collection, so it covers all scales.
-            if (m_currentLoadcellAssignment.GetType().GetInterface("IChildPrint", true) != null)
+            // The print text comes from the whole collection, so it covers all scales.
+            if (m_LoadcellAssignments.GetType().GetInterface("IChildPrint", true) != null)
             {
                 textToBePrinted = ((IChildPrint)m_LoadcellAssignments).GetPrintData(pc);
             }
