@@ -398,6 +398,34 @@ namespace revqube2.Tests
             }
         }
 
+        /// <summary>Cancelling the calibration wizard writes the load cells' trims and zeros read at its start back to the indicator.</summary>
+        [Fact]
+        public void CancellingTheCalibrationWizardRestoresTheLoadCellTrimsAndZeros()
+        {
+            using (var device = Device("SC1.CALTYPE=CORNER", "SC1.NCELLS=1,2", "LC1.TRIM=1.000000", "LC2.ZERO=150"))
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument();
+                app.Connect(device, Path.Combine(m_folder, "tty"));
+                app.Open("Scales");
+                Ui.WhenShown("CalibrationSelectionForm", selection => Ui.Find<Button>(selection, "uxStandard").PerformClick());
+                Ui.WhenShown("CornerCalibrationWizard", wizard =>
+                {
+                    Ui.Find<TextBox>(wizard, "serialNumberTextBox").Text = "123456";
+                    Ui.Press(wizard, "Next >");
+                    Ui.Press(wizard, "Next >");
+                    // As the corners' normalization sets them.
+                    device.Seed(new[] { "LC1.TRIM=0.981250", "LC2.ZERO=212" });
+                    Ui.Press(wizard, "Cancel");
+                });
+                app.Click("mnuToolsCalWizard_Click");
+
+                Assert.Equal("1.000000", device.GetValue("LC1.TRIM"));
+                Assert.Equal("150", device.GetValue("LC2.ZERO"));
+                Assert.DoesNotContain("Unable to restore", string.Join(" | ", app.Messages));
+            }
+        }
+
         /// <summary>
         /// The module's Interactive menu: Cell Emulation sends the simulated cell chosen for a
         /// scale of two or more cells; the Diagnostics Viewer shows the indicator's answer to the
