@@ -406,9 +406,13 @@ namespace EVTADOR.Revolution.rev480.v311
                 m_setpoints.Dispose();
                 m_setpoints = null;
                 m_ethernetTCP = null;
-                m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
-                m_interfaceHandler.Dispose();
-                m_interfaceHandler = null;
+                // m_interfaceHandler is null if Initialize never ran.
+                if (m_interfaceHandler != null)
+                {
+                    m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+                    m_interfaceHandler.Dispose();
+                    m_interfaceHandler = null;
+                }
                 m_disposed = true;
             }
         }
@@ -436,8 +440,8 @@ namespace EVTADOR.Revolution.rev480.v311
         /// <param name="importFilename">The full path of the file to import.</param>
         public bool Import(string importFilename)
         {
-            // Import does not check initialization, version, model or hash. It then calls
-            // m_interfaceHandler, which exists only after Initialize.
+            // Import does not check initialization, version, model or hash. The screens are
+            // refreshed only when m_interfaceHandler exists, i.e. after Initialize.
             if (!File.Exists(importFilename))
             {
                 throw new FileNotFoundException();
@@ -478,7 +482,8 @@ namespace EVTADOR.Revolution.rev480.v311
             m_isNew = false;
             //It is dirty because it has not been saved as a new .rev file
             m_isDirty = true;
-            m_interfaceHandler.UpdateChild();
+            if (m_interfaceHandler != null)
+                m_interfaceHandler.UpdateChild();
 
             return true;
         }
@@ -492,8 +497,7 @@ namespace EVTADOR.Revolution.rev480.v311
         public void Initialize(Form parentForm, INavigationHost navigationHost, Control childHost)
         {
             // Required before Load, Save, Convert, Upload, DownloadAll and printing, which all
-            // throw without it. Dispose and UserInterfaceControl also use the handler created
-            // here.
+            // throw without it. UserInterfaceControl also uses the handler created here.
             m_interfaceHandler = new InterfaceHandler(this, parentForm, navigationHost, childHost);
             m_interfaceHandler.ChildChange += new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
             m_isInitialized = true;
