@@ -382,7 +382,6 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 			m_children = null;
 
 			// Tickets and StreamFormats are disposed here; the other children are only dropped.
-			// Dispose before Initialize throws, since the interface handler is still null.
 			Tickets.Dispose();
 			Tickets = null;
 
@@ -395,9 +394,13 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 			AnalogOutputs = null;
 			Fieldbus = null;
 			EthernetTcp = null;
-			m_interfaceHandler.ChildChange -= InterfaceHandler_ChildChange;
-			m_interfaceHandler.Dispose();
-			m_interfaceHandler = null;
+			// Before Initialize the interface handler is still null, so there is none to release.
+			if (m_interfaceHandler != null)
+			{
+				m_interfaceHandler.ChildChange -= InterfaceHandler_ChildChange;
+				m_interfaceHandler.Dispose();
+				m_interfaceHandler = null;
+			}
 			m_disposed = true;
 
 			UsbPort = null;
@@ -449,7 +452,7 @@ public class Indicator : IDisposable, IChildPrint, IIndicator2, IIndicator
 		IsNew = false;
 		// An import is not saved yet, so it stays dirty, unlike Load.
 		m_isDirty = true;
-		m_interfaceHandler.UpdateChild();
+		if (m_interfaceHandler != null) m_interfaceHandler.UpdateChild();
 		return true;
 	}
 
