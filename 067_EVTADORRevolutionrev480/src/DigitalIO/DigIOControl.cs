@@ -301,6 +301,10 @@ namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 
 		private void LoadData()
 		{
+			// The selections made here are not user picks, so the handler must not write them
+			// back; a stored value that matches no item would otherwise become empty text.
+			bool wasLoading = m_isLoading;
+			m_isLoading = true;
 			for(int i=0;i<4;i++)
 			{
 				string name = "onboardCombo"+i.ToString();
@@ -315,6 +319,7 @@ namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 					}
 				}
 			}
+			m_isLoading = wasLoading;
 		}
 
 		/// <summary>
