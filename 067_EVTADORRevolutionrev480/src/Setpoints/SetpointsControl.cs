@@ -371,7 +371,7 @@ namespace EVTADOR.Revolution.rev480.v311.Setpoints
 				// A batch node wraps when one more node after it would pass the chart width: with
 				// 100-wide nodes at column 2 the right edge is -10 + 120*4 + 100 = 570, past a 520
 				// panel, so node four starts a new row.
-				if (-10F + (node.Size.Width + 20F) * (batchRowCount + 2) + node.Size.Width > m_SptFlow.Size.Width)
+				if (batchRowCount > 0 && -10F + (node.Size.Width + 20F) * (batchRowCount + 2) + node.Size.Width > m_SptFlow.Size.Width)
 				{
 					batchLineSep++;
 					// Each wrapped batch row sits 20 pixels plus one node height lower than the
@@ -379,9 +379,9 @@ namespace EVTADOR.Revolution.rev480.v311.Setpoints
 					// last node lowered 10, so the link between them slants down.
 					batchLocY = 10 + (20 * batchLineSep) + (int)(node.Size.Height) * (batchLineSep - 1);
 					node.Location = new PointF(10, batchLocY - 10);
-					// This lookup assumes a wrap never happens on the first batch node, which
-					// would make the index -1; the first node always takes the else branch because
-					// batchRowCount starts at zero.
+					// A wrap never happens on the first batch node, which would make the index -1:
+					// the test above needs batchRowCount above zero, so the first node takes the
+					// else branch even on a chart narrower than three nodes.
 					SetpointNode prevNode = (SetpointNode)aryBatch[aryBatch.IndexOf(node) - 1];
 					prevNode.Location = new PointF(prevNode.Location.X, prevNode.Location.Y + 10);
 					// The wrapped node already fills column zero, so the next node goes in column
