@@ -419,7 +419,8 @@ namespace rev682.Tests
 
         /// <summary>
         /// The screens follow their settings: the ID list marks a register that differs from the
-        /// defaults, the display ranges refuse a low range above the capacity, and the fieldbus
+        /// defaults, the display ranges refuse a low range above the capacity (a fractional one
+        /// stays when the split changes), and the fieldbus
         /// settings open only while a port's trigger is Fieldbus.
         /// </summary>
         [Fact]
@@ -439,6 +440,11 @@ namespace rev682.Tests
             low.Text = "5000";
             Assert.Equal("", Ui.Field<ErrorProvider>(scale, "ErrorProvider1").GetError(low));
             Assert.Equal(5000d, module.Scale["SC.RANGE1"].Value);
+            // A fractional range is kept (and refused) while another split is chosen.
+            low.Text = "2.5";
+            Ui.Choose(scale, "splitList_orig", "3 Range");
+            Assert.Equal("3RNG", module.Scale["SC.SPLIT"].MachineValue);
+            Assert.Equal("2.5", low.Text);
 
             Assert.False(Ui.Find<Control>(m_app.Open("Fieldbus"), "fieldbusNetwork").Enabled);
             module.CommPorts.GetCommPort("#2")["EDP.TRIGGER"].Value = "Fieldbus";
@@ -446,7 +452,7 @@ namespace rev682.Tests
             Assert.True(Ui.Find<Control>(m_app.Open("Fieldbus"), "fieldbusNetwork").Enabled);
         }
 
-        /// <summary>Swapping two setpoints (each copied whole) keeps their settings under their new numbers.</summary>
+        /// <summary>Swapping two setpoints (each copied whole) keeps their settings under their new numbers and marks the setup changed.</summary>
         [Fact]
         public void SwappedSetpointsKeepTheirSettingsUnderTheirNewNumbers()
         {
@@ -459,6 +465,11 @@ namespace rev682.Tests
             Assert.Equal("FIRST", module.Setpoints.GetSetpoint(2)["SP.ALIAS"].ToString());
             Assert.Equal("GROSS", module.Setpoints.GetSetpoint(2)["SP.KIND"].MachineValue);
             Assert.Contains("SP.ALIAS#2=FIRST", module.Setpoints.Save());
+
+            // A swap of two setpoints that no other links to marks the setup changed too.
+            m_app.SaveAs(Path.Combine(m_folder, "swap.rev"));
+            module.Setpoints.SwapSetpoints(3, 4);
+            Assert.True(module.IsDirty);
         }
     }
 }
