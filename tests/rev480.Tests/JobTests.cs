@@ -223,6 +223,9 @@ namespace rev480.Tests
                     .ToArray();
                 Assert.Equal(expected.OrderBy(l => l), sent.Skip(2).OrderBy(l => l));
                 Assert.Equal("4800", device.GetValue("EDP.BAUD#1"));
+                // The weight value goes after the two load-cell counts it is earned from.
+                Assert.Equal(new[] { "SC.LC.CW", "SC.LC.CD", "SC.WVAL" },
+                    sent.Where(c => c.StartsWith("SC.LC.CW=") || c.StartsWith("SC.LC.CD=") || c.StartsWith("SC.WVAL=")).Select(c => c.Split('=')[0]));
                 Assert.Equal(new[] { "SP.KIND#1=GROSS", "SP.ENABLE#1=ON", "SP.VALUE#1=25", "SP.BATSEQ#1=OFF", "SP.TRIP#1=HIGHER", "SP.HYSTER#1=0", "SP.PREACT#1=0",
                     "SP.PUSHAC#1=OFF", "SP.PUSHPR#1=OFF", "SP.PUSHTR#1=OFF", "SP.DIGOUT#1=NONE", "SP.WAITSS#1=OFF", "SP.KIND#2=OFF" },
                     sent.SkipWhile(c => c != "SP.KIND#1=GROSS").Take(13));
