@@ -1025,9 +1025,10 @@ namespace EVTADOR.Revolution.rev420.v313
 		{
 			lblSpanStatus.Text = "Calibrating Span...";
 
-			// The test weight is sent exactly as typed and must be accepted before the span
-			// command runs. If it is refused, the span is never captured against it.
-			if (m_IndicatorComm.SendCommand("WVAL=" + txtTestWeight.Text))
+			// The test weight, typed in the current culture, is sent with a point as decimal
+			// separator and must be accepted before the span command runs. If it is refused,
+			// the span is never captured against it.
+			if (m_IndicatorComm.SendCommand("WVAL=" + double.Parse(txtTestWeight.Text, CultureInfo.CurrentCulture).ToString(CultureInfo.InvariantCulture)))
 			{
 				if (m_IndicatorComm.SendCommand("WSPAN"))
 				{
