@@ -1591,7 +1591,6 @@ namespace EVTADOR.Revolution.rev120plus
 			// fails after the indicator may have partly applied it.
 			m_haveDoneCalibration = true;
 			DoZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1599,7 +1598,6 @@ namespace EVTADOR.Revolution.rev120plus
 		{
 			m_haveDoneCalibration = true;
 			DoSpanCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1607,7 +1605,6 @@ namespace EVTADOR.Revolution.rev120plus
 		{
 			m_haveDoneCalibration = true;
 			DoReZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 
 		}
