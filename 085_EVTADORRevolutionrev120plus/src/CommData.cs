@@ -217,7 +217,7 @@ namespace EVTADOR.Revolution.rev120plus
 		/// <summary>
 		/// The order matters to TransmitParameters. Printer and stream lines go first and the EDP
 		/// baud and bits lines last among the port settings, so the link changes as late as
-		/// possible. EDP echo and address are not written.
+		/// possible. EDP address is not written.
 		/// </summary>
 		protected internal override string GetConfigData()
 		{
@@ -231,6 +231,7 @@ namespace EVTADOR.Revolution.rev120plus
 			sb.Append(STMDLY + "=" + m_streamDelay[USRINDEX] + "\r\n");
 
 			sb.Append(EDP_TERMIN + "=" + m_EDPTerm[USRINDEX] + "\r\n");
+			sb.Append(EDP_ECHO + "=" + m_EDPEcho[USRINDEX] + "\r\n");
 			sb.Append(EDP_BAUD + "=" + m_EDPBaud[USRINDEX] + "\r\n");
 			sb.Append(EDP_BITS + "=" + m_EDPBits[USRINDEX] + "\r\n");
 
