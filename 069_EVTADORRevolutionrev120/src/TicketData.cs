@@ -446,9 +446,8 @@ namespace EVTADOR.Revolution.rev120
 					{
 						if (FormatStr[i] == '<')
 						{
-							// Reads i+1 with no bounds check, so a '<' as the last character
-							// throws IndexOutOfRangeException.
-							if (FormatStr[i+1]=='S'||FormatStr[i+1]=='N')
+							// A '<' as the last character is copied as it stands.
+							if (i + 1 < FormatStr.Length && (FormatStr[i+1]=='S'||FormatStr[i+1]=='N'))
 							{
 								temp.Remove(0, temp.Length);
 								int j;
