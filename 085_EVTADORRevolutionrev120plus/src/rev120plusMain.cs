@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Diagnostics;
 using System.Globalization;
@@ -464,7 +465,7 @@ namespace EVTADOR.Revolution.rev120plus
 				// When "WWPF\r" is absent, IndexOf gives -1, so the text is taken from index 4.
 				int index = stringToProcess.IndexOf("WWPF\r") + "WWPF\r".Length;
 
-				string formatStr = stringToProcess.Substring(index).Replace("\r", "@L1");
+				string formatStr = stringToProcess.Substring(index).Replace("\r", "<NL>");
 				string tempStr = ConvertFormatString(formatStr, eFormatStyle.eREVCOMMON);
 				m_WWPF[USRINDEX] = tempStr;
 				m_Format.FormatString = m_WWPF[USRINDEX].ToString();
@@ -623,8 +624,9 @@ namespace EVTADOR.Revolution.rev120plus
 
 				case eFormatStyle.eREVCOMMON:
 				{
-					// "@L1" must become "<NL>" before the general @S/@L handling below. That makes
-					// a single line feed read as <NL>, not <NL1>.
+					// "@L1" not followed by a digit must become "<NL>" before the general @S/@L
+					// handling below. That makes a single line feed read as <NL>, not <NL1>, while
+					// "@L12" stays a count of 12.
 					FormatStr = FormatStr.Replace("@G","<G>");
 					FormatStr = FormatStr.Replace("@N","<N>");
 					FormatStr = FormatStr.Replace("@T","<T>");
@@ -632,7 +634,7 @@ namespace EVTADOR.Revolution.rev120plus
 					FormatStr = FormatStr.Replace("@t","<TI>");
 					FormatStr = FormatStr.Replace("@d","<DA>");
 					FormatStr = FormatStr.Replace("@M","<SU>");
-					FormatStr = FormatStr.Replace("@L1","<NL>");
+					FormatStr = Regex.Replace(FormatStr, "@L1(?![0-9])", "<NL>");
 
 					// The remaining @S/@L codes are turned back into <SP..>/<NL..> tags. For
 					// example, "@S5x" parses '5' as a digit and then fails on "5x", so it gives
