@@ -184,9 +184,8 @@ namespace EVTADOR.Revolution.rev120
 			char delim2 = (char)10;
 			configLines = configLines.Replace(delim2, delim1);
 			string [] lines = configLines.Split(delim1);
-			// The loop stops before the last element, so text after the final line break is not
-			// sent. Each command must therefore end with a line break.
-			for (int i = 0; i < lines.GetUpperBound(0); i++)
+			// The last element, text after the final line break, is sent too.
+			for (int i = 0; i <= lines.GetUpperBound(0); i++)
 			{
 				String parm = lines[i].Trim();
 				if (parm.Length > 0)
