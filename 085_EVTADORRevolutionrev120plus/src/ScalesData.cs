@@ -287,8 +287,8 @@ namespace EVTADOR.Revolution.rev120plus
             sb.Append(String.Format("{0}={1}\r\n", SEC_DSPDIV, m_SecDisplayDiv[USRINDEX]));
             sb.Append(String.Format("{0}={1}\r\n", SEC_UNITS, m_SecUnits[USRINDEX]));
             // The multiplier is written through GetFormattedSecondaryMultiplier, so the digits
-            // after the sixth numeric character are dropped.
-            sb.Append(String.Format("{0}={1}\r\n", SEC_MULT, GetFormattedSecondaryMultiplier()));
+            // after the sixth numeric character are dropped; its decimal separator is sent as a point.
+            sb.Append(String.Format("{0}={1}\r\n", SEC_MULT, GetFormattedSecondaryMultiplier().Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".")));
 
             // rate data parameters
             sb.Append(String.Format("{0}={1}\r\n", DSPRAT, m_DisplayRate[USRINDEX]));
