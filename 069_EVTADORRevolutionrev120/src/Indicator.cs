@@ -167,8 +167,11 @@ namespace EVTADOR.Revolution.rev120
 				m_comm.Dispose(); m_comm = null;
 				m_ticket.Dispose(); m_ticket = null;
 
-				m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
-				m_interfaceHandler.Dispose(); m_interfaceHandler = null;
+				if (m_interfaceHandler != null)
+				{
+					m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+					m_interfaceHandler.Dispose(); m_interfaceHandler = null;
+				}
 
 				m_disposed = true;
 			}
