@@ -171,8 +171,11 @@ namespace EVTADOR.Revolution.rev120plus
 				m_ticket.Dispose(); m_ticket = null;
 				m_setpoints.Dispose(); m_setpoints = null;
 
-				m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
-				m_interfaceHandler.Dispose(); m_interfaceHandler = null;
+				if (m_interfaceHandler != null)
+				{
+					m_interfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+					m_interfaceHandler.Dispose(); m_interfaceHandler = null;
+				}
 
 				m_disposed = true;
 			}
