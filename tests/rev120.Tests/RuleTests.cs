@@ -93,6 +93,22 @@ namespace rev120.Tests
             }
         }
 
+        [Theory, InlineData(Plus), InlineData(Rev120)]
+        public void TheEdpEchoChosenOnTheCommScreenGoesIntoTheConfiguration(string dll)
+        {
+            string file = TempFile();
+            using (var module = new RevolutionApp(dll))
+            {
+                module.NewDocument();
+                Ui.Choose(module.Open("Comm Ports"), "lstEDPEcho", "Off");
+                module.SaveAs(file);
+            }
+
+            var saved = new XmlDocument();
+            saved.Load(file);
+            Assert.Contains("EDP.ECHO=OFF", Lines(saved.SelectSingleNode("//Indicator/Config").InnerText));
+        }
+
         [Fact]
         public void Rev120sConsecutiveNumbersTakeZeroTo999999AndKeepTheLastGoodValue()
         {
