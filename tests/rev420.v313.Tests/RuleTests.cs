@@ -136,6 +136,36 @@ namespace rev420.v313.Tests
             }
         }
 
+        /// <summary>A zero calibration the indicator refuses keeps the Calibration Wizard on its step, with Cancel left to put the old calibration back.</summary>
+        [Fact]
+        public void ARefusedZeroCalibrationKeepsTheWizardOnItsStep()
+        {
+            using (var device = JobTests.Device("LC.CD=8000", "LC.CW=80000", "WVAL=100"))
+            using (var app = new RevolutionApp(JobTests.Dll))
+            {
+                app.NewDocument();
+                app.Connect(device);
+                app.Open("Calibration");
+                bool next = true, cancel = false;
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
+                {
+                    Button btnNext = Ui.Find<Button>(wizard, "btnNext");
+                    btnNext.PerformClick();
+                    btnNext.PerformClick();
+                    Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "100";
+                    btnNext.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();     // the stand-in does not know WZERO
+                    next = btnNext.Enabled;
+                    cancel = Ui.Find<Button>(wizard, "btnCancel").Enabled;
+                    wizard.Close();
+                });
+                app.Click("mnuToolsCalWizard_Click");
+                Assert.Contains("WZERO", device.Commands);
+                Assert.False(next);
+                Assert.True(cancel);
+            }
+        }
+
         /// <summary>The forklift's serial scale holds the EDP port at 19200 baud while it is on.</summary>
         [Fact]
         public void TheForkliftsSerialScaleHoldsTheEdpPortAt19200Baud()
