@@ -366,6 +366,11 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 					int index = lstFormats.SelectedIndex;
 					if (index >= 0)
 					{
+						if (lvwPorts.SelectedItems.Count == 0)
+						{
+							MessageBox.Show(this, "Please select a port from the list and try again.");
+							return;
+						}
 						switch (lvwPorts.SelectedItems[0].Tag as string)
 						{
 							case "#1":
