@@ -710,6 +710,11 @@ namespace EVTADOR.Revolution.rev882is.v2.Stream
 					var index = this.lstFormats.SelectedIndex;
 					if (index >=0)
 					{
+						if (this.lvwPorts.SelectedItems.Count == 0)
+						{
+							MessageBox.Show(this, "Please select a port from the list and try again.");
+							return;
+						}
                         switch (this.lvwPorts.SelectedItems[0].Tag as string)
                         {
                             case "#1":
@@ -766,6 +771,11 @@ namespace EVTADOR.Revolution.rev882is.v2.Stream
 					var index = this.lstFormats.SelectedIndex;
 					if (index >=0)
 					{
+						if (this.lvwPorts.SelectedItems.Count == 0)
+						{
+							MessageBox.Show(this, "Please select a port from the list and try again.");
+							return;
+						}
                         switch (this.lvwPorts.SelectedItems[0].Tag as string)
                         {
                             case "#1":
@@ -797,6 +807,11 @@ namespace EVTADOR.Revolution.rev882is.v2.Stream
 		{
 			if (this._userStreams == null)
 				this._userStreams = new CustomStreams();
+			if (this.lvwPorts.SelectedItems.Count == 0)
+			{
+				MessageBox.Show(this, "Please select a port from the list and try again.");
+				return;
+			}
 
             var instanceName = EVTADOR.Revolution.Library.InputBox.Show(this, "Save Stream Format As", "Enter a name for the new format.", string.Empty);
             if (instanceName != string.Empty)
