@@ -327,6 +327,7 @@ namespace EVTADOR.Revolution.rev882is.v2
             _commPorts.Load(configDictionary);
             _digitalIO.Load(configDictionary);
             _scales.Load(configDictionary);         
+            _streamFormats.Load(configDictionary);
             _tickets.Load(configDictionary);
             _streamData.Load(configDictionary);
             _analogOutputs.Load(configDictionary);
