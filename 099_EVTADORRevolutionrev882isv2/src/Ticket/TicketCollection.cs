@@ -155,14 +155,14 @@ namespace EVTADOR.Revolution.rev882is.v2.Ticket
 		}
 
         /// <summary>
-        /// Stops at the first ticket whose read reports failure. Tickets not yet reached keep their
-        /// current values.
+        /// Unless errors are ignored, stops at the first ticket whose read reports failure. Tickets
+        /// not yet reached keep their current values.
         /// </summary>
         protected override bool GetFromIndicatorImpl( IIndicatorComm IndicatorComm, bool ignoreUploadErrors )
 		{
             foreach ( Ticket t in m_tickets.Values )
             {
-                if ( t.GetFromIndicator( IndicatorComm ) == false )
+                if ( t.GetFromIndicator( IndicatorComm ) == false && !ignoreUploadErrors )
 				{
 					return false;
 				}
