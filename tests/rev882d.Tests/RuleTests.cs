@@ -181,6 +181,23 @@ namespace rev882d.Tests
             Assert.Contains("DB.ALIAS.2#0=Table3", third.ToString());
         }
 
+        /// <summary>A table that a removal renumbered is the one a later removal takes away.</summary>
+        [Fact]
+        public void ARenumberedTableIsTheOneALaterRemovalTakes()
+        {
+            var module = m_revolution.NewDocument<Rev882d>();
+            var database = module.Database.Single();
+            for (int i = 0; i < 3; i++)
+                database.AddTable();
+            Func<EVTADOR.Revolution.rev882d.v1.Database.Table[]> tables = () => database.Cast<EVTADOR.Revolution.rev882d.v1.Database.Table>().ToArray();
+
+            database.RemoveTable(tables().Single(t => t.TableName == "Table2"));
+            database.RemoveTable(tables().Single(t => t.TableName == "Table3"));
+
+            var last = tables().Single();
+            Assert.Equal(new object[] { "Table4", 2 }, new object[] { last.TableName, last.Index });
+        }
+
         /// <summary>The second serial port (USB COM) triggers only on a command or a stream; the first also remotely.</summary>
         [Fact]
         public void TheUsbPortHasItsOwnTriggers()
