@@ -347,6 +347,22 @@ namespace rev882d.Tests
             }
         }
 
+        /// <summary>Get Section on the Digital I/O screen rebuilds its one set of labels and combos.</summary>
+        [Fact]
+        public void GetSectionOnTheDigitalIoScreenKeepsOneSetOfCombos()
+        {
+            using (var device = new StandInDevice())
+            {
+                m_revolution.NewDocument<Rev882d>();
+                Connect(device);
+                TabPage page = Ui.Field<TabPage>(m_revolution.Open("Digital I/O"), "tabPage1");
+                int controls = page.Controls.Count;
+
+                m_revolution.Click("mnuCommUploadSection_Click");
+                Assert.Equal(controls, page.Controls.Count);
+            }
+        }
+
         /// <summary>
         /// Print covers every section of the setup, Print Section the screen shown, as the printing
         /// library's page renderer asks them for their text.
