@@ -188,7 +188,6 @@ namespace EVTADOR.Revolution.revqube3.Calibration
         {
             m_haveDoneCalibration = true;
             DoSpanCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
@@ -198,7 +197,6 @@ namespace EVTADOR.Revolution.revqube3.Calibration
             // counts as a change, so Cancel restores.
             m_haveDoneCalibration = true;
             DoZeroCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
@@ -307,7 +305,6 @@ namespace EVTADOR.Revolution.revqube3.Calibration
         {
             m_haveDoneCalibration = true;
             DoReZeroCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
