@@ -492,7 +492,11 @@ namespace EVTADOR.Revolution.revqube3.Base {
 			stream.Seek(0, SeekOrigin.Begin);
 			// Round-tripping through BinaryFormatter requires every SerialCommandBase and
 			// everything it references to be [Serializable].
-			return (Dictionary<string, SerialCommandBase>)formatter1.Deserialize(stream);
+			var parameters = (Dictionary<string, SerialCommandBase>)formatter1.Deserialize(stream);
+			foreach (SerialCommandBase value in m_parameters.Values) {
+				value.Validate += parameter_Validate;
+			}
+			return parameters;
 		}
 
 		protected virtual string SaveImpl() {
