@@ -454,6 +454,35 @@ namespace revqube3.Tests
             }
         }
 
+        /// <summary>A zero calibration the indicator refuses leaves the Calibration Wizard's Next disabled, so the wizard cannot go on without it.</summary>
+        [Fact]
+        public void TheCalibrationWizardStaysOnAZeroCalibrationTheIndicatorRefuses()
+        {
+            using (var device = Device("SC.WVAL#1=10000", "SC.LC.CD#1=8000", "SC.LC.CW#1=80000"))
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument();
+                Scale(app, 1);
+                app.Connect(device);
+                bool nextEnabled = true;
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
+                {
+                    Button next = Ui.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "250";
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();
+                    nextEnabled = next.Enabled;
+                    Ui.Find<Button>(wizard, "btnCancel").PerformClick();
+                });
+                app.Click("mnuToolsCalWizard_Click");
+
+                Assert.Contains("SC.WZERO#1", device.Commands);
+                Assert.False(nextEnabled);
+            }
+        }
+
         /// <summary>The System Config screen's Auto Assign has the indicator assign its load cell boards (waiting for its answer) and shows the board IDs it then reads; Clear Assignments clears them.</summary>
         [Fact]
         public void TheSystemConfigScreenAssignsAndClearsTheLoadCellBoards()
