@@ -382,6 +382,38 @@ namespace rev680.Tests
             }
         }
 
+        /// <summary>A span calibration the indicator refuses leaves the Calibration Wizard's Next disabled, so it cannot reach Finish.</summary>
+        [Fact]
+        public void CalibrationWizardStaysOnASpanCalibrationTheIndicatorRefuses()
+        {
+            using (var device = Device())
+            {
+                m_app.NewDocument();
+                m_app.Open("Scale");
+                m_app.Connect(device);
+                device.ModeCommands.Add("SC.WZERO*");
+                device.Seed(new[] { "SC.WVAL#1=10000", "SC.LC.CD#1=8000", "SC.LC.CW#1=80000", "SC.LC.CZ#1=7990" });
+                bool nextEnabled = true;
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
+                {
+                    Button next = Ui.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "250";
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalSpan").PerformClick();
+                    nextEnabled = next.Enabled;
+                    Ui.Find<Button>(wizard, "btnCancel").PerformClick();
+                });
+                m_app.Click("mnuToolsCalWizard_Click");
+
+                Assert.Contains("SC.WSPAN#1", device.Commands);
+                Assert.False(nextEnabled);
+            }
+        }
+
         [Fact]
         public void ParametersKeepToTheTemplatesRangeAndValueList()
         {
