@@ -89,7 +89,7 @@ namespace EVTADOR.Revolution.rev682.v114.Scale
             values[(int)ConversionWeights.Megagrams] = 1E-6;
             values[(int)ConversionWeights.Ounces] = 3.527394E-2;
             values[(int)ConversionWeights.Pounds] = 2.204621E-3;
-            values[(int)ConversionWeights.Stones] = 1.574729E-3;
+            values[(int)ConversionWeights.Stones] = 1.574729E-4;
             values[(int)ConversionWeights.ShortTons] = 1.102293E-6;
             values[(int)ConversionWeights.LongTons] = 9.841899E-7;
             values[(int)ConversionWeights.Grains] = 1.543236E1;
