@@ -67,9 +67,9 @@ namespace Communications
 				// if we see STX and 'address'.
 
 				var workIndex = incomingData.IndexOf((char)0x02);
-				// Only the first STX is examined. A frame for another address, or one without ETX
-				// CR after the STX, yields an empty string.
-				if (workIndex > -1)
+				// Each STX is examined in turn until a frame for this address with ETX CR after
+				// the STX is found; otherwise the result is an empty string.
+				while (workIndex > -1)
 				{
 					// If the ETX preceedes the CR and address, ignore this sentence by setting the string to empty, otherwise construct the unwrapped result
 					if (incomingData.IndexOf("\x03\r", workIndex, StringComparison.Ordinal) > -1 && char.Parse(incomingData.Substring(workIndex + 1, 1)) == m_address)
@@ -77,7 +77,9 @@ namespace Communications
 						// Example: "\x02" + (char)1 + "12.5" + "\x03\r" is 8 characters with STX
 						// at 0, so Substring(2, 4) gives "12.5", returned as "12.5\r".
 						result = incomingData.Substring(workIndex + 2, Math.Max(0, incomingData.Length - workIndex - 4)) + "\r";
+						break;
 					}
+					workIndex = incomingData.IndexOf((char)0x02, workIndex + 1);
 				}
 			}
 
@@ -120,9 +122,11 @@ namespace Communications
 			// send the command
 			SendData(outgoingCommand, characterDelay, encoding);
 			bool echoed = false;
+			var lengthBefore = 0;
 			do
 			{
 				// process the response from receiveProcessor
+				lengthBefore = inputBuffer.Length;
 				receiveProcessor.Receive(inputBuffer, outgoingCommand);
 
 				var inputString = inputBuffer.ToString();
@@ -143,7 +147,7 @@ namespace Communications
 					result = inputString;
 					break;
 				}
-			} while (result.Length == 0 && echoed);
+			} while (result.Length == 0 && echoed && inputBuffer.Length > lengthBefore);
 
 			// Any reply that is not a complete frame for this address comes back as an empty
 			// string.
