@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading.Tasks;
 using Communications;
 using EVTADOR.Settings;
 using IndicatorStandIn;
@@ -70,6 +73,34 @@ namespace Framework.Tests
 
             Assert.False(Send("PCLR", 200, 2));
             Assert.Equal(new[] { "PCLR", "PCLR", "PCLR" }, m_device.Commands);
+        }
+
+        [Fact]
+        public void AnEchoWithoutAReplyTimesOut()
+        {
+            // An indicator that echoes each command but never answers it.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var buffer = new byte[256];
+                    int read;
+                    while ((read = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                        client.GetStream().Write(buffer, 0, read);
+                }
+            });
+            using (var comm = new IndicatorCommunicationsTCP("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, null))
+            {
+                comm.Open();
+                var send = Task.Run(() => comm.SendImmediateCommand(IndicatorCommunications.PrepareOutgoingCommand("PCLR"), 0,
+                    TimeSpan.FromMilliseconds(200), 0, Encoding.UTF8));
+
+                Assert.True(send.Wait(5000));
+                Assert.False(send.Result);
+            }
+            listener.Stop();
         }
 
         [Fact]
