@@ -309,6 +309,8 @@ namespace Revolution.Tests
             string capture = Path.Combine(folder, "capture.txt");
             string textFile = Path.Combine(folder, "send.txt");
             File.WriteAllText(textFile, "SC.CAPAC#1=900\n\nGRADS=8\n");
+            // An older, longer capture is replaced, not overwritten in part.
+            File.WriteAllText(capture, new string('~', 4000));
             string terminal = null;
             bool echoBefore = false, echoAfter = false;
 
@@ -361,6 +363,7 @@ namespace Revolution.Tests
             string captured = File.ReadAllText(capture);
             Assert.Contains("VERSION", captured);
             Assert.Contains("1.00", captured);
+            Assert.DoesNotContain("~", captured);
             // Closing monitor mode gives the main window its link back.
             Assert.True(Comm.IsConnected);
         }
