@@ -67,10 +67,10 @@ namespace Revolution.Tests
                 Assert.Equal(new[] { " ", "Alpha" + m_id + " v3.14" }, mine.Select(i => i.Text).OrderBy(t => t));
                 Assert.Equal(0, mine.Single(i => i.Text == " ").IndicatorMetaType.ModelNumber);
                 Assert.Equal(520, mine.Single(i => i.Text != " ").IndicatorMetaType.ModelNumber);
-                // A model whose module is not there is not listed, but the search still finds it.
+                // A model whose module is not there is not listed, not even by the search.
                 Assert.DoesNotContain(list.Items.Cast<ListViewItem>(), i => i.Text.StartsWith("Gone"));
                 Ui.Field<TextBox>(picker, "IndicatorFilter").Text = "Gone" + m_id;
-                Assert.Equal(new[] { "Gone" + m_id + " " }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Empty(list.Items);
             }
         }
 
