@@ -331,9 +331,19 @@ namespace EVTADOR.Revolution.rev882d.v1.Base
             MemoryStream stream = new MemoryStream();
             BinaryFormatter formatter = new BinaryFormatter();
 
-            formatter.Serialize(stream, this.m_parameters);
-            stream.Seek(0, SeekOrigin.Begin);
-            return (Dictionary<string, SerialCommandBase>) formatter.Deserialize(stream);
+            try
+            {
+                formatter.Serialize(stream, this.m_parameters);
+                stream.Seek(0, SeekOrigin.Begin);
+                return (Dictionary<string, SerialCommandBase>) formatter.Deserialize(stream);
+            }
+            finally
+            {
+                foreach (SerialCommandBase cmd in m_parameters.Values)
+                {
+                    cmd.Validate += parameter_Validate;
+                }
+            }
         }
 
         internal void MarkAsNotDirty()
