@@ -406,14 +406,21 @@ namespace EVTADOR.Revolution.rev882d.v1.Fieldbus
         }
 
         /// <summary>
-        /// Sends only the selected card. KCOMMIT is sent only if that send succeeds; the result is
+        /// Sends every card. KCOMMIT is sent only if all sends succeed; the result is
         /// false when no card is selected.
         /// </summary>
         bool IChildSync.SendToIndicator(IIndicatorComm indicatorComm)
         {
-            return m_currentFieldbus != null &&
-                   m_currentFieldbus.SendToIndicator(indicatorComm, DownloadScreenErrHandler) &&
-                   indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
+            if (m_currentFieldbus == null)
+                return false;
+
+            foreach (Fieldbus fb in m_fieldbusCards)
+            {
+                if (!fb.SendToIndicator(indicatorComm, DownloadScreenErrHandler))
+                    return false;
+            }
+
+            return indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
         }
 
         bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
