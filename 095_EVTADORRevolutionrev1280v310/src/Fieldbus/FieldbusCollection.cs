@@ -204,9 +204,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Fieldbus
         {
             foreach (Fieldbus fieldbus in m_fieldBusCards.Values)
             {
-                // Each card's result is ignored, so this always reports success and every card is
-                // attempted.
-                fieldbus.SendToIndicator(indicatorComm, callbackFunc);
+                // Success is reported only when every card's send succeeded.
+                if (!fieldbus.SendToIndicator(indicatorComm, callbackFunc))
+                    return false;
             }
             return true;
         }
