@@ -71,9 +71,9 @@ namespace EVTADOR.Revolution.revlaserlt
 		//---------------------------------------------------------------------
 		private void btnAbort_Click (object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 
 			m_abortDownload = true;
 		}
