@@ -600,11 +600,11 @@ namespace EVTADOR.Revolution.revcounterpart
 		//**************************************************
 		private void btnAbort_Click(object sender, System.EventArgs e)
 		{
-			// Begin and Close are enabled again at once. The download itself stops only when
-			// control next returns to a flag check or to the cancel event.
-			btnBegin.Enabled = true;
+			// Begin and Close are enabled again only when the download returns. The download
+			// itself stops only when control next returns to a flag check or to the cancel event.
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 			m_abortDownload = true;
 		}
 
