@@ -155,9 +155,9 @@ namespace EVTADOR.Revolution.rev680.v1
 		/// command in progress.
 		/// </summary>
 		private void btnAbort_Click(object sender, System.EventArgs e) {
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 			
 			m_abortDownload = true;
 		}
