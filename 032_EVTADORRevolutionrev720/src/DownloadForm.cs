@@ -745,9 +745,9 @@ namespace EVTADOR.Revolution.rev720
 
 		private void btnAbort_Click(object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 
 			m_abortDownload = true;
 		}
