@@ -549,9 +549,9 @@ namespace EVTADOR.Revolution.revcw90.v313
 
 		private void btnAbort_Click(object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 
 			m_abortDownload = true;
 		}
