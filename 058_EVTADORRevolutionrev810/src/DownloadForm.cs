@@ -626,11 +626,11 @@ namespace EVTADOR.Revolution.rev810
 		}
 
 		private void btnAbort_Click(object sender, System.EventArgs e) {
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			// Leave the download running. The abort flag is only read at the section boundaries in
 			// Download and by OnCommCancel.
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 
 			m_abortDownload = true;
 		}
