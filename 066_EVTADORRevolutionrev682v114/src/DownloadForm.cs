@@ -156,9 +156,9 @@ namespace EVTADOR.Revolution.rev682.v114
 		/// command in progress.
 		/// </summary>
 		private void btnAbort_Click(object sender, System.EventArgs e) {
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 			
 			m_abortDownload = true;
 		}
