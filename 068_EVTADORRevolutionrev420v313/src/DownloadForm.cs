@@ -580,11 +580,11 @@ namespace EVTADOR.Revolution.rev420.v313
 		}
 
 		private void btnAbort_Click(object sender, System.EventArgs e) {
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			// Leave the download running. The abort flag is only read at the section boundaries in
 			// Download and by OnCommCancel.
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 
 			m_abortDownload = true;
 		}
