@@ -577,9 +577,9 @@ namespace EVTADOR.Revolution.rev480.v311
 
 		private void btnAbort_Click(object sender, EventArgs e)
 		{
-			btnBegin.Enabled = true;
+			btnBegin.Enabled = false;
 			btnAbort.Enabled = false;
-			btnClose.Enabled = true;
+			btnClose.Enabled = false;
 
 			m_abortDownload = true;
 		}
