@@ -606,11 +606,11 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
         private void btnAbort_Click(object sender, System.EventArgs e)
         {
-            // Begin and Close are enabled at once, before Download returns. Abort is disabled so
-            // the flag is set only once.
-            this.btnBegin.Enabled = true;
+            // Begin and Close stay disabled until Download returns. Abort is disabled so the flag is
+            // set only once.
+            this.btnBegin.Enabled = false;
             this.btnAbort.Enabled = false;
-            this.btnClose.Enabled = true;
+            this.btnClose.Enabled = false;
 
             // Only sets a flag. Download reads it through OnCommCancel and between sections, so
             // the run stops at the next command or section boundary, not at once.
