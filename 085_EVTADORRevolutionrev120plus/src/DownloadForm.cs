@@ -452,13 +452,13 @@ namespace EVTADOR.Revolution.rev120plus {
     }
 
     /// <summary>
-    /// Only sets the flag and re-enables the buttons. The running section stops at its next cancel
-    /// check or section boundary.
+    /// Only sets the flag; Begin and Close stay disabled until the download returns.
+    /// The running section stops at its next cancel check or section boundary.
     /// </summary>
     private void btnAbort_Click(object sender, System.EventArgs e) {
-      this.btnBegin.Enabled = true;
+      this.btnBegin.Enabled = false;
       this.btnAbort.Enabled = false;
-      this.btnClose.Enabled = true;
+      this.btnClose.Enabled = false;
       this.m_abortDownload = true;
     }
 
