@@ -1248,7 +1248,6 @@ namespace EVTADOR.Revolution.revcounterpart.Calibration
 			// makes Cancel restore the old values.
 			m_haveDoneCalibration = true;
 			DoZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1256,7 +1255,6 @@ namespace EVTADOR.Revolution.revcounterpart.Calibration
 		{
 			m_haveDoneCalibration = true;
 			DoSpanCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1264,7 +1262,6 @@ namespace EVTADOR.Revolution.revcounterpart.Calibration
 		{
 			m_haveDoneCalibration = true;
 			DoReZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
