@@ -1249,7 +1249,6 @@ namespace EVTADOR.Revolution.rev820.v314.Calibration
 			// makes Cancel restore the old values.
 			m_haveDoneCalibration = true;
 			DoZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1257,7 +1256,6 @@ namespace EVTADOR.Revolution.rev820.v314.Calibration
 		{
 			m_haveDoneCalibration = true;
 			DoSpanCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1265,7 +1263,6 @@ namespace EVTADOR.Revolution.rev820.v314.Calibration
 		{
 			m_haveDoneCalibration = true;
 			DoReZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
