@@ -1612,7 +1612,6 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 			// fails after the indicator may have partly applied it.
 			m_haveDoneCalibration = true;
 			DoZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1620,7 +1619,6 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 		{
 			m_haveDoneCalibration = true;
 			DoSpanCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1628,7 +1626,6 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 		{
 			m_haveDoneCalibration = true;
 			DoReZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 
 		}
