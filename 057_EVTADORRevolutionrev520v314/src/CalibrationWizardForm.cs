@@ -1609,7 +1609,6 @@ namespace EVTADOR.Revolution.rev520.v314
 			// fails after the indicator may have partly applied it.
 			m_haveDoneCalibration = true;
 			DoZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1617,7 +1616,6 @@ namespace EVTADOR.Revolution.rev520.v314
 		{
 			m_haveDoneCalibration = true;
 			DoSpanCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 		}
 
@@ -1625,7 +1623,6 @@ namespace EVTADOR.Revolution.rev520.v314
 		{
 			m_haveDoneCalibration = true;
 			DoReZeroCalibration();
-			m_canMoveForward = true;
 			SetButtonStates();
 
 		}
