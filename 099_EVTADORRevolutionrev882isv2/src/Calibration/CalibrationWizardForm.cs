@@ -186,7 +186,6 @@ namespace EVTADOR.Revolution.rev882is.v2.Calibration
         {
             m_haveDoneCalibration = true;
             DoSpanCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
@@ -196,7 +195,6 @@ namespace EVTADOR.Revolution.rev882is.v2.Calibration
             // counts as a change, so Cancel restores.
             m_haveDoneCalibration = true;
             DoZeroCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
@@ -305,7 +303,6 @@ namespace EVTADOR.Revolution.rev882is.v2.Calibration
         {
             m_haveDoneCalibration = true;
             DoReZeroCalibration();
-            m_canMoveForward = true;
             SetButtonStates();
         }
 
