@@ -1026,9 +1026,12 @@ namespace EVTADOR.Revolution.rev520.v314
 		{
 			lblSpanStatus.Text = "Calibrating Span...";
 
-			// The test weight is sent exactly as typed and must be accepted before the span
-			// command runs. If it is refused, the span is never captured against it.
-			if (m_IndicatorComm.SendCommand("WVAL=" + txtTestWeight.Text))
+			// The test weight is sent in invariant format (text that does not parse, as typed) and
+			// must be accepted before the span command runs. If it is refused, the span is never
+			// captured against it.
+			double testWeight;
+			string weightText = double.TryParse(txtTestWeight.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out testWeight) ? testWeight.ToString(CultureInfo.InvariantCulture) : txtTestWeight.Text;
+			if (m_IndicatorComm.SendCommand("WVAL=" + weightText))
 			{
 				if (m_IndicatorComm.SendCommand("WSPAN"))
 				{
