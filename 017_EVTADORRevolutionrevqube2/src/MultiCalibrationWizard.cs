@@ -1164,19 +1164,24 @@ namespace EVTADOR.Revolution.revqube2
 
 		/// <summary>
 		/// Copies the values read by GetNewCalibration into the shared scale data. Numeric fields
-		/// go through Parse in the current culture, so any field read back as "" throws
-		/// FormatException here. The linear values and counts are stored as the reply strings
+		/// go through Parse in the current culture; a field read back as "" (a failed
+		/// read) is skipped and keeps its old value. The linear values and counts are stored as the reply strings
 		/// unchanged.
 		/// </summary>
 		private void WriteScaleSettings()
 		{
 			int i = 0;
 
-			m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
-			m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
-			m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
-			m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier);
-			m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
+			if (m_newCalData.WeightValue.Length > 0)
+				m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+			if (m_newCalData.ZeroCounts.Length > 0)
+				m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
+			if (m_newCalData.SpanCounts.Length > 0)
+				m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
+			if (m_newCalData.CalibrationMultiplier.Length > 0)
+				m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier);
+			if (m_newCalData.TemporaryZero.Length > 0)
+				m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
 			
 			m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
 			m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
@@ -1192,8 +1197,10 @@ namespace EVTADOR.Revolution.revqube2
 			
 			for (i = 0; i <= 15; i ++)
 			{
-				m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_oldLoadcellData.Trim[i]);
-				m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_oldLoadcellData.Zero[i]);
+				if (m_oldLoadcellData.Trim[i].Length > 0)
+					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_oldLoadcellData.Trim[i]);
+				if (m_oldLoadcellData.Zero[i].Length > 0)
+					m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_oldLoadcellData.Zero[i]);
 			}
 		}
 
