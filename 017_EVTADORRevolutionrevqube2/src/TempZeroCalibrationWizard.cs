@@ -693,15 +693,20 @@ namespace EVTADOR.Revolution.revqube2
 
 		private void WriteScaleSettings()
 		{
-			// Every value read back must parse as a number, or Parse throws here, and a failed
-			// read gives "". These parses use the current culture. Linear points are copied as
+			// A value whose read failed (an empty string) is skipped and keeps its old value.
+			// These parses use the current culture. Linear points are copied as
 			// strings and are never parsed.
-			m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
-			m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
-			m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
-			m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier);
+			if (m_newCalData.WeightValue.Length > 0)
+				m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+			if (m_newCalData.ZeroCounts.Length > 0)
+				m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
+			if (m_newCalData.SpanCounts.Length > 0)
+				m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
+			if (m_newCalData.CalibrationMultiplier.Length > 0)
+				m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier);
 
-			m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
+			if (m_newCalData.TemporaryZero.Length > 0)
+				m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
 
 			m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
 			m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
@@ -717,8 +722,10 @@ namespace EVTADOR.Revolution.revqube2
 
 			for(int i=0; i<16; i++)
 			{
-				m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i]);
-				m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_newLoadcellData.Zero[i]);
+				if (m_newLoadcellData.Trim[i].Length > 0)
+					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i]);
+				if (m_newLoadcellData.Zero[i].Length > 0)
+					m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_newLoadcellData.Zero[i]);
 			}
 		}
 		
