@@ -1573,6 +1573,7 @@ namespace EVTADOR.Revolution.revqube2
                     // every later CAL step. If this send fails, CAL1 is not attempted.
                     command = string.Format("SC{0}.WVAL={1}\r", m_scaleNumber + 1, m_testWeightAmount.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
+                    theObject.EnableSectionMeasure = !ok;
                     if (ok)
                     {
                         m_calStep = 1;
@@ -1747,9 +1748,12 @@ namespace EVTADOR.Revolution.revqube2
             // The weight value is parsed as a double and the counts as ints, with the current
             // culture. Linear values and counts are stored as the raw indicator text. CALMULT,
             // T.CD and the load cell trim and zero are read but not copied into the scale data.
-            m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
-            m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
-            m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
+            if (m_newCalData.WeightValue.Length > 0)
+                m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+            if (m_newCalData.ZeroCounts.Length > 0)
+                m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
+            if (m_newCalData.SpanCounts.Length > 0)
+                m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
             m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
             m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
             m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
