@@ -333,9 +333,11 @@ namespace EVTADOR.Revolution.revqube3.Calibration
         private void DoSpanCalibration()
         {
             lblSpanStatus.Text = "Calibrating Span...";
-            // The test weight is sent exactly as typed, before the span command. If writing the
-            // value fails, the span command is not sent.
-            if (m_IndicatorComm.SendCommand(string.Format("SC.WVAL{0}={1}", m_scaleData.CommandSuffix, txtTestWeight.Text)))
+            // The test weight is sent in invariant format (text that does not parse, as typed),
+            // before the span command. If writing the value fails, the span command is not sent.
+            double testWeight;
+            string weightText = double.TryParse(txtTestWeight.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out testWeight) ? testWeight.ToString(CultureInfo.InvariantCulture) : txtTestWeight.Text;
+            if (m_IndicatorComm.SendCommand(string.Format("SC.WVAL{0}={1}", m_scaleData.CommandSuffix, weightText)))
             {
                 if (m_IndicatorComm.SendCommand(string.Format("SC.WSPAN{0}", m_scaleData.CommandSuffix)))
                 {
