@@ -543,7 +543,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		}
 
 		/// <summary>
-		/// Sends two commands: WVAL sets the test weight from the text box as typed, then WSPAN
+		/// Sends two commands: WVAL sets the test weight from the text box (parsed in the current
+		/// culture and sent with a point; text that does not parse, as typed), then WSPAN
 		/// captures the span. WSPAN is never sent if WVAL fails. m_hasCalibratedSpan keeps the
 		/// result of the last command sent.
 		/// </summary>
@@ -553,7 +554,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string command;
             bool result = true;
             
-            command = string.Format("SC{0}.WVAL={1}\r", (m_scaleNumber + 1), uxTestWeight.Text);
+            double testWeight;
+            string weightText = double.TryParse(uxTestWeight.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out testWeight) ? testWeight.ToString(System.Globalization.CultureInfo.InvariantCulture) : uxTestWeight.Text;
+            command = string.Format("SC{0}.WVAL={1}\r", (m_scaleNumber + 1), weightText);
             result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
             if (result)
             {
@@ -1071,7 +1074,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		/// <summary>
 		/// Accepts 1 to 8 characters that parse in the current culture to a number above zero; a
 		/// parse exception counts as invalid. The parsed value is discarded, and the span step
-		/// sends the raw text.
+		/// parses the text again and sends it with a point.
 		/// </summary>
 		private void testWeightPage_ValidatePage(object sender, WizardWorks.WizardPageEventArgs e)
 		{
