@@ -364,8 +364,11 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			string szCommand;
 			bool bSuccess;
 
-			// The test weight is sent exactly as typed on the first page.
-			szCommand = string.Format("SC{0}.T.WVAL={1}\r", m_scaleNumber+1, uxTestWeight.Text);
+			// The test weight typed on the first page is parsed in the current culture and sent
+			// with a point (text that does not parse, as typed).
+			double testWeight;
+			string weightText = double.TryParse(uxTestWeight.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out testWeight) ? testWeight.ToString(System.Globalization.CultureInfo.InvariantCulture) : uxTestWeight.Text;
+			szCommand = string.Format("SC{0}.T.WVAL={1}\r", m_scaleNumber+1, weightText);
 			bSuccess = m_IndicatorComm.SendCommand(szCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 
 			if(bSuccess)
