@@ -1570,7 +1570,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                     SetStatusMessage("Sending Test Weight Value.");
                     // Only the first section sends the test weight, and that value then applies to
                     // every later CAL step. If this send fails, CAL1 is not attempted.
-                    command = string.Format("SC{0}.WVAL={1}\r", m_scaleNumber + 1, m_testWeightAmount);
+                    command = string.Format("SC{0}.WVAL={1}\r", m_scaleNumber + 1, m_testWeightAmount.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     theObject.EnableSectionMeasure = !ok;
                     if (ok)
