@@ -834,7 +834,7 @@ namespace EVTADOR.Revolution.revqube2
 
                 if (calPointControl == linearCalPointControl1)
                 {
-                    string command = string.Format("SC{0}.WLIN.V1={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V1={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C1\r", (m_scaleNumber + 1));
@@ -849,7 +849,7 @@ namespace EVTADOR.Revolution.revqube2
 
                 if (calPointControl == linearCalPointControl2)
                 {
-                    string command = string.Format("SC{0}.WLIN.V2={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V2={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C2\r", (m_scaleNumber + 1));
@@ -864,7 +864,7 @@ namespace EVTADOR.Revolution.revqube2
 
                 if (calPointControl == linearCalPointControl3)
                 {
-                    string command = string.Format("SC{0}.WLIN.V3={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V3={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C3\r", (m_scaleNumber + 1));
@@ -879,7 +879,7 @@ namespace EVTADOR.Revolution.revqube2
 
                 if (calPointControl == linearCalPointControl4)
                 {
-                    string command = string.Format("SC{0}.WLIN.V4={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V4={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C4\r", (m_scaleNumber + 1));
@@ -894,7 +894,7 @@ namespace EVTADOR.Revolution.revqube2
 
                 if (calPointControl == linearCalPointControl5)
                 {
-                    string command = string.Format("SC{0}.WLIN.V5={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V5={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C5\r", (m_scaleNumber + 1));
