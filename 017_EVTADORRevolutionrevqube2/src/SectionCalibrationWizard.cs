@@ -1184,7 +1184,7 @@ namespace EVTADOR.Revolution.revqube2
                     // if that was accepted, because && skips the second send after a failure.
                     // Example: scale 0, point 1 at 500 sends "SC1.WLIN.V1=500" and then
                     // "SC1.WLIN.C1".
-                    string command = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C1\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1196,7 +1196,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (theObject == linearCalPointControl2)
                 {
-                    string command = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C2\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1206,7 +1206,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (theObject == linearCalPointControl3)
                 {
-                    string command = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C3\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1216,7 +1216,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (theObject == linearCalPointControl4)
                 {
-                    string command = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C4\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1226,7 +1226,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (theObject == linearCalPointControl5)
                 {
-                    string command = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C5\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
