@@ -169,6 +169,7 @@ namespace EVTADOR.Revolution.revqube2 {
 				m_isValid = false;
 			}
 			catch (FormatException) {
+				uxMeasure.Enabled = false;
 				errorProvider.SetError(uxAppliedWeight, "Invalid Weight Entered");
 				m_weight = 0;
 				m_isValid = false;
