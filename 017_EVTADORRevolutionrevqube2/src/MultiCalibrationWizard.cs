@@ -1197,10 +1197,10 @@ namespace EVTADOR.Revolution.revqube2
 			
 			for (i = 0; i <= 15; i ++)
 			{
-				if (m_oldLoadcellData.Trim[i].Length > 0)
-					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_oldLoadcellData.Trim[i]);
-				if (m_oldLoadcellData.Zero[i].Length > 0)
-					m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_oldLoadcellData.Zero[i]);
+				if (m_newLoadcellData.Trim[i].Length > 0)
+					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i]);
+				if (m_newLoadcellData.Zero[i].Length > 0)
+					m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_newLoadcellData.Zero[i]);
 			}
 		}
 
