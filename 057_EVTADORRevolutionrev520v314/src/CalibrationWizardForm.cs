@@ -1079,7 +1079,7 @@ namespace EVTADOR.Revolution.rev520.v314
 			try
 			{
 				// All navigation is disabled while the indicator is being read. SetButtonStates in
-				// the finally block restores Next and Back even if a read throws.
+				// the finally block restores Next, Back and Cancel even if a read throws.
 				btnNext.Enabled = false;
 				btnBack.Enabled = false;
 				btnCancel.Enabled = false;
@@ -1310,6 +1310,7 @@ namespace EVTADOR.Revolution.rev520.v314
 		
 		private void SetButtonStates()
 		{
+			btnCancel.Enabled = true;
 			if (!m_atFinish)
 			{
 				btnNext.Text = "&Next >";
