@@ -833,7 +833,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
                 if (calPointControl == linearCalPointControl1)
                 {
-                    string command = string.Format("SC{0}.WLIN.V1={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V1={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C1\r", (m_scaleNumber + 1));
@@ -848,7 +848,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
                 if (calPointControl == linearCalPointControl2)
                 {
-                    string command = string.Format("SC{0}.WLIN.V2={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V2={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C2\r", (m_scaleNumber + 1));
@@ -863,7 +863,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
                 if (calPointControl == linearCalPointControl3)
                 {
-                    string command = string.Format("SC{0}.WLIN.V3={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V3={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C3\r", (m_scaleNumber + 1));
@@ -878,7 +878,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
                 if (calPointControl == linearCalPointControl4)
                 {
-                    string command = string.Format("SC{0}.WLIN.V4={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V4={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C4\r", (m_scaleNumber + 1));
@@ -893,7 +893,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
                 if (calPointControl == linearCalPointControl5)
                 {
-                    string command = string.Format("SC{0}.WLIN.V5={1}\r", (m_scaleNumber + 1), calPointControl.Weight);
+                    string command = string.Format("SC{0}.WLIN.V5={1}\r", (m_scaleNumber + 1), calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     result = m_IndicatorComm.SendCommand(command, 0, 10000, 5, System.Text.Encoding.UTF8);
 
                     command = string.Format("SC{0}.WLIN.C5\r", (m_scaleNumber + 1));
