@@ -1183,7 +1183,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                     // if that was accepted, because && skips the second send after a failure.
                     // Example: scale 0, point 1 at 500 sends "SC1.WLIN.V1=500" and then
                     // "SC1.WLIN.C1".
-                    string command = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C1\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1195,7 +1195,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                 }
                 if (theObject == linearCalPointControl2)
                 {
-                    string command = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C2\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1205,7 +1205,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                 }
                 if (theObject == linearCalPointControl3)
                 {
-                    string command = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C3\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1215,7 +1215,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                 }
                 if (theObject == linearCalPointControl4)
                 {
-                    string command = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C4\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
@@ -1225,7 +1225,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                 }
                 if (theObject == linearCalPointControl5)
                 {
-                    string command = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber + 1, theObject.Weight);
+                    string command = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber + 1, theObject.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     ok = m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
                     command = string.Format("SC{0}.WLIN.C5\r", m_scaleNumber + 1);
                     ok = ok && m_IndicatorComm.SendCommand(command, 0, 10000, 5, Encoding.UTF8);
