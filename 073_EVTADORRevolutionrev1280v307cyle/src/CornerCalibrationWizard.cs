@@ -990,7 +990,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			bool cmdSuccessful;
 			string indicatorCommand;
 
-			indicatorCommand=string.Format("SC{0}.WVAL={1}\r", m_scaleNumber+1, m_testWeightAmount); 
+			indicatorCommand=string.Format("SC{0}.WVAL={1}\r", m_scaleNumber+1, m_testWeightAmount.ToString(System.Globalization.CultureInfo.InvariantCulture)); 
 			cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 
 			indicatorCommand=string.Format("SC{0}.CALSPAN\r", m_scaleNumber+1); 
@@ -1276,9 +1276,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				
 				if (calPointControl == this.linearCalPointControl1)
 				{
-					// string.Format renders the weight using the current culture, which is the
-					// same culture the test weight text is parsed with.
-					indicatorCommand = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber+1, calPointControl.Weight);
+					// The weight is sent with a point, whatever the current culture.
+					indicatorCommand = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber+1, calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 						
 
@@ -1298,7 +1297,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 				if (calPointControl == this.linearCalPointControl2)
 				{
-					indicatorCommand = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber+1, calPointControl.Weight);
+					indicatorCommand = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber+1, calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 		
 					indicatorCommand = string.Format("SC{0}.WLIN.C2\r", m_scaleNumber+1); 
@@ -1313,7 +1312,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 				if (calPointControl == this.linearCalPointControl3)
 				{
-					indicatorCommand = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber+1, calPointControl.Weight);
+					indicatorCommand = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber+1, calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 					
 					indicatorCommand = string.Format("SC{0}.WLIN.C3\r", m_scaleNumber+1); 
@@ -1328,7 +1327,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 				if (calPointControl == this.linearCalPointControl4)
 				{
-					indicatorCommand = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber+1, calPointControl.Weight);
+					indicatorCommand = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber+1, calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 
 					indicatorCommand = string.Format("SC{0}.WLIN.C4\r", m_scaleNumber+1); 
@@ -1343,7 +1342,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
 				if (calPointControl == this.linearCalPointControl5)
 				{
-					indicatorCommand = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber+1, calPointControl.Weight);
+					indicatorCommand = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber+1, calPointControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 
 					indicatorCommand = string.Format("SC{0}.WLIN.C5\r", m_scaleNumber+1); 
@@ -1686,7 +1685,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 					SetStatusMessage("Sending Test Weight Value.");
 					// Only the first corner sends the test weight (WVAL). Later corners rely on it
 					// already being set on the indicator.
-					string indicatorCommand=string.Format("SC{0}.WVAL={1}\r", m_scaleNumber+1, m_testWeightAmount); 
+					string indicatorCommand=string.Format("SC{0}.WVAL={1}\r", m_scaleNumber+1, m_testWeightAmount.ToString(System.Globalization.CultureInfo.InvariantCulture)); 
 					cmdSuccessful = m_IndicatorComm.SendCommand(indicatorCommand, 0, 10000, 5, System.Text.Encoding.UTF8);
 
 					if (cmdSuccessful)
