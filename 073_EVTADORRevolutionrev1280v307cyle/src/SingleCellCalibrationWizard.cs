@@ -80,8 +80,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			m_scaleNumber = ScaleNumber;
             m_IndicatorComm = IndicatorComm;
             m_scaleData = scaleData;
-            // Prefills the test weight from the stored value for this scale. The span step sends
-            // this box's text as typed.
+            // Prefills the test weight from the stored value for this scale. The span step parses
+            // this box's text in the current culture and sends it with a point.
             uxTestWeight.Text = m_scaleData[m_scaleNumber].WeightValue.ToString();
 		}
 		
@@ -567,7 +567,9 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			bool success;
 
             //wrote to indicator
-            string Command = string.Format("SC{0}.WVAL={1}\r", (m_scaleNumber + 1), uxTestWeight.Text);
+            double testWeight;
+            string weightText = double.TryParse(uxTestWeight.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out testWeight) ? testWeight.ToString(System.Globalization.CultureInfo.InvariantCulture) : uxTestWeight.Text;
+            string Command = string.Format("SC{0}.WVAL={1}\r", (m_scaleNumber + 1), weightText);
 
             // WVAL must be accepted before WSPAN is sent. m_hasCalibratedSpan ends up true only
             // when both commands succeed.
@@ -753,7 +755,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				if(factoryControl == linearCalPointControl1)
 				{
                     //"SC1.WLIN.V1=5.0<CR>"
-                    string Command = string.Format("SC{0}.WLIN.V1={1}\r", (m_scaleNumber + 1), factoryControl.Weight);
+                    string Command = string.Format("SC{0}.WLIN.V1={1}\r", (m_scaleNumber + 1), factoryControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                     //"SC1.WLIN.C1<CR>"
                     success = m_IndicatorComm.SendCommand(Command, 0, 10000, 5, Encoding.UTF8);
@@ -779,7 +781,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				if(factoryControl == linearCalPointControl2)
 				{
                     //"SC1.WLIN.V2=10.0<CR>"
-                    string Command = string.Format("SC{0}.WLIN.V2={1}\r", (m_scaleNumber + 1), factoryControl.Weight);
+                    string Command = string.Format("SC{0}.WLIN.V2={1}\r", (m_scaleNumber + 1), factoryControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                     //"SC1.WLIN.C2<CR>"
                     success = m_IndicatorComm.SendCommand(Command, 0, 10000, 5, Encoding.UTF8);
@@ -803,7 +805,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				if(factoryControl == linearCalPointControl3)
 				{
                     //"SC1.WLIN.V3=15.0<CR>"
-                    string Command = string.Format("SC{0}.WLIN.V3={1}\r", (m_scaleNumber + 1), factoryControl.Weight);
+                    string Command = string.Format("SC{0}.WLIN.V3={1}\r", (m_scaleNumber + 1), factoryControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                     //"SC1.WLIN.C3<CR>"
                     success = m_IndicatorComm.SendCommand(Command, 0, 10000, 5, Encoding.UTF8);
@@ -827,7 +829,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				if(factoryControl == linearCalPointControl4)
 				{
                     //"SC1.WLIN.V4=15.0<CR>"
-                    string Command = string.Format("SC{0}.WLIN.V4={1}\r", (m_scaleNumber + 1), factoryControl.Weight);
+                    string Command = string.Format("SC{0}.WLIN.V4={1}\r", (m_scaleNumber + 1), factoryControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                     //"SC1.WLIN.C4<CR>"
                     success = m_IndicatorComm.SendCommand(Command, 0, 10000, 5, Encoding.UTF8);
@@ -852,7 +854,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 				if(factoryControl == linearCalPointControl5)
 				{
                     //"SC1.WLIN.V5=20.0<CR>"
-                    string Command = string.Format("SC{0}.WLIN.V5={1}\r", (m_scaleNumber + 1), factoryControl.Weight);
+                    string Command = string.Format("SC{0}.WLIN.V5={1}\r", (m_scaleNumber + 1), factoryControl.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                     //"SC1.WLIN.C5<CR>"
                     success = m_IndicatorComm.SendCommand(Command, 0, 10000, 5, Encoding.UTF8);
