@@ -1172,7 +1172,7 @@ namespace EVTADOR.Revolution.revqube2
                 // (WLIN.C{n}). The capture is sent only if the weight write succeeded.
                 if (controlOne == linearCalPointControl1)
                 {
-                    string command = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber + 1, controlOne.Weight);
+                    string command = string.Format("SC{0}.WLIN.V1={1}\r", m_scaleNumber + 1, controlOne.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     bSucceeded = m_IndicatorComm.SendCommand(command);
                     command = string.Format("SC{0}.WLIN.C1\r", m_scaleNumber + 1);
                     bSucceeded = bSucceeded && m_IndicatorComm.SendCommand(command);
@@ -1185,7 +1185,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (controlOne == linearCalPointControl2)
                 {
-                    string command = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber + 1, controlOne.Weight);
+                    string command = string.Format("SC{0}.WLIN.V2={1}\r", m_scaleNumber + 1, controlOne.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     bSucceeded = m_IndicatorComm.SendCommand(command);
                     command = string.Format("SC{0}.WLIN.C2\r", m_scaleNumber+1);
                     bSucceeded = bSucceeded && m_IndicatorComm.SendCommand(command);
@@ -1195,7 +1195,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (controlOne == linearCalPointControl3)
                 {
-                    string command = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber + 1, controlOne.Weight);
+                    string command = string.Format("SC{0}.WLIN.V3={1}\r", m_scaleNumber + 1, controlOne.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     bSucceeded = m_IndicatorComm.SendCommand(command);
                     command = string.Format("SC{0}.WLIN.C3\r", m_scaleNumber + 1);
                     bSucceeded = bSucceeded && m_IndicatorComm.SendCommand(command);
@@ -1205,7 +1205,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (controlOne == linearCalPointControl4)
                 {
-                    string command = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber + 1, controlOne.Weight);
+                    string command = string.Format("SC{0}.WLIN.V4={1}\r", m_scaleNumber + 1, controlOne.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     bSucceeded = m_IndicatorComm.SendCommand(command);
                     command = string.Format("SC{0}.WLIN.C4\r", m_scaleNumber + 1);
                     bSucceeded = bSucceeded && m_IndicatorComm.SendCommand(command);
@@ -1215,7 +1215,7 @@ namespace EVTADOR.Revolution.revqube2
                 }
                 if (controlOne == linearCalPointControl5)
                 {
-                    string command = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber + 1, controlOne.Weight);
+                    string command = string.Format("SC{0}.WLIN.V5={1}\r", m_scaleNumber + 1, controlOne.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     bSucceeded = m_IndicatorComm.SendCommand(command);
                     command = string.Format("SC{0}.WLIN.C5\r", m_scaleNumber + 1);
                     bSucceeded = bSucceeded && m_IndicatorComm.SendCommand(command);
@@ -1627,7 +1627,7 @@ namespace EVTADOR.Revolution.revqube2
                         // CAL1. This way the indicator has the weight before any corner is
                         // measured.
                         SetStatusMessage("Sending Test Weight Value.");
-                        command = string.Format("SC{0}.WVAL={1}\r", m_scaleNumber + 1, m_testWeightAmount);
+                        command = string.Format("SC{0}.WVAL={1}\r", m_scaleNumber + 1, m_testWeightAmount.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         success = m_IndicatorComm.SendCommand(command);
                     }
                     else
