@@ -18,14 +18,14 @@ namespace RVTICKETLib
 
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // This identifies the outgoing event interface whose connection point is looked up in
             // the container.
-            System.Guid g = new Guid(new byte[] { 245, 162, 156, 239, 236, 226, 177, 73, 171, 167, 148, 149, 23, 115, 140, 8 });
+            System.Guid eventsInterfaceId = new Guid(new byte[] { 245, 162, 156, 239, 236, 226, 177, 73, 171, 167, 148, 149, 23, 115, 140, 8 });
             // A failing HRESULT surfaces as an exception, and the fields are then left unset. In
             // that case the next add calls Init again.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             // The list always starts empty when a new connection point is obtained, matching the
             // nulling done on the last removal.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -33,13 +33,13 @@ namespace RVTICKETLib
         public void add_CoordDisplay(_DRvTicketEvents_CoordDisplayEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                // b becomes true only once the lock is actually held, so the finally block never
+                // lockTaken becomes true only once the lock is actually held, so the finally block never
                 // exits a lock it did not take. Locking on this serializes all add and remove
                 // calls on this provider.
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 // The connection point is looked up lazily on the first subscription. It is looked
                 // up again after the last subscriber has left, because removal nulls both fields.
                 if (this.m_ConnectionPoint == null)
@@ -60,7 +60,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -69,10 +69,10 @@ namespace RVTICKETLib
         public void remove_CoordDisplay(_DRvTicketEvents_CoordDisplayEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 int count;
                 // The list is null before the first subscription and after the last removal, so
                 // removing then does nothing. Removing a handler that was never added also does
@@ -113,7 +113,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -122,10 +122,10 @@ namespace RVTICKETLib
         public void add_GetHeader(_DRvTicketEvents_GetHeaderEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
@@ -139,7 +139,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -148,10 +148,10 @@ namespace RVTICKETLib
         public void remove_GetHeader(_DRvTicketEvents_GetHeaderEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 int count;
                 if (this.m_aEventSinkHelpers != null)
                 {
@@ -176,7 +176,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -185,10 +185,10 @@ namespace RVTICKETLib
         public void add_TicketTruncated(_DRvTicketEvents_TicketTruncatedEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
@@ -202,7 +202,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -211,10 +211,10 @@ namespace RVTICKETLib
         public void remove_TicketTruncated(_DRvTicketEvents_TicketTruncatedEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 int count;
                 if (this.m_aEventSinkHelpers != null)
                 {
@@ -239,7 +239,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -248,10 +248,10 @@ namespace RVTICKETLib
         public void add_SignalUpdate(_DRvTicketEvents_SignalUpdateEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
@@ -265,7 +265,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -274,10 +274,10 @@ namespace RVTICKETLib
         public void remove_SignalUpdate(_DRvTicketEvents_SignalUpdateEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 int count;
                 if (this.m_aEventSinkHelpers != null)
                 {
@@ -302,7 +302,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -311,10 +311,10 @@ namespace RVTICKETLib
         public void add_PrtCodeButtonPress(_DRvTicketEvents_PrtCodeButtonPressEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
@@ -328,7 +328,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
@@ -337,10 +337,10 @@ namespace RVTICKETLib
         public void remove_PrtCodeButtonPress(_DRvTicketEvents_PrtCodeButtonPressEventHandler handler)
         {
 
-            bool b = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref b);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 int count;
                 if (this.m_aEventSinkHelpers != null)
                 {
@@ -365,7 +365,7 @@ namespace RVTICKETLib
             }
             finally
             {
-                if (b)
+                if (lockTaken)
                 {
                     System.Threading.Monitor.Exit(this);
                 }
