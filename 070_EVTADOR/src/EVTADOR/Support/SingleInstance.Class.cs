@@ -14,8 +14,8 @@ namespace EVTADOR.Support
 		{
 			// Backslash is reserved in kernel object names, so the per-application data path is
 			// flattened into a valid mutex name.
-			string s = Application.CommonAppDataPath.Replace("\\", "_");
-			_mutex = new Mutex(true, s, out _firstInstance);
+			string mutexName = Application.CommonAppDataPath.Replace("\\", "_");
+			_mutex = new Mutex(true, mutexName, out _firstInstance);
 		}
 		
 		protected virtual void Dispose(bool disposing)
