@@ -136,7 +136,7 @@ namespace EVTADOR.Windows.Forms
 			XmlSettings settings = new XmlSettings("", settingsFile);
 
 			int top,left,width,height;
-			bool r;
+			bool restored;
 			//check the value of "not found value to determin if it exists
 			//see XmlSettings::GetSetting(string, stringm string) for details
 			if(settings.GetSetting("FormPos", form.Name + ".Top", "!") != "!")
@@ -161,20 +161,20 @@ namespace EVTADOR.Windows.Forms
 					// because SaveForm stores ClientSize.
 					if(form.MaximizeBox){form.ClientSize = new System.Drawing.Size(width,height);}
 				
-					r = true;
+					restored = true;
 				}
 				catch
 				{
 					// Any parse or setter failure returns false so that callers can fall back, for
 					// example to centering.
-					r = false;
+					restored = false;
 				}
 			}
 			else
 			{
 				return false;
 			}
-			return r;
+			return restored;
 		}
 
 		/// <summary>
@@ -188,7 +188,7 @@ namespace EVTADOR.Windows.Forms
 			XmlSettings settings = new XmlSettings("", m_settingsFile);
 
 			int top, left, width, height;
-			bool r;
+			bool restored;
 			//check the value of "not found value to determin if it exists
 			//see XmlSettings::GetSetting(string, stringm string) for details
 			if(settings.GetSetting("FormPos", m_form.Name + ".Top", "!") != "!")
@@ -206,18 +206,18 @@ namespace EVTADOR.Windows.Forms
 
 					m_form.Location = new System.Drawing.Point(top, left);
 					if(m_form.MaximizeBox){m_form.ClientSize = new System.Drawing.Size(width,height);}
-					r = true;
+					restored = true;
 				}
 				catch
 				{
-					r = false;
+					restored = false;
 				}
 			}
 			else
 			{
 				return false;
 			}
-			return r;
+			return restored;
 		}
 		public bool RestoreForm(bool useDefault)
 		{
@@ -227,7 +227,7 @@ namespace EVTADOR.Windows.Forms
 			XmlSettings settings = new XmlSettings("", m_settingsFile);
 
 			int top, left, width, height;
-			bool r;
+			bool restored;
 			//check the value of "not found value to determin if it exists
 			//see XmlSettings::GetSetting(string, stringm string) for details
 			if(settings.GetSetting("FormPos", m_form.Name + ".Top", "!") != "!" | useDefault)
@@ -247,18 +247,18 @@ namespace EVTADOR.Windows.Forms
 
 					m_form.Location = new System.Drawing.Point(top, left);
 					if(m_form.MaximizeBox){m_form.ClientSize = new System.Drawing.Size(width,height);}
-					r = true;
+					restored = true;
 				}
 				catch
 				{
-					r = false;
+					restored = false;
 				}
 			}
 			else
 			{
 				return false;
 			}
-			return r;
+			return restored;
 		}
 
 		public static void SaveForm(Form form)
