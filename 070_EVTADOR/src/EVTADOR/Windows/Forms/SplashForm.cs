@@ -213,7 +213,7 @@ namespace EVTADOR.Windows.Forms
 		{
 			get
 			{
-				return BackgroundImage as Image;
+				return BackgroundImage;
 			}
 
 			set
@@ -241,9 +241,7 @@ namespace EVTADOR.Windows.Forms
 				
 				if ( imageStream != null )
 				{
-					Image i = Image.FromStream( imageStream );
-					
-					BackgroundPicture = i;
+					BackgroundPicture = Image.FromStream( imageStream );
 				}
 			}
 		}
