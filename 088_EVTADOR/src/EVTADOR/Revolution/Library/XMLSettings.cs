@@ -114,7 +114,7 @@ namespace EVTADOR.Revolution.Library
             if (m_logger.IsInfoEnabled) m_logger.Info("Entering RetrieveSetting");
             try
             {
-                string s = NOTFOUND;
+                string value = NOTFOUND;
                 // Names are put into the XPath unescaped, so a name holding an apostrophe breaks
                 // the query and throws.
                 XmlNode node = _xmlDoc.SelectSingleNode(
@@ -127,9 +127,9 @@ namespace EVTADOR.Revolution.Library
                         string.Format("descendant::Key[@Name='{0}']", keyName));
                     // A key without a Value attribute makes this line throw.
                     if (key != null)
-                        s = key.Attributes["Value"].Value;
+                        value = key.Attributes["Value"].Value;
                 }
-                return s;
+                return value;
             }
             finally
             {
@@ -161,9 +161,9 @@ namespace EVTADOR.Revolution.Library
                     try
                     {
                         node = _xmlDoc.CreateNode(XmlNodeType.Element, "Section", "");
-                        XmlAttribute _attribute = _xmlDoc.CreateAttribute("Name");
-                        _attribute.Value = sectionName;
-                        node.Attributes.SetNamedItem(_attribute);
+                        XmlAttribute attribute = _xmlDoc.CreateAttribute("Name");
+                        attribute.Value = sectionName;
+                        node.Attributes.SetNamedItem(attribute);
                         // Errors here are only logged, so the next lookup on a null node throws.
                         _xmlDoc.DocumentElement.AppendChild(node);
                     }
@@ -176,12 +176,12 @@ namespace EVTADOR.Revolution.Library
                     try
                     {
                         key = _xmlDoc.CreateNode(XmlNodeType.Element, "Key", "");
-                        XmlAttribute _attribute = _xmlDoc.CreateAttribute("Name");
-                        _attribute.Value = keyName;
-                        key.Attributes.SetNamedItem(_attribute);
-                        _attribute = _xmlDoc.CreateAttribute("Value");
-                        _attribute.Value = setting;
-                        key.Attributes.SetNamedItem(_attribute);
+                        XmlAttribute attribute = _xmlDoc.CreateAttribute("Name");
+                        attribute.Value = keyName;
+                        key.Attributes.SetNamedItem(attribute);
+                        attribute = _xmlDoc.CreateAttribute("Value");
+                        attribute.Value = setting;
+                        key.Attributes.SetNamedItem(attribute);
                         node.AppendChild(key);
                     }
                     catch (Exception ex) { m_logger.Error(ex); }
@@ -205,12 +205,12 @@ namespace EVTADOR.Revolution.Library
             if (m_logger.IsInfoEnabled) m_logger.Info("Entering GetSetting");
             try
             {
-                string s = RetrieveSetting(sectionName, keyName);
+                string value = RetrieveSetting(sectionName, keyName);
                 // A reference comparison on strings here still compares contents, because string
                 // overloads ==.
-                if (s == NOTFOUND)
-                    s = defaultValue;
-                return s;
+                if (value == NOTFOUND)
+                    value = defaultValue;
+                return value;
             }
             finally
             {
