@@ -162,7 +162,7 @@ namespace EVTADOR.Windows.Forms
                 // The theme data is opened and closed around each draw, so no theme handle is held
                 // between paints.
                 themeManager.OpenThemeData("PROGRESS");
-                themeManager.DrawThemeBackground(e.Graphics, 1, 1, new Rectangle(new Point(0, 0), new Size(Width - 1, Height - 1)),
+                themeManager.DrawThemeBackground(e.Graphics, (int)PROGRESS_PARTS.PP_BAR, 1, new Rectangle(new Point(0, 0), new Size(Width - 1, Height - 1)),
                                                  e.ClipRectangle);
                 themeManager.CloseThemeData();
             }

@@ -30,7 +30,7 @@ namespace EVTADOR.Windows.Forms
             {
                 
                 mgr.OpenThemeData("TREEVIEW");
-                Color border = mgr.GetThemeColor(1, 1, (int)XPThemeManager.Props.BORDERCOL);
+                Color border = mgr.GetThemeColor((int)TREEVIEW_PARTS.TVP_TREEITEM, (int)TREEITEM_STATES.TREIS_NORMAL, (int)XPThemeManager.Props.BORDERCOL);
                 e.Graphics.DrawLine(new Pen(border, 1), 0, 0, this.Width, 0);
                 mgr.CloseThemeData();
             }
