@@ -165,7 +165,7 @@ namespace Revolution.Testing
             return Indicator;
         }
 
-        public T NewDocument<T>() where T : class => (T)(object)NewDocument();
+        public T NewDocument<T>() where T : class => (T)NewDocument();
 
         public IIndicator2 Indicator => Ui.Field<IIndicator2>(Form, "m_indicator");
 
