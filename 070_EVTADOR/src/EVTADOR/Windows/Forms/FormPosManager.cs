@@ -56,7 +56,7 @@ namespace EVTADOR.Windows.Forms
 			{
 				// Written to the default per-user file that RegisterForm restores from, so the
 				// position at close is the one used next time.
-				FormPos.SaveForm((Form)sender);
+				FormPos.SaveForm(form);
 				m_forms.Remove(form);
 				form.Closing -= new CancelEventHandler(form_Closing);
 			}
