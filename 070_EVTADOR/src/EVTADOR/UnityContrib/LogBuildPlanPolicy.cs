@@ -31,8 +31,7 @@ namespace EVTADOR.UnityContrib
 			if (context.Existing == null)
 			{
 				// The logger is named after LogType, not after the type that requested the build.
-				ILog value = LogManager.GetLogger(LogType);
-				context.Existing = value;
+				context.Existing = LogManager.GetLogger(LogType);
 			}
 		}
 
