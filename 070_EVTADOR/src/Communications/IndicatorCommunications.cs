@@ -96,13 +96,13 @@ namespace Communications
 		    if (CommLogStream == null) return;
 		    // Control characters are spelled out so each message stays on one log line, e.g.
 		    // "OK\r\n" is logged as "OK<CR><LF>".
-		    var temp = data.Replace("\r", "<CR>");
-		    temp = temp.Replace("\n", "<LF>");
-		    temp = temp.Replace("\t", "<TAB>");
-		    temp = temp.Replace(((char)2).ToString(), "<STX>");
-		    temp = temp.Replace(((char)3).ToString(), "<ETX>");
+		    var text = data.Replace("\r", "<CR>");
+		    text = text.Replace("\n", "<LF>");
+		    text = text.Replace("\t", "<TAB>");
+		    text = text.Replace(((char)2).ToString(), "<STX>");
+		    text = text.Replace(((char)3).ToString(), "<ETX>");
 		    // " IN" is padded to the width of "OUT" so the columns line up.
-		    CommLogStream.WriteLine("{0} [{1}] :{2}", isOutput ? "OUT" : " IN", DateTime.Now.ToLongTimeString(), temp);
+		    CommLogStream.WriteLine("{0} [{1}] :{2}", isOutput ? "OUT" : " IN", DateTime.Now.ToLongTimeString(), text);
 		    // Flushed after every line so the log is complete up to the last message even if the
 		    // process stops.
 		    CommLogStream.Flush();

@@ -205,13 +205,13 @@ namespace Communications
 
 				try
 				{
-					var tmp = new byte[1];
+					var probeBuffer = new byte[1];
 
 					m_socket.Blocking = false;
 					// A zero-byte non-blocking send probes the connection without putting data on
 					// the wire. Success or WSAEWOULDBLOCK means still connected; any other error
 					// means closed.
-					m_socket.Send(tmp, 0, SocketFlags.None);
+					m_socket.Send(probeBuffer, 0, SocketFlags.None);
 
 					return true;
 				}
