@@ -218,7 +218,7 @@ namespace Communications
 				catch (SocketException e)
 				{
 					// 10035 == WSAEWOULDBLOCK
-					return e.NativeErrorCode.Equals(10035);
+					return e.NativeErrorCode.Equals((int)SocketError.WouldBlock);
 				}
 				catch (Exception)
 				{
