@@ -117,8 +117,7 @@ namespace EVTADOR.Windows.Forms
 			}
 			else
 			{
-				MethodInvoker mi = new MethodInvoker( StartTimer );
-				Invoke( mi );
+				Invoke( new MethodInvoker( StartTimer ) );
 			}
 		}
 
@@ -182,8 +181,7 @@ namespace EVTADOR.Windows.Forms
 			}
 			else
 			{
-				SetStatusInvoker d = new SetStatusInvoker( SetStatus );
-				BeginInvoke( d, new object[] { message } );
+				BeginInvoke( new SetStatusInvoker( SetStatus ), new object[] { message } );
 			}
 		}
 

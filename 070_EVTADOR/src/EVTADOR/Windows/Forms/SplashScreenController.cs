@@ -32,8 +32,7 @@ namespace EVTADOR.Windows.Forms
             }
             else
             {
-                MethodInvoker mi = new MethodInvoker(ShowForm);
-                _splashForm.Invoke(mi);
+                _splashForm.Invoke(new MethodInvoker(ShowForm));
             }
         }
 
