@@ -10,20 +10,17 @@ namespace EVTADOR.Support.Security
 	{
 		public bool IsInRole(WindowsBuiltInRole role)
 		{
-			WindowsPrincipal wp = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-			return wp.IsInRole(role);
+			return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(role);
 		}
 			
 		public bool IsInRole(string role)
 		{
-			WindowsPrincipal wp = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-			return wp.IsInRole(role);
+			return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(role);
 		}
 			
 		public bool IsInRole(SecurityIdentifier sid)
 		{
-			WindowsPrincipal wp = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-			return wp.IsInRole(sid);
+			return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(sid);
 		}
 	}
 }
