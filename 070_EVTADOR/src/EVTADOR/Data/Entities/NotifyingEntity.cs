@@ -59,10 +59,9 @@ namespace EVTADOR.Data.Entities
 
         public override int GetHashCode()
         {
-            var idAsObj = Id;
             // Transient entities fall back to reference hashing, so their hash changes once an Id
             // is assigned.
-            if (Equals(idAsObj, default(TId))) return base.GetHashCode();
+            if (Equals(Id, default(TId))) return base.GetHashCode();
             return Id.GetHashCode();
         }
     }
