@@ -90,8 +90,8 @@ namespace EVTADOR.Revolution.rev882d.v1.Communications
     {
       m_commPorts = new Hashtable();
 
-      m_commPorts.Add((object)COMM_1_PORT_SUFFIX, (object)new CommPort(xmlDoc, indicator, COMM_1_PORT_SUFFIX));
-      m_commPorts.Add((object)COMM_2_PORT_SUFFIX, (object)new CommPort(xmlDoc, indicator, COMM_2_PORT_SUFFIX));
+      m_commPorts.Add(COMM_1_PORT_SUFFIX, new CommPort(xmlDoc, indicator, COMM_1_PORT_SUFFIX));
+      m_commPorts.Add(COMM_2_PORT_SUFFIX, new CommPort(xmlDoc, indicator, COMM_2_PORT_SUFFIX));
     }
 
     /// <summary>
@@ -102,10 +102,10 @@ namespace EVTADOR.Revolution.rev882d.v1.Communications
     {
       for (int i = 0; i < m_indicator.HardwareCards.OptionCards.Count; i++)
       {
-        int slot = (int)(i * 2) + 5;
+        int slot = (i * 2) + 5;
         for (int portCount = 0; portCount < MAX_COMM_PORTS; portCount++)
         {
-          string strPortSuffix = string.Format("#{0}", (int)slot);
+          string strPortSuffix = string.Format("#{0}", slot);
           if (m_commPorts.ContainsKey(strPortSuffix))
             m_commPorts.Remove(strPortSuffix);
           slot++;
