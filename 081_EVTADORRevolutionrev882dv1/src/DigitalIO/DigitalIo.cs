@@ -114,7 +114,7 @@ namespace EVTADOR.Revolution.rev882d.v1.DigitalIO
                 }
 
                 var cmdBase = new SerialCommandList(key, string.Empty, parmList, ConfigDoc, XPATH, Indicator);
-                Parameters.Add(key, (SerialCommandBase)cmdBase);
+                Parameters.Add(key, cmdBase);
                 // The stored value is the display text for the default code, for example "OFF" is
                 // stored as "Off".
                 Parameters[key].Value = ((SerialCommandList)Parameters[key]).ParameterList.GetHumanReadable(defaultValue);
@@ -253,7 +253,7 @@ namespace EVTADOR.Revolution.rev882d.v1.DigitalIO
             {
                 var cmdBase = new SerialCommandList(DIO_BASE_COMMAND, string.Format(".{0}{1}", (x + 1), CommandSuffix), ConfigDoc, XPATH, Indicator);
 
-                Parameters.Add(cmdBase.EdpCommand, (SerialCommandBase)cmdBase);
+                Parameters.Add(cmdBase.EdpCommand, cmdBase);
             }
         }
 
