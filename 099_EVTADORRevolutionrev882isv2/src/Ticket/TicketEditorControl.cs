@@ -70,7 +70,7 @@ namespace EVTADOR.Revolution.rev882is.v2.Ticket
         private void AXRevTicket_Enter(object sender, EventArgs e)
         {
             // ensure cursor is displayed (OCX control seems to mess it up)
-            AXRevTicket.ShowCursor((Int16)1);
+            AXRevTicket.ShowCursor(1);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace EVTADOR.Revolution.rev882is.v2.Ticket
         private void AXRevTicket_Leave(object sender, EventArgs e)
         {
             // turn off display of cursor
-            AXRevTicket.ShowCursor((Int16)0);
+            AXRevTicket.ShowCursor(0);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace EVTADOR.Revolution.rev882is.v2.Ticket
         /// </summary>
         private void AXRevTicket_PrtCodeButtonPress(object sender, EventArgs e)
         {
-            PrinterModel pm = (PrinterModel)m_tickets.Printers.PrinterModels[m_currentTicket.Printer];
+            PrinterModel pm = m_tickets.Printers.PrinterModels[m_currentTicket.Printer];
             using (PrintCtlCodesForm ctlCodesEd = new PrintCtlCodesForm(m_tickets.Printers.GetPrinterInfo(pm.ModelName)))
             {
                 string strCodes = string.Empty;
@@ -223,11 +223,11 @@ namespace EVTADOR.Revolution.rev882is.v2.Ticket
 
             // ToOle packs red into the low byte, e.g. pure red (255,0,0) becomes 0x0000FF. The
             // alpha byte from FromArgb is dropped.
-            int grid = (int)System.Drawing.ColorTranslator.ToOle(gridClr);
-            int back = (int)System.Drawing.ColorTranslator.ToOle(backClr);
-            int field = (int)System.Drawing.ColorTranslator.ToOle(fieldClr);
-            int text = (int)System.Drawing.ColorTranslator.ToOle(ticketTxtClr);
-            int fieldText = (int)System.Drawing.ColorTranslator.ToOle(fieldTxtClr);
+            int grid = System.Drawing.ColorTranslator.ToOle(gridClr);
+            int back = System.Drawing.ColorTranslator.ToOle(backClr);
+            int field = System.Drawing.ColorTranslator.ToOle(fieldClr);
+            int text = System.Drawing.ColorTranslator.ToOle(ticketTxtClr);
+            int fieldText = System.Drawing.ColorTranslator.ToOle(fieldTxtClr);
 
             AXRevTicket.SetTicketGridColor((uint)grid);
             AXRevTicket.SetTicketBackColor((uint)back);
