@@ -330,7 +330,7 @@ namespace iRiteEditor.ViewModels
 
 				// The bookmark margin is added on every assignment, whether the incoming
 				// collection is null or not.
-				_customMargins.Add((MarginBase)(object)_bookmarkMargin);
+				_customMargins.Add((MarginBase)_bookmarkMargin);
 			}
 		}
 

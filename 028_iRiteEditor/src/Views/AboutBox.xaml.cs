@@ -214,7 +214,7 @@ namespace iRiteEditor.Views
             if (piList.Length > 0)
             {
                 T firstAtt = (T)piList[0];
-                PropertyInfo pi = (PropertyInfo)firstAtt.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
+                PropertyInfo pi = firstAtt.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
                 if (pi != null)
                 {
                     outputString = pi.GetValue(piList[0], null) as string;
