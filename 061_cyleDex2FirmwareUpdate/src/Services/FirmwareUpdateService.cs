@@ -106,8 +106,7 @@ namespace cyleDex2FirmwareUpdate.Services
          try
          {
             // 0x100 gives 256 entries, all zero, passed along with EraseAll.
-            int num = 0x100;
-            int[] blockNumbers = new int[num];
+            int[] blockNumbers = new int[0x100];
             m_device.Erase( EraseTypes.EraseAll, blockNumbers, 1, new PROGRESSFUNC( EraseHandler ), null, "" );
             PostStatusMessage( "Device Erased..." );
             return true;
