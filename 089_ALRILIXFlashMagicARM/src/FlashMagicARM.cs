@@ -510,7 +510,7 @@ namespace ALRILIX.FlashMagic.ARM
 		public void ProgramStatusByte(Byte Value)
 		{
 			IntPtr pTemp = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(RESULTS)));
-			pTemp = fm_program_status_byte((byte)Value);
+			pTemp = fm_program_status_byte(Value);
 			RESULTS Result = (RESULTS)Marshal.PtrToStructure(pTemp, typeof(RESULTS));
 			if (Result.result != Errors.RESULT_OK)
 			{
