@@ -346,9 +346,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Setpoints
         public static bool IsBatchSetpoint(Setpoint setpoint)
         {
             // The comparison ignores case, so "on" or "ON" both count as a batch setpoint.
-            bool nowValue = string.Compare(((SerialCommandList)(setpoint[Setpoint.SP_BATCH])).MachineValue, "ON", true) == 0 ? true : false;
-
-            return nowValue;
+            return string.Compare(((SerialCommandList)(setpoint[Setpoint.SP_BATCH])).MachineValue, "ON", true) == 0 ? true : false;
         }
 
         /// <summary>
