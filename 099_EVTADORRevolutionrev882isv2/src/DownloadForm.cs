@@ -137,8 +137,7 @@ namespace EVTADOR.Revolution.rev882is.v2
                 {
                     if (!indicatorComm.SendCommand(cmdLine, characterDelay, responseTimeout, maxRetryCount))
                     {
-                        var result = callbackFunc(cmdLine);
-                        if (result)
+                        if (callbackFunc(cmdLine))
                         {
                             return false;
                         }
@@ -164,8 +163,7 @@ namespace EVTADOR.Revolution.rev882is.v2
                 {
                     if (!indicatorComm.SendCommand(cmdLine))
                     {
-                        var result = callbackFunc(cmdLine);
-                        if (result)
+                        if (callbackFunc(cmdLine))
                         {
                             return false;
                         }
