@@ -376,8 +376,7 @@ namespace ALRILIX.FlashMagic.EightBit
 			{
 				// Enum.Parse also accepts numeric strings. A number that names no Devices member
 				// still converts without an error.
-				Devices r = (Devices) Enum.Parse(typeof(Devices), Name, true);
-				return r;
+				return (Devices) Enum.Parse(typeof(Devices), Name, true);
 			}
 			catch(Exception)
 			{
