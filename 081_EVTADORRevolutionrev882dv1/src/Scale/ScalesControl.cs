@@ -367,7 +367,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
             // The flag is saved and then restored, not simply cleared. That way a call from
             // LoadData does not end the outer load early, and a direct call still suppresses the
             // handlers.
-            var tmp = m_isLoading;
+            var wasLoading = m_isLoading;
             m_isLoading = true;
             //------------------------------------
             var pulseInput1 = m_pulseInputs.GetPulseInput("#1");
@@ -400,7 +400,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
             SerialCommandInt zeroC = (SerialCommandInt)m_currentScale["SC.ZEROCOUNTS"];
             zeroCountsTextBox.Text = zeroC.ToString(CultureInfo.CurrentCulture);
 
-            m_isLoading = tmp;
+            m_isLoading = wasLoading;
         }
         private void LoadConfigurationControls()
         {
@@ -409,7 +409,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
                 return;
             }
 
-            var tmp = m_isLoading;
+            var wasLoading = m_isLoading;
             m_isLoading = true;
             //------------------------------------
             LoadListControl(SpeedTypeList, (SerialCommandList)m_currentScale["SC.SPEEDTYPE"]);
@@ -437,7 +437,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
             beltLengthTextBox.Text = m_currentScale["SC.BELTLENGTH"].ToString(CultureInfo.CurrentCulture);
             angleOfInclineTextBox.Text = m_currentScale["SC.ANGLEOFINCLINE"].ToString(CultureInfo.CurrentCulture);
 
-            m_isLoading = tmp;
+            m_isLoading = wasLoading;
         }
         private void LoadFilteringControls()
         {
@@ -446,7 +446,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
                 return;
             }
 
-            var tmp = m_isLoading;
+            var wasLoading = m_isLoading;
             m_isLoading = true;
             //------------------------------------
             LoadListControl(digitalFilterSensitivityList, (SerialCommandList)m_currentScale["SC.DFSENS"]);
@@ -467,7 +467,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
             LoadListControl(ratlTrapComboBox, (SerialCommandList)m_currentScale["SC.RATLTRAP"]);
             ratlTrapComboBox.SelectedIndex = ratlTrapComboBox.FindStringExact(m_currentScale["SC.RATLTRAP"].ToString());
 
-            m_isLoading = tmp;
+            m_isLoading = wasLoading;
         }
 
         private void LoadFormattingControls()
@@ -477,7 +477,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
                 return;
             }
 
-            var tmp = m_isLoading;
+            var wasLoading = m_isLoading;
             m_isLoading = true;
             //------------------------------------
             SerialCommandDouble maxCap = (SerialCommandDouble)m_currentScale["SC.MAXCAPACITY"];
@@ -501,7 +501,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
             LoadListControl(amountPerPulseList, (SerialCommandList)m_currentScale["SC.AMOUNTPERPULSE"]);
             amountPerPulseList.SelectedIndex = amountPerPulseList.FindStringExact(m_currentScale["SC.AMOUNTPERPULSE"].ToString());
 
-            m_isLoading = tmp;
+            m_isLoading = wasLoading;
         }
 
         private void LoadGeneralControls()
@@ -511,7 +511,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
                 return;
             }
 
-            var tmp = m_isLoading;
+            var wasLoading = m_isLoading;
             m_isLoading = true;
             //------------------------------------
             autoZeroTrackBand.Text = m_currentScale["SC.AUTOZTRKBND"].ToString(CultureInfo.CurrentCulture);
@@ -528,21 +528,21 @@ namespace EVTADOR.Revolution.rev882d.v1.Scale
             LoadListControl(negTotalizingList, (SerialCommandList)m_currentScale["SC.NEGATIVETOTALIZE"]);
             negTotalizingList.SelectedIndex = negTotalizingList.FindStringExact(m_currentScale["SC.NEGATIVETOTALIZE"].ToString());
 
-            m_isLoading = tmp;
+            m_isLoading = wasLoading;
         }
 
         private void LoadDampingControls()
         {
             if (m_currentScale != null)
             {
-                var tmp = m_isLoading;
+                var wasLoading = m_isLoading;
                 m_isLoading = true;
 
                 dampSecondsTextBox.Text = m_currentScale["SC.RATEDAMPSECONDS"].ToString(CultureInfo.CurrentCulture);
                 dampSensitivityTextBox.Text = m_currentScale["SC.RATEDAMPSENS"].ToString(CultureInfo.CurrentCulture);
                 dampThresholdTextBox.Text = m_currentScale["SC.RATEDAMPTHRESH"].ToString(CultureInfo.CurrentCulture);
 
-                m_isLoading = tmp;
+                m_isLoading = wasLoading;
             }
         }
         /// <summary>
