@@ -32,9 +32,9 @@ namespace cyleDex2FirmwareUpdate
       /// </summary>
       protected override void OnStartup( StartupEventArgs e )
       {
-         using( var m_singleInstanceSupport = new SingleInstance() )
+         using( var singleInstanceSupport = new SingleInstance() )
          {
-            if( !m_singleInstanceSupport.FirstInstance )
+            if( !singleInstanceSupport.FirstInstance )
                return;
 
             // These class handlers apply to every TextBox. The whole text is selected on keyboard
@@ -54,10 +54,10 @@ namespace cyleDex2FirmwareUpdate
                   // The container is built lazily on the first read of ServiceLocator.Current, and
                   // Initialize reuses it on later reads.
                   ServiceLocator.SetLocatorProvider( Bootstrapper.Initialize );       // Set up Dependency Injection
-                  var bootstrapper = ServiceLocator.Current.GetInstance<MainWindow>();  // Gets the main window, which will resolve all dependencies
+                  var mainWindow = ServiceLocator.Current.GetInstance<MainWindow>();  // Gets the main window, which will resolve all dependencies
 
                   // Set the Application.Main window, for the purpose of this application being the parent of all windows that may be created
-                  Application.Current.MainWindow = bootstrapper;
+                  Application.Current.MainWindow = mainWindow;
                   Application.Current.MainWindow?.ShowDialog();
                }
                finally
