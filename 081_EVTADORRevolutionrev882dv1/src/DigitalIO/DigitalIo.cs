@@ -248,7 +248,7 @@ namespace EVTADOR.Revolution.rev882d.v1.DigitalIO
         {
             // The "#0" suffix gets 4 channels. Every other slot gets the 24-channel maximum, which
             // is then pruned per type in the constructor.
-            int maxIO = CommandSuffix == "#0" ? 4 : MAX_24CHAN_IO;
+            int maxIO = CommandSuffix == "#0" ? MAX_ONBOARD_IO : MAX_24CHAN_IO;
             for (int x = 0; x < maxIO; x++)
             {
                 var cmdBase = new SerialCommandList(DIO_BASE_COMMAND, string.Format(".{0}{1}", (x + 1), CommandSuffix), ConfigDoc, XPATH, Indicator);
