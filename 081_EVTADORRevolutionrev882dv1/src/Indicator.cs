@@ -501,8 +501,8 @@ namespace EVTADOR.Revolution.rev882d.v1 {
                 using StreamWriter writer = new StreamWriter(fileName);
                 StringBuilder sb = new StringBuilder(32000);
                 foreach (IndicatorChildBase child in this.m_children) {
-                    if (child is IIRiteImport obj) {
-                        _ = sb.Append(obj.GetImportConfig());
+                    if (child is IIRiteImport importChild) {
+                        _ = sb.Append(importChild.GetImportConfig());
                     }
                 }
                 var lstOfCommands = sb.ToString();
@@ -574,7 +574,7 @@ namespace EVTADOR.Revolution.rev882d.v1 {
             XmlElement node = null;
             // This starts true and means "keep going". Each handler's answer overwrites it, and
             // false returns false before any data is applied.
-            bool errorLoadingData = true;
+            bool continueLoading = true;
 
             fileXmlDoc.Load(filename);
 
@@ -585,11 +585,11 @@ namespace EVTADOR.Revolution.rev882d.v1 {
                         ErrorType = LoadErrors.AssemblyVersion
                     };
                     this.LoadError(this, ev1);
-                    errorLoadingData = ev1.Continue;
+                    continueLoading = ev1.Continue;
                 }
             }
 
-            if (!errorLoadingData) {
+            if (!continueLoading) {
                 return false;
             }
 
@@ -600,11 +600,11 @@ namespace EVTADOR.Revolution.rev882d.v1 {
                         ErrorType = LoadErrors.IndicatorVersion
                     };
                     this.LoadError(this, ev2);
-                    errorLoadingData = ev2.Continue;
+                    continueLoading = ev2.Continue;
                 }
             }
 
-            if (!errorLoadingData) {
+            if (!continueLoading) {
                 return false;
             }
 
@@ -615,10 +615,10 @@ namespace EVTADOR.Revolution.rev882d.v1 {
                         ErrorType = LoadErrors.IndicatorType
                     };
                     this.LoadError(this, ev3);
-                    errorLoadingData = ev3.Continue;
+                    continueLoading = ev3.Continue;
                 }
             }
-            if (!errorLoadingData) {
+            if (!continueLoading) {
                 return false;
             }
 
@@ -640,10 +640,10 @@ namespace EVTADOR.Revolution.rev882d.v1 {
                         ErrorType = LoadErrors.HashValue
                     };
                     this.LoadError(this, ev4);
-                    errorLoadingData = ev4.Continue;
+                    continueLoading = ev4.Continue;
                 }
             }
-            if (!errorLoadingData) {
+            if (!continueLoading) {
                 return false;
             }
 
