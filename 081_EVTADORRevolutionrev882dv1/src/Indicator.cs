@@ -505,8 +505,7 @@ namespace EVTADOR.Revolution.rev882d.v1 {
                         _ = sb.Append(importChild.GetImportConfig());
                     }
                 }
-                var lstOfCommands = sb.ToString();
-                writer.Write(lstOfCommands);
+                writer.Write(sb.ToString());
             } catch (Exception ex) {
                 Trace.WriteLine(ex);
             }
