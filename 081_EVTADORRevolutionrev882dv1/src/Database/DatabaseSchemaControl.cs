@@ -238,9 +238,9 @@ namespace EVTADOR.Revolution.rev882d.v1.Database
                 // Because the sum is cumulative, one large table turns red every row that follows
                 // it. For example, sizes 40 and 30 give running totals of 40 and 70, so only the
                 // second row is red.
-                bool fbigss = tableSize > 63.96484375;
-                dataGridViewRow.DefaultCellStyle.BackColor = fbigss ? Color.PaleVioletRed : SystemColors.Window;
-                dataGridViewRow.DefaultCellStyle.ForeColor = fbigss ? Color.Black : SystemColors.WindowText;
+                bool tooLarge = tableSize > 63.96484375;
+                dataGridViewRow.DefaultCellStyle.BackColor = tooLarge ? Color.PaleVioletRed : SystemColors.Window;
+                dataGridViewRow.DefaultCellStyle.ForeColor = tooLarge ? Color.Black : SystemColors.WindowText;
             }
         }
 
