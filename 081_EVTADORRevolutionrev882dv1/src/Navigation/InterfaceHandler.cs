@@ -105,143 +105,143 @@ namespace EVTADOR.Revolution.rev882d.v1.Navigation
             m_navMenu = new MenuItem("&Navigation");
             // Running insert position: each entry goes in at the next index, so the menu order is
             // the order of the blocks below. Separators are items too and take an index.
-            var item = 0;
+            var position = 0;
             NavigationMenuItem newItem;
 
             newItem = new NavigationMenuItem("Go To...",GotoMenuItem_Clicked,Shortcut.CtrlY)
                           {
                               Tag = GOTO_MENU_ID
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("-");
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Indicator Info",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.IndicatorInfo
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("FW Version Info",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.Versions
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("FW Version Info",GotoMenuItem_Clicked)
             {
                 Tag = IndicatorFeature.Versions
             };
-            m_navMenu.MenuItems.Add(item, newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position, newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Scale",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.Scales
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("-");
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Features",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.General
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Comm Ports",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.Communications
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Ethernet TCP",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.EthernetTCP
                           };
-            m_navMenu.MenuItems.Add(item, newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position, newItem);
+            position++;
 
 			newItem = new NavigationMenuItem("Digital I/O",GotoMenuItem_Clicked)
 						  {
 							  Tag = IndicatorFeature.DigitalIO
 						  };
-			m_navMenu.MenuItems.Add(item,newItem);
-			item++;
+			m_navMenu.MenuItems.Add(position,newItem);
+			position++;
 
 			newItem = new NavigationMenuItem("Analog Outputs",GotoMenuItem_Clicked)
 						  {
 							  Tag = IndicatorFeature.AnalogOutput
 						  };
-			m_navMenu.MenuItems.Add(item,newItem);
-			item++;
+			m_navMenu.MenuItems.Add(position,newItem);
+			position++;
 
             newItem = new NavigationMenuItem("-");
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Stream Editor",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.StreamFormatting
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("-");
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Ticket Formatting",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.TicketInfo
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Ticket Editor",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.TicketEditor
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("-");
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Setpoint Definition",GotoMenuItem_Clicked)
                           {
                               Tag = IndicatorFeature.SetpointDefinition
                           };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("-");
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Database Schema",GotoMenuItem_Clicked)
             {
                 Tag = IndicatorFeature.DatabaseSchema
             };
-            m_navMenu.MenuItems.Add(item,newItem);
-            item++;
+            m_navMenu.MenuItems.Add(position,newItem);
+            position++;
 
             newItem = new NavigationMenuItem("Data Editor",GotoMenuItem_Clicked)
             {
                 Tag = IndicatorFeature.DatabaseEditor
             };
-            m_navMenu.MenuItems.Add(item,newItem);
+            m_navMenu.MenuItems.Add(position,newItem);
 
             // Position 4 among the parent's top-level menus. RemoveGotoMenu later removes this
             // same instance.
