@@ -435,7 +435,7 @@ namespace EVTADOR.Revolution.rev882is.v2
 
             // timeGetTime is declared as int here. Unchecked int subtraction still gives the right
             // difference across a wrap of the counter, as long as the run is under about 24 days.
-            var dtNum = Convert.ToDouble(NativeMethods.timeGetTime() - m_startTime);
+            var elapsedMs = Convert.ToDouble(NativeMethods.timeGetTime() - m_startTime);
             
             var dateTime = new DateTime(0);
 
@@ -443,7 +443,7 @@ namespace EVTADOR.Revolution.rev882is.v2
             {
                 // A negative difference makes DateTime throw; the catch leaves the display at
                 // 00:00.
-                dateTime = new DateTime(TimeSpan.FromMilliseconds(dtNum).Ticks);
+                dateTime = new DateTime(TimeSpan.FromMilliseconds(elapsedMs).Ticks);
             }
             catch (Exception) { }
             
