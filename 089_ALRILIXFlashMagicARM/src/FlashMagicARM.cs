@@ -117,16 +117,16 @@ namespace ALRILIX.FlashMagic.ARM
 				throw new FMException(Errors.RESULT_ARGUMENT, "Connect function requires a COMOptions object to be passed to it");
 			}
 			COMOptions o = (COMOptions)Optns;
-			IntPtr pTemp = Marshal.AllocHGlobal(Marshal.SizeOf(o));
-			IntPtr pTemp2 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(RESULTS)));
+			IntPtr pOptions = Marshal.AllocHGlobal(Marshal.SizeOf(o));
+			IntPtr pResult = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(RESULTS)));
 			// The options are copied into unmanaged memory, and their marshalled size goes to
 			// native code with them.
-			Marshal.StructureToPtr(o, pTemp, true);
-			pTemp2 = fm_connect(pTemp, Marshal.SizeOf(o));
-			RESULTS Result = (RESULTS)Marshal.PtrToStructure(pTemp2, typeof(RESULTS));
+			Marshal.StructureToPtr(o, pOptions, true);
+			pResult = fm_connect(pOptions, Marshal.SizeOf(o));
+			RESULTS Result = (RESULTS)Marshal.PtrToStructure(pResult, typeof(RESULTS));
 			// The options block is freed before the result is checked, so it is released on the
 			// success path and the failure path alike.
-			Marshal.FreeHGlobal(pTemp);
+			Marshal.FreeHGlobal(pOptions);
 			if (Result.result != Errors.RESULT_OK)
 			{
                 // Result is already a managed copy, so tearing the link down here cannot change
