@@ -214,8 +214,7 @@ namespace iRiteEditor.ViewModels
           {
             // The same settings object that the dialog edits is sent, so changes made after the
             // send are also seen by receivers that keep it.
-            var settings = m_settings;
-            m_messenger.Send(new SubmitProjectSettingsMessage(settings));
+            m_messenger.Send(new SubmitProjectSettingsMessage(m_settings));
 
             // The dialog closes only after the settings message has been sent.
             Close();
