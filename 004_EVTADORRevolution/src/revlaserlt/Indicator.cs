@@ -496,7 +496,7 @@ namespace EVTADOR.Revolution.revlaserlt
                         this.SoftwareRevision = parmValue;
 
                     else
-                        LstDic.Add((object)parmLabel, (object)parmValue);
+                        LstDic.Add(parmLabel, parmValue);
                 }
             });
 
