@@ -703,13 +703,13 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 m_SptFlow.Nodes.Clear();
             }
 
-            ArrayList batchSpts = new ArrayList(20);
-            ArrayList normalSpts = new ArrayList(20);
-            ArrayList relativeSpts = new ArrayList(20);
+            ArrayList batchSpts = new ArrayList(SetpointCollection.MAX_SETPOINTS);
+            ArrayList normalSpts = new ArrayList(SetpointCollection.MAX_SETPOINTS);
+            ArrayList relativeSpts = new ArrayList(SetpointCollection.MAX_SETPOINTS);
 
             // Indexed by setpoint number minus one. Slots of OFF setpoints stay null, which is why
             // the link code checks start, end and rel before adding a link.
-            SetpointNode[] nodes = new SetpointNode[20];
+            SetpointNode[] nodes = new SetpointNode[SetpointCollection.MAX_SETPOINTS];
 
             int y = 10;
             int x = 0;
@@ -723,7 +723,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
 
             // Setpoints are numbered 1 to 20 and are visited in that order. Batch nodes therefore
             // sit and chain in setpoint-number order.
-            for (irow = 1; irow <= 20; irow++)
+            for (irow = 1; irow <= SetpointCollection.MAX_SETPOINTS; irow++)
             {
                 Setpoint spt = m_setpoints.GetSetpoint(irow);
                 if (((SerialCommandList)spt["SP.KIND"]).MachineValue != "OFF")
@@ -1310,7 +1310,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 cmbRelNbr.Items.Clear();
 
                 // Start, end and relative lists hold setpoint numbers 1 to 20.
-                for (int n = 0; n < 20; n++)
+                for (int n = 0; n < SetpointCollection.MAX_SETPOINTS; n++)
                 {
                     cmbStart.Items.Add((n + 1).ToString(CultureInfo.CurrentCulture));
                     cmbEnd.Items.Add((n + 1).ToString(CultureInfo.CurrentCulture));
@@ -1330,7 +1330,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 this.branch.Items.Clear();
 
                 // The branch list runs from 0 to 20, one entry more than the other number lists.
-                for (int n = 0; n <= 20; n++)
+                for (int n = 0; n <= SetpointCollection.MAX_SETPOINTS; n++)
                 {
                     this.branch.Items.Add(n.ToString(CultureInfo.CurrentCulture));
                 }
