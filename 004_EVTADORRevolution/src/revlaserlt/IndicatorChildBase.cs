@@ -71,8 +71,7 @@ namespace EVTADOR.Revolution.revlaserlt
                 // The parameter name is placed inside quotes in the XPath, so a name containing an
                 // apostrophe breaks the query. A missing node ends in the catch and returns an
                 // empty string.
-                var retVal = this.m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']" + "/DefValue").InnerText;
-                return retVal;
+                return this.m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']" + "/DefValue").InnerText;
             }
 
             catch (Exception ex)
@@ -107,8 +106,7 @@ namespace EVTADOR.Revolution.revlaserlt
         {
             try
             {
-                var retVal = m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
-                return retVal;
+                return m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
             }
             catch (Exception ex)
             {
