@@ -320,7 +320,7 @@ namespace EVTADOR.Revolution.revcw90.v313
                 {
                     for(int i = 0; i < rev.Attributes.Count; i++)
                     {
-                        XmlAttribute att = (XmlAttribute)rev.Attributes[i];
+                        XmlAttribute att = rev.Attributes[i];
                         if (attrName == att.Name)
                             return(att.Value);
                     }

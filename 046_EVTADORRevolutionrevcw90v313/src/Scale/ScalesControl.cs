@@ -1304,23 +1304,23 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
             #region PRIMARY
 
             LoadListControl(lstPriDecPoint, (SerialCommandList)this.m_currentScale["SC.PRI.DECPNT"]);
-            lstPriDecPoint.SelectedIndex = lstPriDecPoint.FindStringExact((string)m_currentScale["SC.PRI.DECPNT"].ToString());
+            lstPriDecPoint.SelectedIndex = lstPriDecPoint.FindStringExact(m_currentScale["SC.PRI.DECPNT"].ToString());
 
             LoadListControl(lstPriDspDiv, (SerialCommandList)this.m_currentScale["SC.PRI.DSPDIV"]);
-            lstPriDspDiv.SelectedIndex = lstPriDspDiv.FindStringExact((string)m_currentScale["SC.PRI.DSPDIV"].ToString());
+            lstPriDspDiv.SelectedIndex = lstPriDspDiv.FindStringExact(m_currentScale["SC.PRI.DSPDIV"].ToString());
 
             LoadListControl(lstPriUnits, (SerialCommandList)this.m_currentScale["SC.PRI.UNITS"]);
-            lstPriUnits.SelectedIndex = lstPriUnits.FindStringExact((string)m_currentScale["SC.PRI.UNITS"].ToString());
+            lstPriUnits.SelectedIndex = lstPriUnits.FindStringExact(m_currentScale["SC.PRI.UNITS"].ToString());
 
             #endregion
 
             #region SECONDARY and TERTIARY
 
             LoadListControl(altOneList, (SerialCommandList)this.m_currentScale["SC.SEC"]);
-            altOneList.SelectedIndex = altOneList.FindStringExact((string)m_currentScale["SC.SEC"].ToString());
+            altOneList.SelectedIndex = altOneList.FindStringExact(m_currentScale["SC.SEC"].ToString());
 
             LoadListControl(altTwoList, (SerialCommandList)this.m_currentScale["SC.TER"]);
-            altTwoList.SelectedIndex = altTwoList.FindStringExact((string)m_currentScale["SC.TER"].ToString());
+            altTwoList.SelectedIndex = altTwoList.FindStringExact(m_currentScale["SC.TER"].ToString());
 
             #endregion
 
@@ -1357,7 +1357,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
 
             lstOverload.Enabled = true;
             LoadListControl(lstOverload, (SerialCommandList)this.m_currentScale["SC.OVRLOAD"]);
-            lstOverload.SelectedIndex = lstOverload.FindStringExact((string)m_currentScale["SC.OVRLOAD"].ToString());
+            lstOverload.SelectedIndex = lstOverload.FindStringExact(m_currentScale["SC.OVRLOAD"].ToString());
 
             standstillTime.Enabled = true;
             standstillTime.Text = this.m_currentScale["SC.SSTIME"].ToString(CultureInfo.CurrentCulture);
@@ -1372,11 +1372,11 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
 
             tareFunctionList.Enabled = true;
             LoadListControl(tareFunctionList, (SerialCommandList)this.m_currentScale["SC.TAREFN"]);
-            tareFunctionList.SelectedIndex = tareFunctionList.FindStringExact((string)m_currentScale["SC.TAREFN"].ToString());
+            tareFunctionList.SelectedIndex = tareFunctionList.FindStringExact(m_currentScale["SC.TAREFN"].ToString());
 
             powerUpModeList.Enabled = true;
             LoadListControl(powerUpModeList, (SerialCommandList)this.m_currentScale["SC.PWRUPMD"]);
-            powerUpModeList.SelectedIndex = powerUpModeList.FindStringExact((string)m_currentScale["SC.PWRUPMD"].ToString());
+            powerUpModeList.SelectedIndex = powerUpModeList.FindStringExact(m_currentScale["SC.PWRUPMD"].ToString());
 
             #endregion
 
@@ -1395,27 +1395,27 @@ namespace EVTADOR.Revolution.revcw90.v313.Scale
 
             digitalFilter1.Enabled = true;
             LoadListControl(digitalFilter1, (SerialCommandList)this.m_currentScale["SC.DIGFLTR1"]);
-            digitalFilter1.SelectedIndex = digitalFilter1.FindStringExact((string)m_currentScale["SC.DIGFLTR1"].ToString());
+            digitalFilter1.SelectedIndex = digitalFilter1.FindStringExact(m_currentScale["SC.DIGFLTR1"].ToString());
 
             digitalFilter2.Enabled = true;
             LoadListControl(digitalFilter2, (SerialCommandList)this.m_currentScale["SC.DIGFLTR2"]);
-            digitalFilter2.SelectedIndex = digitalFilter2.FindStringExact((string)m_currentScale["SC.DIGFLTR2"].ToString());
+            digitalFilter2.SelectedIndex = digitalFilter2.FindStringExact(m_currentScale["SC.DIGFLTR2"].ToString());
 
             digitalFilter3.Enabled = true;
             LoadListControl(digitalFilter3, (SerialCommandList)this.m_currentScale["SC.DIGFLTR3"]);
-            digitalFilter3.SelectedIndex = digitalFilter3.FindStringExact((string)m_currentScale["SC.DIGFLTR3"].ToString());
+            digitalFilter3.SelectedIndex = digitalFilter3.FindStringExact(m_currentScale["SC.DIGFLTR3"].ToString());
 
             digitalFilterSensitivityList.Enabled = true;
             LoadListControl(digitalFilterSensitivityList, (SerialCommandList)this.m_currentScale["SC.DFSENS"]);
-            digitalFilterSensitivityList.SelectedIndex = digitalFilterSensitivityList.FindStringExact((string)m_currentScale["SC.DFSENS"].ToString());
+            digitalFilterSensitivityList.SelectedIndex = digitalFilterSensitivityList.FindStringExact(m_currentScale["SC.DFSENS"].ToString());
 
             digitalFilterThresholdList.Enabled = true;
             LoadListControl(digitalFilterThresholdList, (SerialCommandList)this.m_currentScale["SC.DFTHRH"]);
-            digitalFilterThresholdList.SelectedIndex = digitalFilterThresholdList.FindStringExact((string)m_currentScale["SC.DFTHRH"].ToString());
+            digitalFilterThresholdList.SelectedIndex = digitalFilterThresholdList.FindStringExact(m_currentScale["SC.DFTHRH"].ToString());
 
             sampleRateList.Enabled = true;
             LoadListControl(sampleRateList, (SerialCommandList)this.m_currentScale["SC.SMPRAT"]);
-            sampleRateList.SelectedIndex = sampleRateList.FindStringExact((string)m_currentScale["SC.SMPRAT"].ToString());
+            sampleRateList.SelectedIndex = sampleRateList.FindStringExact(m_currentScale["SC.SMPRAT"].ToString());
 
             #endregion
 
