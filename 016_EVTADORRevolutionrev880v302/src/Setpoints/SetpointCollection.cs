@@ -347,7 +347,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList toMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.END"].Value == fromSetpoint)
                         fromMatches.Add(sp);
 
@@ -377,7 +377,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList fromMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.END"].Value == fromSetpoint)
                         fromMatches.Add(sp);
                 }
@@ -388,7 +388,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 {
                     for (int n = 0; n < m_setpoints.Length; n++)
                     {
-                        Setpoint sp = (Setpoint)m_setpoints[n];
+                        Setpoint sp = m_setpoints[n];
                         if ((int)sp["SP.END"].Value == i)
                             sp["SP.END"].Value = i + 1;
                     }
@@ -405,7 +405,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList fromMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.END"].Value == fromSetpoint)
                         fromMatches.Add(sp);
                 }
@@ -414,7 +414,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 {
                     for (int n = 0; n < m_setpoints.Length; n++)
                     {
-                        Setpoint sp = (Setpoint)m_setpoints[n];
+                        Setpoint sp = m_setpoints[n];
                         if ((int)sp["SP.END"].Value == i)
                             sp["SP.END"].Value = i - 1;
                     }
@@ -444,7 +444,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList toMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.RELNUM"].Value == fromSetpoint)
                         fromMatches.Add(sp);
 
@@ -469,7 +469,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList fromMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.RELNUM"].Value == fromSetpoint)
                         fromMatches.Add(sp);
                 }
@@ -477,7 +477,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 {
                     for (int n = 0; n < m_setpoints.Length; n++)
                     {
-                        Setpoint sp = (Setpoint)m_setpoints[n];
+                        Setpoint sp = m_setpoints[n];
                         if ((int)sp["SP.RELNUM"].Value == i)
                             sp["SP.RELNUM"].Value = i + 1;
                     }
@@ -494,7 +494,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList fromMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.RELNUM"].Value == fromSetpoint)
                         fromMatches.Add(sp);
                 }
@@ -502,7 +502,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 {
                     for (int n = 0; n < m_setpoints.Length; n++)
                     {
-                        Setpoint sp = (Setpoint)m_setpoints[n];
+                        Setpoint sp = m_setpoints[n];
                         if ((int)sp["SP.RELNUM"].Value == i)
                             sp["SP.RELNUM"].Value = i - 1;
                     }
@@ -532,7 +532,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList toMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.START"].Value == fromSetpoint)
                         fromMatches.Add(sp);
 
@@ -557,7 +557,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList fromMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.START"].Value == fromSetpoint)
                         fromMatches.Add(sp);
                 }
@@ -565,7 +565,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 {
                     for (int n = 0; n < m_setpoints.Length; n++)
                     {
-                        Setpoint sp = (Setpoint)m_setpoints[n];
+                        Setpoint sp = m_setpoints[n];
                         if ((int)sp["SP.START"].Value == i)
                             sp["SP.START"].Value = i + 1;
                     }
@@ -582,7 +582,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 ArrayList fromMatches = new ArrayList();
                 for (int i = 0; i < m_setpoints.Length; i++)
                 {
-                    Setpoint sp = (Setpoint)m_setpoints[i];
+                    Setpoint sp = m_setpoints[i];
                     if ((int)sp["SP.START"].Value == fromSetpoint)
                         fromMatches.Add(sp);
                 }
@@ -590,7 +590,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
                 {
                     for (int n = 0; n < m_setpoints.Length; n++)
                     {
-                        Setpoint sp = (Setpoint)m_setpoints[n];
+                        Setpoint sp = m_setpoints[n];
                         if ((int)sp["SP.START"].Value == i)
                             sp["SP.START"].Value = i - 1;
                     }

@@ -1494,7 +1494,7 @@ namespace EVTADOR.Revolution.rev880.v302.Setpoints
             {
                 lb.BeginUpdate();
                 lb.Items.Clear();
-                lb.Items.AddRange(command.ParameterList.HumanReadableArray as object[]);
+                lb.Items.AddRange(command.ParameterList.HumanReadableArray);
 
                 lb.EndUpdate();
                 return;

@@ -439,7 +439,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
             }
             set
             {
-                m_format.Value = (string) value;
+                m_format.Value = value;
             }
         }
 
@@ -457,7 +457,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
             {
                 if(this.m_port != null)
                 {
-                    m_port.Value = (string) value;
+                    m_port.Value = value;
                 }
             }
         }
@@ -491,7 +491,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
             {
                 if (m_printer != null)
                 {
-                    m_printer.Value = (int) value;
+                    m_printer.Value = value;
                 }
             }
         }
@@ -505,7 +505,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
             {
                 if (m_vert == null)
                 {
-                    return ((int) 0);
+                    return (0);
                 }
                 return ((int) m_vert.Value);
             }
@@ -513,7 +513,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
             {
                 if (m_vert != null)
                 {
-                    m_vert.Value = (int) value;
+                    m_vert.Value = value;
                 }
             }
         }
@@ -524,7 +524,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
             {
                 if (m_horz == null)
                 {
-                    return ((int) 0);
+                    return (0);
                 }
                 return ((int) m_horz.Value);
             }
@@ -532,7 +532,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
             {
                 if (m_horz != null)
                 {
-                    m_horz.Value = (int) value;
+                    m_horz.Value = value;
                 }
             }
         }

@@ -99,7 +99,7 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
         /// </summary>
         private void AXRevTicket_PrtCodeButtonPress(object sender, EventArgs e)
         {
-            PrinterModel pm = (PrinterModel)m_tickets.Printers.PrinterModels[m_currentTicket.Printer];
+            PrinterModel pm = m_tickets.Printers.PrinterModels[m_currentTicket.Printer];
             using (PrintCtlCodesForm ctlCodesEd = new PrintCtlCodesForm(m_tickets.Printers.GetPrinterInfo(pm.ModelName)))
             {
                 string strCodes = string.Empty;
@@ -222,11 +222,11 @@ namespace EVTADOR.Revolution.rev880.v302.Ticket
 
             // ToOle packs red into the low byte, e.g. pure red (255,0,0) becomes 0x0000FF. The
             // alpha byte from FromArgb is dropped.
-            int grid = (int)System.Drawing.ColorTranslator.ToOle(gridClr);
-            int back = (int)System.Drawing.ColorTranslator.ToOle(backClr);
-            int field = (int)System.Drawing.ColorTranslator.ToOle(fieldClr);
-            int text = (int)System.Drawing.ColorTranslator.ToOle(ticketTxtClr);
-            int fieldText = (int)System.Drawing.ColorTranslator.ToOle(fieldTxtClr);
+            int grid = System.Drawing.ColorTranslator.ToOle(gridClr);
+            int back = System.Drawing.ColorTranslator.ToOle(backClr);
+            int field = System.Drawing.ColorTranslator.ToOle(fieldClr);
+            int text = System.Drawing.ColorTranslator.ToOle(ticketTxtClr);
+            int fieldText = System.Drawing.ColorTranslator.ToOle(fieldTxtClr);
 
             AXRevTicket.SetTicketGridColor((uint)grid);
             AXRevTicket.SetTicketBackColor((uint)back);
