@@ -343,7 +343,7 @@ namespace EVTADOR.Revolution.revcounterpart.Ticket
         private void AXRevTicket_PrtCodeButtonPress(object sender, System.EventArgs e)
         {
             // get a copy of the printer model saved for this label
-            PrinterModel pmodel = (PrinterModel)m_tickets.Printers.PrinterModels[ m_currentTicket.Printer ];
+            PrinterModel pmodel = m_tickets.Printers.PrinterModels[ m_currentTicket.Printer ];
             using ( PrintCtlCodesForm opcc = new PrintCtlCodesForm( m_tickets.Printers.GetPrinterInfo( pmodel.ModelName ) ) )
             {
                 string ControlCodes = "";
