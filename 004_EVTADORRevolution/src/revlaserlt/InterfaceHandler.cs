@@ -96,35 +96,35 @@ namespace EVTADOR.Revolution.revlaserlt
                 // IndicatorFeature as its tag.
                 mi.Tag = GOTO_MENU_ID;
 
-				m_navMenu.MenuItems.Add(pos, (MenuItem)mi);
+				m_navMenu.MenuItems.Add(pos, mi);
 				pos ++;
 
 				mi = new NavigationMenuItem("-"); //menu seperator
-				m_navMenu.MenuItems.Add(pos, (MenuItem)mi);
+				m_navMenu.MenuItems.Add(pos, mi);
 				pos ++;
 
 				// indicator info
 				mi = new NavigationMenuItem("Indicator Info", new EventHandler(GotoMenuItem_Clicked));
 				mi.Tag = IndicatorFeature.IndicatorInfo;
-				m_navMenu.MenuItems.Add(pos, (MenuItem)mi);
+				m_navMenu.MenuItems.Add(pos, mi);
 				pos ++;
 
 				// general
 				mi = new NavigationMenuItem("General", new EventHandler(GotoMenuItem_Clicked));
 				mi.Tag = IndicatorFeature.General;
-				m_navMenu.MenuItems.Add(pos, (MenuItem)mi);
+				m_navMenu.MenuItems.Add(pos, mi);
 				pos ++;
 
 				// communications
 				mi = new NavigationMenuItem("Communications", new EventHandler(GotoMenuItem_Clicked));
 				mi.Tag = IndicatorFeature.Communications;
-				m_navMenu.MenuItems.Add(pos, (MenuItem)mi);
+				m_navMenu.MenuItems.Add(pos, mi);
 				pos ++;
 
 				// Formatting
 				mi = new NavigationMenuItem("Formatting", new EventHandler(GotoMenuItem_Clicked));
 				mi.Tag = IndicatorFeature.Formatting;
-				m_navMenu.MenuItems.Add(pos, (MenuItem)mi);
+				m_navMenu.MenuItems.Add(pos, mi);
 				pos ++;
 
 				//add the Goto menu to the parent
