@@ -99,7 +99,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1
 		{
 			if (m_parentComm != null)
 			{
-				IIndicatorComm commRef = m_parentComm.GetCommReference() as IIndicatorComm;
+				IIndicatorComm commRef = m_parentComm.GetCommReference();
 				if (commRef != null && commRef.IsConnected)
 				{
 					return commRef.GetData("DUMPAUDIT", 0, true, true);
@@ -115,7 +115,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1
 		{
 			if (m_parentComm != null)
 			{
-				IIndicatorComm commRef = m_parentComm.GetCommReference() as IIndicatorComm;
+				IIndicatorComm commRef = m_parentComm.GetCommReference();
 				if (commRef != null && commRef.IsConnected)
 				{
 					auditOutput.Text = STR_PleaseWaitRetrievingTheAuditTrailInformation;

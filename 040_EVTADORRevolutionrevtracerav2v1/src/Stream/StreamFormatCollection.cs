@@ -41,7 +41,7 @@ namespace EVTADOR.Revolution.revtracerav2.v1.Stream
 				Environment.NewLine);
 			foreach (var streamFormat in m_streamFormats.Values)
 			{
-				sb.Append(((IChildPrint) streamFormat).GetPrintData(pc));
+				sb.Append(streamFormat.GetPrintData(pc));
 			}
 
 			return sb.ToString();
