@@ -274,8 +274,7 @@ namespace EVTADOR.Revolution.Communications.revlaserlt
 			// The callback always returns false, so the send logic is given no request to change
 			// its handling of any command status the device reports.
 			DownloadErrorHandlerCallback downloadCallback = new DownloadErrorHandlerCallback(DownloadScreenErrHandler);
-			bool returnValue = m_comm.SendToIndicator(IndicatorComm, downloadCallback);
-			return returnValue;
+			return m_comm.SendToIndicator(IndicatorComm, downloadCallback);
 		}
 
 		// read data into an indicator.  Return true if successful.
