@@ -347,11 +347,11 @@ namespace EVTADOR.Revolution.revlaserlt
         string GenerateHash(string ContentString)
         {
             var unic = new UnicodeEncoding();
-            var byteConter = unic.GetBytes(ContentString);
+            var contentBytes = unic.GetBytes(ContentString);
 
             using (var sha1 = new SHA1Managed())
             {
-                var hashedBytes = sha1.ComputeHash(byteConter);
+                var hashedBytes = sha1.ComputeHash(contentBytes);
                 var strOut = new StringBuilder();
                 Array.ForEach(hashedBytes, (b) => { strOut.Append(b.ToString()); strOut.Append(" "); });
 
