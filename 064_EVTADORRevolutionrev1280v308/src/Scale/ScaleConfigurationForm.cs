@@ -156,46 +156,46 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			this.m_usedAnalogInputs.Clear();
 			this.m_usedSerialPorts.Clear();
 			this.m_usedQubes.Clear();
-			foreach (ScaleData current in this.m_scales)
+			foreach (ScaleData scaleData in this.m_scales)
 			{
-				switch (current.ScaleType)
+				switch (scaleData.ScaleType)
 				{
 					case ScaleData.ScaleOperatingType.LoadCell:
-					foreach (int current2 in 
-						from t in current.GetScaleComponents()
+					foreach (int component in 
+						from t in scaleData.GetScaleComponents()
 						where t != 0
 						select t)
 					{
-						this.m_usedAtoDs.Add(current2);
+						this.m_usedAtoDs.Add(component);
 					}
 					break;
 					case ScaleData.ScaleOperatingType.Total:
-					foreach (int current3 in 
-						from t in current.GetScaleComponents()
+					foreach (int component in 
+						from t in scaleData.GetScaleComponents()
 						where t != 0
 						select t)
 					{
-						this.m_usedScales.Add(current3);
+						this.m_usedScales.Add(component);
 					}
 					break;
 					case ScaleData.ScaleOperatingType.AnalogInput:
-					foreach (int current4 in 
-						from t in current.GetScaleComponents()
+					foreach (int component in 
+						from t in scaleData.GetScaleComponents()
 						where t != 0
 						select t)
 					{
-						this.m_usedAnalogInputs.Add(current4);
+						this.m_usedAnalogInputs.Add(component);
 					}
 					break;
 					case ScaleData.ScaleOperatingType.LegalSerial:
 					case ScaleData.ScaleOperatingType.IndustrialSerial:
 					case ScaleData.ScaleOperatingType.SensocarDLC:
-					foreach (int current5 in 
-						from t in current.GetScaleComponents()
+					foreach (int component in 
+						from t in scaleData.GetScaleComponents()
 						where t != 0
 						select t)
 					{
-						this.m_usedSerialPorts.Add(current5);
+						this.m_usedSerialPorts.Add(component);
 					}
 					break;
 					case ScaleData.ScaleOperatingType.cyleDex:
@@ -203,8 +203,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 						// An cyleDex scale stores only its port as a component. The scale number on
 						// that port is kept separately in SC.IQUBESCALE. An unassigned cyleDex scale
 						// gives port 0 here and is still recorded as (0, scale).
-						int comm = current.GetScaleComponents().FirstOrDefault<int>();
-						int scale = Convert.ToInt32(current["SC.IQUBESCALE"].Value);
+						int comm = scaleData.GetScaleComponents().FirstOrDefault<int>();
+						int scale = Convert.ToInt32(scaleData["SC.IQUBESCALE"].Value);
 						this.m_usedQubes.Add(new ScaleConfigurationForm.CyleDexInfo(comm, scale));
 						break;
 					}
@@ -291,7 +291,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 
 		private void LoadSmartCardScaleSources()
 		{
-			int num;
+			int channel;
 			for (int i = 0; i < this.m_indicator.HardwareCards.OptionCards.Count; i++)
 			{
 				string key = string.Format("#{0}", i);
@@ -301,41 +301,41 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 					// stays stable whatever card is fitted. Example: slot 0 gives 1 and 2, slot 2
 					// gives 5 and 6. A single A/D card uses only the odd number and leaves the
 					// even one unused.
-					num = (i + 1) * 2 - 1;
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAtoDs, num))
+					channel = (i + 1) * 2 - 1;
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAtoDs, channel))
 					{
-						ListViewItem value = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
-							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSmartCardScaleSources_Load_Cell_A_D, num),
-							Tag = num,
+							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSmartCardScaleSources_Load_Cell_A_D, channel),
+							Tag = channel,
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 				else if (this.m_indicator.HardwareCards.OptionCards[key] == HardwareCollection.OptionCard.DualAd)
 				{
-					num = (i + 1) * 2 - 1;
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAtoDs, num))
+					channel = (i + 1) * 2 - 1;
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAtoDs, channel))
 					{
-						ListViewItem value2 = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
-							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSmartCardScaleSources_Load_Cell_A_D, num),
-							Tag = num,
+							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSmartCardScaleSources_Load_Cell_A_D, channel),
+							Tag = channel,
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value2);
+						this.sourcesList.Items.Add(item);
 					}
-					num++;
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAtoDs, num))
+					channel++;
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAtoDs, channel))
 					{
-						ListViewItem value3 = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
-							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSmartCardScaleSources_Load_Cell_A_D, num),
-							Tag = num,
+							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSmartCardScaleSources_Load_Cell_A_D, channel),
+							Tag = channel,
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value3);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 			}
@@ -350,27 +350,27 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				{
 					// Same numbering as the load cell channels: slot i owns analog inputs 2i+1 and
 					// 2i+2, so slot 1 gives inputs 3 and 4.
-					int num = (i + 1) * 2 - 1;
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAnalogInputs, num))
+					int input = (i + 1) * 2 - 1;
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAnalogInputs, input))
 					{
-						ListViewItem value = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
-							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadAnalogInputScaleSources_Analog_Input, num),
-							Tag = num,
+							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadAnalogInputScaleSources_Analog_Input, input),
+							Tag = input,
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value);
+						this.sourcesList.Items.Add(item);
 					}
-					num++;
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAnalogInputs, num))
+					input++;
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedAnalogInputs, input))
 					{
-						ListViewItem value2 = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
-							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadAnalogInputScaleSources_Analog_Input, num),
-							Tag = num,
+							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadAnalogInputScaleSources_Analog_Input, input),
+							Tag = input,
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value2);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 			}
@@ -393,21 +393,21 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 					// The port number is the command suffix without its first character, so "#3"
 					// gives 3. A suffix whose remainder is not an integer throws here and aborts
 					// the list refresh.
-					int num = int.Parse(commPort.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
+					int port = int.Parse(commPort.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
 					// An cyleDex port offers scales 1 to 5. Each (port, scale) pair is listed unless
 					// another scale already claims that exact pair, so two scales can share a port
 					// but not a scale number on it.
 					for (int i = 1; i <= 5; i++)
 					{
-						if (!this.IsCyleDexUsed(num, i))
+						if (!this.IsCyleDexUsed(port, i))
 						{
-							ListViewItem value = new ListViewItem
+							ListViewItem item = new ListViewItem
 							{
 								Text = string.Format("cyleDex {0} : Scale {1}", commPort.CommandSuffix, i),
-								Tag = new ScaleConfigurationForm.CyleDexInfo(num, i),
+								Tag = new ScaleConfigurationForm.CyleDexInfo(port, i),
 								ImageIndex = 0
 							};
-							this.sourcesList.Items.Add(value);
+							this.sourcesList.Items.Add(item);
 						}
 					}
 				}
@@ -417,52 +417,52 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				// TCP clients 1 to 3 take component numbers 101 to 103, which keeps them apart
 				// from serial port numbers below 100. LoadSelected and addButton_Click decode the
 				// same ranges, so these values must stay in step across all three places.
-				int num2 = 101;
+				int tcpClient1 = 101;
 				for (int j = 1; j <= 5; j++)
 				{
-					if (!this.IsCyleDexUsed(num2, j))
+					if (!this.IsCyleDexUsed(tcpClient1, j))
 					{
-						ListViewItem value2 = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
 							Text = string.Format("TCP Client #1: Scale {0}", j),
-							Tag = new ScaleConfigurationForm.CyleDexInfo(num2, j),
+							Tag = new ScaleConfigurationForm.CyleDexInfo(tcpClient1, j),
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value2);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 			}
 			if (((SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"]).MachineValue == "CYLEDEX2")
 			{
-				int num3 = 102;
+				int tcpClient2 = 102;
 				for (int k = 1; k <= 5; k++)
 				{
-					if (!this.IsCyleDexUsed(num3, k))
+					if (!this.IsCyleDexUsed(tcpClient2, k))
 					{
-						ListViewItem value3 = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
 							Text = string.Format("TCP Client #2: Scale {0}", k),
-							Tag = new ScaleConfigurationForm.CyleDexInfo(num3, k),
+							Tag = new ScaleConfigurationForm.CyleDexInfo(tcpClient2, k),
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value3);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 			}
 			if (((SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"]).MachineValue == "CYLEDEX2")
 			{
-				int num4 = 103;
+				int tcpClient3 = 103;
 				for (int l = 1; l <= 5; l++)
 				{
-					if (!this.IsCyleDexUsed(num4, l))
+					if (!this.IsCyleDexUsed(tcpClient3, l))
 					{
-						ListViewItem value4 = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
 							Text = string.Format("TCP Client #3: Scale {0}", l),
-							Tag = new ScaleConfigurationForm.CyleDexInfo(num4, l),
+							Tag = new ScaleConfigurationForm.CyleDexInfo(tcpClient3, l),
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value4);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 			}
@@ -472,65 +472,65 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 		{
 			foreach (CommPort commPort in this.m_scales.Indicator.CommPorts)
 			{
-				SerialCommandList serialCommandList = (SerialCommandList)commPort["EDP.INPUT"];
-				if (serialCommandList.MachineValue == "SCALE" || serialCommandList.MachineValue == "IND SC")
+				SerialCommandList portInput = (SerialCommandList)commPort["EDP.INPUT"];
+				if (portInput.MachineValue == "SCALE" || portInput.MachineValue == "IND SC")
 				{
-					int num = int.Parse(commPort.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, num))
+					int port = int.Parse(commPort.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, port))
 					{
-						ListViewItem value = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
 							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSerialScaleSources_Serial_Port, commPort.CommandSuffix),
-							Tag = num,
+							Tag = port,
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 			}
-			SerialCommandList serialCommandList2 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC1.INPUT"];
-			if (serialCommandList2.MachineValue == "SCALE" || serialCommandList2.MachineValue == "IND SC")
+			SerialCommandList tcpClient1Input = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC1.INPUT"];
+			if (tcpClient1Input.MachineValue == "SCALE" || tcpClient1Input.MachineValue == "IND SC")
 			{
-				int num2 = 101;
-				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, num2))
+				int tcpClient1 = 101;
+				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, tcpClient1))
 				{
-					ListViewItem value2 = new ListViewItem
+					ListViewItem item = new ListViewItem
 					{
 						Text = "TCP Client #1",
-						Tag = num2,
+						Tag = tcpClient1,
 						ImageIndex = 0
 					};
-					this.sourcesList.Items.Add(value2);
+					this.sourcesList.Items.Add(item);
 				}
 			}
-			SerialCommandList serialCommandList3 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"];
-			if (serialCommandList3.MachineValue == "SCALE" || serialCommandList3.MachineValue == "IND SC")
+			SerialCommandList tcpClient2Input = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"];
+			if (tcpClient2Input.MachineValue == "SCALE" || tcpClient2Input.MachineValue == "IND SC")
 			{
-				int num3 = 102;
-				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, num3))
+				int tcpClient2 = 102;
+				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, tcpClient2))
 				{
-					ListViewItem value3 = new ListViewItem
+					ListViewItem item = new ListViewItem
 					{
 						Text = "TCP Client #2",
-						Tag = num3,
+						Tag = tcpClient2,
 						ImageIndex = 0
 					};
-					this.sourcesList.Items.Add(value3);
+					this.sourcesList.Items.Add(item);
 				}
 			}
-			SerialCommandList serialCommandList4 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"];
-			if (serialCommandList4.MachineValue == "SCALE" || serialCommandList4.MachineValue == "IND SC")
+			SerialCommandList tcpClient3Input = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"];
+			if (tcpClient3Input.MachineValue == "SCALE" || tcpClient3Input.MachineValue == "IND SC")
 			{
-				int num4 = 103;
-				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, num4))
+				int tcpClient3 = 103;
+				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, tcpClient3))
 				{
-					ListViewItem value4 = new ListViewItem
+					ListViewItem item = new ListViewItem
 					{
 						Text = "TCP Client #3",
-						Tag = num4,
+						Tag = tcpClient3,
 						ImageIndex = 0
 					};
-					this.sourcesList.Items.Add(value4);
+					this.sourcesList.Items.Add(item);
 				}
 			}
 		}
@@ -541,16 +541,16 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			{
 				if (((SerialCommandList)commPort["EDP.INPUT"]).MachineValue == "DIGITALLOADCELL")
 				{
-					int num = int.Parse(commPort.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, num))
+					int port = int.Parse(commPort.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, port))
 					{
-						ListViewItem value = new ListViewItem
+						ListViewItem item = new ListViewItem
 						{
 							Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSerialScaleSources_Serial_Port, commPort.CommandSuffix),
-							Tag = num,
+							Tag = port,
 							ImageIndex = 0
 						};
-						this.sourcesList.Items.Add(value);
+						this.sourcesList.Items.Add(item);
 					}
 				}
 			}
@@ -558,29 +558,29 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 
 		private void LoadTotalScaleSources()
 		{
-			foreach (ScaleData current in this.m_scales)
+			foreach (ScaleData scaleData in this.m_scales)
 			{
 				// Only load cell and cyleDex scales can feed a total scale, and a scale can never
 				// total itself. Each candidate is offered under its own scale number, taken from
 				// its "#n" suffix.
-				if (this.m_currentScale != current && (
-						current.ScaleType == ScaleData.ScaleOperatingType.LoadCell ||
-						current.ScaleType == ScaleData.ScaleOperatingType.cyleDex))
+				if (this.m_currentScale != scaleData && (
+						scaleData.ScaleType == ScaleData.ScaleOperatingType.LoadCell ||
+						scaleData.ScaleType == ScaleData.ScaleOperatingType.cyleDex))
 				{
-					int num = int.Parse(current.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
-					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedScales, num))
+					int scaleNumber = int.Parse(scaleData.CommandSuffix.Substring(1), CultureInfo.InvariantCulture);
+					if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedScales, scaleNumber))
 					{
 						ListViewItem listViewItem = new ListViewItem();
-						switch (current.ScaleType)
+						switch (scaleData.ScaleType)
 						{
 							case ScaleData.ScaleOperatingType.LoadCell:
-							listViewItem.Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadTotalScaleSources_Scale__0___Load_Cell_, current.CommandSuffix);
+							listViewItem.Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadTotalScaleSources_Scale__0___Load_Cell_, scaleData.CommandSuffix);
 							break;
 							case ScaleData.ScaleOperatingType.cyleDex:
-							listViewItem.Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSelected_Scale__0___cyleDex_, current.CommandSuffix);
+							listViewItem.Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSelected_Scale__0___cyleDex_, scaleData.CommandSuffix);
 							break;
 						}
-						listViewItem.Tag = num;
+						listViewItem.Tag = scaleNumber;
 						listViewItem.ImageIndex = 0;
 						this.sourcesList.Items.Add(listViewItem);
 					}
@@ -604,7 +604,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				{
 					case ScaleData.ScaleOperatingType.LoadCell:
 					{
-						foreach (ListViewItem value in 
+						foreach (ListViewItem item in 
 							from componentIndex in this.m_currentScale.GetScaleComponents()
 							where componentIndex != 0
 							select new ListViewItem
@@ -614,20 +614,20 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 								ImageIndex = 0
 							})
 						{
-							this.selectedList.Items.Add(value);
+							this.selectedList.Items.Add(item);
 						}
 						break;
 					}
 					case ScaleData.ScaleOperatingType.Total:
 					{
-						foreach (int current in this.m_currentScale.GetScaleComponents())
+						foreach (int scaleNumber in this.m_currentScale.GetScaleComponents())
 						{
-							if (current != 0)
+							if (scaleNumber != 0)
 							{
 								// Total scale components are scale numbers, so "#" plus the number
 								// rebuilds the suffix used for lookup. A component whose scale no
 								// longer exists is left out of the list without any error.
-								ScaleData scaleData = this.m_scales.GetScaleData("#" + current.ToString(CultureInfo.InvariantCulture));
+								ScaleData scaleData = this.m_scales.GetScaleData("#" + scaleNumber.ToString(CultureInfo.InvariantCulture));
 								if (scaleData != null)
 								{
 									ListViewItem listViewItem = new ListViewItem();
@@ -640,7 +640,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 										listViewItem.Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSelected_Scale__0___cyleDex_, scaleData.CommandSuffix);
 										break;
 									}
-									listViewItem.Tag = current;
+									listViewItem.Tag = scaleNumber;
 									listViewItem.ImageIndex = 0;
 									this.selectedList.Items.Add(listViewItem);
 								}
@@ -650,17 +650,17 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 					}
 					case ScaleData.ScaleOperatingType.AnalogInput:
 					{
-						foreach (int current3 in this.m_currentScale.GetScaleComponents())
+						foreach (int input in this.m_currentScale.GetScaleComponents())
 						{
-							if (current3 != 0)
+							if (input != 0)
 							{
-								ListViewItem value6 = new ListViewItem
+								ListViewItem item = new ListViewItem
 								{
-									Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadAnalogInputScaleSources_Analog_Input, current3),
-									Tag = current3,
+									Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadAnalogInputScaleSources_Analog_Input, input),
+									Tag = input,
 									ImageIndex = 0
 								};
-								this.selectedList.Items.Add(value6);
+								this.selectedList.Items.Add(item);
 							}
 						}
 						break;
@@ -669,52 +669,52 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 					case ScaleData.ScaleOperatingType.IndustrialSerial:
 					case ScaleData.ScaleOperatingType.SensocarDLC:
 					{
-						foreach (int current2 in this.m_currentScale.GetScaleComponents())
+						foreach (int port in this.m_currentScale.GetScaleComponents())
 						{
-							if (current2 != 0)
+							if (port != 0)
 							{
 								// Numbers under 100 are serial ports and 101 to 103 are TCP
 								// clients. Any other value, such as 100 or 104, is not shown, even
 								// though it stays on the scale.
-								if (current2 < 100)
+								if (port < 100)
 								{
-									ListViewItem value2 = new ListViewItem
+									ListViewItem item = new ListViewItem
 									{
-										Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSelected_Serial_Port___0_, current2),
-										Tag = current2,
+										Text = string.Format(Properties.Resources.ScaleConfigurationForm_LoadSelected_Serial_Port___0_, port),
+										Tag = port,
 										ImageIndex = 0
 									};
-									this.selectedList.Items.Add(value2);
+									this.selectedList.Items.Add(item);
 								}
-								else if (current2 == 101)
+								else if (port == 101)
 								{
-									ListViewItem value3 = new ListViewItem
+									ListViewItem item = new ListViewItem
 									{
 										Text = "TCP Client #1",
-										Tag = current2,
+										Tag = port,
 										ImageIndex = 0
 									};
-									this.selectedList.Items.Add(value3);
+									this.selectedList.Items.Add(item);
 								}
-								else if (current2 == 102)
+								else if (port == 102)
 								{
-									ListViewItem value4 = new ListViewItem
+									ListViewItem item = new ListViewItem
 									{
 										Text = "TCP Client #2",
-										Tag = current2,
+										Tag = port,
 										ImageIndex = 0
 									};
-									this.selectedList.Items.Add(value4);
+									this.selectedList.Items.Add(item);
 								}
-								else if (current2 == 103)
+								else if (port == 103)
 								{
-									ListViewItem value5 = new ListViewItem
+									ListViewItem item = new ListViewItem
 									{
 										Text = "TCP Client #3",
-										Tag = current2,
+										Tag = port,
 										ImageIndex = 0
 									};
-									this.selectedList.Items.Add(value5);
+									this.selectedList.Items.Add(item);
 								}
 							}
 						}
@@ -722,17 +722,17 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 					}
 					case ScaleData.ScaleOperatingType.cyleDex:
 					{
-						int num = this.m_currentScale.GetScaleComponents().FirstOrDefault<int>();
-						if (num != 0)
+						int comm = this.m_currentScale.GetScaleComponents().FirstOrDefault<int>();
+						if (comm != 0)
 						{
-							int num2 = Convert.ToInt32(this.m_currentScale["SC.IQUBESCALE"].Value);
-							ListViewItem value8 = new ListViewItem
+							int scale = Convert.ToInt32(this.m_currentScale["SC.IQUBESCALE"].Value);
+							ListViewItem item = new ListViewItem
 							{
-								Text = string.Format("cyleDex {0} : Scale {1}", num, num2),
-								Tag = new ScaleConfigurationForm.CyleDexInfo(num, num2),
+								Text = string.Format("cyleDex {0} : Scale {1}", comm, scale),
+								Tag = new ScaleConfigurationForm.CyleDexInfo(comm, scale),
 								ImageIndex = 0
 							};
-							this.selectedList.Items.Add(value8);
+							this.selectedList.Items.Add(item);
 						}
 						break;
 					}
@@ -893,38 +893,38 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				}
 				else
 				{
-					int num = (int)this.sourcesList.SelectedItems[0].Tag;
+					int component = (int)this.sourcesList.SelectedItems[0].Tag;
 					if (this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.LegalSerial || this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.IndustrialSerial)
 					{
-						if (num < 100)
+						if (component < 100)
 						{
-							string name = string.Format("#{0}", num);
-							SerialCommandList serialCommandList = (SerialCommandList)this.m_indicator.CommPorts.GetCommPort(name)["EDP.INPUT"];
+							string name = string.Format("#{0}", component);
+							SerialCommandList portInput = (SerialCommandList)this.m_indicator.CommPorts.GetCommPort(name)["EDP.INPUT"];
 							// Re-types the scale from the port's current input setting: "SCALE"
 							// makes it legal, anything else makes it industrial.
-							this.m_currentScale.ScaleType = ((!(serialCommandList.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
+							this.m_currentScale.ScaleType = ((!(portInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
-						else if (num == 101)
+						else if (component == 101)
 						{
-							SerialCommandList serialCommandList2 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC1.INPUT"];
-							this.m_currentScale.ScaleType = ((!(serialCommandList2.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
+							SerialCommandList tcpClientInput = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC1.INPUT"];
+							this.m_currentScale.ScaleType = ((!(tcpClientInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
-						else if (num == 102)
+						else if (component == 102)
 						{
-							SerialCommandList serialCommandList3 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"];
-							this.m_currentScale.ScaleType = ((!(serialCommandList3.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
+							SerialCommandList tcpClientInput = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"];
+							this.m_currentScale.ScaleType = ((!(tcpClientInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
-						else if (num == 103)
+						else if (component == 103)
 						{
-							SerialCommandList serialCommandList4 = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"];
-							this.m_currentScale.ScaleType = ((!(serialCommandList4.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
+							SerialCommandList tcpClientInput = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"];
+							this.m_currentScale.ScaleType = ((!(tcpClientInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
 					}
-					if (this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.SensocarDLC && num < 100)
+					if (this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.SensocarDLC && component < 100)
 					{
 						this.m_currentScale.ScaleType = ScaleData.ScaleOperatingType.SensocarDLC;
 					}
-					this.m_currentScale.AddScaleComponent(num);
+					this.m_currentScale.AddScaleComponent(component);
 				}
 				// The order matters. The used sets must be rebuilt before LoadSources filters
 				// against them.
