@@ -208,9 +208,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
         {
             if (this.m_ethernet != null)
             {
-                bool flag = this.m_ethernet.GetFromIndicator(indicatorComm, true);
+                bool received = this.m_ethernet.GetFromIndicator(indicatorComm, true);
                 this.LoadData();
-                return flag;
+                return received;
             }
             return false;
         }
@@ -550,8 +550,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
                 checkBox_ETH_CLIENT1_RESPONSE.Checked = string.Compare(((SerialCommandList)this.m_ethernet["TCPC1.RESPONSE"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
                 // The end-of-line delay is stored in tenths and shown divided by 10. For example,
                 // a stored value of 255 shows as 25.5 and 7 shows as 0.7.
-                float num = Convert.ToInt32(this.m_ethernet["TCPC1.EOLDLY"].Value) / 10f;
-                this.txtClient1EndOfLineDelay.Text = num.ToString(CultureInfo.CurrentCulture);
+                float client1EndOfLineDelay = Convert.ToInt32(this.m_ethernet["TCPC1.EOLDLY"].Value) / 10f;
+                this.txtClient1EndOfLineDelay.Text = client1EndOfLineDelay.ToString(CultureInfo.CurrentCulture);
                 this.txtClient1Timeout.Text = this.m_ethernet["TCPC1.DISCTIME"].ToString(CultureInfo.CurrentCulture);
                 // The items must be loaded before Text is set, because a drop-down-list combo box
                 // only accepts text that matches an item.
@@ -570,8 +570,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
                 this.tcpClient2Alias.Text = this.m_ethernet["TCPC2.NAME"].ToString(CultureInfo.CurrentCulture);
                 checkBox_ETH_CLIENT2_ECHO.Checked = string.Compare(((SerialCommandList)this.m_ethernet["TCPC2.ECHO"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
                 checkBox_ETH_CLIENT2_RESPONSE.Checked = string.Compare(((SerialCommandList)this.m_ethernet["TCPC2.RESPONSE"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
-                float num2 = Convert.ToInt32(this.m_ethernet["TCPC2.EOLDLY"].Value) / 10f;
-                this.txtClient2EndOfLineDelay.Text = num2.ToString(CultureInfo.CurrentCulture);
+                float client2EndOfLineDelay = Convert.ToInt32(this.m_ethernet["TCPC2.EOLDLY"].Value) / 10f;
+                this.txtClient2EndOfLineDelay.Text = client2EndOfLineDelay.ToString(CultureInfo.CurrentCulture);
                 this.txtClient2Timeout.Text = this.m_ethernet["TCPC2.DISCTIME"].ToString(CultureInfo.CurrentCulture);
                 LoadListControl(this.cbClient2Termin, (SerialCommandList)this.m_ethernet["TCPC2.LINETERM"]);
                 this.cbClient2Termin.Text = this.m_ethernet["TCPC2.LINETERM"].ToString(CultureInfo.CurrentCulture);
@@ -586,8 +586,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
                 this.tcpClient3Alias.Text = this.m_ethernet["TCPC3.NAME"].ToString(CultureInfo.CurrentCulture);
                 checkBox_ETH_CLIENT3_ECHO.Checked = string.Compare(((SerialCommandList)this.m_ethernet["TCPC3.ECHO"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
                 checkBox_ETH_CLIENT3_RESPONSE.Checked = string.Compare(((SerialCommandList)this.m_ethernet["TCPC3.RESPONSE"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
-                float num3 = Convert.ToInt32(this.m_ethernet["TCPC3.EOLDLY"].Value) / 10f;
-                this.txtClient3EndOfLineDelay.Text = num3.ToString(CultureInfo.CurrentCulture);
+                float client3EndOfLineDelay = Convert.ToInt32(this.m_ethernet["TCPC3.EOLDLY"].Value) / 10f;
+                this.txtClient3EndOfLineDelay.Text = client3EndOfLineDelay.ToString(CultureInfo.CurrentCulture);
                 this.txtClient3Timeout.Text = this.m_ethernet["TCPC3.DISCTIME"].ToString(CultureInfo.CurrentCulture);
                 LoadListControl(this.cbClient3Termin, (SerialCommandList)this.m_ethernet["TCPC3.LINETERM"]);
                 this.cbClient3Termin.Text = this.m_ethernet["TCPC3.LINETERM"].ToString(CultureInfo.CurrentCulture);
@@ -1062,10 +1062,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
             {
                 try
                 {
-                    float num = float.Parse(txtClient1EndOfLineDelay.Text, CultureInfo.CurrentCulture);
+                    float endOfLineDelay = float.Parse(txtClient1EndOfLineDelay.Text, CultureInfo.CurrentCulture);
                     // The product is stored as a float, so input with more than one decimal place,
                     // such as 1.25, stores 12.5.
-                    m_ethernet["TCPC1.EOLDLY"].Value = num * 10f;
+                    m_ethernet["TCPC1.EOLDLY"].Value = endOfLineDelay * 10f;
                     errorProvider1.SetError(txtClient1EndOfLineDelay, string.Empty);
                 }
                 catch
@@ -1080,8 +1080,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
         {
             // Rounds the display back through Convert.ToInt32, so the box shows only what the
             // model holds in whole tenths.
-            float num = Convert.ToInt32(m_ethernet["TCPC1.EOLDLY"].Value) / 10f;
-            txtClient1EndOfLineDelay.Text = num.ToString(CultureInfo.CurrentCulture);
+            float endOfLineDelay = Convert.ToInt32(m_ethernet["TCPC1.EOLDLY"].Value) / 10f;
+            txtClient1EndOfLineDelay.Text = endOfLineDelay.ToString(CultureInfo.CurrentCulture);
         }
 
         private void cbClient1Termin_SelectedIndexChanged(object sender, EventArgs e)
@@ -1106,10 +1106,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
         {
             if (!m_isLoading && (m_ethernet != null))
             {
-                int num;
-                if (int.TryParse(this.txtClient1Timeout.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out num) && ((num >= 0) && (num <= 60)))
+                int timeout;
+                if (int.TryParse(this.txtClient1Timeout.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out timeout) && ((timeout >= 0) && (timeout <= 60)))
                 {
-                    m_ethernet["TCPC1.DISCTIME"].Value = num;
+                    m_ethernet["TCPC1.DISCTIME"].Value = timeout;
                     this.errorProvider1.SetError(sender as Control, "");
                 }
                 else
@@ -1219,8 +1219,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
             {
                 try
                 {
-                    float num = float.Parse(txtClient2EndOfLineDelay.Text, CultureInfo.CurrentCulture);
-                    m_ethernet["TCPC2.EOLDLY"].Value = num * 10f;
+                    float endOfLineDelay = float.Parse(txtClient2EndOfLineDelay.Text, CultureInfo.CurrentCulture);
+                    m_ethernet["TCPC2.EOLDLY"].Value = endOfLineDelay * 10f;
                     errorProvider1.SetError(txtClient2EndOfLineDelay, string.Empty);
                 }
                 catch
@@ -1233,8 +1233,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
 
         private void txtClient2EndOfLineDelay_Leave(object sender, EventArgs e)
         {
-            float num = Convert.ToInt32(m_ethernet["TCPC2.EOLDLY"].Value) / 10f;
-            txtClient2EndOfLineDelay.Text = num.ToString(CultureInfo.CurrentCulture);
+            float endOfLineDelay = Convert.ToInt32(m_ethernet["TCPC2.EOLDLY"].Value) / 10f;
+            txtClient2EndOfLineDelay.Text = endOfLineDelay.ToString(CultureInfo.CurrentCulture);
         }
 
         private void cbClient2Termin_SelectedIndexChanged(object sender, EventArgs e)
@@ -1254,10 +1254,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
         {
             if (!m_isLoading && (m_ethernet != null))
             {
-                int num;
-                if (int.TryParse(this.txtClient2Timeout.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out num) && ((num >= 0) && (num <= 60)))
+                int timeout;
+                if (int.TryParse(this.txtClient2Timeout.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out timeout) && ((timeout >= 0) && (timeout <= 60)))
                 {
-                    m_ethernet["TCPC2.DISCTIME"].Value = num;
+                    m_ethernet["TCPC2.DISCTIME"].Value = timeout;
                     this.errorProvider1.SetError(sender as Control, "");
                 }
                 else
@@ -1356,8 +1356,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
             {
                 try
                 {
-                    float num = float.Parse(txtClient3EndOfLineDelay.Text, CultureInfo.CurrentCulture);
-                    m_ethernet["TCPC3.EOLDLY"].Value = num * 10f;
+                    float endOfLineDelay = float.Parse(txtClient3EndOfLineDelay.Text, CultureInfo.CurrentCulture);
+                    m_ethernet["TCPC3.EOLDLY"].Value = endOfLineDelay * 10f;
                     errorProvider1.SetError(txtClient3EndOfLineDelay, string.Empty);
                 }
                 catch
@@ -1370,8 +1370,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
 
         private void txtClient3EndOfLineDelay_Leave(object sender, EventArgs e)
         {
-            float num = Convert.ToInt32(m_ethernet["TCPC3.EOLDLY"].Value) / 10f;
-            txtClient3EndOfLineDelay.Text = num.ToString(CultureInfo.CurrentCulture);
+            float endOfLineDelay = Convert.ToInt32(m_ethernet["TCPC3.EOLDLY"].Value) / 10f;
+            txtClient3EndOfLineDelay.Text = endOfLineDelay.ToString(CultureInfo.CurrentCulture);
         }
 
         private void cbClient3Termin_SelectedIndexChanged(object sender, EventArgs e)
@@ -1391,10 +1391,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
         {
             if (!m_isLoading && (m_ethernet != null))
             {
-                int num;
-                if (int.TryParse(this.txtClient3Timeout.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out num) && ((num >= 0) && (num <= 60)))
+                int timeout;
+                if (int.TryParse(this.txtClient3Timeout.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out timeout) && ((timeout >= 0) && (timeout <= 60)))
                 {
-                    m_ethernet["TCPC3.DISCTIME"].Value = num;
+                    m_ethernet["TCPC3.DISCTIME"].Value = timeout;
                     this.errorProvider1.SetError(sender as Control, "");
                 }
                 else

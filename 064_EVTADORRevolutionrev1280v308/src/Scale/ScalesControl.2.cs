@@ -48,10 +48,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 		{
 			// Leaves a 5-pixel margin so the single column does not trigger a horizontal
 			// scrollbar. Widths of zero or less are skipped while the list is collapsed.
-			int num = itemsList.Width - 5;
-			if (num > 0)
+			int width = itemsList.Width - 5;
+			if (width > 0)
 			{
-				itemNameColumn.Width = num;
+				itemNameColumn.Width = width;
 			}
 		}
 
