@@ -224,8 +224,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Network
             if (this.m_ethernet != null)
             {
                 // The predicate returns false for every value.
-                bool flag = this.m_ethernet.SendToIndicator(indicatorComm, s => false);
-                return flag && indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
+                return this.m_ethernet.SendToIndicator(indicatorComm, s => false) && indicatorComm.SendCommand("KCOMMIT", 0, 10000, 5, Encoding.UTF8);
             }
             return false;
         }

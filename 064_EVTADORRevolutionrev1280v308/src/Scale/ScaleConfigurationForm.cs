@@ -599,8 +599,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			try
 			{
 				this.selectedList.Items.Clear();
-				ScaleData.ScaleOperatingType scaleType = this.m_currentScale.ScaleType;
-				switch (scaleType)
+				switch (this.m_currentScale.ScaleType)
 				{
 					case ScaleData.ScaleOperatingType.LoadCell:
 					{
