@@ -417,7 +417,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				// TCP clients 1 to 3 take component numbers 101 to 103, which keeps them apart
 				// from serial port numbers below 100. LoadSelected and addButton_Click decode the
 				// same ranges, so these values must stay in step across all three places.
-				int tcpClient1 = 101;
+				int tcpClient1 = ScaleData.TCPCLIENT1_COMPONENT_ID;
 				for (int j = 1; j <= 5; j++)
 				{
 					if (!this.IsCyleDexUsed(tcpClient1, j))
@@ -434,7 +434,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			}
 			if (((SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"]).MachineValue == "CYLEDEX2")
 			{
-				int tcpClient2 = 102;
+				int tcpClient2 = ScaleData.TCPCLIENT2_COMPONENT_ID;
 				for (int k = 1; k <= 5; k++)
 				{
 					if (!this.IsCyleDexUsed(tcpClient2, k))
@@ -451,7 +451,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			}
 			if (((SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"]).MachineValue == "CYLEDEX2")
 			{
-				int tcpClient3 = 103;
+				int tcpClient3 = ScaleData.TCPCLIENT3_COMPONENT_ID;
 				for (int l = 1; l <= 5; l++)
 				{
 					if (!this.IsCyleDexUsed(tcpClient3, l))
@@ -491,7 +491,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			SerialCommandList tcpClient1Input = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC1.INPUT"];
 			if (tcpClient1Input.MachineValue == "SCALE" || tcpClient1Input.MachineValue == "IND SC")
 			{
-				int tcpClient1 = 101;
+				int tcpClient1 = ScaleData.TCPCLIENT1_COMPONENT_ID;
 				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, tcpClient1))
 				{
 					ListViewItem item = new ListViewItem
@@ -506,7 +506,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			SerialCommandList tcpClient2Input = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"];
 			if (tcpClient2Input.MachineValue == "SCALE" || tcpClient2Input.MachineValue == "IND SC")
 			{
-				int tcpClient2 = 102;
+				int tcpClient2 = ScaleData.TCPCLIENT2_COMPONENT_ID;
 				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, tcpClient2))
 				{
 					ListViewItem item = new ListViewItem
@@ -521,7 +521,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			SerialCommandList tcpClient3Input = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"];
 			if (tcpClient3Input.MachineValue == "SCALE" || tcpClient3Input.MachineValue == "IND SC")
 			{
-				int tcpClient3 = 103;
+				int tcpClient3 = ScaleData.TCPCLIENT3_COMPONENT_ID;
 				if (!ScaleConfigurationForm.IsComponentUsed(this.m_usedSerialPorts, tcpClient3))
 				{
 					ListViewItem item = new ListViewItem
@@ -675,7 +675,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 								// Numbers under 100 are serial ports and 101 to 103 are TCP
 								// clients. Any other value, such as 100 or 104, is not shown, even
 								// though it stays on the scale.
-								if (port < 100)
+								if (port < ScaleData.TCPCLIENT_COMPONENT_OFFSET)
 								{
 									ListViewItem item = new ListViewItem
 									{
@@ -685,7 +685,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 									};
 									this.selectedList.Items.Add(item);
 								}
-								else if (port == 101)
+								else if (port == ScaleData.TCPCLIENT1_COMPONENT_ID)
 								{
 									ListViewItem item = new ListViewItem
 									{
@@ -695,7 +695,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 									};
 									this.selectedList.Items.Add(item);
 								}
-								else if (port == 102)
+								else if (port == ScaleData.TCPCLIENT2_COMPONENT_ID)
 								{
 									ListViewItem item = new ListViewItem
 									{
@@ -705,7 +705,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 									};
 									this.selectedList.Items.Add(item);
 								}
-								else if (port == 103)
+								else if (port == ScaleData.TCPCLIENT3_COMPONENT_ID)
 								{
 									ListViewItem item = new ListViewItem
 									{
@@ -895,7 +895,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 					int component = (int)this.sourcesList.SelectedItems[0].Tag;
 					if (this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.LegalSerial || this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.IndustrialSerial)
 					{
-						if (component < 100)
+						if (component < ScaleData.TCPCLIENT_COMPONENT_OFFSET)
 						{
 							string name = string.Format("#{0}", component);
 							SerialCommandList portInput = (SerialCommandList)this.m_indicator.CommPorts.GetCommPort(name)["EDP.INPUT"];
@@ -903,23 +903,23 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 							// makes it legal, anything else makes it industrial.
 							this.m_currentScale.ScaleType = ((!(portInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
-						else if (component == 101)
+						else if (component == ScaleData.TCPCLIENT1_COMPONENT_ID)
 						{
 							SerialCommandList tcpClientInput = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC1.INPUT"];
 							this.m_currentScale.ScaleType = ((!(tcpClientInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
-						else if (component == 102)
+						else if (component == ScaleData.TCPCLIENT2_COMPONENT_ID)
 						{
 							SerialCommandList tcpClientInput = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC2.INPUT"];
 							this.m_currentScale.ScaleType = ((!(tcpClientInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
-						else if (component == 103)
+						else if (component == ScaleData.TCPCLIENT3_COMPONENT_ID)
 						{
 							SerialCommandList tcpClientInput = (SerialCommandList)this.m_indicator.EthernetTcp["TCPC3.INPUT"];
 							this.m_currentScale.ScaleType = ((!(tcpClientInput.MachineValue == "SCALE")) ? ScaleData.ScaleOperatingType.IndustrialSerial : ScaleData.ScaleOperatingType.LegalSerial);
 						}
 					}
-					if (this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.SensocarDLC && component < 100)
+					if (this.m_currentScale.ScaleType == ScaleData.ScaleOperatingType.SensocarDLC && component < ScaleData.TCPCLIENT_COMPONENT_OFFSET)
 					{
 						this.m_currentScale.ScaleType = ScaleData.ScaleOperatingType.SensocarDLC;
 					}
