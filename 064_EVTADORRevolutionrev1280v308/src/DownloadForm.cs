@@ -296,7 +296,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                                 string port = cyleDex.CommandSuffix.Replace("PORT", "");
                                 CommPort commPortData = m_indicator.CommPorts.GetCommPort(port);
                                 //only send cyleDex2 calibration data
-                                if (commPortData != null && ((SerialCommandList)(object)commPortData["EDP.INPUT"]).MachineValue == "CYLEDEX2")
+                                if (commPortData != null && ((SerialCommandList)commPortData["EDP.INPUT"]).MachineValue == "CYLEDEX2")
                                 {
                                     if (!cyleDex.SendCalibrationDataToIndicator(m_comm, callbackFunc))
                                     {
@@ -309,7 +309,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                             else if (cyleDex.CommandSuffix.Contains("TCPC1"))
                             {
                                 //only send cyleDex2 calibration data
-                                if (((SerialCommandList)(object)m_indicator.EthernetTcp["TCPC1.INPUT"]).MachineValue == "CYLEDEX2")
+                                if (((SerialCommandList)m_indicator.EthernetTcp["TCPC1.INPUT"]).MachineValue == "CYLEDEX2")
                                 {
                                     if (!cyleDex.SendCalibrationDataToIndicator(m_comm, callbackFunc))
                                     {
@@ -322,7 +322,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                             else if (cyleDex.CommandSuffix.Contains("TCPC2"))
                             {
                                 //only send cyleDex2 calibration data
-                                if (((SerialCommandList)(object)m_indicator.EthernetTcp["TCPC2.INPUT"]).MachineValue == "CYLEDEX2")
+                                if (((SerialCommandList)m_indicator.EthernetTcp["TCPC2.INPUT"]).MachineValue == "CYLEDEX2")
                                 {
                                     if (!cyleDex.SendCalibrationDataToIndicator(m_comm, callbackFunc))
                                     {
@@ -335,7 +335,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                             else if (cyleDex.CommandSuffix.Contains("TCPC3"))
                             {
                                 //only send cyleDex2 calibration data
-                                if (((SerialCommandList)(object)m_indicator.EthernetTcp["TCPC3.INPUT"]).MachineValue == "CYLEDEX2")
+                                if (((SerialCommandList)m_indicator.EthernetTcp["TCPC3.INPUT"]).MachineValue == "CYLEDEX2")
                                 {
                                     if (!cyleDex.SendCalibrationDataToIndicator(m_comm, callbackFunc))
                                     {
@@ -497,7 +497,7 @@ namespace EVTADOR.Revolution.rev1280.v308
             //serial cyleDex2
             foreach (CommPort commPortData in m_indicator.CommPorts)
             {
-                if (((SerialCommandList)(object)commPortData["EDP.INPUT"]).MachineValue == "CYLEDEX2")
+                if (((SerialCommandList)commPortData["EDP.INPUT"]).MachineValue == "CYLEDEX2")
                 {
                     lblSending.Text = "Sending cyleDex Reset " + commPortData.CommandSuffix;
                     lblSending.Refresh();
@@ -514,7 +514,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                 }
             }
             //tcp/ip cyleDex2
-            if (((SerialCommandList)(object)m_indicator.EthernetTcp["TCPC1.INPUT"]).MachineValue == "CYLEDEX2")
+            if (((SerialCommandList)m_indicator.EthernetTcp["TCPC1.INPUT"]).MachineValue == "CYLEDEX2")
             {
                 lblSending.Text = "Sending cyleDex Reset (TCPC1)";
                 lblSending.Refresh();
@@ -525,7 +525,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                     return false;
                 }
             }
-            if (((SerialCommandList)(object)m_indicator.EthernetTcp["TCPC2.INPUT"]).MachineValue == "CYLEDEX2")
+            if (((SerialCommandList)m_indicator.EthernetTcp["TCPC2.INPUT"]).MachineValue == "CYLEDEX2")
             {
                 lblSending.Text = "Sending cyleDex Reset (TCPC2)";
                 lblSending.Refresh();
@@ -536,7 +536,7 @@ namespace EVTADOR.Revolution.rev1280.v308
                     return false;
                 }
             }
-            if (((SerialCommandList)(object)m_indicator.EthernetTcp["TCPC3.INPUT"]).MachineValue == "CYLEDEX2")
+            if (((SerialCommandList)m_indicator.EthernetTcp["TCPC3.INPUT"]).MachineValue == "CYLEDEX2")
             {
                 lblSending.Text = "Sending cyleDex Reset (TCPC3)";
                 lblSending.Refresh();

@@ -85,7 +85,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				if (m_currentScale.ScaleType == ScaleData.ScaleOperatingType.AnalogInput)
 				{
 					analogInputRangeList.Enabled = true;
-					LoadListControl(analogInputRangeList, (SerialCommandList)(object)m_currentScale["SC.ALGINTYPE"]);
+					LoadListControl(analogInputRangeList, (SerialCommandList)m_currentScale["SC.ALGINTYPE"]);
 					// The list is filled before selecting, because FindStringExact searches only
 					// the items already loaded. A value not in the list leaves no selection.
 					analogInputRangeList.SelectedIndex = analogInputRangeList.FindStringExact(m_currentScale["SC.ALGINTYPE"].ToString());
@@ -117,9 +117,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			priUnitsEnabled.Enabled = true;
 			// The box is checked only when the machine value equals ON, ignoring case under the
 			// invariant culture. Any other value, including a missing one, leaves it unchecked.
-			priUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+			priUnitsEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			lstPriUnits.Enabled = true;
-			LoadListControl(lstPriUnits, (SerialCommandList)(object)m_currentScale["SC.PRI.UNITS"]);
+			LoadListControl(lstPriUnits, (SerialCommandList)m_currentScale["SC.PRI.UNITS"]);
 			lstPriUnits.SelectedIndex = lstPriUnits.FindStringExact(m_currentScale["SC.PRI.UNITS"].ToString());
 			lstSecDspDiv.Enabled = true;
 			LoadListControl(lstSecDspDiv, ScaleData.DisplayDivisions);
@@ -130,9 +130,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			LoadListControl(lstSecDecPoint, ScaleData.DecimalPoints);
 			lstSecDecPoint.SelectedIndex = lstSecDecPoint.FindStringExact(m_currentScale["SC.SEC.FMT"].ToString().Replace(selectedDisplayDivisions2, "8"));
 			secUnitsEnabled.Enabled = true;
-			secUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+			secUnitsEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			lstSecUnits.Enabled = true;
-			LoadListControl(lstSecUnits, (SerialCommandList)(object)m_currentScale["SC.SEC.UNITS"]);
+			LoadListControl(lstSecUnits, (SerialCommandList)m_currentScale["SC.SEC.UNITS"]);
 			lstSecUnits.SelectedIndex = lstSecUnits.FindStringExact(m_currentScale["SC.SEC.UNITS"].ToString());
 			lstTerDspDiv.Enabled = true;
 			LoadListControl(lstTerDspDiv, ScaleData.DisplayDivisions);
@@ -143,9 +143,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			LoadListControl(lstTerDecPoint, ScaleData.DecimalPoints);
 			lstTerDecPoint.SelectedIndex = lstTerDecPoint.FindStringExact(m_currentScale["SC.TER.FMT"].ToString().Replace(selectedDisplayDivisions3, "8"));
 			terUnitsEnabled.Enabled = true;
-			terUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+			terUnitsEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			lstTerUnits.Enabled = true;
-			LoadListControl(lstTerUnits, (SerialCommandList)(object)m_currentScale["SC.TER.UNITS"]);
+			LoadListControl(lstTerUnits, (SerialCommandList)m_currentScale["SC.TER.UNITS"]);
 			lstTerUnits.SelectedIndex = lstTerUnits.FindStringExact(m_currentScale["SC.TER.UNITS"].ToString());
 			txtSecMultiplier.Enabled = true;
 			// Multipliers are shown in the current culture. Whatever parses them back must use the
@@ -166,7 +166,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			// throws InvalidCastException.
 			rocInterval.Text = ((double)(int)m_currentScale["SC.ROC.INTERVL"].Value / 10.0).ToString(CultureInfo.CurrentCulture);
 			rocUnitsList.Enabled = true;
-			LoadListControl(rocUnitsList, (SerialCommandList)(object)m_currentScale["SC.ROC.UNITS"]);
+			LoadListControl(rocUnitsList, (SerialCommandList)m_currentScale["SC.ROC.UNITS"]);
 			rocUnitsList.SelectedIndex = rocUnitsList.FindStringExact(m_currentScale["SC.ROC.UNITS"].ToString());
 			// Total-scale source lists do not apply to this scale type. They are emptied as well
 			// as disabled, so stale entries from a previously loaded scale cannot remain selected.
@@ -179,22 +179,22 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 		private void LoadAnalogInputScaleFilterControls()
 		{
 			cbDigitalFilter.Enabled = true;
-			LoadListControl(cbDigitalFilter, (SerialCommandList)(object)m_currentScale["SC.FILTERCHAIN"]);
+			LoadListControl(cbDigitalFilter, (SerialCommandList)m_currentScale["SC.FILTERCHAIN"]);
 			cbDigitalFilter.SelectedIndex = cbDigitalFilter.FindStringExact(m_currentScale["SC.FILTERCHAIN"].ToString());
 			txtDampingTime.Enabled = true;
 			txtDampingTime.Text = m_currentScale["SC.DAMPINGVALUE"].ToString(CultureInfo.CurrentCulture);
 			sampleRateList.Enabled = true;
 			// Analog input scales take their sample rate from SC.SMPRAT.10V. Load cell scales use
 			// SC.SMPRAT instead.
-			LoadListControl(sampleRateList, (SerialCommandList)(object)m_currentScale["SC.SMPRAT.10V"]);
+			LoadListControl(sampleRateList, (SerialCommandList)m_currentScale["SC.SMPRAT.10V"]);
 			sampleRateList.SelectedIndex = sampleRateList.FindStringExact(m_currentScale["SC.SMPRAT.10V"].ToString());
 			// The filter chain is compared ordinally and case-sensitively, unlike the ON checks,
 			// which ignore case. Any machine value other than these two exact strings disables
 			// every filter sub-setting.
-			if (((SerialCommandList)(object)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "ADAPTIVEONLY")
+			if (((SerialCommandList)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "ADAPTIVEONLY")
 			{
 				abSensitivity.Enabled = true;
-				LoadListControl(abSensitivity, (SerialCommandList)(object)m_currentScale["SC.ABSENSITIVITY"]);
+				LoadListControl(abSensitivity, (SerialCommandList)m_currentScale["SC.ABSENSITIVITY"]);
 				abSensitivity.SelectedIndex = abSensitivity.FindStringExact(m_currentScale["SC.ABSENSITIVITY"].ToString());
 				abFilterThreshold.Enabled = true;
 				abFilterThreshold.Text = m_currentScale["SC.ABTHRESHOLD"].ToString(CultureInfo.CurrentCulture);
@@ -207,7 +207,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				digitalFilterThresholdList.Enabled = false;
 				rattleTrapEnabled.Enabled = false;
 			}
-			else if (((SerialCommandList)(object)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "AVERAGEONLY")
+			else if (((SerialCommandList)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "AVERAGEONLY")
 			{
 				// Averaging uses three filter stages plus sensitivity, threshold and rattle trap.
 				// The adaptive fields are disabled.
@@ -216,20 +216,20 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				digitalFilter1.Enabled = true;
 				digitalFilter2.Enabled = true;
 				digitalFilter3.Enabled = true;
-				LoadListControl(digitalFilter1, (SerialCommandList)(object)m_currentScale["SC.DIGFLTR1"]);
-				LoadListControl(digitalFilter2, (SerialCommandList)(object)m_currentScale["SC.DIGFLTR2"]);
-				LoadListControl(digitalFilter3, (SerialCommandList)(object)m_currentScale["SC.DIGFLTR3"]);
+				LoadListControl(digitalFilter1, (SerialCommandList)m_currentScale["SC.DIGFLTR1"]);
+				LoadListControl(digitalFilter2, (SerialCommandList)m_currentScale["SC.DIGFLTR2"]);
+				LoadListControl(digitalFilter3, (SerialCommandList)m_currentScale["SC.DIGFLTR3"]);
 				digitalFilter1.SelectedIndex = digitalFilter1.FindStringExact(m_currentScale["SC.DIGFLTR1"].ToString());
 				digitalFilter2.SelectedIndex = digitalFilter2.FindStringExact(m_currentScale["SC.DIGFLTR2"].ToString());
 				digitalFilter3.SelectedIndex = digitalFilter3.FindStringExact(m_currentScale["SC.DIGFLTR3"].ToString());
 				digitalFilterSensitivityList.Enabled = true;
-				LoadListControl(digitalFilterSensitivityList, (SerialCommandList)(object)m_currentScale["SC.DFSENS"]);
+				LoadListControl(digitalFilterSensitivityList, (SerialCommandList)m_currentScale["SC.DFSENS"]);
 				digitalFilterSensitivityList.SelectedIndex = digitalFilterSensitivityList.FindStringExact(m_currentScale["SC.DFSENS"].ToString());
 				digitalFilterThresholdList.Enabled = true;
-				LoadListControl(digitalFilterThresholdList, (SerialCommandList)(object)m_currentScale["SC.DFTHRH"]);
+				LoadListControl(digitalFilterThresholdList, (SerialCommandList)m_currentScale["SC.DFTHRH"]);
 				digitalFilterThresholdList.SelectedIndex = digitalFilterThresholdList.FindStringExact(m_currentScale["SC.DFTHRH"].ToString());
 				rattleTrapEnabled.Enabled = true;
-				rattleTrapEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.RATLTRAP"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+				rattleTrapEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.RATLTRAP"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			}
 			else
 			{
@@ -254,9 +254,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			LoadListControl(lstPriDecPoint, ScaleData.DecimalPoints);
 			lstPriDecPoint.SelectedIndex = lstPriDecPoint.FindStringExact(m_currentScale["SC.PRI.FMT"].ToString().Replace(selectedDisplayDivisions, "8"));
 			priUnitsEnabled.Enabled = true;
-			priUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+			priUnitsEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			lstPriUnits.Enabled = true;
-			LoadListControl(lstPriUnits, (SerialCommandList)(object)m_currentScale["SC.PRI.UNITS"]);
+			LoadListControl(lstPriUnits, (SerialCommandList)m_currentScale["SC.PRI.UNITS"]);
 			lstPriUnits.SelectedIndex = lstPriUnits.FindStringExact(m_currentScale["SC.PRI.UNITS"].ToString());
 			lstSecDspDiv.Enabled = true;
 			LoadListControl(lstSecDspDiv, ScaleData.DisplayDivisions);
@@ -266,9 +266,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			LoadListControl(lstSecDecPoint, ScaleData.DecimalPoints);
 			lstSecDecPoint.SelectedIndex = lstSecDecPoint.FindStringExact(m_currentScale["SC.SEC.FMT"].ToString().Replace(selectedDisplayDivisions2, "8"));
 			secUnitsEnabled.Enabled = true;
-			secUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+			secUnitsEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			lstSecUnits.Enabled = true;
-			LoadListControl(lstSecUnits, (SerialCommandList)(object)m_currentScale["SC.SEC.UNITS"]);
+			LoadListControl(lstSecUnits, (SerialCommandList)m_currentScale["SC.SEC.UNITS"]);
 			lstSecUnits.SelectedIndex = lstSecUnits.FindStringExact(m_currentScale["SC.SEC.UNITS"].ToString());
 			lstTerDspDiv.Enabled = true;
 			LoadListControl(lstTerDspDiv, ScaleData.DisplayDivisions);
@@ -278,9 +278,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			LoadListControl(lstTerDecPoint, ScaleData.DecimalPoints);
 			lstTerDecPoint.SelectedIndex = lstTerDecPoint.FindStringExact(m_currentScale["SC.TER.FMT"].ToString().Replace(selectedDisplayDivisions3, "8"));
 			terUnitsEnabled.Enabled = true;
-			terUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+			terUnitsEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			lstTerUnits.Enabled = true;
-			LoadListControl(lstTerUnits, (SerialCommandList)(object)m_currentScale["SC.TER.UNITS"]);
+			LoadListControl(lstTerUnits, (SerialCommandList)m_currentScale["SC.TER.UNITS"]);
 			lstTerUnits.SelectedIndex = lstTerUnits.FindStringExact(m_currentScale["SC.TER.UNITS"].ToString());
 			txtSecMultiplier.Enabled = true;
 			txtSecMultiplier.Text = m_currentScale["SC.SEC.MULT"].ToString(CultureInfo.CurrentCulture);
@@ -294,7 +294,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 			rocInterval.Enabled = true;
 			rocInterval.Text = ((double)(int)m_currentScale["SC.ROC.INTERVL"].Value / 10.0).ToString(CultureInfo.CurrentCulture);
 			rocUnitsList.Enabled = true;
-			LoadListControl(rocUnitsList, (SerialCommandList)(object)m_currentScale["SC.ROC.UNITS"]);
+			LoadListControl(rocUnitsList, (SerialCommandList)m_currentScale["SC.ROC.UNITS"]);
 			rocUnitsList.SelectedIndex = rocUnitsList.FindStringExact(m_currentScale["SC.ROC.UNITS"].ToString());
 			// Same clearing as the analog input formatting loader, for the same reason.
 			totalScaleSumInternal.Enabled = false;
@@ -306,19 +306,19 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 		private void LoadAnalogLoadCellScaleFilterControls()
 		{
 			cbDigitalFilter.Enabled = true;
-			LoadListControl(cbDigitalFilter, (SerialCommandList)(object)m_currentScale["SC.FILTERCHAIN"]);
+			LoadListControl(cbDigitalFilter, (SerialCommandList)m_currentScale["SC.FILTERCHAIN"]);
 			cbDigitalFilter.SelectedIndex = cbDigitalFilter.FindStringExact(m_currentScale["SC.FILTERCHAIN"].ToString());
 			txtDampingTime.Enabled = true;
 			txtDampingTime.Text = m_currentScale["SC.DAMPINGVALUE"].ToString(CultureInfo.CurrentCulture);
 			sampleRateList.Enabled = true;
-			LoadListControl(sampleRateList, (SerialCommandList)(object)m_currentScale["SC.SMPRAT"]);
+			LoadListControl(sampleRateList, (SerialCommandList)m_currentScale["SC.SMPRAT"]);
 			sampleRateList.SelectedIndex = sampleRateList.FindStringExact(m_currentScale["SC.SMPRAT"].ToString());
 			// Same branching as the analog input filter loader. The two methods must be kept in
 			// step when filter chains are added.
-			if (((SerialCommandList)(object)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "ADAPTIVEONLY")
+			if (((SerialCommandList)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "ADAPTIVEONLY")
 			{
 				abSensitivity.Enabled = true;
-				LoadListControl(abSensitivity, (SerialCommandList)(object)m_currentScale["SC.ABSENSITIVITY"]);
+				LoadListControl(abSensitivity, (SerialCommandList)m_currentScale["SC.ABSENSITIVITY"]);
 				abSensitivity.SelectedIndex = abSensitivity.FindStringExact(m_currentScale["SC.ABSENSITIVITY"].ToString());
 				abFilterThreshold.Enabled = true;
 				abFilterThreshold.Text = m_currentScale["SC.ABTHRESHOLD"].ToString(CultureInfo.CurrentCulture);
@@ -329,27 +329,27 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 				digitalFilterThresholdList.Enabled = false;
 				rattleTrapEnabled.Enabled = false;
 			}
-			else if (((SerialCommandList)(object)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "AVERAGEONLY")
+			else if (((SerialCommandList)m_currentScale["SC.FILTERCHAIN"]).MachineValue == "AVERAGEONLY")
 			{
 				abSensitivity.Enabled = false;
 				abFilterThreshold.Enabled = false;
 				digitalFilter1.Enabled = true;
 				digitalFilter2.Enabled = true;
 				digitalFilter3.Enabled = true;
-				LoadListControl(digitalFilter1, (SerialCommandList)(object)m_currentScale["SC.DIGFLTR1"]);
-				LoadListControl(digitalFilter2, (SerialCommandList)(object)m_currentScale["SC.DIGFLTR2"]);
-				LoadListControl(digitalFilter3, (SerialCommandList)(object)m_currentScale["SC.DIGFLTR3"]);
+				LoadListControl(digitalFilter1, (SerialCommandList)m_currentScale["SC.DIGFLTR1"]);
+				LoadListControl(digitalFilter2, (SerialCommandList)m_currentScale["SC.DIGFLTR2"]);
+				LoadListControl(digitalFilter3, (SerialCommandList)m_currentScale["SC.DIGFLTR3"]);
 				digitalFilter1.SelectedIndex = digitalFilter1.FindStringExact(m_currentScale["SC.DIGFLTR1"].ToString());
 				digitalFilter2.SelectedIndex = digitalFilter2.FindStringExact(m_currentScale["SC.DIGFLTR2"].ToString());
 				digitalFilter3.SelectedIndex = digitalFilter3.FindStringExact(m_currentScale["SC.DIGFLTR3"].ToString());
 				digitalFilterSensitivityList.Enabled = true;
-				LoadListControl(digitalFilterSensitivityList, (SerialCommandList)(object)m_currentScale["SC.DFSENS"]);
+				LoadListControl(digitalFilterSensitivityList, (SerialCommandList)m_currentScale["SC.DFSENS"]);
 				digitalFilterSensitivityList.SelectedIndex = digitalFilterSensitivityList.FindStringExact(m_currentScale["SC.DFSENS"].ToString());
 				digitalFilterThresholdList.Enabled = true;
-				LoadListControl(digitalFilterThresholdList, (SerialCommandList)(object)m_currentScale["SC.DFTHRH"]);
+				LoadListControl(digitalFilterThresholdList, (SerialCommandList)m_currentScale["SC.DFTHRH"]);
 				digitalFilterThresholdList.SelectedIndex = digitalFilterThresholdList.FindStringExact(m_currentScale["SC.DFTHRH"].ToString());
 				rattleTrapEnabled.Enabled = true;
-				rattleTrapEnabled.Checked = string.Compare(((SerialCommandList)(object)m_currentScale["SC.RATLTRAP"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+				rattleTrapEnabled.Checked = string.Compare(((SerialCommandList)m_currentScale["SC.RATLTRAP"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 			}
 			else
 			{

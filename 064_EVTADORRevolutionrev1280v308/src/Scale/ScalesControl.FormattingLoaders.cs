@@ -54,10 +54,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             // The checkbox compares the machine value, not the displayed text, so it does not
             // depend on how "ON" is worded for display. The comparison ignores case and uses the
             // invariant culture.
-            this.priUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.priUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             this.lstPriUnits.Enabled = true;
-            LoadListControl(this.lstPriUnits, (SerialCommandList)(object)this.m_currentScale["SC.PRI.UNITS"]);
+            LoadListControl(this.lstPriUnits, (SerialCommandList)this.m_currentScale["SC.PRI.UNITS"]);
             this.lstPriUnits.SelectedIndex = this.lstPriUnits.FindStringExact(this.m_currentScale["SC.PRI.UNITS"].ToString());
 
             // Secondary Units
@@ -71,10 +71,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstSecDecPoint.SelectedIndex = this.lstSecDecPoint.FindStringExact(this.m_currentScale["SC.SEC.FMT"].ToString().Replace(secDisplayDiv, "8"));
 
             this.secUnitsEnabled.Enabled = true;
-            this.secUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.secUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             this.lstSecUnits.Enabled = true;
-            LoadListControl(this.lstSecUnits, (SerialCommandList)(object)this.m_currentScale["SC.SEC.UNITS"]);
+            LoadListControl(this.lstSecUnits, (SerialCommandList)this.m_currentScale["SC.SEC.UNITS"]);
             this.lstSecUnits.SelectedIndex = this.lstSecUnits.FindStringExact(this.m_currentScale["SC.SEC.UNITS"].ToString());
 
             // Tertiary Units
@@ -88,11 +88,11 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstTerDecPoint.SelectedIndex = this.lstTerDecPoint.FindStringExact(this.m_currentScale["SC.TER.FMT"].ToString().Replace(tertDisplayDiv, "8"));
 
             this.lstTerUnits.Enabled = true;
-            LoadListControl(this.lstTerUnits, (SerialCommandList)(object)this.m_currentScale["SC.TER.UNITS"]);
+            LoadListControl(this.lstTerUnits, (SerialCommandList)this.m_currentScale["SC.TER.UNITS"]);
             this.lstTerUnits.SelectedIndex = this.lstTerUnits.FindStringExact(this.m_currentScale["SC.TER.UNITS"].ToString());
 
             this.terUnitsEnabled.Enabled = true;
-            this.terUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.terUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             // Legal for trade does not allow adjustment of multipliers.
             this.txtSecMultiplier.Enabled = false;
@@ -260,10 +260,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstPriDecPoint.SelectedIndex = this.lstPriDecPoint.FindStringExact(this.m_currentScale["SC.PRI.FMT"].ToString().Replace(priDisplayDiv, "8"));
 
             this.priUnitsEnabled.Enabled = true;            
-            this.priUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.priUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             this.lstPriUnits.Enabled = true;
-            LoadListControl(this.lstPriUnits, (SerialCommandList)(object)this.m_currentScale["SC.PRI.UNITS"]);
+            LoadListControl(this.lstPriUnits, (SerialCommandList)this.m_currentScale["SC.PRI.UNITS"]);
             this.lstPriUnits.SelectedIndex = this.lstPriUnits.FindStringExact(this.m_currentScale["SC.PRI.UNITS"].ToString());
 
             // Secondary Units
@@ -277,12 +277,12 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstSecDecPoint.SelectedIndex = this.lstSecDecPoint.FindStringExact(this.m_currentScale["SC.SEC.FMT"].ToString().Replace(secDisplayDiv, "8"));
 
             this.secUnitsEnabled.Enabled = true;
-            this.secUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.secUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             // The secondary units list is still filled and selected while disabled, so the current
             // unit is visible even though it cannot be changed here.
             this.lstSecUnits.Enabled = false;
-            LoadListControl(this.lstSecUnits, (SerialCommandList)(object)this.m_currentScale["SC.SEC.UNITS"]);
+            LoadListControl(this.lstSecUnits, (SerialCommandList)this.m_currentScale["SC.SEC.UNITS"]);
             this.lstSecUnits.SelectedIndex = this.lstSecUnits.FindStringExact(this.m_currentScale["SC.SEC.UNITS"].ToString());
 
             // Tertiary Units
@@ -296,10 +296,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstTerDecPoint.SelectedIndex = this.lstTerDecPoint.FindStringExact(this.m_currentScale["SC.TER.FMT"].ToString().Replace(tertDisplayDiv, "8"));
 
             this.terUnitsEnabled.Enabled = true;
-            this.terUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.terUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             this.lstTerUnits.Enabled = false;
-            LoadListControl(this.lstTerUnits, (SerialCommandList)(object)this.m_currentScale["SC.TER.UNITS"]);
+            LoadListControl(this.lstTerUnits, (SerialCommandList)this.m_currentScale["SC.TER.UNITS"]);
             this.lstTerUnits.SelectedIndex = this.lstTerUnits.FindStringExact(this.m_currentScale["SC.TER.UNITS"].ToString());
 
             // Multipliers are shown but cannot be adjusted.
@@ -320,7 +320,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             // SC.ROC.INTERVL is stored in tenths. A stored 25 is shown as 2.5.
             this.rocInterval.Text = ((int)this.m_currentScale["SC.ROC.INTERVL"].Value / 10.0).ToString(CultureInfo.CurrentCulture);
             this.rocUnitsList.Enabled = false;
-            LoadListControl(this.rocUnitsList, (SerialCommandList)(object)this.m_currentScale["SC.ROC.UNITS"]);
+            LoadListControl(this.rocUnitsList, (SerialCommandList)this.m_currentScale["SC.ROC.UNITS"]);
             this.rocUnitsList.SelectedIndex = this.rocUnitsList.FindStringExact(this.m_currentScale["SC.ROC.UNITS"].ToString());
 
             // Totaling & match source formatting does not apply.
@@ -372,10 +372,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstPriDecPoint.SelectedIndex = this.lstPriDecPoint.FindStringExact(this.m_currentScale["SC.PRI.FMT"].ToString().Replace(priDisplayDiv, "8"));
 
             this.priUnitsEnabled.Enabled = true;
-            this.priUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.priUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.PRI.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             this.lstPriUnits.Enabled = true;
-            LoadListControl(this.lstPriUnits, (SerialCommandList)(object)this.m_currentScale["SC.PRI.UNITS"]);
+            LoadListControl(this.lstPriUnits, (SerialCommandList)this.m_currentScale["SC.PRI.UNITS"]);
             this.lstPriUnits.SelectedIndex = this.lstPriUnits.FindStringExact(this.m_currentScale["SC.PRI.UNITS"].ToString());
 
             // Secondary Units
@@ -389,10 +389,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstSecDecPoint.SelectedIndex = this.lstSecDecPoint.FindStringExact(this.m_currentScale["SC.SEC.FMT"].ToString().Replace(secDisplayDiv, "8"));
 
             this.secUnitsEnabled.Enabled = true;
-            this.secUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.secUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.SEC.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             this.lstSecUnits.Enabled = true;
-            LoadListControl(this.lstSecUnits, (SerialCommandList)(object)this.m_currentScale["SC.SEC.UNITS"]);
+            LoadListControl(this.lstSecUnits, (SerialCommandList)this.m_currentScale["SC.SEC.UNITS"]);
             this.lstSecUnits.SelectedIndex = this.lstSecUnits.FindStringExact(this.m_currentScale["SC.SEC.UNITS"].ToString());
 
             // Tertiary Units
@@ -406,10 +406,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.lstTerDecPoint.SelectedIndex = this.lstTerDecPoint.FindStringExact(this.m_currentScale["SC.TER.FMT"].ToString().Replace(tertDisplayDiv, "8"));
 
             this.terUnitsEnabled.Enabled = true;
-            this.terUnitsEnabled.Checked = string.Compare(((SerialCommandList)(object)this.m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
+            this.terUnitsEnabled.Checked = string.Compare(((SerialCommandList)this.m_currentScale["SC.TER.ENABLED"]).MachineValue, "ON", true, CultureInfo.InvariantCulture) == 0;
 
             this.lstTerUnits.Enabled = true;
-            LoadListControl(this.lstTerUnits, (SerialCommandList)(object)this.m_currentScale["SC.TER.UNITS"]);
+            LoadListControl(this.lstTerUnits, (SerialCommandList)this.m_currentScale["SC.TER.UNITS"]);
             this.lstTerUnits.SelectedIndex = this.lstTerUnits.FindStringExact(this.m_currentScale["SC.TER.UNITS"].ToString());
 
             // Multipliers
@@ -436,10 +436,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             this.totalScaleSumInternal.Enabled = true;
             // The totaling lists take their choices from the scale's own command definitions, so
             // only values the command accepts are offered.
-            LoadListControl(this.totalScaleSumInternal, (SerialCommandList)(object)this.m_currentScale["SC.TOTAL.SUM.INTERNAL.RESOLUTION"]);
+            LoadListControl(this.totalScaleSumInternal, (SerialCommandList)this.m_currentScale["SC.TOTAL.SUM.INTERNAL.RESOLUTION"]);
             this.totalScaleSumInternal.SelectedIndex = this.totalScaleSumInternal.FindStringExact(this.m_currentScale["SC.TOTAL.SUM.INTERNAL.RESOLUTION"].ToString());
             this.totalScaleMatchSource.Enabled = true;
-            LoadListControl(this.totalScaleMatchSource, (SerialCommandList)(object)this.m_currentScale["SC.TOTAL.DP.MATCH.SOURCE"]);
+            LoadListControl(this.totalScaleMatchSource, (SerialCommandList)this.m_currentScale["SC.TOTAL.DP.MATCH.SOURCE"]);
             this.totalScaleMatchSource.SelectedIndex = this.totalScaleMatchSource.FindStringExact(this.m_currentScale["SC.TOTAL.DP.MATCH.SOURCE"].ToString());
         }
 
@@ -622,7 +622,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             // The stored value is the human-readable form of "ON" or "OFF", as taken from the
             // command's parameter list. This keeps it consistent with the entries loaded into the
             // lists.
-            SerialCommandList command = (SerialCommandList)(object)this.m_currentScale["SC.PRI.ENABLED"];
+            SerialCommandList command = (SerialCommandList)this.m_currentScale["SC.PRI.ENABLED"];
             command.Value = command.ParameterList.GetHumanReadable(this.priUnitsEnabled.Checked ? "ON" : "OFF");
         }
 
@@ -636,7 +636,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             var checkBox = sender as CheckBox;
             if (checkBox != null)
             {
-                SerialCommandList command = (SerialCommandList)(object)this.m_currentScale["SC.RATLTRAP"];
+                SerialCommandList command = (SerialCommandList)this.m_currentScale["SC.RATLTRAP"];
                 command.Value = command.ParameterList.GetHumanReadable(checkBox.Checked ? "ON" : "OFF");
             }
         }
