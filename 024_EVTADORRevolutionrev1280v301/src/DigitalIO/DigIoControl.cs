@@ -176,7 +176,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
                 // The parameter is cast through object to SerialCommandList. If it is not one, the
                 // cast throws and the build stops partway, although the finally block in
                 // LoadControls still resumes drawing.
-                LoadList(cbo, (SerialCommandList)(object)m_currentDio[paramName]);
+                LoadList(cbo, (SerialCommandList)m_currentDio[paramName]);
 
                 lbl = new Label();
                 lbl.BackColor = Color.Transparent;
@@ -232,7 +232,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
                 string paramName = string.Format("DIO.{0}#0", i + 1);
                 // The list must hold the parameter's human-readable choices, because LoadData
                 // selects an item by matching that exact text.
-                LoadList(cbo, (SerialCommandList)(object)m_currentDio[paramName]);
+                LoadList(cbo, (SerialCommandList)m_currentDio[paramName]);
                 cbo.Tag = paramName;
                 cbo.DropDownStyle = ComboBoxStyle.DropDownList;
                 cbo.Location = new Point(130, 12 + (i * 32));
@@ -306,7 +306,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
                 cbo.SelectedIndexChanged += cboDigIn_SelectedIndexChanged;
 
                 tabPage1.Controls.Add(cbo);
-                LoadList(cbo, (SerialCommandList)(object)m_currentDio[paramName]);
+                LoadList(cbo, (SerialCommandList)m_currentDio[paramName]);
 
                 lbl = new Label();
                 lbl.BackColor = Color.Transparent;
