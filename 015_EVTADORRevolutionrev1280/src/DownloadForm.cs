@@ -554,7 +554,7 @@ namespace EVTADOR.Revolution.rev1280
         /// </summary>
         public bool DownloadErrorHandler(string command)
         {
-            bool flag = true;
+            bool returnValue = true;
             AppSettings settings = AppSettings.Create();
             if ((settings.DownloadErrHandling == DownloadErrorHandling.Continue_and_log) && (this.m_errorStack != null))
             {
@@ -575,7 +575,7 @@ namespace EVTADOR.Revolution.rev1280
                 this.lblErrorCount.Text = "1";
                 this.lblErrorCount.Refresh();
             }
-            return flag;
+            return returnValue;
         }
 
         private void chkProgramFile_CheckedChanged(object sender, EventArgs e)
