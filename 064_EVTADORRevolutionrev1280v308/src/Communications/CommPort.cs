@@ -438,12 +438,12 @@ namespace EVTADOR.Revolution.rev1280.v308.Communications
       for (int card = 0; card < m_indicator.HardwareCards.OptionCards.Count; card++)
       {
 
-        var temp = String.Format ("#{0}", card);
+        var cardKey = String.Format ("#{0}", card);
 
         // Each option card slot maps to two ports, starting at #5
         int currentChildCnt = card * 2 + 5;
 
-        if (m_indicator.HardwareCards.OptionCards[temp]
+        if (m_indicator.HardwareCards.OptionCards[cardKey]
           == Hardware.HardwareCollection.OptionCard.Communications)
         {
           for (int index = 0; index < 2; index++)

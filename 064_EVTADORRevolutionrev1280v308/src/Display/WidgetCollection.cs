@@ -163,8 +163,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Display
                         // Every bar shares the same parms array, so only the Y origin differs
                         // between the widgets created here.
                         parms[2] = originY.ToString(CultureInfo.InvariantCulture); 
-                        var temp = ScaleWidget.GetSize(int.Parse(parms[1]));
-                        originY += temp.Height;
+                        var size = ScaleWidget.GetSize(int.Parse(parms[1]));
+                        originY += size.Height;
 
                         m_widgets.Add(availableIndex, new WidgetData(m_xmlDoc, m_indicator, string.Format("#{0}", availableIndex),
                               WidgetFactory.Create(parms, availableIndex, true)));

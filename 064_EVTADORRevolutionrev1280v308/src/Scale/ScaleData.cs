@@ -413,14 +413,14 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
             if (command.IndexOf(CMD_SC_ALIAS, StringComparison.Ordinal) != -1)
             {
                 // Validate the alias is acceptable.
-                string a = newValue as string;
-                if (!string.IsNullOrEmpty(a))
+                string alias = newValue as string;
+                if (!string.IsNullOrEmpty(alias))
                 {
                     // An alias must start with a letter or underscore, with at most 8 word
                     // characters in total. It must also not be one of the reserved words. The
                     // words are pipe-delimited so that only whole-word matches are rejected.
-                    if (Regex.IsMatch(a, ALIAS_PATTERN, RegexOptions.Singleline)
-                        && KEYWORDS.IndexOf(@"|" + a + @"|", 0, StringComparison.Ordinal) == -1)
+                    if (Regex.IsMatch(alias, ALIAS_PATTERN, RegexOptions.Singleline)
+                        && KEYWORDS.IndexOf(@"|" + alias + @"|", 0, StringComparison.Ordinal) == -1)
                     {
                         return true;
                     }

@@ -372,11 +372,11 @@ namespace EVTADOR.Revolution.rev1280.v308.Ticket
 		{
 			// The target is looked up by name in the collection, so the paste changes the stored
 			// ticket and not only the list item's reference.
-			var t = this.m_tickets.GetTicket(ticket.Name);
-			t.Format = m_copyTicketFormat;
-			t.TicketWidth = m_copyTicketWidth;
-			t.TicketHeight = m_copyTicketHeight;
-			m_currentTicket = t;
+			var target = this.m_tickets.GetTicket(ticket.Name);
+			target.Format = m_copyTicketFormat;
+			target.TicketWidth = m_copyTicketWidth;
+			target.TicketHeight = m_copyTicketHeight;
+			m_currentTicket = target;
 			LoadData();
 		}
 
