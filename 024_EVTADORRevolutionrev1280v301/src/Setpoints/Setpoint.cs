@@ -435,8 +435,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
             // with the display form of "ON".
             if (IsBatchControlSetpoint(this))
             {
-                string temp = ((SerialCommandList)this[SP_BATCH]).ParameterList.GetHumanReadable("ON");
-                this[SP_BATCH].Value = temp;
+                string batchOn = ((SerialCommandList)this[SP_BATCH]).ParameterList.GetHumanReadable("ON");
+                this[SP_BATCH].Value = batchOn;
             }
 
             // Only keys carrying this setpoint's suffix apply. Another setpoint's alias is never
@@ -457,8 +457,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
             // then converted to its display text.
             if (dicConfig.ContainsKey(SP_DSLOT + CommandSuffix) && dicConfig[SP_DSLOT + CommandSuffix].StartsWith("SLOT"))
             {
-                string temp = dicConfig[SP_DSLOT + CommandSuffix].Remove(0, 4) ?? "";
-                string human = ((SerialCommandList)this[SP_DSLOT]).ParameterList.GetHumanReadable(temp);
+                string slot = dicConfig[SP_DSLOT + CommandSuffix].Remove(0, 4) ?? "";
+                string human = ((SerialCommandList)this[SP_DSLOT]).ParameterList.GetHumanReadable(slot);
 
                 // If the number has no display text, the value set by the base load is left
                 // unchanged.
@@ -472,8 +472,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
             // conversion.
             if (dicConfig.ContainsKey(SP_DIGOUT + CommandSuffix) && dicConfig[SP_DIGOUT + CommandSuffix].StartsWith("BIT"))
             {
-                string temp = dicConfig[SP_DIGOUT + CommandSuffix].Remove(0, 3) ?? "";
-                string human = ((SerialCommandList)this[SP_DIGOUT]).ParameterList.GetHumanReadable(temp);
+                string bit = dicConfig[SP_DIGOUT + CommandSuffix].Remove(0, 3) ?? "";
+                string human = ((SerialCommandList)this[SP_DIGOUT]).ParameterList.GetHumanReadable(bit);
 
                 if (human != null)
                 {
@@ -495,8 +495,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
             // batch control kind.
             if (IsBatchControlSetpoint(this))
             {
-                string temp = ((SerialCommandList)this[SP_BATCH]).ParameterList.GetHumanReadable("ON");
-                this[SP_BATCH].Value = temp;
+                string batchOn = ((SerialCommandList)this[SP_BATCH]).ParameterList.GetHumanReadable("ON");
+                this[SP_BATCH].Value = batchOn;
             }
 
             return retVal;
@@ -1517,8 +1517,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
                 // kind, not the old one.
                 if (IsBatchControlSetpoint(this))
                 {
-                    string temp = ((SerialCommandList)this[SP_BATCH]).ParameterList.GetHumanReadable("ON");
-                    this[SP_BATCH].Value = temp;
+                    string batchOn = ((SerialCommandList)this[SP_BATCH]).ParameterList.GetHumanReadable("ON");
+                    this[SP_BATCH].Value = batchOn;
                 }
             }
         }        
