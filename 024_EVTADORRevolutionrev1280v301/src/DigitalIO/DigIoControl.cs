@@ -71,7 +71,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
             // methods, otherwise a combo is never found and keeps no selection.
             if (m_currentDio.CommandSuffix == "#0")
             {
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < DigitalIo.MAX_ONBOARD_IO; i++)
                 {
                     controlName = String.Format("onboardCombo{0}", i);
                     // Controls are looked up by their Name because they are made at run time and
@@ -95,7 +95,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
             {
                 if (m_currentDio.IsRelayCard)
                 {
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < DigitalIo.MAX_RELAY_IO; i++)
                     {
                         controlName = String.Format("relayCombo{0}", i);
                         for (int ctrl = 0; ctrl < tabPage1.Controls.Count; ctrl++)
@@ -114,7 +114,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
                 }
                 else
                 {
-                    for (int i = 0; i < 24; i++)
+                    for (int i = 0; i < DigitalIo.MAX_ADDON_IO; i++)
                     {
                         controlName = String.Format("addonCombo{0}", i);
                         for (int ctrl = 0; ctrl < tabPage1.Controls.Count; ctrl++)
@@ -142,7 +142,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
         /// </summary>
         private void BuildRelayCardControls()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < DigitalIo.MAX_RELAY_IO; i++)
             {
                 Label lbl = new Label();
                 lbl.BackColor = Color.Transparent;
@@ -215,7 +215,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
         /// </summary>
         private void BuildOnboardControls()
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < DigitalIo.MAX_ONBOARD_IO; i++)
             {
                 Label lbl = new Label();
                 lbl.BackColor = Color.Transparent;
@@ -279,7 +279,7 @@ namespace EVTADOR.Revolution.rev1280.v301.DigitalIO
         /// </summary>
         private void BuildDioCardControls()
         {
-            for (int i = 0; i < 24; i++)
+            for (int i = 0; i < DigitalIo.MAX_ADDON_IO; i++)
             {
                 Label lbl = new Label();
                 lbl.BackColor = Color.Transparent;
