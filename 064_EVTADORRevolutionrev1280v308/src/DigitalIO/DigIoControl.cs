@@ -352,7 +352,7 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
                 switch (m_currentDio.DIOType)
                 {
                     case DigitalIo.DIOTypes.DIO_24CHAN_CARD:
-                        BuildDIOControls(24, "DIO (Slot " + m_currentDio.CommandSuffix + ") #", "DIO24ChanCombo", "DIO24ChanAlias", "DIO24ChanAliasEntry");
+                        BuildDIOControls(DigitalIo.MAX_ADDON_IO, "DIO (Slot " + m_currentDio.CommandSuffix + ") #", "DIO24ChanCombo", "DIO24ChanAlias", "DIO24ChanAliasEntry");
                         break;
 
                     case DigitalIo.DIOTypes.DIO_24VOLT_CARD:
@@ -360,11 +360,11 @@ namespace EVTADOR.Revolution.rev1280.v308.DigitalIO
                         break;
 
                     case DigitalIo.DIOTypes.DIO_RELAY_CARD:
-                        BuildDIOControls(4, "Relay (Slot " + m_currentDio.CommandSuffix + ") #", "relayCombo", "relayAlias", "relayAliasEntry");
+                        BuildDIOControls(DigitalIo.MAX_RELAY_IO, "Relay (Slot " + m_currentDio.CommandSuffix + ") #", "relayCombo", "relayAlias", "relayAliasEntry");
                         break;
 
                     default:
-                        BuildDIOControls(8, "DIO (onboard) #", "onboardCombo", "onboardAlias", "onboardAliasEntry");
+                        BuildDIOControls(DigitalIo.MAX_ONBOARD_IO, "DIO (onboard) #", "onboardCombo", "onboardAlias", "onboardAliasEntry");
                         break;
                 }
             }
