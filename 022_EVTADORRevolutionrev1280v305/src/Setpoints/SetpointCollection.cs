@@ -268,9 +268,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
                     }
                 }
                 // update the cached relative setpoint values to the toSetpoint value
-                foreach (Setpoint setpoint2 in setpoints)
+                foreach (Setpoint cachedSetpoint in setpoints)
                 {
-                    setpoint2["SP.RELNUM"].Value = toSetpoint;
+                    cachedSetpoint["SP.RELNUM"].Value = toSetpoint;
                 }
             }
             else // fromSetpoint < toSetpoint
@@ -295,9 +295,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
                 }
                 // update the cached relative setpoint values to the toSetpoint
                 // value
-                foreach (Setpoint setpoint2 in setpoints)
+                foreach (Setpoint cachedSetpoint in setpoints)
                 {
-                    setpoint2["SP.RELNUM"].Value = toSetpoint;
+                    cachedSetpoint["SP.RELNUM"].Value = toSetpoint;
                 }
             }
         }
@@ -353,9 +353,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
                     }
                 }
                 // update the cached start setpoint values to the toSetpoint value
-                foreach (Setpoint setpoint2 in setpoints)
+                foreach (Setpoint cachedSetpoint in setpoints)
                 {
-                    setpoint2["SP.START"].Value = toSetpoint;
+                    cachedSetpoint["SP.START"].Value = toSetpoint;
                 }
             }
             else // fromSetpoint < toSetpoint
@@ -379,9 +379,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
                     }
                 }
                 // update the cached start setpoint values to the toSetpoint value
-                foreach (Setpoint setpoint2 in setpoints)
+                foreach (Setpoint cachedSetpoint in setpoints)
                 {
-                    setpoint2["SP.START"].Value = toSetpoint;
+                    cachedSetpoint["SP.START"].Value = toSetpoint;
                 }
             }
         }
@@ -437,9 +437,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
                     }
                 }
                 // update the cached end setpoint values to the toSetpoint value
-                foreach (Setpoint setpoint2 in setpoints)
+                foreach (Setpoint cachedSetpoint in setpoints)
                 {
-                    setpoint2["SP.END"].Value = toSetpoint;
+                    cachedSetpoint["SP.END"].Value = toSetpoint;
                 }
             }
             else // fromSetpoint < toSetpoint
@@ -463,9 +463,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Setpoints
                     }
                 }
                 // update the cached end setpoint values to the toSetpoint value
-                foreach (Setpoint setpoint2 in setpoints)
+                foreach (Setpoint cachedSetpoint in setpoints)
                 {
-                    setpoint2["SP.END"].Value = toSetpoint;
+                    cachedSetpoint["SP.END"].Value = toSetpoint;
                 }
             }
         }
