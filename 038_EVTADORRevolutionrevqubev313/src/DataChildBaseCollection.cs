@@ -51,7 +51,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		}
 		public int Add(DataChildBase Value)
 		{
-			return List.Add((object)Value);
+			return List.Add(Value);
 		}
 
 		public void AddRange(DataChildBase[] Value) 
@@ -89,7 +89,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		}
 		public void Insert(int Index, DataChildBase Value) 
 		{
-			List.Insert(Index, (object)Value);
+			List.Insert(Index, Value);
 		}
 		
 		//---------------------------------------------------
@@ -107,7 +107,7 @@ namespace EVTADOR.Revolution.revqube.v313
 		//---------------------------------------------------
 		public void Remove(DataChildBase Value) 
 		{
-			List.Remove((object)Value);
+			List.Remove(Value);
 		}
 		
 		//---------------------------------------------------

@@ -61,7 +61,7 @@ namespace EVTADOR.Revolution.revqube.v313
 
     private void InitializeComponent()
     {
-      this.components = (System.ComponentModel.IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       ResourceManager resourceManager = new ResourceManager(typeof (platformDiagForm));
       this.refreshRate = new TrackBar();
       this.autoRefresh = new System.Windows.Forms.CheckBox();
@@ -162,15 +162,15 @@ namespace EVTADOR.Revolution.revqube.v313
       this.decimalPointCorrection.Text = "Decimal Point Correction";
       this.AutoScaleBaseSize = new Size(5, 14);
       this.ClientSize = new Size(528, 323);
-      this.Controls.Add((System.Windows.Forms.Control) this.decimalPointCorrection);
-      this.Controls.Add((System.Windows.Forms.Control) this.label2);
-      this.Controls.Add((System.Windows.Forms.Control) this.refreshRate);
-      this.Controls.Add((System.Windows.Forms.Control) this.autoRefresh);
-      this.Controls.Add((System.Windows.Forms.Control) this.refreshButton);
-      this.Controls.Add((System.Windows.Forms.Control) this.closeButton);
-      this.Controls.Add((System.Windows.Forms.Control) this.displayParameterList);
-      this.Controls.Add((System.Windows.Forms.Control) this.label1);
-      this.Controls.Add((System.Windows.Forms.Control) this.itemList);
+      this.Controls.Add(this.decimalPointCorrection);
+      this.Controls.Add(this.label2);
+      this.Controls.Add(this.refreshRate);
+      this.Controls.Add(this.autoRefresh);
+      this.Controls.Add(this.refreshButton);
+      this.Controls.Add(this.closeButton);
+      this.Controls.Add(this.displayParameterList);
+      this.Controls.Add(this.label1);
+      this.Controls.Add(this.itemList);
       this.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
       this.Icon = (Icon) resourceManager.GetObject("$this.Icon");
       this.MinimumSize = new Size(420, 280);
@@ -206,9 +206,9 @@ namespace EVTADOR.Revolution.revqube.v313
     {
       this.displayParameterList.BeginUpdate();
       this.displayParameterList.Items.Clear();
-      this.displayParameterList.Items.Add((object) "mV Reading");
-      this.displayParameterList.Items.Add((object) "Corrected mV Reading");
-      this.displayParameterList.Items.Add((object) "Weight Value");
+      this.displayParameterList.Items.Add("mV Reading");
+      this.displayParameterList.Items.Add("Corrected mV Reading");
+      this.displayParameterList.Items.Add("Weight Value");
       this.displayParameterList.SelectedIndex = 0;
       this.displayParameterList.EndUpdate();
     }
