@@ -166,8 +166,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.DigitalIO
             get
             {
                 var txt = ActiveControl as TextBoxBase;
-                bool flag = txt != null && txt.SelectionLength > 0;
-                return flag;
+                return txt != null && txt.SelectionLength > 0;
             }
         }
 
@@ -176,8 +175,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.DigitalIO
             get
             {
                 var txt = ActiveControl as TextBoxBase;
-                bool flag = txt != null && txt.SelectionLength > 0;
-                return flag;
+                return txt != null && txt.SelectionLength > 0;
             }
         }
 
@@ -188,8 +186,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.DigitalIO
                 // Unlike the other Can properties, this one does not check the active control, so
                 // it can report true when Paste would do nothing.
                 var data = Clipboard.GetDataObject();
-                bool flag = (data != null) && data.GetDataPresent(DataFormats.Text);
-                return flag;
+                return (data != null) && data.GetDataPresent(DataFormats.Text);
             }
         }
 
@@ -198,8 +195,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.DigitalIO
             get
             {
                 var txt = ActiveControl as TextBoxBase;
-                bool flag = txt != null && txt.CanUndo;
-                return flag;
+                return txt != null && txt.CanUndo;
             }
         }
 
