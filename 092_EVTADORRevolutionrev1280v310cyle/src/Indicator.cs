@@ -609,7 +609,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3
             }
             XmlDocument xmlDoc = new XmlDocument();
             XmlElement xmlElement = null;
-            bool flag = true;
+            bool continueLoading = true;
             xmlDoc.Load(filename);
 
             // Checks run in order: editor revision, indicator version, model, then hash. Each
@@ -624,12 +624,12 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
                     e.ErrorType = LoadErrors.EditorVersion;
                     LoadError(this, e);
-                    flag = e.Continue;
+                    continueLoading = e.Continue;
                 }
             }
-            if (flag == false)
+            if (continueLoading == false)
             {
-                return flag;
+                return continueLoading;
             }
 
             xmlElement = (XmlElement)xmlDoc.SelectSingleNode("//Indicator/IndicatorVersion");
@@ -640,12 +640,12 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
                     e.ErrorType = LoadErrors.IndicatorVersion;
                     LoadError(this, e);
-                    flag = e.Continue;
+                    continueLoading = e.Continue;
                 }
             }
-            if (flag == false)
+            if (continueLoading == false)
             {
-                return flag;
+                return continueLoading;
             }
 
             xmlElement = (XmlElement)xmlDoc.SelectSingleNode("//Indicator/IndicatorModel");
@@ -656,12 +656,12 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
                     e.ErrorType = LoadErrors.IndicatorModel;
                     LoadError(this, e);
-                    flag = e.Continue;
+                    continueLoading = e.Continue;
                 }
             }
-            if (flag == false)
+            if (continueLoading == false)
             {
-                return flag;
+                return continueLoading;
             }
 
             xmlElement = (XmlElement)xmlDoc.SelectSingleNode("//Indicator/CODFile");
@@ -681,12 +681,12 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3
                     LoadErrorEventArgs e = new LoadErrorEventArgs();
                     e.ErrorType = LoadErrors.ConfigurationHash;
                     LoadError(this, e);
-                    flag = e.Continue;
+                    continueLoading = e.Continue;
                 }
             }
-            if (flag == false)
+            if (continueLoading == false)
             {
-                return flag;
+                return continueLoading;
             }
 
             Dictionary<string, string> configDictionary = ParseConfigData(configData);
