@@ -1198,8 +1198,7 @@ namespace EVTADOR.Revolution.revqube.v313 {
              new DownloadErrorHandlerCallback(DownloadSectionErrorHandler);
          // The whole algorithm is sent in one call, with DownloadSectionErrorHandler passed as the
          // callback for failed sections.
-         bool val = m_algorithm.SendToIndicator(indicatorComm, downloadErrorHandlerCallback);
-         return val;
+         return m_algorithm.SendToIndicator(indicatorComm, downloadErrorHandlerCallback);
       }
 
       public bool GetFromIndicator(IIndicatorComm indicatorComm)
