@@ -550,8 +550,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
         {
             // Command names carry the scale as a 1-based prefix, so scale index 0 gives "SC1." and
             // a drift range key becomes "SC1.DIA.DRIFT.RANGE".
-            string strCmdHeader = "SC" + (DiagnosticScaleNumber + 1) + ".";
-            return strCmdHeader;
+            return "SC" + (DiagnosticScaleNumber + 1) + ".";
         }
         #endregion Private Methods
         #region Private Fields
