@@ -45,7 +45,7 @@ namespace EVTADOR.Revolution.revqube3.Loadcell
 			{
 				// The collection is dirty as soon as any single loadcell is dirty; with no
 				// loadcells it reports clean.
-				return m_Loadcells.Values.Cast<LoadcellData>().Aggregate(false, (current, Loadcell) => current || Loadcell.IsDirty);
+				return m_Loadcells.Values.Aggregate(false, (current, Loadcell) => current || Loadcell.IsDirty);
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace EVTADOR.Revolution.revqube3.Loadcell
         {
             // All stops at the first loadcell whose send returns false, so later loadcells are not
             // sent at all.
-            return (m_Loadcells.Values.Cast<LoadcellData>().All(Loadcell => Loadcell.SendToIndicator(indicatorComm, callbackFunc)));
+            return (m_Loadcells.Values.All(Loadcell => Loadcell.SendToIndicator(indicatorComm, callbackFunc)));
         }
 
         private void CreateChildren(XmlDocument xmlDoc, Indicator indicator)

@@ -155,7 +155,7 @@ namespace EVTADOR.Revolution.revqube3.Scale
         {
             // All stops at the first scale whose send returns false, so later scales are not sent
             // and the result is false.
-            return m_scales.Values.Cast<ScaleData>().All(s => s.SendToIndicator(indicatorComm, callbackFunc));
+            return m_scales.Values.All(s => s.SendToIndicator(indicatorComm, callbackFunc));
         }
         #endregion
 
