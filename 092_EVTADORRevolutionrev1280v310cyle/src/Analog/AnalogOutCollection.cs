@@ -176,7 +176,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Analog
             get
             {
                 // True if any output has unsaved changes. With no outputs it would be false.
-                return m_analogOuts.Values.Cast<AnalogOut>().Aggregate(false, (current, port) => current || port.IsDirty);
+                return m_analogOuts.Values.Aggregate(false, (current, port) => current || port.IsDirty);
             }
         }
         #endregion

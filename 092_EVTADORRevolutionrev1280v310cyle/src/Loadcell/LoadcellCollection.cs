@@ -61,7 +61,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Loadcell
         /// All() stops at the first cell that fails to send, so the remaining cells are not sent
         /// and false is returned.
         /// </summary>
-        protected override bool SendToIndicatorImpl(IIndicatorComm indicatorComm, System.Func<string, bool> callbackFunc) { return m_Loadcells.Values.Cast<LoadcellData>().All(Loadcell => Loadcell.SendToIndicator(indicatorComm, callbackFunc)); }
+        protected override bool SendToIndicatorImpl(IIndicatorComm indicatorComm, System.Func<string, bool> callbackFunc) { return m_Loadcells.Values.All(Loadcell => Loadcell.SendToIndicator(indicatorComm, callbackFunc)); }
         private void CreateChildren(XmlDocument xmlDoc, Indicator indicator) {
             m_Loadcells = new Dictionary<string, LoadcellData>();
             for(int LoadcellNumber = 0; LoadcellNumber < MAX_LOADCELLS; LoadcellNumber++) {
@@ -74,6 +74,6 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Loadcell
         /// <summary>
         /// The collection is dirty if any one cell has unsaved changes.
         /// </summary>
-        public override bool IsDirty { get { return m_Loadcells.Values.Cast<LoadcellData>().Aggregate(false, (current, Loadcell) => current || Loadcell.IsDirty); } }
+        public override bool IsDirty { get { return m_Loadcells.Values.Aggregate(false, (current, Loadcell) => current || Loadcell.IsDirty); } }
     }
 }

@@ -29,7 +29,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.LoadcellAssignment
             {
                 // The collection is dirty when any scale is dirty. Aggregate visits every scale
                 // even after one is found dirty.
-                return m_LoadcellAssignments.Values.Cast<LoadcellAssignmentData>().
+                return m_LoadcellAssignments.Values.
                     Aggregate(false, (current, LoadcellAssignment) => current || LoadcellAssignment.IsDirty);
             }
         }
@@ -149,7 +149,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.LoadcellAssignment
         {
             // All stops at the first scale whose send returns false, so later scales are not sent
             // and the result is false.
-            return m_LoadcellAssignments.Values.Cast<LoadcellAssignmentData>().All
+            return m_LoadcellAssignments.Values.All
                                     (LoadcellAssignment => LoadcellAssignment.SendToIndicator(indicatorComm, callbackFunc));
         }
 

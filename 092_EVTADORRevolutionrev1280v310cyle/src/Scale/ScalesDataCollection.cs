@@ -154,7 +154,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Scale
         {
             // All stops at the first scale whose send returns false, so later scales are not sent
             // and the result is false.
-            return m_scales.Values.Cast<ScaleData>().All(s => s.SendToIndicator(indicatorComm, callbackFunc));
+            return m_scales.Values.All(s => s.SendToIndicator(indicatorComm, callbackFunc));
         }
         #endregion
 
