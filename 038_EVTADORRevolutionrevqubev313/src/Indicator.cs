@@ -336,11 +336,11 @@ namespace EVTADOR.Revolution.revqube.v313
                 throw new ApplicationException("This object is not initialized.");
 
             StringBuilder csb = new StringBuilder(DataChildBase.MaxPrintLength);
-            foreach (DataChildBase dkvp in this.m_myData.Children)
+            foreach (DataChildBase child in this.m_myData.Children)
             {
-                if (dkvp.GetType().GetInterface("IChildPrint") != null)
+                if (child.GetType().GetInterface("IChildPrint") != null)
                 {
-                    IChildPrint cp = (IChildPrint)dkvp;
+                    IChildPrint cp = (IChildPrint)child;
                     csb.Append(cp.GetPrintData(pc));
                 }
             }
@@ -520,11 +520,11 @@ namespace EVTADOR.Revolution.revqube.v313
         private void SaveChildCustomPersist(XmlTextWriter xmlWriter)
         {
             StringBuilder sb = new StringBuilder(32000);
-            foreach (DataChildBase dkvp in this.m_myData.Children)
+            foreach (DataChildBase child in this.m_myData.Children)
             {
-                if (dkvp.GetType().GetInterface("IChildCustomPersist") != null)
+                if (child.GetType().GetInterface("IChildCustomPersist") != null)
                 {
-                    IChildCustomPersist cp = (IChildCustomPersist)dkvp;
+                    IChildCustomPersist cp = (IChildCustomPersist)child;
                     sb.Append(cp.CustomSave());
                 }
             }
