@@ -147,10 +147,10 @@ namespace EVTADOR.Revolution.revqube.v313
 			m_platforms	= platforms;
 
 			// Default Name
-			m_name[0] = "Digital IO#" + (bitNumber+1);
+			m_name[DEFINDEX] = "Digital IO#" + (bitNumber+1);
 			// Both slots get the same generated name, so the point has a usable name even if the
 			// factory defaults fail to load.
-			m_name[1] = m_name[0];
+			m_name[USRINDEX] = m_name[DEFINDEX];
 		}
 
 		/// <summary>
@@ -179,7 +179,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			sb.Append("\r\n");
 
 			// Index 1 is the user slot, so this branch follows the user's current mode.
-			if( m_mode[1] == DigitalIOMode.Input_Triggers_Serial_Output)
+			if( m_mode[USRINDEX] == DigitalIOMode.Input_Triggers_Serial_Output)
 			{
 				sb.Append("Platforms to Transmit:\r\n");
 				foreach ( Platform p in m_triggerSerialPlatformsList )
@@ -195,7 +195,7 @@ namespace EVTADOR.Revolution.revqube.v313
 				}
 				sb.Append("\r\n");
 			}
-			else if (m_mode[1] == DigitalIOMode.Multiple_Inputs_Trigger_Digital_Output)
+			else if (m_mode[USRINDEX] == DigitalIOMode.Multiple_Inputs_Trigger_Digital_Output)
 			{
 				sb.Append("Input Triggers:\r\n");
 				// Bit 0 of the mask stands for point #1 and bit 7 for point #8. For example, mask
