@@ -915,7 +915,7 @@ namespace EVTADOR.Revolution.revqube2
 		private void wizardWorksControl1_NextButtonClick(object sender, WizardWorks.WizardButtonClickEventArgs e)
 		{
 			// Check to see if we've calibrated span. If so move forward.
-			if (wizardWorksControl1.CurrentPageIndex == 3)
+			if (wizardWorksControl1.CurrentPageIndex == CALIBRATE_SPAN_PAGE)
 			{	// calibrateSpanPage
 				// Next stays on the span page until a span calibration has succeeded since the
 				// zero page was last left.
@@ -929,7 +929,7 @@ namespace EVTADOR.Revolution.revqube2
                     {
                         // Linear mode goes to the point page. The other modes skip it and go to
                         // rezero when chains or hooks are used, or straight to finish otherwise.
-                        wizardWorksControl1.NavigateTo(4);
+                        wizardWorksControl1.NavigateTo(LINEAR_POINTS_PAGE);
                         if (linearCalPointControl1.CanFocus)
                             linearCalPointControl1.Focus();
                         
@@ -941,7 +941,7 @@ namespace EVTADOR.Revolution.revqube2
 						if (uxChainsOrHooks.Checked)
 						{
 							// Go to re-zero screen.
-							wizardWorksControl1.NavigateTo(5);
+							wizardWorksControl1.NavigateTo(RE_ZERO_PAGE);
 							// Cleared on every entry to the rezero page, so an earlier rezero
 							// cannot satisfy that page's validation.
 							m_hasRezeroed = false;
@@ -951,7 +951,7 @@ namespace EVTADOR.Revolution.revqube2
 						}
 						else
 						{
-							wizardWorksControl1.NavigateTo(6);
+							wizardWorksControl1.NavigateTo(FINISH_PAGE);
 							// Ignore selection
 							e.CancelAction = true;
 						}
@@ -962,7 +962,7 @@ namespace EVTADOR.Revolution.revqube2
 			{
 				// Leaving the linear page follows the same chains-or-hooks rule. NextPage lands on
 				// 5 because the rezero page follows the linear page.
-				if (wizardWorksControl1.CurrentPageIndex == 4)
+				if (wizardWorksControl1.CurrentPageIndex == LINEAR_POINTS_PAGE)
 				{
 					if (uxChainsOrHooks.Checked)
 					{
@@ -975,7 +975,7 @@ namespace EVTADOR.Revolution.revqube2
 					}
 					else
 					{
-						wizardWorksControl1.NavigateTo(6);
+						wizardWorksControl1.NavigateTo(FINISH_PAGE);
 						// Ignore selection
 						e.CancelAction = true;
 					}
@@ -983,12 +983,12 @@ namespace EVTADOR.Revolution.revqube2
 				else
 				{
 					// Skip the current page and then move forward.
-					if (wizardWorksControl1.CurrentPageIndex == 0 && uxSpanOnlyCalibration.Checked)
+					if (wizardWorksControl1.CurrentPageIndex == CALIBRATION_TYPE_PAGE && uxSpanOnlyCalibration.Checked)
 					{
 						// Span-only goes from the type page straight to span, skipping the test
 						// weight and zero pages. The span step then sends whatever uxTestWeight
 						// holds from the constructor, without the test weight page's validation.
-						wizardWorksControl1.NavigateTo(3);
+						wizardWorksControl1.NavigateTo(CALIBRATE_SPAN_PAGE);
 
 						// Ignore selection
 						e.CancelAction = true;
@@ -1004,48 +1004,48 @@ namespace EVTADOR.Revolution.revqube2
 		/// </summary>
 		private void wizardWorksControl1_BackButtonClick(object sender, WizardWorks.WizardButtonClickEventArgs e)
 		{
-			if (wizardWorksControl1.CurrentPageIndex == 6)
+			if (wizardWorksControl1.CurrentPageIndex == FINISH_PAGE)
 			{
 				if (uxChainsOrHooks.Checked)
 				{
-					wizardWorksControl1.NavigateTo(5);
+					wizardWorksControl1.NavigateTo(RE_ZERO_PAGE);
 					e.CancelAction = true;
 				}
 				else
 				{
 					if (uxLinearCalibration.Checked)
 					{
-						wizardWorksControl1.NavigateTo(4);
+						wizardWorksControl1.NavigateTo(LINEAR_POINTS_PAGE);
 						e.CancelAction = true;
 					}
 					else
 					{
-						wizardWorksControl1.NavigateTo(3);
+						wizardWorksControl1.NavigateTo(CALIBRATE_SPAN_PAGE);
 						e.CancelAction = true;
 					}
 				}		
 			}
 			else
 			{
-				if (wizardWorksControl1.CurrentPageIndex == 5)
+				if (wizardWorksControl1.CurrentPageIndex == RE_ZERO_PAGE)
 				{
 					if (uxLinearCalibration.Checked)
 					{
-						wizardWorksControl1.NavigateTo(4);
+						wizardWorksControl1.NavigateTo(LINEAR_POINTS_PAGE);
 						e.CancelAction = true;
 					}
 					else
 					{
-						wizardWorksControl1.NavigateTo(3);
+						wizardWorksControl1.NavigateTo(CALIBRATE_SPAN_PAGE);
 						e.CancelAction = true;
 					}
 				}
 				else
 				{
 					// Skip the current page and then move backward.
-					if (wizardWorksControl1.CurrentPageIndex == 3 && uxSpanOnlyCalibration.Checked)
+					if (wizardWorksControl1.CurrentPageIndex == CALIBRATE_SPAN_PAGE && uxSpanOnlyCalibration.Checked)
 					{
-						wizardWorksControl1.NavigateTo(1);
+						wizardWorksControl1.NavigateTo(CALIBRATION_WEIGHT_PAGE);
 						e.CancelAction = true;
 					}
 				}
