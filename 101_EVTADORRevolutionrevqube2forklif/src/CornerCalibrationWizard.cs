@@ -1269,7 +1269,7 @@ namespace EVTADOR.Revolution.revqube2
                     {
                         // Each explicit NavigateTo in these handlers is paired with CancelAction =
                         // true, so the jump replaces the control's own move.
-                        wizardWorksControl1.NavigateTo(1);
+                        wizardWorksControl1.NavigateTo(CALIBRATION_TYPE_PAGE);
                         e.CancelAction = true;    
                         return;
                     }
@@ -1335,8 +1335,7 @@ namespace EVTADOR.Revolution.revqube2
             {
                 if( uxLinearCalibration.Checked)
                 {
-                    // 6 is the same index as LINEAR_POINTS_PAGE.
-                    wizardWorksControl1.NavigateTo(6 );
+                    wizardWorksControl1.NavigateTo(LINEAR_POINTS_PAGE );
                     if ( linearCalPointControl1.CanFocus)
                     {
                         linearCalPointControl1.Focus();
@@ -1847,7 +1846,7 @@ namespace EVTADOR.Revolution.revqube2
             {
                 // Page indexes 4, 6 and 5 are the corner, linear and span pages, which are the
                 // only pages with pitch and roll boxes.
-                if (wizardWorksControl1.CurrentPageIndex == 4)
+                if (wizardWorksControl1.CurrentPageIndex == CALIBRATE_CORNER_PAGE)
                 {
                     lock (pitchTextBox)
                     {
@@ -1855,12 +1854,12 @@ namespace EVTADOR.Revolution.revqube2
                         rollTextBox.Text = roll;
                     }
                 }
-                else if (wizardWorksControl1.CurrentPageIndex == 6)
+                else if (wizardWorksControl1.CurrentPageIndex == LINEAR_POINTS_PAGE)
                 {
                     pitch2TextBox.Text = pitch;
                     roll2TextBox.Text = roll;
                 }
-                else if (wizardWorksControl1.CurrentPageIndex == 5)
+                else if (wizardWorksControl1.CurrentPageIndex == CALIBRATE_SPAN_PAGE)
                 {
                     calSpanPitchTextBox.Text = pitch;
                     calSpanRollTextBox.Text = roll;
@@ -1880,9 +1879,9 @@ namespace EVTADOR.Revolution.revqube2
         private void QueryPitchAndRoll()
         {
             // Outside the corner, span and linear pages, the indicator is not queried.
-            if ((wizardWorksControl1.CurrentPageIndex != 4) &&
-                (wizardWorksControl1.CurrentPageIndex != 6) &&
-                (wizardWorksControl1.CurrentPageIndex != 5))
+            if ((wizardWorksControl1.CurrentPageIndex != CALIBRATE_CORNER_PAGE) &&
+                (wizardWorksControl1.CurrentPageIndex != LINEAR_POINTS_PAGE) &&
+                (wizardWorksControl1.CurrentPageIndex != CALIBRATE_SPAN_PAGE))
             {
                 return;
 
