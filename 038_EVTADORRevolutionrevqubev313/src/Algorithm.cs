@@ -1937,45 +1937,45 @@ namespace EVTADOR.Revolution.revqube.v313
             // analog echo, 0x08 zero reference, 0x10 load drift, 0x20 balance, 0x40 noise, 0x80
             // long term drift. Bit 0x02 is never set. For example, dead load cell plus noise gives
             // 0x41, which is 65.
-            int flag = 0;
+            int enableFlags = 0;
 
             if (m_enableDLCAlg[USRINDEX] == true)
             {
-                flag |= 0x1;
+                enableFlags |= 0x1;
             }
 
             if (AnalogOutEcho == true)
             {
-                flag |= 0x4;
+                enableFlags |= 0x4;
             }
 
             if (m_cellZeroRefAlg[USRINDEX] == true)
             {
-                flag |= 0x8;
+                enableFlags |= 0x8;
             }
 
             if (m_cellLoadDrift[USRINDEX] == true)
             {
-                flag |= 0x10;
+                enableFlags |= 0x10;
             }
 
             if (m_cellBalanceAlg[USRINDEX] == true)
             {
-                flag |= 0x20;
+                enableFlags |= 0x20;
             }
 
             if (m_cellNoiseAlg[USRINDEX] == true)
             {
-                flag |= 0x40;
+                enableFlags |= 0x40;
             }
 
             if (m_cellLongTermDriftAlg[USRINDEX] == true)
             {
-                flag |= 0x80;
+                enableFlags |= 0x80;
             }
 
             // All set bits fit within 0xFF, so the value fits the 14-bit encoding.
-            Packet.Encode14Bits(out returnData, (Int16)flag);
+            Packet.Encode14Bits(out returnData, (Int16)enableFlags);
             Packet.CopyPacketData(list, returnData);
 
             return Packet.WrapPacket((byte[])list.ToArray(typeof(byte)));
