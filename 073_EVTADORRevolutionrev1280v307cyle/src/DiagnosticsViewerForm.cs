@@ -378,17 +378,17 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
                 // A reply containing "OK" anywhere counts as no problems, and the record text is
                 // not parsed.
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
                     // Records are separated by ';' and fields by spaces: scale, threshold, then
                     // "cell:mV" pairs. For example, "1 50 3:12;2 50" prints scale 1 with cell 3 at
                     // 12mV, then scale 2 with "No Overloaded Cells."
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         // Leading whitespace is trimmed so a space after ';' does not produce an
@@ -458,12 +458,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] record;
             string[] slaveData;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         // Expected fields are slave device, then hardware ID. Any further fields
@@ -493,12 +493,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -536,12 +536,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -589,12 +589,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -632,12 +632,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -675,12 +675,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -717,12 +717,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             string[] record;
             string[] cellData;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
