@@ -379,17 +379,17 @@ namespace EVTADOR.Revolution.revqube2
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
                 // A reply containing "OK" anywhere counts as no problems, and the record text is
                 // not parsed.
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
                     // Records are separated by ';' and fields by spaces: scale, threshold, then
                     // "cell:mV" pairs. For example, "1 50 3:12;2 50" prints scale 1 with cell 3 at
                     // 12mV, then scale 2 with "No Overloaded Cells."
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         // Leading whitespace is trimmed so a space after ';' does not produce an
@@ -459,12 +459,12 @@ namespace EVTADOR.Revolution.revqube2
             string[] record;
             string[] slaveData;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         // Expected fields are slave device, then hardware ID. Any further fields
@@ -494,12 +494,12 @@ namespace EVTADOR.Revolution.revqube2
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -537,12 +537,12 @@ namespace EVTADOR.Revolution.revqube2
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -590,12 +590,12 @@ namespace EVTADOR.Revolution.revqube2
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -633,12 +633,12 @@ namespace EVTADOR.Revolution.revqube2
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -676,12 +676,12 @@ namespace EVTADOR.Revolution.revqube2
             string[] cellData;
             string[] cells;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
@@ -718,12 +718,12 @@ namespace EVTADOR.Revolution.revqube2
             string[] record;
             string[] cellData;
 
-            string result2 = VerifyResponse(response);
-            if (result2 != "")
+            string responseValue = VerifyResponse(response);
+            if (responseValue != "")
             {
-                if (result2.IndexOf("OK") == -1)
+                if (responseValue.IndexOf("OK") == -1)
                 {
-                    record = result2.Split(';');
+                    record = responseValue.Split(';');
                     foreach (string item in record)
                     {
                         cellData = item.TrimStart((char[])null).Split(' ');
