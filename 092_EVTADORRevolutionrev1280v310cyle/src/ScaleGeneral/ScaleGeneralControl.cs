@@ -325,8 +325,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.ScaleGeneral
                     // The text is parsed with the current culture, and any failure, including
                     // empty text or a number beyond Int32, only shows the error icon. The last
                     // good value stays in the data object until the next valid entry.
-                    var int32 = Int32.Parse(box.Text, NumberFormatInfo.CurrentInfo);
-                    m_scaleGeneralData[command].Value = int32;
+                    m_scaleGeneralData[command].Value = Int32.Parse(box.Text, NumberFormatInfo.CurrentInfo);
                     // A successful parse clears an icon left from an earlier invalid entry.
                     errorProvider1.SetError(box, string.Empty);
                 }
