@@ -346,9 +346,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.DigitalIO
         private void LoadData()
         {
             object o;
-            // Four is hard-coded here, while InitControls loops to DigitalIo.MAX_ONBOARD_IO; the
-            // two must stay equal.
-            for (var i = 0; i < 4; i++)
+            for (var i = 0; i < DigitalIo.MAX_ONBOARD_IO; i++)
             {
                 var funName = string.Format("functionCombo{0}", i);
                 var scaleName = string.Format("scaleCombo{0}", i);

@@ -69,8 +69,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.DigitalIO
             sb.Append(pc.SectionToken + "Digital I/O\r\n");
 
             var i = 0;
-            // Four is hard-coded here rather than MAX_ONBOARD_IO.
-            while (i < 4)
+            while (i < MAX_ONBOARD_IO)
             {
                 var tmp = (i + 1).ToString(CultureInfo.CurrentCulture);
                 var name = string.Format(ONBOARD_DIGIO_COMMAND, i + 1);

@@ -475,7 +475,7 @@ namespace EVTADOR.Revolution.rev1280.v310.cyleDex3.Loadcell
 		private void btn_ApplyToAll_Click(object sender, EventArgs e)
 		{
 			// assign all 24 load cells the capacity and sensitivity of Load Cell 1.
-			for (int iCount = 1; iCount <= 24; iCount++)
+			for (int iCount = 1; iCount <= LoadcellCollection.MAX_LOADCELLS; iCount++)
 			{
 				LoadcellData LC = m_Loadcells.GetLoadcell($"#{iCount}");
 				// Only capacity and sensitivity are copied. Normalization, name and serial number
