@@ -711,10 +711,10 @@ namespace EVTADOR.Revolution.revqube.v313
 								// The two 7-bit pieces are rejoined. For example, 0x25 | (1 << 7)
 								// gives 0xA5.
 								i += Packet.DecodeByte(out data, unwrappedPacket[i]);
-								newDigIO.TriggerDigitalInputMask = (byte) data;
+								newDigIO.TriggerDigitalInputMask = data;
 								i += Packet.DecodeByte(out data, unwrappedPacket[i]);
 								data = (byte) ((int) data << 7);
-								newDigIO.TriggerDigitalInputMask |= (byte) data;
+								newDigIO.TriggerDigitalInputMask |= data;
 							}
 							else
 							{

@@ -851,7 +851,7 @@ namespace EVTADOR.Revolution.revqube.v313
                     xmlWriter.WriteEndElement();
                 
                     xmlWriter.WriteStartElement(HEADER_IND_MODEL);
-                    xmlWriter.WriteAttributeString("value", (string)this.IndicatorName);
+                    xmlWriter.WriteAttributeString("value", this.IndicatorName);
                     xmlWriter.WriteEndElement();
 
                     xmlWriter.WriteStartElement(HEADER_IND_VERSION);
