@@ -692,9 +692,8 @@ namespace EVTADOR.Revolution.revqube.v313
 
 		private void ToggleTweakButtons(bool bEnabled)
 		{
-			foreach(object obj in m_cellControls)
+			foreach(LCMManualAdjustControl ctrl in m_cellControls)
 			{
-				LCMManualAdjustControl ctrl = (LCMManualAdjustControl)obj;
 				ctrl.EnableButtons(bEnabled);
 			}
 			// Start is disabled whether bEnabled is true or false.
