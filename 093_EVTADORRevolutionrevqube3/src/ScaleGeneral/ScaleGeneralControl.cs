@@ -587,7 +587,7 @@ namespace EVTADOR.Revolution.revqube3.ScaleGeneral
                 // The caller's flag is saved and put back instead of cleared, because LoadData
                 // calls this while it is already loading and clearing it would let the remaining
                 // LoadData steps write back.
-                bool dFlag = m_isLoading;
+                bool wasLoading = m_isLoading;
                 m_isLoading = true;
 
                 LoadListControl(lb_REGULAT, (SerialCommandList)m_scaleGeneralData["REGULAT"]);
@@ -646,7 +646,7 @@ namespace EVTADOR.Revolution.revqube3.ScaleGeneral
                     cb_REG_PRTEMUL.Checked = false; 			
                 }
 					
-                m_isLoading = dFlag;
+                m_isLoading = wasLoading;
             }
         }
 
