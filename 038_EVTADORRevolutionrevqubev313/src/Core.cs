@@ -634,7 +634,7 @@ namespace EVTADOR.Revolution.revqube.v313
 				if (m_systemList[i])
 				{
 					Packet.EncodeByte(out paramTemp1, (byte) i);
-					packetContents.Add((byte) paramTemp1);
+					packetContents.Add(paramTemp1);
 					systemCount++;
 				}
 			}
@@ -653,7 +653,7 @@ namespace EVTADOR.Revolution.revqube.v313
 				if (m_platformList[i])
 				{
 					Packet.EncodeByte(out paramTemp1, (byte) i);
-					packetContents.Add((byte) paramTemp1);
+					packetContents.Add(paramTemp1);
 					platformCount++;
 				}
 			}
