@@ -612,7 +612,7 @@ namespace EVTADOR.Revolution.revqube.v313
 			packetContents.Add(CORE_COMMAND);
 			packetContents.Add(CORE_SUB_SET_MISC_VALUES);
 			
-			byte paramTemp1;
+			byte encodedIndex;
 			byte[] bytes;
 			// The field order is decimal point, port, transmit time, systems, platforms, offset
 			// time. ParseReadMiscValuesPacket reads the same order, and the two must change
@@ -633,8 +633,8 @@ namespace EVTADOR.Revolution.revqube.v313
 			{
 				if (m_systemList[i])
 				{
-					Packet.EncodeByte(out paramTemp1, (byte) i);
-					packetContents.Add(paramTemp1);
+					Packet.EncodeByte(out encodedIndex, (byte) i);
+					packetContents.Add(encodedIndex);
 					systemCount++;
 				}
 			}
@@ -652,8 +652,8 @@ namespace EVTADOR.Revolution.revqube.v313
 			{
 				if (m_platformList[i])
 				{
-					Packet.EncodeByte(out paramTemp1, (byte) i);
-					packetContents.Add(paramTemp1);
+					Packet.EncodeByte(out encodedIndex, (byte) i);
+					packetContents.Add(encodedIndex);
 					platformCount++;
 				}
 			}
