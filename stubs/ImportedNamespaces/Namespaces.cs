@@ -2,7 +2,7 @@
 // them): TorteTia.DownloadControls (038 DigitalIOControl), Revo_Calc_Params.VBModule and
 // Revo_Calc_Interfaces (093 Support), IndicatorXML (016 EthernetTCPData), Flow.Lib.Serializer and
 // Flow.Lib.Helpers (015 PromptsData), EVTADOR.Revolution.Indicator (099 NavigationBuilder),
-// EVTADOR.WiFi.WizardWorks (017 ILinearCalibration, MfgCalibrationDLPress), EVTADOR.Utility (017
+// EVTADOR.WiFi.WizardWorks (017 ILinearCalibration, DownloadErrorHandlerCallback), EVTADOR.Utility (017
 // CellEmulationForm) and Revolution.Library (017 NavigationBuilder, NavigationBuilderNew). An internal
 // placeholder makes each namespace exist.
 namespace TorteTia.DownloadControls
