@@ -235,7 +235,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
 
 		public override bool GetFromIndicator(IIndicatorComm comm)
 		{
-			bool flag = true;
+			bool retVal = true;
 			base.LoadParmValueArray(comm, EDP_BAUD, this.m_edpBaud);
 			base.LoadParmValueArray(comm, EDP_BITS, this.m_edpBits);
 			base.LoadParmValueArray(comm, EDP_TERMIN, this.m_edpTerminator);
@@ -256,12 +256,12 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
 			base.LoadParmValueArray(comm, PRNDEST, this.m_printDestination);
 			// Values read from the device are left marked dirty. This method always returns true.
 			base.MarkAsDirty();
-			return flag;
+			return retVal;
 		}
 
 		public override bool Load(ListDictionary dictionary)
 		{
-			bool flag = false;
+			bool retVal = false;
 			// A null dictionary returns false and changes nothing.
 			if (dictionary != null)
 			{
@@ -287,9 +287,9 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
 				base.LoadParmValueArray(dictionary, m_printDestinationList, PRNDEST, this.m_printDestination);
 				// The values just loaded match their source, so the set is marked clean.
 				base.MarkAsNotDirty();
-				flag = true;
+				retVal = true;
 			}
-			return flag;
+			return retVal;
 		}
 
 		public void ReloadDefaults()
