@@ -359,7 +359,7 @@ namespace EVTADOR.Revolution.rev420.v311
 		{
 			get 
 			{
-				return (double)m_Min[USRINDEX];
+				return m_Min[USRINDEX];
 			}
 			set 
 			{
@@ -377,7 +377,7 @@ namespace EVTADOR.Revolution.rev420.v311
 		{
 			get 
 			{
-				return (double)m_Max[USRINDEX];
+				return m_Max[USRINDEX];
 			}
 			set 
 			{

@@ -836,7 +836,7 @@ namespace EVTADOR.Revolution.rev420.v311
 			{
 				// The lower bound is 0.00001, not zero, so a zero or negative multiplier is
 				// rejected. The upper bound is the same MaxWeightValue used for Grads.
-				if (value < 0.00001 || value > (double) MaxWeightValue)
+				if (value < 0.00001 || value > MaxWeightValue)
 					throw new ArgumentOutOfRangeException("Value out of range");
 				m_SecMultiplier[USRINDEX] = value;
 				MarkAsDirty();

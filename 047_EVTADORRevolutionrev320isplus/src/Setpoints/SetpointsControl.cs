@@ -1706,7 +1706,7 @@ private void InitializeComponent()
 		string printData = "";
 		// The print data is taken from the setpoints only if they implement IChildPrint. Otherwise
 		// an empty string is returned.
-		if( ((object)m_setpoints).GetType().GetInterface("IChildPrint", true) != null )
+		if( m_setpoints.GetType().GetInterface("IChildPrint", true) != null )
 		{
 			printData = ((IChildPrint)m_setpoints).GetPrintData(pc);
 		}
