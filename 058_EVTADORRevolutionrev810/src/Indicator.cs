@@ -161,8 +161,8 @@ namespace EVTADOR.Revolution.rev810
             get
             {
                 bool bDirty = false;
-                foreach (IndicatorChildBase obj in m_Children)
-                    bDirty = bDirty || obj.IsDirty;
+                foreach (IndicatorChildBase child in m_Children)
+                    bDirty = bDirty || child.IsDirty;
 
                 return bDirty || m_isDirty;
             }
@@ -387,9 +387,9 @@ namespace EVTADOR.Revolution.rev810
             if (myElem != null)
             {
                 string tabInfo = myElem.InnerXml;
-                foreach (IndicatorChildBase obj in m_Children)
-                    if (obj.GetType().GetInterface("IChildCustomPersist") != null)
-                        returnValue = ((IChildCustomPersist)obj).CustomLoad(tabInfo);
+                foreach (IndicatorChildBase child in m_Children)
+                    if (child.GetType().GetInterface("IChildCustomPersist") != null)
+                        returnValue = ((IChildCustomPersist)child).CustomLoad(tabInfo);
             }
 
             return returnValue;
@@ -493,10 +493,10 @@ namespace EVTADOR.Revolution.rev810
         {
             StringBuilder retVal = new StringBuilder(32000);
 
-            foreach (IndicatorChildBase obj in m_Children)
+            foreach (IndicatorChildBase child in m_Children)
             {
-                if (obj.GetType().GetInterface("IChildCustomPersist") != null)
-                    retVal.Append(((IChildCustomPersist)obj).CustomSave());
+                if (child.GetType().GetInterface("IChildCustomPersist") != null)
+                    retVal.Append(((IChildCustomPersist)child).CustomSave());
             }
 
             try

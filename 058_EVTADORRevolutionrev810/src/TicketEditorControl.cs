@@ -235,16 +235,16 @@ namespace EVTADOR.Revolution.rev810
 
 			lvwTktType.BeginUpdate();
 			lvwTktType.Items.Clear();
-			foreach (TktFormat obj in m_TicketData.TicketFormats)
+			foreach (TktFormat format in m_TicketData.TicketFormats)
 			{
 				// Null slots in TicketFormats are skipped, so list positions need not match
 				// indices in TicketFormats.
-				if (obj != null)
+				if (format != null)
 				{
 					ListViewItem li = new ListViewItem();
-					li.Text = obj.FormatName;
+					li.Text = format.FormatName;
 					li.ImageIndex = 0;
-					li.Tag = obj;
+					li.Tag = format;
 					lvwTktType.Items.Add(li);
 				}
 			}
