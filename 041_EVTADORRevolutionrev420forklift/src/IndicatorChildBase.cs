@@ -83,8 +83,7 @@ namespace EVTADOR.Revolution.rev420.forklift
             try
             {
                 // Missing parameters are traced and return an empty string instead of throwing.
-                string returnValue = m_xmlDoc.SelectSingleNode(m_XPath+"/EDPcmd[@name='" + Parameter + "']/DefValue").InnerText;
-                return returnValue;
+                return m_xmlDoc.SelectSingleNode(m_XPath+"/EDPcmd[@name='" + Parameter + "']/DefValue").InnerText;
             }
             catch (Exception ex)
             {
@@ -118,8 +117,7 @@ namespace EVTADOR.Revolution.rev420.forklift
         {
             try
             {
-                string returnValue = m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
-                return returnValue;
+                return m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
             }
             catch (Exception ex)
             {

@@ -199,8 +199,7 @@ namespace EVTADOR.Revolution.rev320.v204
 		public virtual string Save()
 		{
 			m_isDirty = false;
-			string localConfig = GetConfigData();
-			return localConfig;
+			return GetConfigData();
 		}
 
 		public virtual bool IsDirty

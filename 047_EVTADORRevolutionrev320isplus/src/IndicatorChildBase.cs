@@ -198,8 +198,7 @@ namespace EVTADOR.Revolution.rev320isplus
 		public virtual string Save()
 		{
 			m_isDirty = false;
-			string localConfig = GetConfigData();
-			return localConfig;
+			return GetConfigData();
 		}
 
 		public virtual bool IsDirty

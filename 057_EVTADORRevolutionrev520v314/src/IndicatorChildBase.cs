@@ -87,8 +87,7 @@ namespace EVTADOR.Revolution.rev520.v314
             try
             {
                 // Missing parameters are traced and return an empty string instead of throwing.
-                string returnValue = m_xmlDoc.SelectSingleNode(m_XPath+"/EDPcmd[@name='" + Parameter + "']/DefValue").InnerText;
-                return returnValue;
+                return m_xmlDoc.SelectSingleNode(m_XPath+"/EDPcmd[@name='" + Parameter + "']/DefValue").InnerText;
             }
             catch (Exception ex)
             {
@@ -122,8 +121,7 @@ namespace EVTADOR.Revolution.rev520.v314
         {
             try
             {
-                string returnValue = m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
-                return returnValue;
+                return m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
             }
             catch (Exception ex)
             {

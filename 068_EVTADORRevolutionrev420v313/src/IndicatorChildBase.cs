@@ -82,8 +82,7 @@ namespace EVTADOR.Revolution.rev420.v313
             try
             {
                 // Missing parameters are traced and return an empty string instead of throwing.
-                string returnValue = m_xmlDoc.SelectSingleNode(m_XPath+"/EDPcmd[@name='" + Parameter + "']/DefValue").InnerText;
-                return returnValue;
+                return m_xmlDoc.SelectSingleNode(m_XPath+"/EDPcmd[@name='" + Parameter + "']/DefValue").InnerText;
             }
             catch (Exception ex)
             {
@@ -117,8 +116,7 @@ namespace EVTADOR.Revolution.rev420.v313
         {
             try
             {
-                string returnValue = m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
-                return returnValue;
+                return m_xmlDoc.SelectSingleNode(m_XPath + "/EDPcmd[@name='" + Parameter + "']/MRvalues").InnerText;
             }
             catch (Exception ex)
             {
