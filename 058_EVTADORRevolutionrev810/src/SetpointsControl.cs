@@ -2430,8 +2430,7 @@ namespace EVTADOR.Revolution.rev810
 		{
 			// The callback always returns false, so the first download error ends the send.
 			DownloadErrorHandlerCallback callback = new DownloadErrorHandlerCallback(DownloadScreenErrHandler);
-			bool bSuccess = m_Setpoints.SendToIndicator( indicatorComm, callback );
-			return bSuccess;
+			return m_Setpoints.SendToIndicator( indicatorComm, callback );
 		}
 
 		bool IChildSync.GetFromIndicator( IIndicatorComm indicatorComm )

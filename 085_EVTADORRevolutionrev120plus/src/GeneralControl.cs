@@ -719,8 +719,7 @@ namespace EVTADOR.Revolution.rev120plus
             DownloadErrorHandlerCallback Callback =
                 new DownloadErrorHandlerCallback(DownloadScreenErrHandler);
             // The callback passed always returns false.
-            bool returnValue = m_General.SendToIndicator(indicatorComm, Callback);
-            return returnValue;
+            return m_General.SendToIndicator(indicatorComm, Callback);
         }
 
         bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)

@@ -466,8 +466,7 @@ namespace EVTADOR.Revolution.rev120plus {
 		bool IChildSync.SendToIndicator(IIndicatorComm indicatorComm)
 		{
 			DownloadErrorHandlerCallback errHandler = new DownloadErrorHandlerCallback(DownloadScreenErrHandler);
-			bool bSuccess = m_Ticket.SendToIndicator(indicatorComm, errHandler);
-			return bSuccess;
+			return m_Ticket.SendToIndicator(indicatorComm, errHandler);
 		}
 
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)

@@ -1114,8 +1114,7 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 		{
 			// The download errors from the data object are passed to this screen's handler.
 			DownloadErrorHandlerCallback errHandler = new DownloadErrorHandlerCallback(this.DownloadScreenErrHandler);
-			bool success = m_scalesData.SendToIndicator(indicatorComm, errHandler);
-			return success;
+			return m_scalesData.SendToIndicator(indicatorComm, errHandler);
 		}
 		bool IChildSync.GetFromIndicator(IIndicatorComm indicatorComm)
 		{
