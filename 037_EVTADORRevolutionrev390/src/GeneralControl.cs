@@ -150,7 +150,7 @@ namespace EVTADOR.Revolution.rev390
 		{
 			// Key code 8 is backspace. Once the text holds 7 characters, every other key is
 			// rejected, even when part of the text is selected.
-			if ((e.KeyChar != 8) && (txtConsNbrStart.Text.Length >= 7))
+			if ((e.KeyChar != 8) && (txtConsNbrStart.Text.Length >= CONS_NUMBER_LEN))
 				e.Handled = true;
 		}
 
@@ -178,7 +178,7 @@ namespace EVTADOR.Revolution.rev390
 
 		private void txtConsNbr_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if ((e.KeyChar != 8) && (txtConsNbr.Text.Length >= 7))
+			if ((e.KeyChar != 8) && (txtConsNbr.Text.Length >= CONS_NUMBER_LEN))
 				e.Handled = true;
 		}
 
@@ -212,7 +212,7 @@ namespace EVTADOR.Revolution.rev390
 
 		private void txtUnitID_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if ((e.KeyChar != 8) && (txtUnitID.Text.Length >= 7))
+			if ((e.KeyChar != 8) && (txtUnitID.Text.Length >= UNIT_ID_LEN))
 				e.Handled = true;
 		}
 

@@ -312,7 +312,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh{
 			// the text reaches 7 characters, the same length as CONS_NUMBER_LEN and UNIT_ID_LEN.
 			// For example, "1234567" accepts only Backspace. Selecting text and typing over it is
 			// refused too.
-			if ((e.KeyChar != 8) && (txtConsNbrStart.Text.Length >= 7) )	{
+			if ((e.KeyChar != 8) && (txtConsNbrStart.Text.Length >= CONS_NUMBER_LEN) )	{
 				e.Handled=true;
 			}
 		}
@@ -333,7 +333,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh{
 		}
 
 		private void txtConsNbr_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e){
-			if ((e.KeyChar != 8) && (txtConsNbr.Text.Length >= 7) )	{
+			if ((e.KeyChar != 8) && (txtConsNbr.Text.Length >= CONS_NUMBER_LEN) )	{
 				e.Handled=true;
 			}
 		}
@@ -359,7 +359,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh{
 		}
 
 		private void txtUnitID_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e){
-			if ((e.KeyChar != 8) && (txtUnitID.Text.Length >= 7) )	{
+			if ((e.KeyChar != 8) && (txtUnitID.Text.Length >= UNIT_ID_LEN) )	{
 				e.Handled=true;
 			}
 		}
