@@ -435,7 +435,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
 			set
 			{
 				// Accepts 0.0 to 255.0 inclusive, the same bound as MaxEOLDelay.
-				if ((value < 0.0) || (value > 255.0))
+				if ((value < 0.0) || (value > MAX_EOL_DELAY))
 				{
 					throw new ArgumentOutOfRangeException("Value out of range");
 				}
@@ -666,7 +666,7 @@ namespace EVTADOR.Revolution.rev320.v204.Communications
 			set
 			{
 				// Uses the same range as EDPEolDelay.
-				if ((value < 0.0) || (value > 255.0))
+				if ((value < 0.0) || (value > MAX_EOL_DELAY))
 				{
 					throw new ArgumentOutOfRangeException("Value out of range");
 				}
