@@ -254,7 +254,7 @@ namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 		{
 			// Rows are 32 pixels apart, so input i (0 to 3) sits at y = 32 + 32*i: 32, 64, 96,
 			// 128.
-			for(int i=0;i<4;i++)
+			for(int i=0;i<DigitalIO.MAX_ONBOARD_IO;i++)
 			{
 				// Label
 				Label DIOLabel = new Label();
@@ -305,7 +305,7 @@ namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 			// back; a stored value that matches no item would otherwise become empty text.
 			bool wasLoading = m_isLoading;
 			m_isLoading = true;
-			for(int i=0;i<4;i++)
+			for(int i=0;i<DigitalIO.MAX_ONBOARD_IO;i++)
 			{
 				string name = "onboardCombo"+i.ToString();
 				// Linear search by name; a combo that isn't found is skipped without error.

@@ -90,8 +90,7 @@ namespace EVTADOR.Revolution.rev480.v311.DigitalIO
 			
 			sb.Append(pc.SectionToken + "Digital I/O\r\n");
 
-			// Loops to the literal 4, not MAX_ONBOARD_IO; both have to change together.
-			for(int i=0;i<4;i++)
+			for(int i=0;i<MAX_ONBOARD_IO;i++)
 			{
 				// The digit is made with the current culture and also used to build the key, e.g.
 				// i = 2 gives "3" and the key "DIGIN3".

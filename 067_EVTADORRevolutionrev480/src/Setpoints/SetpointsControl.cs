@@ -346,7 +346,7 @@ namespace EVTADOR.Revolution.rev480.v311.Setpoints
 
 			// Setpoints are numbered 1 to 8; allNodes is indexed from zero, so setpoint i lands in
 			// slot i - 1.
-			for (int i = 1; i <= 8; i++)
+			for (int i = 1; i <= SetpointCollection.MAX_SETPOINTS; i++)
 			{
 				Setpoint setpoint = m_setpoints.GetSetpoint(i);
 				// Setpoints whose kind is OFF get no node and are left out of the chart.
