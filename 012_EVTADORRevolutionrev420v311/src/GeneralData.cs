@@ -81,7 +81,7 @@ namespace EVTADOR.Revolution.rev420.v311 {
             m_singletonInstance=null;
         }
         protected internal override string ObjectName() {
-            return (string)"General Data";
+            return "General Data";
         }
         protected override void CreateMyChildren(XmlDocument xmlDoc) {
             // Has no children objects

@@ -152,7 +152,7 @@ namespace EVTADOR.Revolution.rev810
             printData.Append(pc.SectionToken + "Calibration Data\r\n");
             // m_scaleNumber is zero-based inside the program and one-based on the printout, so
             // scale 0 prints as "Scale #1".
-            printData.Append(pc.ElementToken + "Scale #" + ((int)(m_scaleNumber + 1)).ToString() + "\r\n");
+            printData.Append(pc.ElementToken + "Scale #" + (m_scaleNumber + 1).ToString() + "\r\n");
             printData.Append("Zero Counts: " + ZeroCounts + "\r\n");
             printData.Append("Weight Value: " + WeightValue + "\r\n");
             printData.Append("Span Counts: " + SpanCounts + "\r\n");

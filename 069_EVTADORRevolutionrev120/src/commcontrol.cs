@@ -219,7 +219,7 @@ namespace EVTADOR.Revolution.rev120
 				return;
 			try
 			{
-				m_Comm.EDPEcho = (string)lstEDPEcho.Text;
+				m_Comm.EDPEcho = lstEDPEcho.Text;
 				ErrorProvider1.SetError(lstEDPEcho, "");
 			}
 			catch

@@ -289,7 +289,7 @@ namespace EVTADOR.Revolution.rev120plus
 				return;
 			try
 			{
-				m_Comm.EDPEcho = (string)lstEDPEcho.Text;
+				m_Comm.EDPEcho = lstEDPEcho.Text;
 				ErrorProvider1.SetError(lstEDPEcho, "");
 			}
 			catch
