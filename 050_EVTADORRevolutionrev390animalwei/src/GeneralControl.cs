@@ -77,8 +77,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh{
 			txtStandbyDelay.Text = m_General.StandbyDelay.ToString();
 			// Only a value of "yes", in any letter case, checks the box. Any other text leaves it
 			// unchecked.
-			bool chk = ( m_General.LastMode.ToUpper()=="YES" ) ? true : false;
-			chkLastMode.Checked = chk;
+			chkLastMode.Checked = ( m_General.LastMode.ToUpper()=="YES" ) ? true : false;
 			
 			this.lstCountMode.Items.Clear();
 			this.lstCountMode.Items.AddRange(m_General.CountModes.HumanReadableArray);
