@@ -249,10 +249,10 @@ namespace EVTADOR.Revolution.rev420.v313
 			{
 				// An empty result means the text is not in the function list, and the stored value
 				// is left unchanged.
-				string value2 = m_Functions.GetMachineReadable(value);
-				if (value2.Length > 0)
+				string machineValue = m_Functions.GetMachineReadable(value);
+				if (machineValue.Length > 0)
 				{
-					m_DigIns[key, USRINDEX] = value2;
+					m_DigIns[key, USRINDEX] = machineValue;
 					MarkAsDirty();
 				}
 				else
