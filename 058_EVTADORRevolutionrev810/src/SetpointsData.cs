@@ -226,13 +226,13 @@ namespace EVTADOR.Revolution.rev810
                 SetToDefaults();
 
                 XmlNode node = xmlDoc.SelectSingleNode(XPATH + "//Setpoints");
-                string s1 = ((XmlElement)node).Attributes["Count"].Value.Trim();
+                string countText = ((XmlElement)node).Attributes["Count"].Value.Trim();
                 // If the Count attribute is not a valid integer, 8 setpoints are used. A missing
                 // node or attribute throws before the list is built, and the error is only traced.
                 this.m_numberOfSetpoints = 8;
                 try
                 {
-                    this.m_numberOfSetpoints = Convert.ToInt32(s1, CultureInfo.InvariantCulture);
+                    this.m_numberOfSetpoints = Convert.ToInt32(countText, CultureInfo.InvariantCulture);
                 }
                 catch
                 { }
@@ -540,18 +540,18 @@ namespace EVTADOR.Revolution.rev810
         /// <returns>Native text</returns>
         public static string UnescapeXml(string s)
         {
-            string s2 = s;
-            if ((s2 != null) && (s2 != ""))
+            string result = s;
+            if ((result != null) && (result != ""))
             {
-                s2 = s2.Replace("&apos;", "'");
-                s2 = s2.Replace("&quot;", "\"");
-                s2 = s2.Replace("&gt;", "&gt;");
-                s2 = s2.Replace("&lt;", "&lt;");
+                result = result.Replace("&apos;", "'");
+                result = result.Replace("&quot;", "\"");
+                result = result.Replace("&gt;", "&gt;");
+                result = result.Replace("&lt;", "&lt;");
                 // "&amp;" is replaced last so a literal entity survives one round trip. For
                 // example, "&amp;lt;" becomes "&lt;", not "<".
-                s2 = s2.Replace("&amp;", "&");
+                result = result.Replace("&amp;", "&");
             }
-            return s2;
+            return result;
         }
 
 
@@ -563,18 +563,18 @@ namespace EVTADOR.Revolution.rev810
         /// <returns>XML text</returns>
         public static string EscapeXml(string s)
         {
-            string s2 = s;
-            if ((s2 != null) && (s2 != ""))
+            string result = s;
+            if ((result != null) && (result != ""))
             {
                 // '&' is replaced first so the entities added afterward are not escaped a second
                 // time. For example, "a<b&c" becomes "a&lt;b&amp;c".
-                s2 = s2.Replace("&", "&amp;");
-                s2 = s2.Replace("<", "&lt;");
-                s2 = s2.Replace(">", "&gt;");
-                s2 = s2.Replace("\"", "&quot;");
-                s2 = s2.Replace("'", "&apos;");
+                result = result.Replace("&", "&amp;");
+                result = result.Replace("<", "&lt;");
+                result = result.Replace(">", "&gt;");
+                result = result.Replace("\"", "&quot;");
+                result = result.Replace("'", "&apos;");
             }
-            return s2;
+            return result;
         }
 
         #endregion
