@@ -7,7 +7,7 @@ namespace EVTADOR.Revolution.rev710
 {
 	/// <summary>
 	/// The layout of the Scale screen, whose controls ScalesControl.cs declares and
-	/// ScalesControl.2.cs fills and handles: a Configuration tab, a Formatting tab with the primary
+	/// ScalesControl.Handlers.cs fills and handles: a Configuration tab, a Formatting tab with the primary
 	/// and secondary units, and a Filtering tab.
 	/// </summary>
 	public partial class ScalesControl
