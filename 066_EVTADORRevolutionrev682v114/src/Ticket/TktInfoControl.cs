@@ -88,17 +88,17 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
             Rectangle clientRectangle = this.pictureBox1.ClientRectangle;
             // The grid is drawn in fixed cells of 4 pixels wide and 6 high, clipped to the picture
             // box. For example, 40 columns by 10 lines is 160 by 60 pixels.
-            int num3 = Math.Min(6 * this.m_Rows, clientRectangle.Bottom);
-            int num4 = Math.Min(4 * this.m_Columns, clientRectangle.Right);
+            int gridBottom = Math.Min(6 * this.m_Rows, clientRectangle.Bottom);
+            int gridRight = Math.Min(4 * this.m_Columns, clientRectangle.Right);
             // Uses <= so the closing line after the last column is drawn too, giving m_Columns + 1
             // vertical lines.
             for (int i = 0; i <= (4 * this.m_Columns); i += 4)
             {
-                e.Graphics.DrawLine(SystemPens.GrayText, i, clientRectangle.Top, i, num3);
+                e.Graphics.DrawLine(SystemPens.GrayText, i, clientRectangle.Top, i, gridBottom);
             }
             for (int j = 0; j <= (6 * this.m_Rows); j += 6)
             {
-                e.Graphics.DrawLine(SystemPens.GrayText, clientRectangle.Left, j, num4, j);
+                e.Graphics.DrawLine(SystemPens.GrayText, clientRectangle.Left, j, gridRight, j);
             }
             e.Graphics.DrawRectangle(SystemPens.Highlight, clientRectangle.Left, clientRectangle.Top, clientRectangle.Width - 1, clientRectangle.Height - 1);
             // A scroll bar is shown once the grid reaches the client edge in that direction. The
@@ -121,8 +121,7 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
                     {
                         // Windows, Unix and old Mac line endings all become the same <NL> token.
                         // CRLF is replaced first so that one break yields one token, not two.
-                        string str2 = str.Replace("\r\n", "<NL>").Replace("\n", "<NL>").Replace("\r", "<NL>");
-                        this.m_currentTicket.Format = str2;
+                        this.m_currentTicket.Format = str.Replace("\r\n", "<NL>").Replace("\n", "<NL>").Replace("\r", "<NL>");
                         MessageBox.Show("Ticket format successfully imported", "Ticket Import");
                     }
                     else
@@ -576,7 +575,7 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
 
         private void btnDefaultSize_Click(object sender, EventArgs e)
         {
-            bool flag = true;
+            bool changeSize = true;
             // Has no effect during a reload.
             if (!this.m_isLoading)
             {
@@ -588,10 +587,10 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
                 {
                     if (MessageBox.Show(this, "New ticket size is smaller than the current size - ticket contents may be affected. Change the size?", "Set to default size", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
-                        flag = false;
+                        changeSize = false;
                     }
                 }
-                if (flag)
+                if (changeSize)
                 {
                     this.m_Columns = printerInfo.Columns;
                     this.m_Rows = printerInfo.Rows;
