@@ -1048,7 +1048,7 @@ namespace EVTADOR.Revolution.rev710
 				// For "3 : Tare", Split gives "3 " and " Tare". Int32.Parse allows surrounding
 				// white space, so info[0] parses to 3.
 				string[] info =cboPrompt.Text.Split(PROMPT_DELIMITER);
-				m_selectedNode.MacroKey.NameIndex = (int)Int32.Parse(info[0], System.Globalization.CultureInfo.InvariantCulture);
+				m_selectedNode.MacroKey.NameIndex = Int32.Parse(info[0], System.Globalization.CultureInfo.InvariantCulture);
 				ErrorProvider1.SetError(cboPrompt, "");
 			}
 			catch
