@@ -1214,7 +1214,7 @@ namespace EVTADOR.Revolution.rev720.Calibration
 			try
 			{
 				m_canMoveForward = false;
-				int testWeight = (int)int.Parse(txtTestWeight.Text, CultureInfo.CurrentCulture);
+				int testWeight = int.Parse(txtTestWeight.Text, CultureInfo.CurrentCulture);
 				// The accepted range is 1 to 99,999,999. Empty, non-numeric or out-of-int-range
 				// text makes int.Parse throw and is handled by the catch, leaving Next disabled.
 				if (testWeight <= 0)
@@ -1347,7 +1347,7 @@ namespace EVTADOR.Revolution.rev720.Calibration
 					// Empty text leaves the button disabled. Non-numeric text, or an unparsable
 					// test weight, lands in the catch. Example: with a test weight of 1000, 500
 					// enables the button and 1500 does not.
-					int weightValue = (int)int.Parse(txtCtrl.Text, CultureInfo.CurrentCulture);
+					int weightValue = int.Parse(txtCtrl.Text, CultureInfo.CurrentCulture);
 					if (weightValue <= 0)
 						txtCtrl.SelectAll();
 					else if (weightValue > int.Parse(txtTestWeight.Text, CultureInfo.CurrentCulture))

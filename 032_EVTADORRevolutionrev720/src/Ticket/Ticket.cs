@@ -449,7 +449,7 @@ namespace EVTADOR.Revolution.rev720.Ticket
             }
             set
             {
-                m_format.Value = (string) value;
+                m_format.Value = value;
             }
         }
 
@@ -467,7 +467,7 @@ namespace EVTADOR.Revolution.rev720.Ticket
             {
                 if(this.m_port != null)
                 {
-                    m_port.Value = (string) value;
+                    m_port.Value = value;
                 }
             }
         }
@@ -501,7 +501,7 @@ namespace EVTADOR.Revolution.rev720.Ticket
             {
                 if (m_printer != null)
                 {
-                    m_printer.Value = (int) value;
+                    m_printer.Value = value;
                 }
             }
         }
@@ -523,7 +523,7 @@ namespace EVTADOR.Revolution.rev720.Ticket
             {
                 if (m_vert != null)
                 {
-                    m_vert.Value = (int) value;
+                    m_vert.Value = value;
                 }
             }
         }
@@ -542,7 +542,7 @@ namespace EVTADOR.Revolution.rev720.Ticket
             {
                 if (m_horz != null)
                 {
-                    m_horz.Value = (int) value;
+                    m_horz.Value = value;
                 }
             }
         }

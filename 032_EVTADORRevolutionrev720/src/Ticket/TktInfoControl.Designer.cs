@@ -517,8 +517,8 @@ namespace EVTADOR.Revolution.rev720.Ticket
 				this.portComboBox.SelectedIndex = this.portComboBox.FindStringExact(m_currentTicket.Port);
 
 				// Load up data
-				spinnerCols.Value = (decimal)m_currentTicket.TicketWidth;
-				spinnerRows.Value = (decimal)m_currentTicket.TicketHeight;
+				spinnerCols.Value = m_currentTicket.TicketWidth;
+				spinnerRows.Value = m_currentTicket.TicketHeight;
 
 				//Load printers
 				lstPrinterModel.SelectedIndex = m_currentTicket.Printer;
