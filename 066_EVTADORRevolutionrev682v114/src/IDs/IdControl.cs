@@ -769,7 +769,7 @@ namespace EVTADOR.Revolution.rev682.v114.IDs
                     {
                         Id buildId = m_idCollection.GetId(key);
                         if ((!Object.ReferenceEquals(buildId, m_currentId))
-                            && (((string)buildId["CW.ID.PRODID"].ToString()) == prodId))
+                            && (buildId["CW.ID.PRODID"].ToString() == prodId))
                         {
                             ErrorProvider1.SetIconAlignment(tb_CW_ID_PRODID, ErrorIconAlignment.MiddleLeft);
                             ErrorProvider1.SetError(tb_CW_ID_PRODID, "Invalid Value - duplicate Product ID");
