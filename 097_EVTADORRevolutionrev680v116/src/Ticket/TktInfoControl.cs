@@ -396,8 +396,8 @@ namespace EVTADOR.Revolution.rev680.v1.Ticket
                 this.spinnerRows.Enabled = true;
                 this.lstPrinterModel.Enabled = true;
                 this.btnDefaultSize.Enabled = true;
-                this.spinnerCols.Value = (decimal)this.m_currentTicket.TicketWidth;
-                this.spinnerRows.Value = (decimal)this.m_currentTicket.TicketHeight;
+                this.spinnerCols.Value = this.m_currentTicket.TicketWidth;
+                this.spinnerRows.Value = this.m_currentTicket.TicketHeight;
                 // The ticket stores the printer as an index into lstPrinterModel, so it depends on
                 // the order LoadLists adds the models in.
                 this.lstPrinterModel.SelectedIndex = this.m_currentTicket.Printer;
@@ -598,8 +598,8 @@ namespace EVTADOR.Revolution.rev680.v1.Ticket
                     // Setting the spinners raises their ValueChanged handlers, which copy the new
                     // size into the ticket because m_isLoading is false here. Setting m_Columns
                     // and m_Rows first keeps the fields right even if a handler's cast fails.
-                    this.spinnerCols.Value = (decimal)this.m_Columns;
-                    this.spinnerRows.Value = (decimal)this.m_Rows;
+                    this.spinnerCols.Value = this.m_Columns;
+                    this.spinnerRows.Value = this.m_Rows;
                     this.pictureBox1.Invalidate();
                 }
             }
