@@ -114,14 +114,14 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
             {
                 if (File.Exists(fileName))
                 {
-                    string str = new StreamReader(fileName).ReadToEnd();
+                    string ticketText = new StreamReader(fileName).ReadToEnd();
                     // The limit is checked on the raw text, before line breaks are rewritten, so
                     // the stored format can end up longer than this count.
-                    if (str.Length <= this.m_currentTicket.MaxTicketSize)
+                    if (ticketText.Length <= this.m_currentTicket.MaxTicketSize)
                     {
                         // Windows, Unix and old Mac line endings all become the same <NL> token.
                         // CRLF is replaced first so that one break yields one token, not two.
-                        this.m_currentTicket.Format = str.Replace("\r\n", "<NL>").Replace("\n", "<NL>").Replace("\r", "<NL>");
+                        this.m_currentTicket.Format = ticketText.Replace("\r\n", "<NL>").Replace("\n", "<NL>").Replace("\r", "<NL>");
                         MessageBox.Show("Ticket format successfully imported", "Ticket Import");
                     }
                     else
@@ -606,8 +606,7 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
 
         private void SetDefaultSizeButton(int cols, int rows)
         {
-            string str = "Set Default Printer Ticket Size:";
-            this.btnDefaultSize.Text = str + "  " + cols.ToString() + " x " + rows.ToString();
+            this.btnDefaultSize.Text = "Set Default Printer Ticket Size:" + "  " + cols.ToString() + " x " + rows.ToString();
         }
 
         private void SettingsChanged(object sender, EventArgs e)
