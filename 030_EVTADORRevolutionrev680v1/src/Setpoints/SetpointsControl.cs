@@ -2390,14 +2390,14 @@ namespace EVTADOR.Revolution.rev680.v1.Setpoints
                         // array index. Example: START 3 gives sptNodes[2].
                         var from = sptNodes[(int) setpoint1["SP.START"].Value - 1];
                         var to = sptNodes[(int) setpoint1["SP.END"].Value - 1];
-                        var l1 = new Link
+                        var startLink = new Link
                         {
                             Line = new Line(LineStyle.cfsQuad, false, false),
                             DashStyle = DashStyle.Dot,
                             DrawColor = Color.Green,
                             Selectable = false
                         };
-                        var l2 = new Link
+                        var endLink = new Link
                         {
                             Line = new Line(LineStyle.cfsQuad, false, false),
                             DashStyle = DashStyle.Dot,
@@ -2408,8 +2408,8 @@ namespace EVTADOR.Revolution.rev680.v1.Setpoints
                         // links are skipped.
                         if (from != null && to != null)
                         {
-                            m_sptFlow.AddLink(l1, node1, from);
-                            m_sptFlow.AddLink(l2, node1, to);
+                            m_sptFlow.AddLink(startLink, node1, from);
+                            m_sptFlow.AddLink(endLink, node1, to);
                         }
                     }
                     else
