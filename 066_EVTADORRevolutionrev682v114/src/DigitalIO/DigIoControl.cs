@@ -248,7 +248,7 @@ namespace EVTADOR.Revolution.rev682.v114.DigitalIO
             for (int i = 0; i < DigitalIo.MAX_ONBOARD_IO; i++)
             {
                 //Function label
-                var lbl1 = new Label
+                var functionLabel = new Label
                     {
                         BackColor = Color.Transparent,
                         Location = new Point(130, 32),
@@ -258,13 +258,13 @@ namespace EVTADOR.Revolution.rev682.v114.DigitalIO
                         Text = "Function",
                         TextAlign = ContentAlignment.MiddleLeft
                     };
-                TabPage1.Controls.Add(lbl1);
+                TabPage1.Controls.Add(functionLabel);
 
 
                 top = 32 + (32 * (i + 1));
 
                 //Onboard DigIO# label
-                var lbl2 = new Label
+                var pointLabel = new Label
                     {
                         BackColor = Color.Transparent,
                         Location = new Point(24, top),
@@ -274,7 +274,7 @@ namespace EVTADOR.Revolution.rev682.v114.DigitalIO
                         Text = $"DIO (onboard) #{i + 1}",
                         TextAlign = ContentAlignment.MiddleLeft
                     };
-                TabPage1.Controls.Add(lbl2);
+                TabPage1.Controls.Add(pointLabel);
 
                 //Digital Input combobox
                 var cboDigIn = new ComboBox();

@@ -487,23 +487,23 @@ namespace EVTADOR.Revolution.rev682.v114.IDs
         /// </summary>
         private void LoadList(ListControl listControl, EVTADOR.Revolution.rev682.v114.Base.SerialCommandList command)
         {
-            ListBox box = listControl as ListBox;
-            if (box != null)
+            ListBox listBox = listControl as ListBox;
+            if (listBox != null)
             {
-                box.BeginUpdate();
-                box.Items.Clear();
-                box.Items.AddRange(command.ParameterList.HumanReadableArray);
-                box.EndUpdate();
+                listBox.BeginUpdate();
+                listBox.Items.Clear();
+                listBox.Items.AddRange(command.ParameterList.HumanReadableArray);
+                listBox.EndUpdate();
             }
             else
             {
-                ComboBox box2 = listControl as ComboBox;
-                if (box2 != null)
+                ComboBox comboBox = listControl as ComboBox;
+                if (comboBox != null)
                 {
-                    box2.BeginUpdate();
-                    box2.Items.Clear();
-                    box2.Items.AddRange(command.ParameterList.HumanReadableArray);
-                    box2.EndUpdate();
+                    comboBox.BeginUpdate();
+                    comboBox.Items.Clear();
+                    comboBox.Items.AddRange(command.ParameterList.HumanReadableArray);
+                    comboBox.EndUpdate();
                 }
                 else
                 {

@@ -427,25 +427,25 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
         /// </summary>
         private void LoadListControl(ListControl listControl, SerialCommandList command)
         {
-            ListBox box = listControl as ListBox;
-            if (box != null)
+            ListBox listBox = listControl as ListBox;
+            if (listBox != null)
             {
-                box.BeginUpdate();
-                box.Items.Clear();
-                box.Items.AddRange(command.ParameterList.HumanReadableArray.OfType<object>().ToArray<object>());
-                box.EndUpdate();
+                listBox.BeginUpdate();
+                listBox.Items.Clear();
+                listBox.Items.AddRange(command.ParameterList.HumanReadableArray.OfType<object>().ToArray<object>());
+                listBox.EndUpdate();
             }
             else
             {
-                ComboBox box2 = listControl as ComboBox;
-                if (box2 == null)
+                ComboBox comboBox = listControl as ComboBox;
+                if (comboBox == null)
                 {
                     throw new ApplicationException("Control type must be a listbox or combobox");
                 }
-                box2.BeginUpdate();
-                box2.Items.Clear();
-                box2.Items.AddRange(command.ParameterList.HumanReadableArray.OfType<object>().ToArray<object>());
-                box2.EndUpdate();
+                comboBox.BeginUpdate();
+                comboBox.Items.Clear();
+                comboBox.Items.AddRange(command.ParameterList.HumanReadableArray.OfType<object>().ToArray<object>());
+                comboBox.EndUpdate();
             }
         }
 
