@@ -677,13 +677,13 @@ namespace EVTADOR.Revolution.rev720.Communications
 				return;
 			if (m_currentCommPort == null)
 				return;
-			SerialCommandList s1 = (SerialCommandList)m_currentCommPort["EDP.ECHO"];
+			SerialCommandList echoSetting = (SerialCommandList)m_currentCommPort["EDP.ECHO"];
 			// The readable text for ON or OFF comes from the command's own parameter list, so the
 			// stored value matches one of its entries.
 			if (commandEcho.Checked)
-				s1.Value = s1.ParameterList.GetHumanReadable("ON");
+				echoSetting.Value = echoSetting.ParameterList.GetHumanReadable("ON");
 			else
-				s1.Value = s1.ParameterList.GetHumanReadable("OFF");
+				echoSetting.Value = echoSetting.ParameterList.GetHumanReadable("OFF");
 		}
 
 
