@@ -133,11 +133,11 @@ namespace EVTADOR.Revolution.rev680.v1.Network
 		{
 			if ( m_ethernet != null )
 			{
-				bool b = m_ethernet.GetFromIndicator( indicatorComm, true );
+				bool received = m_ethernet.GetFromIndicator( indicatorComm, true );
 				// Reloads the controls even when the read fails, so the screen shows whatever the
 				// model now holds.
 				LoadData();
-				return b;
+				return received;
 			}
 			return false;
 		}

@@ -412,8 +412,7 @@ namespace EVTADOR.Revolution.rev680.v1.Scale
                     this.tabPanel.Controls.Add(this.m_rtfTextView);
                     // The text is taken once, at creation. Later edits made in the form do not
                     // reach an open text view.
-                    string s = this.m_currentScale.GetTextViewData();
-                    this.m_rtfTextView.Text = s;
+                    this.m_rtfTextView.Text = this.m_currentScale.GetTextViewData();
                     this.m_rtfTextView.BackColor = SystemColors.Window;
                     this.m_rtfTextView.Visible = true;
                 }
