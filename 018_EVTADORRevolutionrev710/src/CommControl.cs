@@ -913,8 +913,7 @@ namespace EVTADOR.Revolution.rev710
 
 					// The text is taken once, when the view is created. Later edits show only
 					// after switching to the form view and back.
-					string time = m_Comm.GetTextViewData();
-					m_rtfTextView.Text = time;
+					m_rtfTextView.Text = m_Comm.GetTextViewData();
 
 					// Color of all the textboxes
 					m_rtfTextView.BackColor = SystemColors.Window;

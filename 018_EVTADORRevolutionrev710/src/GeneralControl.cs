@@ -794,8 +794,7 @@ namespace EVTADOR.Revolution.rev710
 
                     Panel2.Controls.Add(m_rtfTextView);
 
-                    string list = this.m_General.GetTextViewData();
-                    m_rtfTextView.Text = list;
+                    m_rtfTextView.Text = this.m_General.GetTextViewData();
                     m_rtfTextView.BackColor = SystemColors.Window;
                     m_rtfTextView.Visible = true;
                 }
