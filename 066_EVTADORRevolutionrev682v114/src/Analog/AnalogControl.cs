@@ -108,8 +108,7 @@ namespace EVTADOR.Revolution.rev682.v114.Analog
                 m_rtfTextView.BorderStyle = BorderStyle.None;
                 Panel2.Controls.Add(m_rtfTextView);
 
-                string Text = _analogOut.GetTextViewData();
-                m_rtfTextView.Text = Text;
+                m_rtfTextView.Text = _analogOut.GetTextViewData();
 
                 m_rtfTextView.BackColor = System.Drawing.SystemColors.Window;
                 m_rtfTextView.Visible = true;

@@ -122,8 +122,7 @@ namespace EVTADOR.Revolution.rev682.v114.DigitalIO
                                         };
                     Panel2.Controls.Add(m_rtfTextView);
 
-                    string s = m_digitalIo.GetTextViewData();
-                    m_rtfTextView.Text = s;
+                    m_rtfTextView.Text = m_digitalIo.GetTextViewData();
 
                     m_rtfTextView.BackColor = SystemColors.Window;
                     m_rtfTextView.Visible = true;
