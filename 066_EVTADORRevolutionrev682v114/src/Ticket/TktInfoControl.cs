@@ -88,15 +88,15 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
             Rectangle clientRectangle = this.pictureBox1.ClientRectangle;
             // The grid is drawn in fixed cells of 4 pixels wide and 6 high, clipped to the picture
             // box. For example, 40 columns by 10 lines is 160 by 60 pixels.
-            int gridBottom = Math.Min(6 * this.m_Rows, clientRectangle.Bottom);
-            int gridRight = Math.Min(4 * this.m_Columns, clientRectangle.Right);
+            int gridBottom = Math.Min(CELL_HEIGHT * this.m_Rows, clientRectangle.Bottom);
+            int gridRight = Math.Min(CELL_WIDTH * this.m_Columns, clientRectangle.Right);
             // Uses <= so the closing line after the last column is drawn too, giving m_Columns + 1
             // vertical lines.
-            for (int i = 0; i <= (4 * this.m_Columns); i += 4)
+            for (int i = 0; i <= (CELL_WIDTH * this.m_Columns); i += CELL_WIDTH)
             {
                 e.Graphics.DrawLine(SystemPens.GrayText, i, clientRectangle.Top, i, gridBottom);
             }
-            for (int j = 0; j <= (6 * this.m_Rows); j += 6)
+            for (int j = 0; j <= (CELL_HEIGHT * this.m_Rows); j += CELL_HEIGHT)
             {
                 e.Graphics.DrawLine(SystemPens.GrayText, clientRectangle.Left, j, gridRight, j);
             }
@@ -104,8 +104,8 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
             // A scroll bar is shown once the grid reaches the client edge in that direction. The
             // bar's own visibility can change the docked picture box's size, and so the next
             // paint.
-            this.vScrollBar1.Visible = (6 * this.m_Rows) >= clientRectangle.Bottom;
-            this.hScrollBar1.Visible = (4 * this.m_Columns) >= clientRectangle.Right;
+            this.vScrollBar1.Visible = (CELL_HEIGHT * this.m_Rows) >= clientRectangle.Bottom;
+            this.hScrollBar1.Visible = (CELL_WIDTH * this.m_Columns) >= clientRectangle.Right;
         }
 
         private void ImportTicket(string fileName)
