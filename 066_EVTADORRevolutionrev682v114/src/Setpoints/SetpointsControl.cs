@@ -468,12 +468,12 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
             }
 
 
-            var batchingNodes = new ArrayList(20);
-            var nonBatchNodes = new ArrayList(20);
-            var relativeNodes = new ArrayList(20);
+            var batchingNodes = new ArrayList(SetpointCollection.MAX_SETPOINTS);
+            var nonBatchNodes = new ArrayList(SetpointCollection.MAX_SETPOINTS);
+            var relativeNodes = new ArrayList(SetpointCollection.MAX_SETPOINTS);
             // This is indexed by setpoint number minus 1 so that links can find a node from
             // SP.START, SP.END or SP.RELNUM. Slots for OFF setpoints stay null.
-            var setpointNodes = new SetpointNode[20];
+            var setpointNodes = new SetpointNode[SetpointCollection.MAX_SETPOINTS];
             //Common variables
             int chartAreaBottom = 10;
             int rightXPosition = 0;
@@ -485,7 +485,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
             Setpoint sptX;
             SetpointNode sptNodeX;
 
-            for(int i = 1; i <= 20; i++)
+            for(int i = 1; i <= SetpointCollection.MAX_SETPOINTS; i++)
             {
                 sptX = m_setpoints.GetSetpoint(i);
 
@@ -930,7 +930,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
             {
                 // Start, end, relative and branch lists hold setpoint numbers 1..20 as text,
                 // matched against the stored values with FindStringExact.
-                for(int i = 0; i < 20; i++)
+                for(int i = 0; i < SetpointCollection.MAX_SETPOINTS; i++)
                 {
                     cmbStart.Items.Add((i + 1).ToString(CultureInfo.CurrentCulture));
                     cmbEnd.Items.Add((i + 1).ToString(CultureInfo.CurrentCulture));
@@ -2965,7 +2965,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
         private void Update_Up_Down_Setpoint(int sptNumber)
         {
             // Numbers outside 1..20 are ignored.
-            if(sptNumber > 0 && sptNumber <= 20)
+            if(sptNumber > 0 && sptNumber <= SetpointCollection.MAX_SETPOINTS)
             {
                 m_currentSetpoint = m_setpoints.GetSetpoint(sptNumber);
                 LoadData();
@@ -2981,7 +2981,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
             if(int.TryParse(lblSptNumber.Text.Replace("#", ""), out curSptNumber))
             {
                 curSptNumber = curSptNumber + 1;
-                if(curSptNumber > 20)
+                if(curSptNumber > SetpointCollection.MAX_SETPOINTS)
                 {
                     curSptNumber = 1;
                 }
@@ -2997,7 +2997,7 @@ namespace EVTADOR.Revolution.rev682.v114.Setpoints
                 curSptNumber = curSptNumber - 1;
                 if(curSptNumber < 1)
                 {
-                    curSptNumber = 20;
+                    curSptNumber = SetpointCollection.MAX_SETPOINTS;
                 }
                 Update_Up_Down_Setpoint(curSptNumber);
             }
