@@ -256,8 +256,7 @@ namespace EVTADOR.Revolution.rev680.v1.DigitalIO
         {
             for (int i = 0; i < DigitalIO.MAX_ONBOARD_IO; i++)
             {
-                Label functionLabel = default(Label);
-                functionLabel = new Label();
+                Label functionLabel = new Label();
                 functionLabel.BackColor = Color.Transparent;
                 // Each pass adds another "Function" header at the same spot, so four labels stack
                 // on top of each other.
@@ -269,8 +268,7 @@ namespace EVTADOR.Revolution.rev680.v1.DigitalIO
                 functionLabel.TextAlign = ContentAlignment.MiddleLeft;
                 TabPage1.Controls.Add(functionLabel);
 
-                Label actionLabel = default(Label);
-                actionLabel = new Label();
+                Label actionLabel = new Label();
                 actionLabel.BackColor = Color.Transparent;
                 // Rows are 32 pixels apart below the header row at 32: point 1 sits at y = 64,
                 // point 4 at y = 160.
@@ -282,8 +280,7 @@ namespace EVTADOR.Revolution.rev680.v1.DigitalIO
                 actionLabel.TextAlign = ContentAlignment.MiddleLeft;
                 TabPage1.Controls.Add(actionLabel);
 
-                ComboBox functionCombo = default(ComboBox);
-                functionCombo = new ComboBox();
+                ComboBox functionCombo = new ComboBox();
                 // ONBOARD_DIGIO_COMMAND takes a 1-based number, so loop index 0 gives "DIO.1#0".
                 string key = string.Format(DigitalIO.ONBOARD_DIGIO_COMMAND, i + 1);
                 LoadList(functionCombo, (SerialCommandList)m_digitalIO[key]);
