@@ -339,19 +339,19 @@ namespace EVTADOR.Revolution.rev680.v1.DigitalIO
         {
             if (listControl is ListBox)
             {
-                ListBox item = (ListBox)listControl;
-                item.BeginUpdate();
-                item.Items.Clear();
-                item.Items.AddRange(command.ParameterList.HumanReadableArray);
-                item.EndUpdate();
+                ListBox listBox = (ListBox)listControl;
+                listBox.BeginUpdate();
+                listBox.Items.Clear();
+                listBox.Items.AddRange(command.ParameterList.HumanReadableArray);
+                listBox.EndUpdate();
             }
             else if (listControl is ComboBox)
             {
-                ComboBox item = (ComboBox)listControl;
-                item.BeginUpdate();
-                item.Items.Clear();
-                item.Items.AddRange(command.ParameterList.HumanReadableArray);
-                item.EndUpdate();
+                ComboBox comboBox = (ComboBox)listControl;
+                comboBox.BeginUpdate();
+                comboBox.Items.Clear();
+                comboBox.Items.AddRange(command.ParameterList.HumanReadableArray);
+                comboBox.EndUpdate();
             }
             else
             {
