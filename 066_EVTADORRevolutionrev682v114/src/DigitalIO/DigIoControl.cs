@@ -342,11 +342,11 @@ namespace EVTADOR.Revolution.rev682.v114.DigitalIO
                 }
                 case ComboBox _:
                 {
-                    var listBox = (ComboBox)listControl;
-                    listBox.BeginUpdate();
-                    listBox.Items.Clear();
-                    listBox.Items.AddRange(command.ParameterList.HumanReadableArray);
-                    listBox.EndUpdate();
+                    var comboBox = (ComboBox)listControl;
+                    comboBox.BeginUpdate();
+                    comboBox.Items.Clear();
+                    comboBox.Items.AddRange(command.ParameterList.HumanReadableArray);
+                    comboBox.EndUpdate();
                     break;
                 }
                 default:
