@@ -24,21 +24,21 @@ namespace EVTADOR.Revolution.rev720.Scale
             // those values straight back into the scale.
             if (m_isLoading || m_currentScale == null)
                 return;
-            ListBox cboBox = sender as ListBox;
-            if (cboBox == null)
+            ListBox listBox = sender as ListBox;
+            if (listBox == null)
                 return;
-            m_currentScale["SC.SMPRAT"].Value = cboBox.Text;
+            m_currentScale["SC.SMPRAT"].Value = listBox.Text;
             // The limit is checked across all scales, not only the current one. The chosen rate is
             // stored even when the total is over the limit; the yellow background and error icon
             // only warn and do not undo the change.
             if (m_scales.TotalScaleSamples > 1260f)
             {
-                cboBox.BackColor = Color.Yellow;
-                ErrorProvider1.SetError(cboBox, string.Format("The total number of samples exceeds the indicator maximum of {0}.", 1260f));
+                listBox.BackColor = Color.Yellow;
+                ErrorProvider1.SetError(listBox, string.Format("The total number of samples exceeds the indicator maximum of {0}.", 1260f));
                 return;
             }
-            cboBox.BackColor = SystemColors.Window;
-            ErrorProvider1.SetError(cboBox, "");
+            listBox.BackColor = SystemColors.Window;
+            ErrorProvider1.SetError(listBox, "");
         }
 
         private void rattleTrapEnabled_CheckedChanged(object sender, System.EventArgs e)
