@@ -31,10 +31,10 @@ namespace EVTADOR.Revolution.rev720.Scale
             // The limit is checked across all scales, not only the current one. The chosen rate is
             // stored even when the total is over the limit; the yellow background and error icon
             // only warn and do not undo the change.
-            if (m_scales.TotalScaleSamples > 1260f)
+            if (m_scales.TotalScaleSamples > ScaleDataCollection.MAX_SCALE_SAMPLES)
             {
                 listBox.BackColor = Color.Yellow;
-                ErrorProvider1.SetError(listBox, string.Format("The total number of samples exceeds the indicator maximum of {0}.", 1260f));
+                ErrorProvider1.SetError(listBox, string.Format("The total number of samples exceeds the indicator maximum of {0}.", ScaleDataCollection.MAX_SCALE_SAMPLES));
                 return;
             }
             listBox.BackColor = SystemColors.Window;
