@@ -414,7 +414,7 @@ namespace EVTADOR.Revolution.rev720.Scale
                         break;
                     case ScaleData.ScaleOperatingType.LoadCell:
                         // Only two load cell A/D channels are offered, numbered 1 and 2.
-                        for (int i = 0; i < 2; i++)
+                        for (int i = 0; i < ScaleDataCollection.MAX_ATOD_COUNT; i++)
                         {
                             int index = i + 1;
                             if (IsComponentUsed(m_usedAtoDs, index) == false)
