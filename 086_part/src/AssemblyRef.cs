@@ -7,13 +7,13 @@ using System.Resources;
 internal class AssemblyRef
 {
 
-	public const string Design = "Fensarix.Win.v23.1.Design, Version=23.1.20231.157, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+	public const string Design = "Infragistics.Win.v23.1.Design, Version=23.1.20231.157, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 	/// <summary>
 	/// Resource manifest name, unlike the other names, does not use AssemblyPrefix and keeps its
 	/// own namespace.
 	/// </summary>
 	internal const string BaseResourceName = "Infragistics.Win.AppStyling.RunTime." + "strings";
-	private const string AssemblyPrefix = "Fensarix";
+	private const string AssemblyPrefix = "Infragistics";
 
 	/// <summary>
 	/// Composed from AssemblyPrefix, so renaming the prefix changes the assembly name and product
