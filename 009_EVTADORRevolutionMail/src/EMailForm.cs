@@ -104,17 +104,17 @@ namespace EVTADOR.Revolution.Mail
 				// the new one. Reassigning a control therefore never leaves two subscriptions or
 				// one on a discarded control. Delegate equality (same target and method) is what
 				// lets -= remove the instance added earlier.
-				EventHandler obj = new EventHandler(SetFileMenuState);
-				MenuItem obj2 = _mnuFile;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(SetFileMenuState);
+				MenuItem control = _mnuFile;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuFile = value;
-				obj2 = _mnuFile;
-				if (!(obj2 == null))
+				control = _mnuFile;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -125,17 +125,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuFileSend_Click);
-				MenuItem obj2 = _mnuFileSend;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuFileSend_Click);
+				MenuItem control = _mnuFileSend;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuFileSend = value;
-				obj2 = _mnuFileSend;
-				if (!(obj2 == null))
+				control = _mnuFileSend;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -146,17 +146,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuFileClose_Click);
-				MenuItem obj2 = _mnuFileClose;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuFileClose_Click);
+				MenuItem control = _mnuFileClose;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuFileClose = value;
-				obj2 = _mnuFileClose;
-				if (!(obj2 == null))
+				control = _mnuFileClose;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -170,17 +170,17 @@ namespace EVTADOR.Revolution.Mail
 				// Click on a top-level menu fires when it is opened. This is what refreshes the
 				// Edit items, and the toolbar buttons that copy their state, each time the menu
 				// drops down.
-				EventHandler obj = new EventHandler(SetEditMenuState);
-				MenuItem obj2 = _mnuEdit;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(SetEditMenuState);
+				MenuItem control = _mnuEdit;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuEdit = value;
-				obj2 = _mnuEdit;
-				if (!(obj2 == null))
+				control = _mnuEdit;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -191,17 +191,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuEditUndo_Click);
-				MenuItem obj2 = _mnuEditUndo;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuEditUndo_Click);
+				MenuItem control = _mnuEditUndo;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuEditUndo = value;
-				obj2 = _mnuEditUndo;
-				if (!(obj2 == null))
+				control = _mnuEditUndo;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -212,17 +212,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuEditCut_Click);
-				MenuItem obj2 = _mnuEditCut;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuEditCut_Click);
+				MenuItem control = _mnuEditCut;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuEditCut = value;
-				obj2 = _mnuEditCut;
-				if (!(obj2 == null))
+				control = _mnuEditCut;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -233,17 +233,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuEditCopy_Click);
-				MenuItem obj2 = _mnuEditCopy;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuEditCopy_Click);
+				MenuItem control = _mnuEditCopy;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuEditCopy = value;
-				obj2 = _mnuEditCopy;
-				if (!(obj2 == null))
+				control = _mnuEditCopy;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -254,17 +254,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuEditPaste_Click);
-				MenuItem obj2 = _mnuEditPaste;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuEditPaste_Click);
+				MenuItem control = _mnuEditPaste;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuEditPaste = value;
-				obj2 = _mnuEditPaste;
-				if (!(obj2 == null))
+				control = _mnuEditPaste;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -282,17 +282,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuInsertFile_Click);
-				MenuItem obj2 = _mnuInsertFile;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuInsertFile_Click);
+				MenuItem control = _mnuInsertFile;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuInsertFile = value;
-				obj2 = _mnuInsertFile;
-				if (!(obj2 == null))
+				control = _mnuInsertFile;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -310,17 +310,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuHelpContents_Click);
-				MenuItem obj2 = _mnuHelpContents;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuHelpContents_Click);
+				MenuItem control = _mnuHelpContents;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuHelpContents = value;
-				obj2 = _mnuHelpContents;
-				if (!(obj2 == null))
+				control = _mnuHelpContents;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -331,17 +331,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(mnuHelpSearch_Click);
-				MenuItem obj2 = _mnuHelpSearch;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(mnuHelpSearch_Click);
+				MenuItem control = _mnuHelpSearch;
+				if (!(control == null))
 				{
-					obj2.Click -= obj;
+					control.Click -= handler;
 				}
 				_mnuHelpSearch = value;
-				obj2 = _mnuHelpSearch;
-				if (!(obj2 == null))
+				control = _mnuHelpSearch;
+				if (!(control == null))
 				{
-					obj2.Click += obj;
+					control.Click += handler;
 				}
 			}
 		}
@@ -457,17 +457,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(txtFrom_TextChanged);
-				TextBox obj2 = _txtFrom;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(txtFrom_TextChanged);
+				TextBox control = _txtFrom;
+				if (!(control == null))
 				{
-					obj2.TextChanged -= obj;
+					control.TextChanged -= handler;
 				}
 				_txtFrom = value;
-				obj2 = _txtFrom;
-				if (!(obj2 == null))
+				control = _txtFrom;
+				if (!(control == null))
 				{
-					obj2.TextChanged += obj;
+					control.TextChanged += handler;
 				}
 			}
 		}
@@ -478,17 +478,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler obj = new EventHandler(txtTo_TextChanged);
-				TextBox obj2 = _txtTo;
-				if (!(obj2 == null))
+				EventHandler handler = new EventHandler(txtTo_TextChanged);
+				TextBox control = _txtTo;
+				if (!(control == null))
 				{
-					obj2.TextChanged -= obj;
+					control.TextChanged -= handler;
 				}
 				_txtTo = value;
-				obj2 = _txtTo;
-				if (!(obj2 == null))
+				control = _txtTo;
+				if (!(control == null))
 				{
-					obj2.TextChanged += obj;
+					control.TextChanged += handler;
 				}
 			}
 		}
@@ -506,17 +506,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				KeyEventHandler obj = new KeyEventHandler(lvwAttachments_KeyUp);
-				ListView obj2 = _lvwAttachments;
-				if (!(obj2 == null))
+				KeyEventHandler handler = new KeyEventHandler(lvwAttachments_KeyUp);
+				ListView control = _lvwAttachments;
+				if (!(control == null))
 				{
-					obj2.KeyUp -= obj;
+					control.KeyUp -= handler;
 				}
 				_lvwAttachments = value;
-				obj2 = _lvwAttachments;
-				if (!(obj2 == null))
+				control = _lvwAttachments;
+				if (!(control == null))
 				{
-					obj2.KeyUp += obj;
+					control.KeyUp += handler;
 				}
 			}
 		}
@@ -541,17 +541,17 @@ namespace EVTADOR.Revolution.Mail
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				ToolBarButtonClickEventHandler obj = new ToolBarButtonClickEventHandler(tbToolbar_ButtonClick);
-				ToolBar obj2 = _tbToolbar;
-				if (!(obj2 == null))
+				ToolBarButtonClickEventHandler handler = new ToolBarButtonClickEventHandler(tbToolbar_ButtonClick);
+				ToolBar control = _tbToolbar;
+				if (!(control == null))
 				{
-					obj2.ButtonClick -= obj;
+					control.ButtonClick -= handler;
 				}
 				_tbToolbar = value;
-				obj2 = _tbToolbar;
-				if (!(obj2 == null))
+				control = _tbToolbar;
+				if (!(control == null))
 				{
-					obj2.ButtonClick += obj;
+					control.ButtonClick += handler;
 				}
 			}
 		}
