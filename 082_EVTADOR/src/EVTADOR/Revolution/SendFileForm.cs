@@ -76,15 +76,13 @@ namespace EVTADOR.Revolution {
 				// is wired exactly once whichever button is assigned. Removing with a new delegate
 				// works because delegates compare equal by target and method.
 				EventHandler value2 = new EventHandler(btnCancel_Click);
-				Button obj = _btnCancel;
-				var _temp = obj;
-				if (_temp != null)
-					_temp.Click -= value2;
+				Button button = _btnCancel;
+				if (button != null)
+					button.Click -= value2;
 				_btnCancel = value;
-				obj = _btnCancel;
-				var _temp_1 = obj;
-				if (_temp_1 != null)
-					_temp_1.Click += value2;
+				button = _btnCancel;
+				if (button != null)
+					button.Click += value2;
 			}
 		}
 		[AccessedThroughProperty("btnCancel")]

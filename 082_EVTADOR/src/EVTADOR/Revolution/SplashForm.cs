@@ -64,15 +64,13 @@ namespace EVTADOR.Revolution {
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
 				EventHandler value2 = new EventHandler(Timer_Tick);
-				System.Windows.Forms.Timer obj = _Timer;
-				var _temp = obj;
-				if (_temp != null)
-					_temp.Tick -= value2;
+				System.Windows.Forms.Timer timer = _Timer;
+				if (timer != null)
+					timer.Tick -= value2;
 				_Timer = value;
-				obj = _Timer;
-				var _temp_1 = obj;
-				if (_temp_1 != null)
-					_temp_1.Tick += value2;
+				timer = _Timer;
+				if (timer != null)
+					timer.Tick += value2;
 			}
 		}
 		[AccessedThroughProperty("Timer")]
