@@ -101,13 +101,13 @@ namespace EVTADOR.Revolution.Updates
             [MethodImpl(MethodImplOptions.Synchronized)]
             [System.Diagnostics.DebuggerNonUserCode]
             set {
-                StatusBarDrawItemEventHandler value2 = sbStatusbar_DrawItem;
+                StatusBarDrawItemEventHandler handler = sbStatusbar_DrawItem;
                 if (_sbStatusbar != null) {
-                    _sbStatusbar.DrawItem -= value2;
+                    _sbStatusbar.DrawItem -= handler;
                 }
                 _sbStatusbar = value;
                 if (_sbStatusbar != null) {
-                    _sbStatusbar.DrawItem += value2;
+                    _sbStatusbar.DrawItem += handler;
                 }
             }
         }
@@ -174,13 +174,13 @@ namespace EVTADOR.Revolution.Updates
             [MethodImpl(MethodImplOptions.Synchronized)]
             [System.Diagnostics.DebuggerNonUserCode]
             set {
-                EventHandler value2 = lvwUpdates_SelectedIndexChanged;
+                EventHandler handler = lvwUpdates_SelectedIndexChanged;
                 if (_lvwUpdates != null) {
-                    _lvwUpdates.SelectedIndexChanged -= value2;
+                    _lvwUpdates.SelectedIndexChanged -= handler;
                 }
                 _lvwUpdates = value;
                 if (_lvwUpdates != null) {
-                    _lvwUpdates.SelectedIndexChanged += value2;
+                    _lvwUpdates.SelectedIndexChanged += handler;
                 }
             }
         }
@@ -192,13 +192,13 @@ namespace EVTADOR.Revolution.Updates
             [MethodImpl(MethodImplOptions.Synchronized)]
             [System.Diagnostics.DebuggerNonUserCode]
             set {
-                EventHandler value2 = btnDownload_Click;
+                EventHandler handler = btnDownload_Click;
                 if (_btnDownload != null) {
-                    _btnDownload.Click -= value2;
+                    _btnDownload.Click -= handler;
                 }
                 _btnDownload = value;
                 if (_btnDownload != null) {
-                    _btnDownload.Click += value2;
+                    _btnDownload.Click += handler;
                 }
             }
         }
@@ -210,13 +210,13 @@ namespace EVTADOR.Revolution.Updates
             [MethodImpl(MethodImplOptions.Synchronized)]
             [System.Diagnostics.DebuggerNonUserCode]
             set {
-                EventHandler value2 = timerGetUpdates_Tick;
+                EventHandler handler = timerGetUpdates_Tick;
                 if (_timerGetUpdates != null) {
-                    _timerGetUpdates.Tick -= value2;
+                    _timerGetUpdates.Tick -= handler;
                 }
                 _timerGetUpdates = value;
                 if (_timerGetUpdates != null) {
-                    _timerGetUpdates.Tick += value2;
+                    _timerGetUpdates.Tick += handler;
                 }
             }
         }
@@ -239,13 +239,13 @@ namespace EVTADOR.Revolution.Updates
             [MethodImpl(MethodImplOptions.Synchronized)]
             [System.Diagnostics.DebuggerNonUserCode]
             set {
-                EventHandler value2 = btnViewDetails_Click;
+                EventHandler handler = btnViewDetails_Click;
                 if (_btnViewDetails != null) {
-                    _btnViewDetails.Click -= value2;
+                    _btnViewDetails.Click -= handler;
                 }
                 _btnViewDetails = value;
                 if (_btnViewDetails != null) {
-                    _btnViewDetails.Click += value2;
+                    _btnViewDetails.Click += handler;
                 }
             }
         }
@@ -257,13 +257,13 @@ namespace EVTADOR.Revolution.Updates
             [MethodImpl(MethodImplOptions.Synchronized)]
             [System.Diagnostics.DebuggerNonUserCode]
             set {
-                EventHandler value2 = btnCancel_Click;
+                EventHandler handler = btnCancel_Click;
                 if (_btnCancel != null) {
-                    _btnCancel.Click -= value2;
+                    _btnCancel.Click -= handler;
                 }
                 _btnCancel = value;
                 if (_btnCancel != null) {
-                    _btnCancel.Click += value2;
+                    _btnCancel.Click += handler;
                 }
             }
         }

@@ -52,17 +52,17 @@ namespace EVTADOR.Revolution
 				// The setter moves the SettingsChanged handler from the old settings object to the
 				// new one. Only the current instance can then trigger UpdateColors, and the old
 				// one keeps no reference to the form.
-				AppSettings.SettingsChangedEventHandler value2 = new AppSettings.SettingsChangedEventHandler(SettingsChanged);
+				AppSettings.SettingsChangedEventHandler handler = new AppSettings.SettingsChangedEventHandler(SettingsChanged);
 				AppSettings m_Settings = this._m_Settings;
 				if (m_Settings != null)
 				{
-					m_Settings.SettingsChanged -= value2;
+					m_Settings.SettingsChanged -= handler;
 				}
 				this._m_Settings = value;
 				m_Settings = this._m_Settings;
 				if (m_Settings != null)
 				{
-					m_Settings.SettingsChanged += value2;
+					m_Settings.SettingsChanged += handler;
 				}
 			}
 		}
@@ -219,17 +219,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuFileExit_Click);
+			System.EventHandler handler = new System.EventHandler(mnuFileExit_Click);
 			System.Windows.Forms.MenuItem mnuFileExit = this._mnuFileExit;
 			if (mnuFileExit != null)
 			{
-				mnuFileExit.Click -= value2;
+				mnuFileExit.Click -= handler;
 			}
 			this._mnuFileExit = value;
 			mnuFileExit = this._mnuFileExit;
 			if (mnuFileExit != null)
 			{
-				mnuFileExit.Click += value2;
+				mnuFileExit.Click += handler;
 			}
 		}
 	}
@@ -260,17 +260,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuToolsClearScreen_Click);
+			System.EventHandler handler = new System.EventHandler(mnuToolsClearScreen_Click);
 			System.Windows.Forms.MenuItem mnuToolsClearScreen = this._mnuToolsClearScreen;
 			if (mnuToolsClearScreen != null)
 			{
-				mnuToolsClearScreen.Click -= value2;
+				mnuToolsClearScreen.Click -= handler;
 			}
 			this._mnuToolsClearScreen = value;
 			mnuToolsClearScreen = this._mnuToolsClearScreen;
 			if (mnuToolsClearScreen != null)
 			{
-				mnuToolsClearScreen.Click += value2;
+				mnuToolsClearScreen.Click += handler;
 			}
 		}
 	}
@@ -301,17 +301,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuToolsEditMacroKeys_Click);
+			System.EventHandler handler = new System.EventHandler(mnuToolsEditMacroKeys_Click);
 			System.Windows.Forms.MenuItem mnuToolsEditMacroKeys = this._mnuToolsEditMacroKeys;
 			if (mnuToolsEditMacroKeys != null)
 			{
-				mnuToolsEditMacroKeys.Click -= value2;
+				mnuToolsEditMacroKeys.Click -= handler;
 			}
 			this._mnuToolsEditMacroKeys = value;
 			mnuToolsEditMacroKeys = this._mnuToolsEditMacroKeys;
 			if (mnuToolsEditMacroKeys != null)
 			{
-				mnuToolsEditMacroKeys.Click += value2;
+				mnuToolsEditMacroKeys.Click += handler;
 			}
 		}
 	}
@@ -342,17 +342,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuToolsOptions_Click);
+			System.EventHandler handler = new System.EventHandler(mnuToolsOptions_Click);
 			System.Windows.Forms.MenuItem mnuToolsOptions = this._mnuToolsOptions;
 			if (mnuToolsOptions != null)
 			{
-				mnuToolsOptions.Click -= value2;
+				mnuToolsOptions.Click -= handler;
 			}
 			this._mnuToolsOptions = value;
 			mnuToolsOptions = this._mnuToolsOptions;
 			if (mnuToolsOptions != null)
 			{
-				mnuToolsOptions.Click += value2;
+				mnuToolsOptions.Click += handler;
 			}
 		}
 	}
@@ -368,17 +368,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuComm_Click);
+			System.EventHandler handler = new System.EventHandler(mnuComm_Click);
 			System.Windows.Forms.MenuItem mnuComm = this._mnuComm;
 			if (mnuComm != null)
 			{
-				mnuComm.Click -= value2;
+				mnuComm.Click -= handler;
 			}
 			this._mnuComm = value;
 			mnuComm = this._mnuComm;
 			if (mnuComm != null)
 			{
-				mnuComm.Click += value2;
+				mnuComm.Click += handler;
 			}
 		}
 	}
@@ -394,17 +394,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuCommConnect_Click);
+			System.EventHandler handler = new System.EventHandler(mnuCommConnect_Click);
 			System.Windows.Forms.MenuItem mnuCommConnect = this._mnuCommConnect;
 			if (mnuCommConnect != null)
 			{
-				mnuCommConnect.Click -= value2;
+				mnuCommConnect.Click -= handler;
 			}
 			this._mnuCommConnect = value;
 			mnuCommConnect = this._mnuCommConnect;
 			if (mnuCommConnect != null)
 			{
-				mnuCommConnect.Click += value2;
+				mnuCommConnect.Click += handler;
 			}
 		}
 	}
@@ -420,17 +420,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuCommDisconnect_Click);
+			System.EventHandler handler = new System.EventHandler(mnuCommDisconnect_Click);
 			System.Windows.Forms.MenuItem mnuCommDisconnect = this._mnuCommDisconnect;
 			if (mnuCommDisconnect != null)
 			{
-				mnuCommDisconnect.Click -= value2;
+				mnuCommDisconnect.Click -= handler;
 			}
 			this._mnuCommDisconnect = value;
 			mnuCommDisconnect = this._mnuCommDisconnect;
 			if (mnuCommDisconnect != null)
 			{
-				mnuCommDisconnect.Click += value2;
+				mnuCommDisconnect.Click += handler;
 			}
 		}
 	}
@@ -461,17 +461,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuCaptureStart_Click);
+			System.EventHandler handler = new System.EventHandler(mnuCaptureStart_Click);
 			System.Windows.Forms.MenuItem mnuCaptureStart = this._mnuCaptureStart;
 			if (mnuCaptureStart != null)
 			{
-				mnuCaptureStart.Click -= value2;
+				mnuCaptureStart.Click -= handler;
 			}
 			this._mnuCaptureStart = value;
 			mnuCaptureStart = this._mnuCaptureStart;
 			if (mnuCaptureStart != null)
 			{
-				mnuCaptureStart.Click += value2;
+				mnuCaptureStart.Click += handler;
 			}
 		}
 	}
@@ -487,17 +487,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuCaptureEnd_Click);
+			System.EventHandler handler = new System.EventHandler(mnuCaptureEnd_Click);
 			System.Windows.Forms.MenuItem mnuCaptureEnd = this._mnuCaptureEnd;
 			if (mnuCaptureEnd != null)
 			{
-				mnuCaptureEnd.Click -= value2;
+				mnuCaptureEnd.Click -= handler;
 			}
 			this._mnuCaptureEnd = value;
 			mnuCaptureEnd = this._mnuCaptureEnd;
 			if (mnuCaptureEnd != null)
 			{
-				mnuCaptureEnd.Click += value2;
+				mnuCaptureEnd.Click += handler;
 			}
 		}
 	}
@@ -528,17 +528,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuCaptureSendText_Click);
+			System.EventHandler handler = new System.EventHandler(mnuCaptureSendText_Click);
 			System.Windows.Forms.MenuItem mnuCaptureSendText = this._mnuCaptureSendText;
 			if (mnuCaptureSendText != null)
 			{
-				mnuCaptureSendText.Click -= value2;
+				mnuCaptureSendText.Click -= handler;
 			}
 			this._mnuCaptureSendText = value;
 			mnuCaptureSendText = this._mnuCaptureSendText;
 			if (mnuCaptureSendText != null)
 			{
-				mnuCaptureSendText.Click += value2;
+				mnuCaptureSendText.Click += handler;
 			}
 		}
 	}
@@ -569,17 +569,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuHelpMonitorMode_Click);
+			System.EventHandler handler = new System.EventHandler(mnuHelpMonitorMode_Click);
 			System.Windows.Forms.MenuItem mnuHelpMonitorMode = this._mnuHelpMonitorMode;
 			if (mnuHelpMonitorMode != null)
 			{
-				mnuHelpMonitorMode.Click -= value2;
+				mnuHelpMonitorMode.Click -= handler;
 			}
 			this._mnuHelpMonitorMode = value;
 			mnuHelpMonitorMode = this._mnuHelpMonitorMode;
 			if (mnuHelpMonitorMode != null)
 			{
-				mnuHelpMonitorMode.Click += value2;
+				mnuHelpMonitorMode.Click += handler;
 			}
 		}
 	}
@@ -642,19 +642,19 @@ namespace EVTADOR.Revolution
 		{
 			// MouseEnter reuses mnuComm_Click, so the toolbar buttons' enabled state is refreshed
 			// when the pointer reaches the toolbar.
-			System.EventHandler value2 = new System.EventHandler(mnuComm_Click);
+			System.EventHandler handler = new System.EventHandler(mnuComm_Click);
 			System.Windows.Forms.ToolBarButtonClickEventHandler value3 = new System.Windows.Forms.ToolBarButtonClickEventHandler(tbToolbar_ButtonClick);
 			System.Windows.Forms.ToolBar tbToolbar = this._tbToolbar;
 			if (tbToolbar != null)
 			{
-				tbToolbar.MouseEnter -= value2;
+				tbToolbar.MouseEnter -= handler;
 				tbToolbar.ButtonClick -= value3;
 			}
 			this._tbToolbar = value;
 			tbToolbar = this._tbToolbar;
 			if (tbToolbar != null)
 			{
-				tbToolbar.MouseEnter += value2;
+				tbToolbar.MouseEnter += handler;
 				tbToolbar.ButtonClick += value3;
 			}
 		}
@@ -881,17 +881,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro8;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro8 = value;
 			btnMacro = this._btnMacro8;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -907,17 +907,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro7;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro7 = value;
 			btnMacro = this._btnMacro7;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -933,17 +933,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro6;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro6 = value;
 			btnMacro = this._btnMacro6;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -959,17 +959,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro5;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro5 = value;
 			btnMacro = this._btnMacro5;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -985,17 +985,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro4;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro4 = value;
 			btnMacro = this._btnMacro4;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -1011,17 +1011,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro3;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro3 = value;
 			btnMacro = this._btnMacro3;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -1037,17 +1037,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro2;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro2 = value;
 			btnMacro = this._btnMacro2;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -1063,17 +1063,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(MacroButton_Click);
+			System.EventHandler handler = new System.EventHandler(MacroButton_Click);
 			System.Windows.Forms.Button btnMacro = this._btnMacro1;
 			if (btnMacro != null)
 			{
-				btnMacro.Click -= value2;
+				btnMacro.Click -= handler;
 			}
 			this._btnMacro1 = value;
 			btnMacro = this._btnMacro1;
 			if (btnMacro != null)
 			{
-				btnMacro.Click += value2;
+				btnMacro.Click += handler;
 			}
 		}
 	}
@@ -1089,19 +1089,19 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.Windows.Forms.KeyEventHandler value2 = new System.Windows.Forms.KeyEventHandler(rtfTerminal_KeyDown);
+			System.Windows.Forms.KeyEventHandler handler = new System.Windows.Forms.KeyEventHandler(rtfTerminal_KeyDown);
 			System.Windows.Forms.KeyPressEventHandler value3 = new System.Windows.Forms.KeyPressEventHandler(rtfTerminal_KeyPress);
 			System.Windows.Forms.RichTextBox rtfTerminal = this._rtfTerminal;
 			if (rtfTerminal != null)
 			{
-				rtfTerminal.KeyDown -= value2;
+				rtfTerminal.KeyDown -= handler;
 				rtfTerminal.KeyPress -= value3;
 			}
 			this._rtfTerminal = value;
 			rtfTerminal = this._rtfTerminal;
 			if (rtfTerminal != null)
 			{
-				rtfTerminal.KeyDown += value2;
+				rtfTerminal.KeyDown += handler;
 				rtfTerminal.KeyPress += value3;
 			}
 		}
@@ -1133,17 +1133,17 @@ namespace EVTADOR.Revolution
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			System.EventHandler value2 = new System.EventHandler(mnuCommLocalEcho_Click);
+			System.EventHandler handler = new System.EventHandler(mnuCommLocalEcho_Click);
 			System.Windows.Forms.MenuItem mnuCommLocalEcho = this._mnuCommLocalEcho;
 			if (mnuCommLocalEcho != null)
 			{
-				mnuCommLocalEcho.Click -= value2;
+				mnuCommLocalEcho.Click -= handler;
 			}
 			this._mnuCommLocalEcho = value;
 			mnuCommLocalEcho = this._mnuCommLocalEcho;
 			if (mnuCommLocalEcho != null)
 			{
-				mnuCommLocalEcho.Click += value2;
+				mnuCommLocalEcho.Click += handler;
 			}
 		}
 	}

@@ -559,17 +559,17 @@ namespace EVTADOR.Revolution
                 // When the control is replaced, the handler moves from the old instance to the new
                 // one. The -= works with a fresh delegate because delegates compare equal by
                 // target and method.
-                EventHandler value2 = new EventHandler(this.btnOK_Click);
+                EventHandler handler = new EventHandler(this.btnOK_Click);
                 Button okButton = this._btnOK;
                 if (okButton != null)
                 {
-                    okButton.Click -= value2;
+                    okButton.Click -= handler;
                 }
                 this._btnOK = value;
                 okButton = this._btnOK;
                 if (okButton != null)
                 {
-                    okButton.Click += value2;
+                    okButton.Click += handler;
                 }
             }
         }
@@ -589,17 +589,17 @@ namespace EVTADOR.Revolution
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(this.btnCancel_Click);
+                EventHandler handler = new EventHandler(this.btnCancel_Click);
                 Button cancelButton = this._btnCancel;
                 if (cancelButton != null)
                 {
-                    cancelButton.Click -= value2;
+                    cancelButton.Click -= handler;
                 }
                 this._btnCancel = value;
                 cancelButton = this._btnCancel;
                 if (cancelButton != null)
                 {
-                    cancelButton.Click += value2;
+                    cancelButton.Click += handler;
                 }
             }
         }
@@ -692,17 +692,17 @@ namespace EVTADOR.Revolution
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(this.menuLargeIcons_Click);
+                EventHandler handler = new EventHandler(this.menuLargeIcons_Click);
                 MenuItem menuLargeIcons = this._menuLargeIcons;
                 if (menuLargeIcons != null)
                 {
-                    menuLargeIcons.Click -= value2;
+                    menuLargeIcons.Click -= handler;
                 }
                 this._menuLargeIcons = value;
                 menuLargeIcons = this._menuLargeIcons;
                 if (menuLargeIcons != null)
                 {
-                    menuLargeIcons.Click += value2;
+                    menuLargeIcons.Click += handler;
                 }
             }
         }
@@ -722,17 +722,17 @@ namespace EVTADOR.Revolution
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(this.menuSmallIcons_Click);
+                EventHandler handler = new EventHandler(this.menuSmallIcons_Click);
                 MenuItem menuSmallIcons = this._menuSmallIcons;
                 if (menuSmallIcons != null)
                 {
-                    menuSmallIcons.Click -= value2;
+                    menuSmallIcons.Click -= handler;
                 }
                 this._menuSmallIcons = value;
                 menuSmallIcons = this._menuSmallIcons;
                 if (menuSmallIcons != null)
                 {
-                    menuSmallIcons.Click += value2;
+                    menuSmallIcons.Click += handler;
                 }
             }
         }
@@ -920,17 +920,17 @@ namespace EVTADOR.Revolution
             set
             {
                 // The filter runs on every keystroke, because it is wired to TextChanged.
-                EventHandler value2 = new EventHandler(indicatorFilter_TextChanged);
+                EventHandler handler = new EventHandler(indicatorFilter_TextChanged);
                 TextBox indicatorFilter = this._IndicatorFilter;
                 if (indicatorFilter != null)
                 {
-                    indicatorFilter.TextChanged -= value2;
+                    indicatorFilter.TextChanged -= handler;
                 }
                 this._IndicatorFilter = value;
                 indicatorFilter = this._IndicatorFilter;
                 if (indicatorFilter != null)
                 {
-                    indicatorFilter.TextChanged += value2;
+                    indicatorFilter.TextChanged += handler;
                 }
             }
         }

@@ -75,14 +75,14 @@ namespace EVTADOR.Revolution {
 				// Moves the Click handler from the old button to the new one, so btnCancel_Click
 				// is wired exactly once whichever button is assigned. Removing with a new delegate
 				// works because delegates compare equal by target and method.
-				EventHandler value2 = new EventHandler(btnCancel_Click);
+				EventHandler handler = new EventHandler(btnCancel_Click);
 				Button button = _btnCancel;
 				if (button != null)
-					button.Click -= value2;
+					button.Click -= handler;
 				_btnCancel = value;
 				button = _btnCancel;
 				if (button != null)
-					button.Click += value2;
+					button.Click += handler;
 			}
 		}
 		[AccessedThroughProperty("btnCancel")]

@@ -63,14 +63,14 @@ namespace EVTADOR.Revolution {
 			get { return _Timer; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
-				EventHandler value2 = new EventHandler(Timer_Tick);
+				EventHandler handler = new EventHandler(Timer_Tick);
 				System.Windows.Forms.Timer timer = _Timer;
 				if (timer != null)
-					timer.Tick -= value2;
+					timer.Tick -= handler;
 				_Timer = value;
 				timer = _Timer;
 				if (timer != null)
-					timer.Tick += value2;
+					timer.Tick += handler;
 			}
 		}
 		[AccessedThroughProperty("Timer")]
