@@ -1445,10 +1445,10 @@ namespace EVTADOR.Revolution
 		try
 		{
 			NetworkStream networkStream = this.m_localClient.GetStream();
-			int num = networkStream.EndRead(ar);
+			int bytesRead = networkStream.EndRead(ar);
 			// EndRead returns 0 when the remote side closes the connection. No further read is
 			// started, so the receive loop ends here.
-			if (num < 1)
+			if (bytesRead < 1)
 			{
 				this.MarkAsDisconnected();
 			}
@@ -1457,7 +1457,7 @@ namespace EVTADOR.Revolution
 				// This runs on the thread that completed the read, not the UI thread. ASCII
 				// decoding turns each byte into one character, so a chunk never splits a
 				// character. Bytes above 127 become '?'.
-				string text = Encoding.ASCII.GetString(this.readBuffer, 0, num);
+				string text = Encoding.ASCII.GetString(this.readBuffer, 0, bytesRead);
 				this.UpdateView(text);
 				this.WriteToCaptureFile(text, NetMonitorModeForm.CaptureDirection.Incoming);
 				// The next read is started only after this chunk has been decoded, because
@@ -1581,17 +1581,17 @@ namespace EVTADOR.Revolution
 		{
 			// Example: Delay(150) at tick 1000 spins until timeGetTime reaches 1150.
 			// Application.DoEvents runs on the first pass and then every tenth spin.
-			int num = NetMonitorModeForm.timeGetTime() + Milliseconds;
-			int num2 = 0;
-			while (NetMonitorModeForm.timeGetTime() < num)
+			int endTime = NetMonitorModeForm.timeGetTime() + Milliseconds;
+			int spinCount = 0;
+			while (NetMonitorModeForm.timeGetTime() < endTime)
 			{
-				if (num2 % 10 == 0)
+				if (spinCount % 10 == 0)
 				{
 					Application.DoEvents();
-					num2 = 0;
+					spinCount = 0;
 				}
 				Thread.SpinWait(1);
-				num2++;
+				spinCount++;
 			}
 		}
 		finally
@@ -1949,8 +1949,8 @@ namespace EVTADOR.Revolution
 		{
 			if (File.Exists(Filename))
 			{
-				string[] array;
-				int num = 0;
+				string[] lines;
+				int lineCount = 0;
 				using (FileStream fileStream = new FileStream(Filename, FileMode.Open))
 				{
 					using (StreamReader streamReader = new StreamReader(fileStream))
@@ -1959,20 +1959,20 @@ namespace EVTADOR.Revolution
 						// bound of 15000, it grows by 5000 to 20001 slots, which keeps one free
 						// slot ahead of each write. The final Resize trims the array to the lines
 						// actually read, so an empty file yields a zero-length array.
-						array = new string[15001];
+						lines = new string[15001];
 						while (streamReader.Peek() != -1)
 						{
-							array[num] = streamReader.ReadLine();
-							num++;
-							if (num == array.GetUpperBound(0))
+							lines[lineCount] = streamReader.ReadLine();
+							lineCount++;
+							if (lineCount == lines.GetUpperBound(0))
 							{
-								Array.Resize(ref array, array.GetUpperBound(0) + 5000 + 1);
+								Array.Resize(ref lines, lines.GetUpperBound(0) + 5000 + 1);
 							}
 						}
 					}
 				}
-				Array.Resize(ref array, num);
-				result = array;
+				Array.Resize(ref lines, lineCount);
+				result = lines;
 			}
 			else
 			{
@@ -2011,17 +2011,17 @@ namespace EVTADOR.Revolution
 					sendFileForm = new SendFileForm();
 					sendFileForm.Show();
 					this.rtfTerminal.Focus();
-					string[] array = this.ReadFileToArray(Filename);
-					int upperBound = array.GetUpperBound(0);
+					string[] lines = this.ReadFileToArray(Filename);
+					int upperBound = lines.GetUpperBound(0);
 					for (int i = 0; i <= upperBound; i++)
 					{
 						// Blank and whitespace-only lines are not sent, but they still wait the
 						// 150 ms below, so a 100-line file takes at least 15 seconds. Each sent
 						// line gets CRLF appended, whatever line ending the file used, because
 						// ReadLine strips it.
-						if (Strings.Trim(array[i]).Length > 0)
+						if (Strings.Trim(lines[i]).Length > 0)
 						{
-							string text = string.Format("{0}{1}", array[i], "\r\n");
+							string text = string.Format("{0}{1}", lines[i], "\r\n");
 							this.SendData(text);
 							if (this.m_localStreamWriter == null)
 							{
@@ -2032,7 +2032,7 @@ namespace EVTADOR.Revolution
 								this.rtfTerminal.AppendText(text);
 								this.rtfTerminal.ScrollToCaret();
 							}
-							sendFileForm.UpdateStatus(Filename, i, array.GetUpperBound(0));
+							sendFileForm.UpdateStatus(Filename, i, lines.GetUpperBound(0));
 							// Cancel is checked only after a line has been sent. Returning here
 							// still disposes the progress form through the finally below.
 							if (sendFileForm.Cancelled)

@@ -65,29 +65,29 @@ namespace EVTADOR.Revolution
         /// <returns></returns>
         private string ExtractXMLValue(XmlDocument xmlDoc, string xPath, string attributeName)
         {
-            string text1;
+            string value;
             // SelectSingleNode returns the first match in document order, so duplicates after it
             // are ignored.
-            XmlNode node1 = xmlDoc.SelectSingleNode(xPath);
-            if (node1 != null)
+            XmlNode node = xmlDoc.SelectSingleNode(xPath);
+            if (node != null)
             {
-                XmlAttribute attribute1 = node1.Attributes[attributeName];
-                if (attribute1 != null)
+                XmlAttribute attribute = node.Attributes[attributeName];
+                if (attribute != null)
                 {
-                    text1 = attribute1.Value;
+                    value = attribute.Value;
                 }
                 else
                 {
-                    text1 = string.Empty;
+                    value = string.Empty;
                 }
             }
             else
             {
-                text1 = string.Empty;
+                value = string.Empty;
             }
             // The result is never null: a missing element or attribute gives string.Empty. Callers
             // rely on this, as the filter calls IndexOf on ModelName and Revision.
-            return text1;
+            return value;
         }
 
         /// <summary>
@@ -184,89 +184,89 @@ namespace EVTADOR.Revolution
         /// <returns></returns>
         private static int LookupIndicatorPicIndex(string modelNumber)
         {
-            int num;
+            int picIndex;
             // Each known model number picks its picture: "355" gives 1, and "0" (missing or
             // unparsable number) gives 14. Any other number gets image 0.
             switch (modelNumber)
             {
                 case "355":
                     {
-                        num = 1;
+                        picIndex = 1;
                         break;
                     }
                 case "390":
                     {
-                        num = 2;
+                        picIndex = 2;
                         break;
                     }
                 case "510":
                     {
-                        num = 3;
+                        picIndex = 3;
                         break;
                     }
                 case "710":
                     {
-                        num = 4;
+                        picIndex = 4;
                         break;
                     }
                 case "810":
                     {
-                        num = 5;
+                        picIndex = 5;
                         break;
                     }
                 case "520":
                     {
-                        num = 6;
+                        picIndex = 6;
                         break;
                     }
                 case "120":
                     {
-                        num = 7;
+                        picIndex = 7;
                         break;
                     }
                 case "210":
                     {
-                        num = 8;
+                        picIndex = 8;
                         break;
                     }
                 case "590":
                     {
-                        num = 9;
+                        picIndex = 9;
                         break;
                     }
                 case "300IS":
                     {
-                        num = 10;
+                        picIndex = 10;
                         break;
                     }
                 case "320":
                     {
-                        num = 11;
+                        picIndex = 11;
                         break;
                     }
                 case "820":
                     {
-                        num = 12;
+                        picIndex = 12;
                         break;
                     }
                 case "420":
                     {
-                        num = 13;
+                        picIndex = 13;
                         break;
                     }
                 case "0":
                     {
-                        num = 14;
+                        picIndex = 14;
                         break;
                     }
 
                 default:
                     {
-                        num = 0;
+                        picIndex = 0;
                         break;
                     }
             }
-            return num;
+            return picIndex;
         }
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace EVTADOR.Revolution
             {
                 // The length works out to m_indicators.Count. The unchecked "- 1 + 1" adds
                 // nothing.
-                IndicatorType[] array = new IndicatorType[unchecked(m_indicators.Count - 1 + 1)];
+                IndicatorType[] indicatorTypes = new IndicatorType[unchecked(m_indicators.Count - 1 + 1)];
                 if (lvwIndicators.SelectedItems.Count > 0)
                 {
                     // Two passes over all loaded indicators, both in load order. The first takes every
@@ -384,19 +384,19 @@ namespace EVTADOR.Revolution
                     // Arrange the types so that the "selected" list is first
                     IndicatorListViewItem item = (IndicatorListViewItem)lvwIndicators.SelectedItems[0];
                     var selectedModelNumber = item.IndicatorMetaType.ModelNumber;
-                    foreach (IndicatorType others in m_indicators)
+                    foreach (IndicatorType indicator in m_indicators)
                     {
-                        if (others.ModelNumber == selectedModelNumber)
+                        if (indicator.ModelNumber == selectedModelNumber)
                         {
-                            array[index] = others;
+                            indicatorTypes[index] = indicator;
                             index = (index + 1);
                         }
                     }
-                    foreach (IndicatorType others in m_indicators)
+                    foreach (IndicatorType indicator in m_indicators)
                     {
-                        if (others.ModelNumber != selectedModelNumber)
+                        if (indicator.ModelNumber != selectedModelNumber)
                         {
-                            array[index] = others;
+                            indicatorTypes[index] = indicator;
                             index = (index + 1);
                         }
                     }
@@ -404,10 +404,10 @@ namespace EVTADOR.Revolution
                 else
                 {
                     // Return list in unchanged order (by default selected type is first in list)
-                    Array.Copy(m_indicators.ToArray(), array, array.Length);
+                    Array.Copy(m_indicators.ToArray(), indicatorTypes, indicatorTypes.Length);
                 }
 
-                return array;
+                return indicatorTypes;
             }
         }
 
