@@ -2737,8 +2737,7 @@ namespace EVTADOR.Revolution
 		{
 			// The index counts separators: 0 is copy, 1 paste, 3 connect, 4 disconnect and 6
 			// options. Reordering the Buttons array in InitializeComponent changes these numbers.
-			int num = this.tbToolbar.Buttons.IndexOf(e.Button);
-			switch (num)
+			switch (this.tbToolbar.Buttons.IndexOf(e.Button))
 			{
 				case 0:
 					if (this.rtfTerminal.SelectionLength > 0)
