@@ -490,7 +490,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
             {
                 if (m_printer != null)
                 {
-                    m_printer.Value = (int) value;
+                    m_printer.Value = value;
                 }
             }
         }
@@ -504,7 +504,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
             {
                 if (m_vert == null)
                 {
-                    return ((int) 0);
+                    return 0;
                 }
                 return ((int) m_vert.Value);
             }
@@ -512,7 +512,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
             {
                 if (m_vert != null)
                 {
-                    m_vert.Value = (int) value;
+                    m_vert.Value = value;
                 }
             }
         }
@@ -523,7 +523,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
             {
                 if (m_horz == null)
                 {
-                    return ((int) 0);
+                    return 0;
                 }
                 return ((int) m_horz.Value);
             }
@@ -531,7 +531,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
             {
                 if (m_horz != null)
                 {
-                    m_horz.Value = (int) value;
+                    m_horz.Value = value;
                 }
             }
         }
