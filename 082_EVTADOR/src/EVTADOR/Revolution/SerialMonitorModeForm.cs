@@ -524,7 +524,7 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
                 {
                     var withBlock3 = this.m_localClient;
                     withBlock3.Settings = AS.CommPortSettings;
-                    withBlock3.CommPort = (object)AS.CommPort;
+                    withBlock3.CommPort = AS.CommPort;
                     withBlock3.SerialNumber = "YOUR-JALVANIA-SERIAL";
                     withBlock3.AutoReceive = false;
                     withBlock3.AutoSend = false;
