@@ -37,7 +37,7 @@ namespace _88xFirmwareUpdater
         #region ERROR CODES
 
         /// <summary>
-        /// Zero doubles as success: SendSRecord tests "response == 0" between steps, and every
+        /// Zero doubles as success: SendSRecord tests "response == NO_ERROR" between steps, and every
         /// failure code is negative.
         /// </summary>
         private const int NO_ERROR = 0;
@@ -275,7 +275,7 @@ namespace _88xFirmwareUpdater
         /// </summary>
         private int SendSRecord()
         {
-            var response = 0;
+            var response = NO_ERROR;
 
             //Setup serial port
             SerialPort = new SerialPort
@@ -308,7 +308,7 @@ namespace _88xFirmwareUpdater
                 }
             }
 
-            if (response == 0)
+            if (response == NO_ERROR)
             {
                 // get initial response.
                 SerialPort.WriteLine("\r");
@@ -390,7 +390,7 @@ namespace _88xFirmwareUpdater
 
                         // The finalize reply is not checked, so NO_ERROR is returned whether or
                         // not the device answers OK to it.
-                        if (response == 0)
+                        if (response == NO_ERROR)
                         {
                             // finalize the update
                             PostStatusMessage("Finalizing Firmware Update", Color.Gainsboro);
