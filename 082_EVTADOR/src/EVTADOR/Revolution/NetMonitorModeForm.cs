@@ -1463,7 +1463,7 @@ namespace EVTADOR.Revolution
 				// The next read is started only after this chunk has been decoded, because
 				// readBuffer is shared and a new read would overwrite it. At most one read is
 				// outstanding at a time. The loop ends after a zero-byte read or an exception.
-				this.m_localClient.GetStream().BeginRead(this.readBuffer, 0, 255, new AsyncCallback(AsyncReadHandler), null);
+				this.m_localClient.GetStream().BeginRead(this.readBuffer, 0, READ_BUFFER_SIZE, new AsyncCallback(AsyncReadHandler), null);
 			}
 		}
 		catch (Exception ex)
@@ -1812,7 +1812,7 @@ namespace EVTADOR.Revolution
 				// zero bytes calls MarkAsDisconnected, and that result is not overwritten
 				// afterwards.
 				this.m_isConnected = true;
-				this.m_localClient.GetStream().BeginRead(this.readBuffer, 0, 255, new AsyncCallback(AsyncReadHandler), null);
+				this.m_localClient.GetStream().BeginRead(this.readBuffer, 0, READ_BUFFER_SIZE, new AsyncCallback(AsyncReadHandler), null);
 			}
 			catch (Exception ex)
 			{
