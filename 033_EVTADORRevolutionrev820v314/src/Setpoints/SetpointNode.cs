@@ -21,8 +21,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
             m_setpoints = setpoints;
             // Throws unless the suffix is "#1" to "#100".
             Setpoint sp = m_setpoints.GetSetpoint( setpointCommandSuffix );
-            // These literals equal NODEWIDTH and NODEHEIGHT; change them together.
-            Size = new SizeF( 60, 35 );
+            Size = new SizeF( NODEWIDTH, NODEHEIGHT );
             // The label is a suffix line plus a kind line, set once here. It does not change when
             // the setpoint is later edited or moved.
             Text = sp.CommandSuffix + "\r\n" + 
