@@ -1696,7 +1696,7 @@ namespace EVTADOR.Revolution
             var args = Environment.GetCommandLineArgs();
             try
             {
-                var arg1 = string.Empty;
+                var documentPath = string.Empty;
 
                 foreach (var arg in args)
                 {
@@ -1705,18 +1705,18 @@ namespace EVTADOR.Revolution
                     // c.rev" opens b.REV. The executable path in args[0] is skipped unless it ends
                     // in .rev.
                     if (arg.Length > 0 && 
-                        string.Compare(arg1, string.Empty, true) == 0 &&
+                        string.Compare(documentPath, string.Empty, true) == 0 &&
                         File.Exists(arg) && 
                         string.Compare(Path.GetExtension(arg), ".rev", true) == 0)
-                        arg1 = arg;
+                        documentPath = arg;
                 }
 
-                if (arg1.Length > 0)
+                if (documentPath.Length > 0)
                 {
                     // The splash screen goes first, so its thread takes none of the events the
                     // document's screens wait for while they are made.
                     EVTADOR.Windows.Forms.SplashScreenController.Hide();
-                    Open(arg1);
+                    Open(documentPath);
                 }
             }
             catch (Exception ex)
@@ -2534,7 +2534,7 @@ namespace EVTADOR.Revolution
                         // it returns null, and the Initialize call then throws. The general catch
                         // below only logs that, so m_indicator stays null, and Open checks for
                         // this before loading.
-                        IIndicator3 i = (IIndicator3)ad.CreateInstance("EVTADOR.Revolution." +
+                        IIndicator3 indicator3 = (IIndicator3)ad.CreateInstance("EVTADOR.Revolution." +
                                                                      child + ".Indicator", true);
                         // The explorer bar must exist before Initialize runs. The indicator gets
                         // this form as its host, and AddGroup/AddItem return null while
@@ -2543,11 +2543,11 @@ namespace EVTADOR.Revolution
 
                         var flags = (string[]) GetFeatureFlags();
 
-                        i.Initialize(this, this, this.pnlHost, flags);
+                        indicator3.Initialize(this, this, this.pnlHost, flags);
                         // The assignment comes only after Initialize has succeeded. Any earlier
                         // failure leaves no active indicator, because the previous one was already
                         // disposed above.
-                        m_indicator = i;
+                        m_indicator = indicator3;
                     }
                     catch (InvalidCastException)
                     {
@@ -2560,11 +2560,11 @@ namespace EVTADOR.Revolution
                             // is a new instance, and Initialize gets no feature flags.
                             // CreateExplorerBar disposes any bar made in the first attempt before
                             // building a fresh one.
-                            IIndicator2 i2 = (IIndicator2)ad.CreateInstance("EVTADOR.Revolution." +
+                            IIndicator2 indicator2 = (IIndicator2)ad.CreateInstance("EVTADOR.Revolution." +
                                                                          child + ".Indicator", true);
                             this.CreateExplorerBar();
-                            i2.Initialize(this, this, this.pnlHost);
-                            m_indicator = i2;
+                            indicator2.Initialize(this, this, this.pnlHost);
+                            m_indicator = indicator2;
                         }
                         catch (Exception ex)
                         {
