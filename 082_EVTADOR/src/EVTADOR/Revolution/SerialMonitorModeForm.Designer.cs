@@ -476,17 +476,17 @@ internal virtual MenuItem mnuFileExit
     set
     {
         EventHandler handler = mnuFileExit_Click;
-        var withBlock = _mnuFileExit;
-        if (withBlock is object)
+        var control = _mnuFileExit;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuFileExit = value;
-        withBlock = _mnuFileExit;
-        if (withBlock is object)
+        control = _mnuFileExit;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -522,17 +522,17 @@ internal virtual MenuItem mnuToolsClearScreen
     set
     {
         EventHandler handler = mnuToolsClearScreen_Click;
-        var withBlock = _mnuToolsClearScreen;
-        if (withBlock is object)
+        var control = _mnuToolsClearScreen;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuToolsClearScreen = value;
-        withBlock = _mnuToolsClearScreen;
-        if (withBlock is object)
+        control = _mnuToolsClearScreen;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -568,17 +568,17 @@ internal virtual MenuItem mnuToolsEditMacroKeys
     set
     {
         EventHandler handler = mnuToolsEditMacroKeys_Click;
-        var withBlock = _mnuToolsEditMacroKeys;
-        if (withBlock is object)
+        var control = _mnuToolsEditMacroKeys;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuToolsEditMacroKeys = value;
-        withBlock = _mnuToolsEditMacroKeys;
-        if (withBlock is object)
+        control = _mnuToolsEditMacroKeys;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -614,17 +614,17 @@ internal virtual MenuItem mnuToolsOptions
     set
     {
         EventHandler handler = mnuToolsOptions_Click;
-        var withBlock = _mnuToolsOptions;
-        if (withBlock is object)
+        var control = _mnuToolsOptions;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuToolsOptions = value;
-        withBlock = _mnuToolsOptions;
-        if (withBlock is object)
+        control = _mnuToolsOptions;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -643,17 +643,17 @@ internal virtual MenuItem mnuComm
     set
     {
         EventHandler handler = mnuComm_Click;
-        var withBlock = _mnuComm;
-        if (withBlock is object)
+        var control = _mnuComm;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuComm = value;
-        withBlock = _mnuComm;
-        if (withBlock is object)
+        control = _mnuComm;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -672,17 +672,17 @@ internal virtual MenuItem mnuCommConnect
     set
     {
         EventHandler handler = mnuCommConnect_Click;
-        var withBlock = _mnuCommConnect;
-        if (withBlock is object)
+        var control = _mnuCommConnect;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuCommConnect = value;
-        withBlock = _mnuCommConnect;
-        if (withBlock is object)
+        control = _mnuCommConnect;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -701,17 +701,17 @@ internal virtual MenuItem mnuCommDisconnect
     set
     {
         EventHandler handler = mnuCommDisconnect_Click;
-        var withBlock = _mnuCommDisconnect;
-        if (withBlock is object)
+        var control = _mnuCommDisconnect;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuCommDisconnect = value;
-        withBlock = _mnuCommDisconnect;
-        if (withBlock is object)
+        control = _mnuCommDisconnect;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -747,17 +747,17 @@ internal virtual MenuItem mnuCaptureStart
     set
     {
         EventHandler handler = mnuCaptureStart_Click;
-        var withBlock = _mnuCaptureStart;
-        if (withBlock is object)
+        var control = _mnuCaptureStart;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuCaptureStart = value;
-        withBlock = _mnuCaptureStart;
-        if (withBlock is object)
+        control = _mnuCaptureStart;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -776,17 +776,17 @@ internal virtual MenuItem mnuCaptureEnd
     set
     {
         EventHandler handler = mnuCaptureEnd_Click;
-        var withBlock = _mnuCaptureEnd;
-        if (withBlock is object)
+        var control = _mnuCaptureEnd;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuCaptureEnd = value;
-        withBlock = _mnuCaptureEnd;
-        if (withBlock is object)
+        control = _mnuCaptureEnd;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -822,17 +822,17 @@ internal virtual MenuItem mnuCaptureSendText
     set
     {
         EventHandler handler = mnuCaptureSendText_Click;
-        var withBlock = _mnuCaptureSendText;
-        if (withBlock is object)
+        var control = _mnuCaptureSendText;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuCaptureSendText = value;
-        withBlock = _mnuCaptureSendText;
-        if (withBlock is object)
+        control = _mnuCaptureSendText;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -868,17 +868,17 @@ internal virtual MenuItem mnuHelpMonitorMode
     set
     {
         EventHandler handler = mnuHelpMonitorMode_Click;
-        var withBlock = _mnuHelpMonitorMode;
-        if (withBlock is object)
+        var control = _mnuHelpMonitorMode;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuHelpMonitorMode = value;
-        withBlock = _mnuHelpMonitorMode;
-        if (withBlock is object)
+        control = _mnuHelpMonitorMode;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -949,19 +949,19 @@ internal virtual ToolBar tbToolbar
     {
         EventHandler handler = mnuComm_Click;
         ToolBarButtonClickEventHandler handler1 = tbToolbar_ButtonClick;
-        var withBlock = _tbToolbar;
-        if (withBlock is object)
+        var control = _tbToolbar;
+        if (control is object)
         {
-            withBlock.MouseEnter -= handler;
-            withBlock.ButtonClick -= handler1;
+            control.MouseEnter -= handler;
+            control.ButtonClick -= handler1;
         }
 
         _tbToolbar = value;
-        withBlock = _tbToolbar;
-        if (withBlock is object)
+        control = _tbToolbar;
+        if (control is object)
         {
-            withBlock.MouseEnter += handler;
-            withBlock.ButtonClick += handler1;
+            control.MouseEnter += handler;
+            control.ButtonClick += handler1;
         }
     }
 }
@@ -1218,17 +1218,17 @@ internal virtual Button btnMacro8
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro8;
-        if (withBlock is object)
+        var control = _btnMacro8;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro8 = value;
-        withBlock = _btnMacro8;
-        if (withBlock is object)
+        control = _btnMacro8;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1247,17 +1247,17 @@ internal virtual Button btnMacro7
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro7;
-        if (withBlock is object)
+        var control = _btnMacro7;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro7 = value;
-        withBlock = _btnMacro7;
-        if (withBlock is object)
+        control = _btnMacro7;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1276,17 +1276,17 @@ internal virtual Button btnMacro6
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro6;
-        if (withBlock is object)
+        var control = _btnMacro6;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro6 = value;
-        withBlock = _btnMacro6;
-        if (withBlock is object)
+        control = _btnMacro6;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1305,17 +1305,17 @@ internal virtual Button btnMacro5
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro5;
-        if (withBlock is object)
+        var control = _btnMacro5;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro5 = value;
-        withBlock = _btnMacro5;
-        if (withBlock is object)
+        control = _btnMacro5;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1334,17 +1334,17 @@ internal virtual Button btnMacro4
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro4;
-        if (withBlock is object)
+        var control = _btnMacro4;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro4 = value;
-        withBlock = _btnMacro4;
-        if (withBlock is object)
+        control = _btnMacro4;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1363,17 +1363,17 @@ internal virtual Button btnMacro3
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro3;
-        if (withBlock is object)
+        var control = _btnMacro3;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro3 = value;
-        withBlock = _btnMacro3;
-        if (withBlock is object)
+        control = _btnMacro3;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1392,17 +1392,17 @@ internal virtual Button btnMacro2
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro2;
-        if (withBlock is object)
+        var control = _btnMacro2;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro2 = value;
-        withBlock = _btnMacro2;
-        if (withBlock is object)
+        control = _btnMacro2;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1421,17 +1421,17 @@ internal virtual Button btnMacro1
     set
     {
         EventHandler handler = MacroButton_Click;
-        var withBlock = _btnMacro1;
-        if (withBlock is object)
+        var control = _btnMacro1;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _btnMacro1 = value;
-        withBlock = _btnMacro1;
-        if (withBlock is object)
+        control = _btnMacro1;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }
@@ -1451,19 +1451,19 @@ internal virtual RichTextBox rtfTerminal
     {
         KeyEventHandler handler = rtfTerminal_KeyDown;
         KeyPressEventHandler handler1 = rtfTerminal_KeyPress;
-        var withBlock = _rtfTerminal;
-        if (withBlock is object)
+        var control = _rtfTerminal;
+        if (control is object)
         {
-            withBlock.KeyDown -= handler;
-            withBlock.KeyPress -= handler1;
+            control.KeyDown -= handler;
+            control.KeyPress -= handler1;
         }
 
         _rtfTerminal = value;
-        withBlock = _rtfTerminal;
-        if (withBlock is object)
+        control = _rtfTerminal;
+        if (control is object)
         {
-            withBlock.KeyDown += handler;
-            withBlock.KeyPress += handler1;
+            control.KeyDown += handler;
+            control.KeyPress += handler1;
         }
     }
 }
@@ -1499,17 +1499,17 @@ internal virtual MenuItem mnuCommLocalEcho
     set
     {
         EventHandler handler = mnuCommLocalEcho_Click;
-        var withBlock = _mnuCommLocalEcho;
-        if (withBlock is object)
+        var control = _mnuCommLocalEcho;
+        if (control is object)
         {
-            withBlock.Click -= handler;
+            control.Click -= handler;
         }
 
         _mnuCommLocalEcho = value;
-        withBlock = _mnuCommLocalEcho;
-        if (withBlock is object)
+        control = _mnuCommLocalEcho;
+        if (control is object)
         {
-            withBlock.Click += handler;
+            control.Click += handler;
         }
     }
 }

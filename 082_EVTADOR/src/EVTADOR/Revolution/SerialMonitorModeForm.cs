@@ -68,16 +68,16 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
             this.m_Indicator = Indicator;
             this.m_indicatorComm = IndicatorComm;
             {
-                var withBlock = this.m_indicatorComm;
+                var indicatorComm = this.m_indicatorComm;
                 // If no link is given, the form starts disconnected and the user connects from the
                 // menu or toolbar.
-                if (withBlock is null == false)
+                if (indicatorComm is null == false)
                 {
                     // Existing Connection
-                    this.m_wasConnectedOnStart = withBlock.IsConnected;
+                    this.m_wasConnectedOnStart = indicatorComm.IsConnected;
                     // m_wasConnectedOnStart alone decides, in the Closing handler, whether the
                     // indicator link is reconnected. Nothing else in this class changes it.
-                    this.m_isConnected = withBlock.IsConnected;
+                    this.m_isConnected = indicatorComm.IsConnected;
                 }
             }
             // Already connected
