@@ -206,7 +206,7 @@ namespace EVTADOR.Revolution.Printing
                             yCoordinate = GetCurrentY(i + 1, bodyRect.Top, m_bodyFont.GetHeight(m_unitsPerInch));
                             // Headings switch the body font to bold. Plain lines set it back to
                             // regular.
-                            m_bodyFont = new Font(m_bodyFontName, (float)m_bodyFontSize, FontStyle.Bold);
+                            m_bodyFont = new Font(m_bodyFontName, m_bodyFontSize, FontStyle.Bold);
                             oGraphics.DrawString(m_Lines[m_CurrentLine].Substring(1), m_bodyFont, m_defaultBrush, singleIndentRect.Left, yCoordinate);
 
                             // move "down" 1 line and underline text that spans 50% of the line
@@ -224,7 +224,7 @@ namespace EVTADOR.Revolution.Printing
                             if ((i + 2) > maxLines)
                                 break;
 
-                            m_bodyFont = new Font(m_bodyFontName, (float)m_bodyFontSize, FontStyle.Bold);
+                            m_bodyFont = new Font(m_bodyFontName, m_bodyFontSize, FontStyle.Bold);
                             oGraphics.DrawString(m_Lines[m_CurrentLine].Substring(1), m_bodyFont, m_defaultBrush, doubleIndentRect.Left, yCoordinate);
 
                             // move "down" 1 line and underline text that spans 50% of the line
@@ -239,7 +239,7 @@ namespace EVTADOR.Revolution.Printing
                         {
                             // Plain lines are drawn with the double indent, under the element
                             // headings.
-                            m_bodyFont = new Font(m_bodyFontName, (float)m_bodyFontSize);
+                            m_bodyFont = new Font(m_bodyFontName, m_bodyFontSize);
                             oGraphics.DrawString(m_Lines[m_CurrentLine], m_bodyFont, m_defaultBrush, doubleIndentRect.Left, yCoordinate);
                             i += 1;
                         }
