@@ -406,9 +406,9 @@ namespace EVTADOR.Revolution.Printing
                         checked { currentLine += 1; }
                         yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate1 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
+                        float underlineY = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
-                        g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate1, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate1);
+                        g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, underlineY, Convert.ToSingle(headerRect.Width * 0.7), underlineY);
                     }
 
                     strHeaderText = oAppSettings.CustomHeaderTwo;
@@ -417,9 +417,9 @@ namespace EVTADOR.Revolution.Printing
                         checked { currentLine += 1; }
                         yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate2 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
+                        float underlineY = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
-                        g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate2, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate2);
+                        g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, underlineY, Convert.ToSingle(headerRect.Width * 0.7), underlineY);
                     }
 
                     strHeaderText = oAppSettings.CustomHeaderThree;
@@ -428,9 +428,9 @@ namespace EVTADOR.Revolution.Printing
                         checked { currentLine += 1; }
                         yCoordinate = GetCurrentY(currentLine, headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         g.DrawString(strHeaderText + ": ", m_headerFont, m_defaultBrush, headerRect.Left, yCoordinate);
-                        float yCoordinate3 = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
+                        float underlineY = GetCurrentY(checked(currentLine + 1), headerRect.Top, m_headerFont.GetHeight(m_unitsPerInch));
                         SizeF strSize = g.MeasureString(strHeaderText + ": ", m_headerFont);
-                        g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, yCoordinate3, Convert.ToSingle(headerRect.Width * 0.7), yCoordinate3);
+                        g.DrawLine(m_defaultPen, headerRect.Left + strSize.Width, underlineY, Convert.ToSingle(headerRect.Width * 0.7), underlineY);
                     }
                 }
             }
