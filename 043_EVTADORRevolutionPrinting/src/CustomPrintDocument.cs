@@ -318,18 +318,18 @@ namespace EVTADOR.Revolution.Printing
                 float yCoordinate;
                 // A band one header line high. The date is drawn right-aligned and the
                 // product/version left-aligned in the same band, so both share the first line.
-                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
+                RectangleF headerLineRect = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
                 string strDateNow = Microsoft.VisualBasic.Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "Short Date");
                 // NoClip: Mono's printer page clips a string drawn in a band to nothing.
                 using (StringFormat sFormat = new StringFormat(StringFormatFlags.NoClip))
                 {
                     sFormat.Alignment = StringAlignment.Far;
                     sFormat.LineAlignment = StringAlignment.Far;
-                    g.DrawString(strDateNow, m_headerFont, m_defaultBrush, headerRect1, sFormat);
+                    g.DrawString(strDateNow, m_headerFont, m_defaultBrush, headerLineRect, sFormat);
 
                     sFormat.Alignment = StringAlignment.Near;
                     sFormat.LineAlignment = StringAlignment.Near;
-                    g.DrawString(string.Format("{0} {1}", Support.Product, Support.AppVersion), m_headerFont, m_defaultBrush, headerRect1, sFormat);
+                    g.DrawString(string.Format("{0} {1}", Support.Product, Support.AppVersion), m_headerFont, m_defaultBrush, headerLineRect, sFormat);
                 }
 
                 strHeaderText = "";
@@ -356,9 +356,9 @@ namespace EVTADOR.Revolution.Printing
                 {
                     strHeaderText = Path.GetDirectoryName(m_Filename);
                 }
-                catch (Exception exc2)
+                catch (Exception exc)
                 {
-                    ProjectData.SetProjectError(exc2);
+                    ProjectData.SetProjectError(exc);
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
@@ -372,9 +372,9 @@ namespace EVTADOR.Revolution.Printing
                     // and the header still completes.
                     strHeaderText = File.GetCreationTime(m_Filename).ToString();
                 }
-                catch (Exception exc3)
+                catch (Exception exc)
                 {
-                    ProjectData.SetProjectError(exc3);
+                    ProjectData.SetProjectError(exc);
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
@@ -386,9 +386,9 @@ namespace EVTADOR.Revolution.Printing
                 {
                     strHeaderText = File.GetLastWriteTime(m_Filename).ToString();
                 }
-                catch (Exception exc4)
+                catch (Exception exc)
                 {
-                    ProjectData.SetProjectError(exc4);
+                    ProjectData.SetProjectError(exc);
                     ProjectData.ClearProjectError();
                 }
                 checked { currentLine += 1; }
@@ -457,17 +457,17 @@ namespace EVTADOR.Revolution.Printing
 
                 g.DrawLine(m_defaultPen, headerRect.Left, headerRect.Top, headerRect.Right, headerRect.Top);
 
-                RectangleF headerRect1 = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
+                RectangleF headerLineRect = new RectangleF(headerRect.Left, headerRect.Top, headerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
                 string strDateNow = Microsoft.VisualBasic.Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "Short Date");
                 using (StringFormat sFormat = new StringFormat(StringFormatFlags.NoClip))
                 {
                     sFormat.Alignment = StringAlignment.Far;
                     sFormat.LineAlignment = StringAlignment.Far;
-                    g.DrawString(strDateNow, m_headerFont, m_defaultBrush, headerRect1, sFormat);
+                    g.DrawString(strDateNow, m_headerFont, m_defaultBrush, headerLineRect, sFormat);
 
                     sFormat.Alignment = StringAlignment.Near;
                     sFormat.LineAlignment = StringAlignment.Near;
-                    g.DrawString(string.Format("{0} {1}", Support.AppName, Support.AppVersion), m_headerFont, m_defaultBrush, headerRect1, sFormat);
+                    g.DrawString(string.Format("{0} {1}", Support.AppName, Support.AppVersion), m_headerFont, m_defaultBrush, headerLineRect, sFormat);
 
                     try
                     {
@@ -481,7 +481,7 @@ namespace EVTADOR.Revolution.Printing
                     }
                     sFormat.Alignment = StringAlignment.Center;
                     sFormat.LineAlignment = StringAlignment.Center;
-                    g.DrawString(strHeaderText, m_headerFont, m_defaultBrush, headerRect1, sFormat);
+                    g.DrawString(strHeaderText, m_headerFont, m_defaultBrush, headerLineRect, sFormat);
                 }
             }
             finally
@@ -504,12 +504,12 @@ namespace EVTADOR.Revolution.Printing
             try
             {
                 g.DrawLine(m_defaultPen, footerRect.Left, footerRect.Top, footerRect.Right, footerRect.Top);
-                RectangleF footerRect1 = new RectangleF(footerRect.Left, footerRect.Top, footerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
+                RectangleF footerLineRect = new RectangleF(footerRect.Left, footerRect.Top, footerRect.Width, m_headerFont.GetHeight(m_unitsPerInch));
                 using (StringFormat sFormat = new StringFormat(StringFormatFlags.NoClip))
                 {
                     sFormat.Alignment = StringAlignment.Far;
                     sFormat.LineAlignment = StringAlignment.Far;
-                    g.DrawString(string.Format(Resources.PageX0, m_CurrentPage), m_headerFont, m_defaultBrush, footerRect1, sFormat);
+                    g.DrawString(string.Format(Resources.PageX0, m_CurrentPage), m_headerFont, m_defaultBrush, footerLineRect, sFormat);
                 }
             }
             finally
@@ -683,14 +683,14 @@ namespace EVTADOR.Revolution.Printing
                     float horzSize = Convert.ToSingle(GetDeviceCaps(hDc, HORZSIZE)) / 25.4f;
                     float vertSize = Convert.ToSingle(GetDeviceCaps(hDc, VERTSIZE)) / 25.4f;
 
-                    float pixelsPerInch = horzRes / horzSize;
-                    float pixelsPerInch2 = vertRes / vertSize;
+                    float horzPixelsPerInch = horzRes / horzSize;
+                    float vertPixelsPerInch = vertRes / vertSize;
 
                     // Pixel offset divided by pixels per inch, times 100. Example: 100 pixels at
                     // 600 per inch gives 16.67. Right and bottom are the offset plus the printable
                     // width or height, in the same unit.
-                    m_leftMargin = physicalOffsetX / pixelsPerInch * 100f;
-                    m_topMargin = physicalOffsetY / pixelsPerInch * 100f;
+                    m_leftMargin = physicalOffsetX / horzPixelsPerInch * 100f;
+                    m_topMargin = physicalOffsetY / horzPixelsPerInch * 100f;
                     m_bottomMargin = m_topMargin + (vertSize * 100f);
                     m_rightMargin = m_leftMargin + (horzSize * 100f);
                 }
