@@ -658,23 +658,23 @@ namespace EVTADOR.Revolution.Updates
             if (m_logger.IsInfoEnabled) { m_logger.Info("Entering GetFileFromSaveDialog"); }
             try
             {
-                SaveFileDialog saveFile1;
+                SaveFileDialog saveDialog;
                 string returnString;
 
-                saveFile1 = SaveFileDialog1;
-                saveFile1.Filter = My.Resources.Resources.AllFiles;
-                saveFile1.Title = My.Resources.Resources.SaveAs;
-                saveFile1.FileName = DefaultFilename;
-                saveFile1.InitialDirectory = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                saveDialog = SaveFileDialog1;
+                saveDialog.Filter = My.Resources.Resources.AllFiles;
+                saveDialog.Title = My.Resources.Resources.SaveAs;
+                saveDialog.FileName = DefaultFilename;
+                saveDialog.InitialDirectory = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 if (Directory.Exists(m_currentFolder))
                 {
-                    saveFile1.InitialDirectory = m_currentFolder;
+                    saveDialog.InitialDirectory = m_currentFolder;
                 }
 
-                if (saveFile1.ShowDialog(this) == DialogResult.OK)
+                if (saveDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    m_currentFolder = Path.GetDirectoryName(Path.GetFullPath(saveFile1.FileName)) ?? "";
-                    return saveFile1.FileName;
+                    m_currentFolder = Path.GetDirectoryName(Path.GetFullPath(saveDialog.FileName)) ?? "";
+                    return saveDialog.FileName;
                 }
                 else
                 {
