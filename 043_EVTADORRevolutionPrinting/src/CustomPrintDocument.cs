@@ -694,10 +694,9 @@ namespace EVTADOR.Revolution.Printing
                     m_bottomMargin = m_topMargin + (vertSize * 100f);
                     m_rightMargin = m_leftMargin + (horzSize * 100f);
                 }
-                catch (Exception exc)
+                catch (Exception ex)
                 {
-                    ProjectData.SetProjectError(exc);
-                    Exception ex = exc;
+                    ProjectData.SetProjectError(ex);
                     Trace.WriteLine(ex.ToString());
                     ProjectData.ClearProjectError();
                 }

@@ -1472,8 +1472,7 @@ namespace EVTADOR.Revolution
 			// exception lands here. Marking the form disconnected is the only action taken, and no
 			// new read is started.
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			m_logger.Error(ex2);
+			m_logger.Error(ex);
 			this.MarkAsDisconnected();
 			ProjectData.ClearProjectError();
 		}
@@ -1817,9 +1816,8 @@ namespace EVTADOR.Revolution
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				m_logger.Error(ex2);
-				Trace.WriteLine(ex2.ToString());
+				m_logger.Error(ex);
+				Trace.WriteLine(ex.ToString());
 				Interaction.MsgBox(My.Resources.Resources.UnableToOpenTheConnectionToTheRemoteIndica, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1922,7 +1920,6 @@ namespace EVTADOR.Revolution
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
 			ProjectData.ClearProjectError();
 		}
 		finally
@@ -2083,10 +2080,9 @@ namespace EVTADOR.Revolution
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
-					m_logger.Error(ex2);
+					m_logger.Error(ex);
 					Interaction.MsgBox(My.Resources.Resources.ThereHasBeenAnErrorWhileSendingDataToTheRe, MsgBoxStyle.OkOnly, null);
-					Trace.WriteLine(ex2.ToString());
+					Trace.WriteLine(ex.ToString());
 					// A failed write shows a message and then closes the socket.
 					this.m_localStreamWriter = null;
 					this.LocalDisconnect();
@@ -2398,8 +2394,7 @@ namespace EVTADOR.Revolution
 						catch (Exception ex)
 						{
 							ProjectData.SetProjectError(ex);
-							Exception ex2 = ex;
-							Trace.WriteLine(ex2.ToString());
+							Trace.WriteLine(ex.ToString());
 							ProjectData.ClearProjectError();
 						}
 					}
@@ -2622,24 +2617,21 @@ namespace EVTADOR.Revolution
 				catch (SecurityException ex)
 				{
 					ProjectData.SetProjectError(ex);
-					SecurityException ex2 = ex;
-					m_logger.Error(ex2);
+					m_logger.Error(ex);
 					Interaction.MsgBox(My.Resources.Resources.AnErrorHasOccuredWhileTryingToOpenTheCaptu, MsgBoxStyle.OkOnly, null);
 					ProjectData.ClearProjectError();
 				}
-				catch (UnauthorizedAccessException ex3)
+				catch (UnauthorizedAccessException ex)
 				{
-					ProjectData.SetProjectError(ex3);
-					UnauthorizedAccessException ex4 = ex3;
-					m_logger.Error(ex4);
+					ProjectData.SetProjectError(ex);
+					m_logger.Error(ex);
 					Interaction.MsgBox(My.Resources.Resources.AnErrorHasOccuredWhileTryingToOpenTheCaptu1, MsgBoxStyle.OkOnly, null);
 					ProjectData.ClearProjectError();
 				}
-				catch (Exception ex5)
+				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(ex5);
-					Exception ex6 = ex5;
-					m_logger.Error(ex6);
+					ProjectData.SetProjectError(ex);
+					m_logger.Error(ex);
 					Interaction.MsgBox(My.Resources.Resources.AnErrorHasOccuredWhileTryingToOpenTheCaptu2, MsgBoxStyle.OkOnly, null);
 					ProjectData.ClearProjectError();
 				}
@@ -2713,9 +2705,8 @@ namespace EVTADOR.Revolution
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			m_logger.Error(ex2);
-			Trace.WriteLine(ex2.ToString());
+			m_logger.Error(ex);
+			Trace.WriteLine(ex.ToString());
 			ProjectData.ClearProjectError();
 		}
 		finally

@@ -46,10 +46,9 @@ namespace EVTADOR.Revolution
                 View viewStyle = (View)Conversions.ToInteger(Enum.Parse(typeof(View), settings.GetSettingStr("SelectIndicatorForm", "ListViewStyle", View.LargeIcon.ToString())));
                 this.lvwIndicators.View = viewStyle;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
+                ProjectData.SetProjectError(exception);
                 m_logger.Error(exception);
                 this.lvwIndicators.View = View.LargeIcon;
                 ProjectData.ClearProjectError();
@@ -425,10 +424,9 @@ namespace EVTADOR.Revolution
                 XMLSettings settings = new XMLSettings("", this.m_settingsFile);
                 settings.SaveSettingStr("SelectIndicatorForm", "ListViewStyle", lvwIndicators.View.ToString());
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception ex = exception1;
+                ProjectData.SetProjectError(ex);
                 m_logger.Error(ex);
                 ProjectData.ClearProjectError();
             }
@@ -448,10 +446,9 @@ namespace EVTADOR.Revolution
                 XMLSettings settings = new XMLSettings("", this.m_settingsFile);
                 settings.SaveSettingStr("SelectIndicatorForm", "ListViewStyle", lvwIndicators.View.ToString());
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception ex = exception1;
+                ProjectData.SetProjectError(ex);
                 m_logger.Error(ex);
                 ProjectData.ClearProjectError();
             }
