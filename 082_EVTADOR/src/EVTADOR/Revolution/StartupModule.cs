@@ -135,23 +135,23 @@ namespace EVTADOR.Revolution
                 {
                     // The resource format receives '\r' as argument 0, the message as 1 and the
                     // stack trace as 2.
-                    string name = string.Format(Revolution.My.Resources.Resources.AnErrorHasOccuredX0X0X1X0X0X2, '\r', ex.Message, ex.StackTrace);
+                    string message = string.Format(Revolution.My.Resources.Resources.AnErrorHasOccuredX0X0X1X0X0X2, '\r', ex.Message, ex.StackTrace);
                     if (m_logger.IsFatalEnabled)
                     {
-                        m_logger.Fatal(name, ex);
+                        m_logger.Fatal(message, ex);
                     }
                     System.Diagnostics.Trace.WriteLine(ex.ToString());
                     // Logging and tracing come before the modal box, so the record exists even if
                     // the user never closes it.
-                    MessageBox.Show(name, Revolution.My.Resources.Resources.ApplicationError1, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(message, Revolution.My.Resources.Resources.ApplicationError1, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     Environment.Exit(1);
                 }
                 else
                 {
-                    string name = string.Format(Revolution.My.Resources.Resources.AnErrorHasOccuredX0X0X1X0X0X2, '\r', ex.GetType(), ex.ToString());
+                    string message = string.Format(Revolution.My.Resources.Resources.AnErrorHasOccuredX0X0X1X0X0X2, '\r', ex.GetType(), ex.ToString());
                     if (m_logger.IsFatalEnabled)
                     {
-                        m_logger.Fatal(name, ex);
+                        m_logger.Fatal(message, ex);
                     }
                     Console.WriteLine("Exception = " + o.GetType().ToString());
                     Console.WriteLine("FullText = " + o.ToString());
