@@ -131,9 +131,9 @@ namespace EVTADOR.Revolution
                             indicatorMetaData.ModelNumber = 0;
                         }
                     }
-                    catch (Exception exception1)
+                    catch (Exception ex)
                     {
-                        ProjectData.SetProjectError(exception1);
+                        ProjectData.SetProjectError(ex);
                         // Parse failed, so just set it to zero..
                         indicatorMetaData.ModelNumber = 0;
                         ProjectData.ClearProjectError();

@@ -158,7 +158,7 @@ namespace EVTADOR.Revolution
                     Environment.Exit(1);
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
                 // The finally guarantees termination even if showing the box or logging throws
                 // again.
