@@ -711,13 +711,13 @@ namespace EVTADOR.Revolution.rev820.v314.Communications
 				return;
 			if (m_currentCommPort == null)
 				return;
-			SerialCommandList s1 = (SerialCommandList)m_currentCommPort["EDP.ECHO"];
+			SerialCommandList echoCommand = (SerialCommandList)m_currentCommPort["EDP.ECHO"];
 			// The readable text for ON or OFF comes from the command's own parameter list, so the
 			// stored value matches one of its entries.
 			if (commandEcho.Checked)
-				s1.Value = s1.ParameterList.GetHumanReadable("ON");
+				echoCommand.Value = echoCommand.ParameterList.GetHumanReadable("ON");
 			else
-				s1.Value = s1.ParameterList.GetHumanReadable("OFF");
+				echoCommand.Value = echoCommand.ParameterList.GetHumanReadable("OFF");
 		}
 
 		private void printMessage_CheckedChanged(object sender, EventArgs e)
@@ -726,11 +726,11 @@ namespace EVTADOR.Revolution.rev820.v314.Communications
 				return;
 			if (m_currentCommPort == null)
 				return;
-			SerialCommandList s1 = (SerialCommandList)m_currentCommPort["EDP.PRNMSG"];
+			SerialCommandList printMessageCommand = (SerialCommandList)m_currentCommPort["EDP.PRNMSG"];
 			if (printMessage.Checked)
-				s1.Value = s1.ParameterList.GetHumanReadable("ON");
+				printMessageCommand.Value = printMessageCommand.ParameterList.GetHumanReadable("ON");
 			else
-				s1.Value = s1.ParameterList.GetHumanReadable("OFF");
+				printMessageCommand.Value = printMessageCommand.ParameterList.GetHumanReadable("OFF");
 		}
 
 		private void inputListBox_SelectedIndexChanged(object sender, EventArgs e)

@@ -49,13 +49,13 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
         {
             if (m_isLoading || m_currentScale == null)
                 return;
-            CheckBox cB1 = sender as CheckBox;
-            if (cB1 == null)
+            CheckBox checkBox = sender as CheckBox;
+            if (checkBox == null)
                 return;
             // The check box is turned into the ON or OFF entry of the parameter list, so the
             // stored value is the readable form that the list expects.
             var ratlTrapList = (SerialCommandList)m_currentScale["SC.RATLTRAP"];
-            if (cB1.Checked)
+            if (checkBox.Checked)
                 ratlTrapList.Value = ratlTrapList.ParameterList.GetHumanReadable("ON");
             else
                 ratlTrapList.Value = ratlTrapList.ParameterList.GetHumanReadable("OFF");
@@ -517,9 +517,9 @@ namespace EVTADOR.Revolution.rev820.v314.Scale
                 || m_currentScale.ScaleType == ScaleData.ScaleOperatingType.cyleDex
                 || m_currentScale.ScaleType == ScaleData.ScaleOperatingType.LoadCell))
             {
-                using (CalibrationWizardForm objForm1 = new CalibrationWizardForm(indicatorComm, m_currentScale))
+                using (CalibrationWizardForm wizardForm = new CalibrationWizardForm(indicatorComm, m_currentScale))
                 {
-                    objForm1.ShowDialog(this);
+                    wizardForm.ShowDialog(this);
                 }
                 // The calibration controls are reloaded after the dialog closes, so values the
                 // wizard changed show on the screen whether it finished or was cancelled.
