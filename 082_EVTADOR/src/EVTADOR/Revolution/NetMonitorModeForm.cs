@@ -643,19 +643,19 @@ namespace EVTADOR.Revolution
 			// MouseEnter reuses mnuComm_Click, so the toolbar buttons' enabled state is refreshed
 			// when the pointer reaches the toolbar.
 			System.EventHandler handler = new System.EventHandler(mnuComm_Click);
-			System.Windows.Forms.ToolBarButtonClickEventHandler value3 = new System.Windows.Forms.ToolBarButtonClickEventHandler(tbToolbar_ButtonClick);
+			System.Windows.Forms.ToolBarButtonClickEventHandler buttonClickHandler = new System.Windows.Forms.ToolBarButtonClickEventHandler(tbToolbar_ButtonClick);
 			System.Windows.Forms.ToolBar tbToolbar = this._tbToolbar;
 			if (tbToolbar != null)
 			{
 				tbToolbar.MouseEnter -= handler;
-				tbToolbar.ButtonClick -= value3;
+				tbToolbar.ButtonClick -= buttonClickHandler;
 			}
 			this._tbToolbar = value;
 			tbToolbar = this._tbToolbar;
 			if (tbToolbar != null)
 			{
 				tbToolbar.MouseEnter += handler;
-				tbToolbar.ButtonClick += value3;
+				tbToolbar.ButtonClick += buttonClickHandler;
 			}
 		}
 	}
@@ -1090,19 +1090,19 @@ namespace EVTADOR.Revolution
 		set
 		{
 			System.Windows.Forms.KeyEventHandler handler = new System.Windows.Forms.KeyEventHandler(rtfTerminal_KeyDown);
-			System.Windows.Forms.KeyPressEventHandler value3 = new System.Windows.Forms.KeyPressEventHandler(rtfTerminal_KeyPress);
+			System.Windows.Forms.KeyPressEventHandler keyPressHandler = new System.Windows.Forms.KeyPressEventHandler(rtfTerminal_KeyPress);
 			System.Windows.Forms.RichTextBox rtfTerminal = this._rtfTerminal;
 			if (rtfTerminal != null)
 			{
 				rtfTerminal.KeyDown -= handler;
-				rtfTerminal.KeyPress -= value3;
+				rtfTerminal.KeyPress -= keyPressHandler;
 			}
 			this._rtfTerminal = value;
 			rtfTerminal = this._rtfTerminal;
 			if (rtfTerminal != null)
 			{
 				rtfTerminal.KeyDown += handler;
-				rtfTerminal.KeyPress += value3;
+				rtfTerminal.KeyPress += keyPressHandler;
 			}
 		}
 	}
