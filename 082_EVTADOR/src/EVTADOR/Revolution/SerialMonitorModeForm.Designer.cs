@@ -948,12 +948,12 @@ internal virtual ToolBar tbToolbar
     set
     {
         EventHandler handler = mnuComm_Click;
-        ToolBarButtonClickEventHandler handler1 = tbToolbar_ButtonClick;
+        ToolBarButtonClickEventHandler buttonClickHandler = tbToolbar_ButtonClick;
         var control = _tbToolbar;
         if (control is object)
         {
             control.MouseEnter -= handler;
-            control.ButtonClick -= handler1;
+            control.ButtonClick -= buttonClickHandler;
         }
 
         _tbToolbar = value;
@@ -961,7 +961,7 @@ internal virtual ToolBar tbToolbar
         if (control is object)
         {
             control.MouseEnter += handler;
-            control.ButtonClick += handler1;
+            control.ButtonClick += buttonClickHandler;
         }
     }
 }
@@ -1450,12 +1450,12 @@ internal virtual RichTextBox rtfTerminal
     set
     {
         KeyEventHandler handler = rtfTerminal_KeyDown;
-        KeyPressEventHandler handler1 = rtfTerminal_KeyPress;
+        KeyPressEventHandler keyPressHandler = rtfTerminal_KeyPress;
         var control = _rtfTerminal;
         if (control is object)
         {
             control.KeyDown -= handler;
-            control.KeyPress -= handler1;
+            control.KeyPress -= keyPressHandler;
         }
 
         _rtfTerminal = value;
@@ -1463,7 +1463,7 @@ internal virtual RichTextBox rtfTerminal
         if (control is object)
         {
             control.KeyDown += handler;
-            control.KeyPress += handler1;
+            control.KeyPress += keyPressHandler;
         }
     }
 }
