@@ -2480,24 +2480,24 @@ namespace EVTADOR.Revolution
         // load a child assembly
         private void LoadChildAssembly(string childAssemblyName)
         {
-            System.Reflection.Assembly ad = null;
+            System.Reflection.Assembly childAssembly = null;
 
             this.HideBrowser();
             try
             {
-                ad = System.Reflection.Assembly.LoadFrom(childAssemblyName);
+                childAssembly = System.Reflection.Assembly.LoadFrom(childAssemblyName);
             }
             catch (Exception ex)
             {
                 m_logger.Error(ex);
                 Interaction.MsgBox(My.Resources.Resources.ThereHasBeenACriticalErrorCreatingThisIndi, MsgBoxStyle.OkOnly, null);
                 Trace.WriteLine(ex.ToString());
-                // When the assembly cannot be loaded, ad stays null, the rest of the method is
+                // When the assembly cannot be loaded, childAssembly stays null, the rest of the method is
                 // skipped, and the form is closed.
                 this.Close();
             }
 
-            if (ad != null)
+            if (childAssembly != null)
             {
                 try
                 {
@@ -2534,7 +2534,7 @@ namespace EVTADOR.Revolution
                         // it returns null, and the Initialize call then throws. The general catch
                         // below only logs that, so m_indicator stays null, and Open checks for
                         // this before loading.
-                        IIndicator3 indicator3 = (IIndicator3)ad.CreateInstance("EVTADOR.Revolution." +
+                        IIndicator3 indicator3 = (IIndicator3)childAssembly.CreateInstance("EVTADOR.Revolution." +
                                                                      child + ".Indicator", true);
                         // The explorer bar must exist before Initialize runs. The indicator gets
                         // this form as its host, and AddGroup/AddItem return null while
@@ -2560,7 +2560,7 @@ namespace EVTADOR.Revolution
                             // is a new instance, and Initialize gets no feature flags.
                             // CreateExplorerBar disposes any bar made in the first attempt before
                             // building a fresh one.
-                            IIndicator2 indicator2 = (IIndicator2)ad.CreateInstance("EVTADOR.Revolution." +
+                            IIndicator2 indicator2 = (IIndicator2)childAssembly.CreateInstance("EVTADOR.Revolution." +
                                                                          child + ".Indicator", true);
                             this.CreateExplorerBar();
                             indicator2.Initialize(this, this, this.pnlHost);
