@@ -148,8 +148,8 @@ public partial class SerialMonitorModeForm : System.Windows.Forms.Form
         else
         {
             // Delegate call
-            var foo = new UpdateViewInvoker(this.UpdateView);
-            this.BeginInvoke(foo, new object[] { text });
+            var invoker = new UpdateViewInvoker(this.UpdateView);
+            this.BeginInvoke(invoker, new object[] { text });
         }
     }
 
