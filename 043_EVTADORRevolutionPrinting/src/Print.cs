@@ -27,7 +27,7 @@ namespace EVTADOR.Revolution.Printing
         /// Prints the whole document by treating the host itself as the printable child, so the
         /// cast throws InvalidCastException if the host does not implement IChildPrint.
         /// </summary>
-        private void Print0(IIndicator Indicator)
+        private void ShowPrintDialog(IIndicator Indicator)
         {
             if (m_logger.IsInfoEnabled) { m_logger.Info("Entering Print"); }
             try
@@ -78,7 +78,7 @@ namespace EVTADOR.Revolution.Printing
         /// Overload that prints only the given child, while the file name still comes from the
         /// host. No cast is needed here, so the host does not have to implement IChildPrint.
         /// </summary>
-        private void Print0(IIndicator Indicator, IChildPrint Child)
+        private void ShowPrintDialog(IIndicator Indicator, IChildPrint Child)
         {
             if (m_logger.IsInfoEnabled) { m_logger.Info("Entering Print"); }
             try
@@ -117,7 +117,7 @@ namespace EVTADOR.Revolution.Printing
         /// <param name="Indicator">The host of this process</param>
         private delegate void PrintPreviewInvoker(IIndicator Indicator);
         /// <summary>
-        /// Shows an on-screen preview of the whole document, and like Print0 it casts the host to
+        /// Shows an on-screen preview of the whole document, and like ShowPrintDialog it casts the host to
         /// IChildPrint.
         /// </summary>
         private void ShowPrintPreview(IIndicator Indicator)
@@ -220,7 +220,7 @@ namespace EVTADOR.Revolution.Printing
             if (m_logger.IsInfoEnabled) { m_logger.Info("Entering PrintDocument"); }
             try
             {
-                Print0(Indicator);
+                ShowPrintDialog(Indicator);
             }
             finally
             {
@@ -237,7 +237,7 @@ namespace EVTADOR.Revolution.Printing
             if (m_logger.IsInfoEnabled) { m_logger.Info("Entering PrintSection"); }
             try
             {
-                Print0(Indicator, Child);
+                ShowPrintDialog(Indicator, Child);
             }
             finally
             {
