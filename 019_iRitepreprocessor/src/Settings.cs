@@ -48,9 +48,9 @@ namespace iRite_preprocessor
                                            new JProperty("stopbits", "One"))));
         }
 
-        private static void WriteDefaultValues(string filepath)
+        private static void WriteDefaultValues(string folderPath)
         {
-            string filePath = GetSettingsFileFullPath(filepath);
+            string filePath = GetSettingsFileFullPath(folderPath);
 
             if (!File.Exists(filePath))
             {
@@ -125,9 +125,9 @@ namespace iRite_preprocessor
             StopBits = (StopBits) Enum.Parse(typeof (StopBits), FirstCharToUpper((string) settings["RS232"]["stopbits"]));
         }
 
-        private static string GetSettingsFileFullPath(string filepath)
+        private static string GetSettingsFileFullPath(string folderPath)
         {
-            string filePath = filepath + "/iRite.settings.json";
+            string filePath = folderPath + "/iRite.settings.json";
             return filePath;
         }
 
