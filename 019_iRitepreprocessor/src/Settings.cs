@@ -127,8 +127,7 @@ namespace iRite_preprocessor
 
         private static string GetSettingsFileFullPath(string folderPath)
         {
-            string filePath = folderPath + "/iRite.settings.json";
-            return filePath;
+            return folderPath + "/iRite.settings.json";
         }
 
         public static string FirstCharToUpper(string input)
