@@ -135,8 +135,7 @@ namespace EVTADOR.Revolution
 			try
 			{
 				// Defaults to restoring size as well as position.
-				bool restoreResult = RestoreForm(useDefault, false);
-				return restoreResult;
+				return RestoreForm(useDefault, false);
 			}
 			finally
 			{
@@ -149,8 +148,7 @@ namespace EVTADOR.Revolution
 			if (m_logger.IsInfoEnabled) m_logger.Info("Entering RestoreForm");
 			try
 			{
-				bool restoreResult = RestoreForm(false);
-				return restoreResult;
+				return RestoreForm(false);
 			}
 			finally
 			{
