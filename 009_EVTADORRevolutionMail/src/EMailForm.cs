@@ -105,16 +105,16 @@ namespace EVTADOR.Revolution.Mail
 				// one on a discarded control. Delegate equality (same target and method) is what
 				// lets -= remove the instance added earlier.
 				EventHandler handler = new EventHandler(SetFileMenuState);
-				MenuItem control = _mnuFile;
-				if (!(control == null))
+				MenuItem menuItem = _mnuFile;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuFile = value;
-				control = _mnuFile;
-				if (!(control == null))
+				menuItem = _mnuFile;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -126,16 +126,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuFileSend_Click);
-				MenuItem control = _mnuFileSend;
-				if (!(control == null))
+				MenuItem menuItem = _mnuFileSend;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuFileSend = value;
-				control = _mnuFileSend;
-				if (!(control == null))
+				menuItem = _mnuFileSend;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -147,16 +147,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuFileClose_Click);
-				MenuItem control = _mnuFileClose;
-				if (!(control == null))
+				MenuItem menuItem = _mnuFileClose;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuFileClose = value;
-				control = _mnuFileClose;
-				if (!(control == null))
+				menuItem = _mnuFileClose;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -171,16 +171,16 @@ namespace EVTADOR.Revolution.Mail
 				// Edit items, and the toolbar buttons that copy their state, each time the menu
 				// drops down.
 				EventHandler handler = new EventHandler(SetEditMenuState);
-				MenuItem control = _mnuEdit;
-				if (!(control == null))
+				MenuItem menuItem = _mnuEdit;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuEdit = value;
-				control = _mnuEdit;
-				if (!(control == null))
+				menuItem = _mnuEdit;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -192,16 +192,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuEditUndo_Click);
-				MenuItem control = _mnuEditUndo;
-				if (!(control == null))
+				MenuItem menuItem = _mnuEditUndo;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuEditUndo = value;
-				control = _mnuEditUndo;
-				if (!(control == null))
+				menuItem = _mnuEditUndo;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -213,16 +213,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuEditCut_Click);
-				MenuItem control = _mnuEditCut;
-				if (!(control == null))
+				MenuItem menuItem = _mnuEditCut;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuEditCut = value;
-				control = _mnuEditCut;
-				if (!(control == null))
+				menuItem = _mnuEditCut;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -234,16 +234,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuEditCopy_Click);
-				MenuItem control = _mnuEditCopy;
-				if (!(control == null))
+				MenuItem menuItem = _mnuEditCopy;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuEditCopy = value;
-				control = _mnuEditCopy;
-				if (!(control == null))
+				menuItem = _mnuEditCopy;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -255,16 +255,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuEditPaste_Click);
-				MenuItem control = _mnuEditPaste;
-				if (!(control == null))
+				MenuItem menuItem = _mnuEditPaste;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuEditPaste = value;
-				control = _mnuEditPaste;
-				if (!(control == null))
+				menuItem = _mnuEditPaste;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -283,16 +283,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuInsertFile_Click);
-				MenuItem control = _mnuInsertFile;
-				if (!(control == null))
+				MenuItem menuItem = _mnuInsertFile;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuInsertFile = value;
-				control = _mnuInsertFile;
-				if (!(control == null))
+				menuItem = _mnuInsertFile;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -311,16 +311,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuHelpContents_Click);
-				MenuItem control = _mnuHelpContents;
-				if (!(control == null))
+				MenuItem menuItem = _mnuHelpContents;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuHelpContents = value;
-				control = _mnuHelpContents;
-				if (!(control == null))
+				menuItem = _mnuHelpContents;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -332,16 +332,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(mnuHelpSearch_Click);
-				MenuItem control = _mnuHelpSearch;
-				if (!(control == null))
+				MenuItem menuItem = _mnuHelpSearch;
+				if (!(menuItem == null))
 				{
-					control.Click -= handler;
+					menuItem.Click -= handler;
 				}
 				_mnuHelpSearch = value;
-				control = _mnuHelpSearch;
-				if (!(control == null))
+				menuItem = _mnuHelpSearch;
+				if (!(menuItem == null))
 				{
-					control.Click += handler;
+					menuItem.Click += handler;
 				}
 			}
 		}
@@ -458,16 +458,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(txtFrom_TextChanged);
-				TextBox control = _txtFrom;
-				if (!(control == null))
+				TextBox textBox = _txtFrom;
+				if (!(textBox == null))
 				{
-					control.TextChanged -= handler;
+					textBox.TextChanged -= handler;
 				}
 				_txtFrom = value;
-				control = _txtFrom;
-				if (!(control == null))
+				textBox = _txtFrom;
+				if (!(textBox == null))
 				{
-					control.TextChanged += handler;
+					textBox.TextChanged += handler;
 				}
 			}
 		}
@@ -479,16 +479,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				EventHandler handler = new EventHandler(txtTo_TextChanged);
-				TextBox control = _txtTo;
-				if (!(control == null))
+				TextBox textBox = _txtTo;
+				if (!(textBox == null))
 				{
-					control.TextChanged -= handler;
+					textBox.TextChanged -= handler;
 				}
 				_txtTo = value;
-				control = _txtTo;
-				if (!(control == null))
+				textBox = _txtTo;
+				if (!(textBox == null))
 				{
-					control.TextChanged += handler;
+					textBox.TextChanged += handler;
 				}
 			}
 		}
@@ -507,16 +507,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				KeyEventHandler handler = new KeyEventHandler(lvwAttachments_KeyUp);
-				ListView control = _lvwAttachments;
-				if (!(control == null))
+				ListView listView = _lvwAttachments;
+				if (!(listView == null))
 				{
-					control.KeyUp -= handler;
+					listView.KeyUp -= handler;
 				}
 				_lvwAttachments = value;
-				control = _lvwAttachments;
-				if (!(control == null))
+				listView = _lvwAttachments;
+				if (!(listView == null))
 				{
-					control.KeyUp += handler;
+					listView.KeyUp += handler;
 				}
 			}
 		}
@@ -542,16 +542,16 @@ namespace EVTADOR.Revolution.Mail
 			set
 			{
 				ToolBarButtonClickEventHandler handler = new ToolBarButtonClickEventHandler(tbToolbar_ButtonClick);
-				ToolBar control = _tbToolbar;
-				if (!(control == null))
+				ToolBar toolBar = _tbToolbar;
+				if (!(toolBar == null))
 				{
-					control.ButtonClick -= handler;
+					toolBar.ButtonClick -= handler;
 				}
 				_tbToolbar = value;
-				control = _tbToolbar;
-				if (!(control == null))
+				toolBar = _tbToolbar;
+				if (!(toolBar == null))
 				{
-					control.ButtonClick += handler;
+					toolBar.ButtonClick += handler;
 				}
 			}
 		}

@@ -476,17 +476,17 @@ internal virtual MenuItem mnuFileExit
     set
     {
         EventHandler handler = mnuFileExit_Click;
-        var control = _mnuFileExit;
-        if (control is object)
+        var menuItem = _mnuFileExit;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuFileExit = value;
-        control = _mnuFileExit;
-        if (control is object)
+        menuItem = _mnuFileExit;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -522,17 +522,17 @@ internal virtual MenuItem mnuToolsClearScreen
     set
     {
         EventHandler handler = mnuToolsClearScreen_Click;
-        var control = _mnuToolsClearScreen;
-        if (control is object)
+        var menuItem = _mnuToolsClearScreen;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuToolsClearScreen = value;
-        control = _mnuToolsClearScreen;
-        if (control is object)
+        menuItem = _mnuToolsClearScreen;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -568,17 +568,17 @@ internal virtual MenuItem mnuToolsEditMacroKeys
     set
     {
         EventHandler handler = mnuToolsEditMacroKeys_Click;
-        var control = _mnuToolsEditMacroKeys;
-        if (control is object)
+        var menuItem = _mnuToolsEditMacroKeys;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuToolsEditMacroKeys = value;
-        control = _mnuToolsEditMacroKeys;
-        if (control is object)
+        menuItem = _mnuToolsEditMacroKeys;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -614,17 +614,17 @@ internal virtual MenuItem mnuToolsOptions
     set
     {
         EventHandler handler = mnuToolsOptions_Click;
-        var control = _mnuToolsOptions;
-        if (control is object)
+        var menuItem = _mnuToolsOptions;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuToolsOptions = value;
-        control = _mnuToolsOptions;
-        if (control is object)
+        menuItem = _mnuToolsOptions;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -643,17 +643,17 @@ internal virtual MenuItem mnuComm
     set
     {
         EventHandler handler = mnuComm_Click;
-        var control = _mnuComm;
-        if (control is object)
+        var menuItem = _mnuComm;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuComm = value;
-        control = _mnuComm;
-        if (control is object)
+        menuItem = _mnuComm;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -672,17 +672,17 @@ internal virtual MenuItem mnuCommConnect
     set
     {
         EventHandler handler = mnuCommConnect_Click;
-        var control = _mnuCommConnect;
-        if (control is object)
+        var menuItem = _mnuCommConnect;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuCommConnect = value;
-        control = _mnuCommConnect;
-        if (control is object)
+        menuItem = _mnuCommConnect;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -701,17 +701,17 @@ internal virtual MenuItem mnuCommDisconnect
     set
     {
         EventHandler handler = mnuCommDisconnect_Click;
-        var control = _mnuCommDisconnect;
-        if (control is object)
+        var menuItem = _mnuCommDisconnect;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuCommDisconnect = value;
-        control = _mnuCommDisconnect;
-        if (control is object)
+        menuItem = _mnuCommDisconnect;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -747,17 +747,17 @@ internal virtual MenuItem mnuCaptureStart
     set
     {
         EventHandler handler = mnuCaptureStart_Click;
-        var control = _mnuCaptureStart;
-        if (control is object)
+        var menuItem = _mnuCaptureStart;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuCaptureStart = value;
-        control = _mnuCaptureStart;
-        if (control is object)
+        menuItem = _mnuCaptureStart;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -776,17 +776,17 @@ internal virtual MenuItem mnuCaptureEnd
     set
     {
         EventHandler handler = mnuCaptureEnd_Click;
-        var control = _mnuCaptureEnd;
-        if (control is object)
+        var menuItem = _mnuCaptureEnd;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuCaptureEnd = value;
-        control = _mnuCaptureEnd;
-        if (control is object)
+        menuItem = _mnuCaptureEnd;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -822,17 +822,17 @@ internal virtual MenuItem mnuCaptureSendText
     set
     {
         EventHandler handler = mnuCaptureSendText_Click;
-        var control = _mnuCaptureSendText;
-        if (control is object)
+        var menuItem = _mnuCaptureSendText;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuCaptureSendText = value;
-        control = _mnuCaptureSendText;
-        if (control is object)
+        menuItem = _mnuCaptureSendText;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -868,17 +868,17 @@ internal virtual MenuItem mnuHelpMonitorMode
     set
     {
         EventHandler handler = mnuHelpMonitorMode_Click;
-        var control = _mnuHelpMonitorMode;
-        if (control is object)
+        var menuItem = _mnuHelpMonitorMode;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuHelpMonitorMode = value;
-        control = _mnuHelpMonitorMode;
-        if (control is object)
+        menuItem = _mnuHelpMonitorMode;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
@@ -949,19 +949,19 @@ internal virtual ToolBar tbToolbar
     {
         EventHandler handler = mnuComm_Click;
         ToolBarButtonClickEventHandler buttonClickHandler = tbToolbar_ButtonClick;
-        var control = _tbToolbar;
-        if (control is object)
+        var toolBar = _tbToolbar;
+        if (toolBar is object)
         {
-            control.MouseEnter -= handler;
-            control.ButtonClick -= buttonClickHandler;
+            toolBar.MouseEnter -= handler;
+            toolBar.ButtonClick -= buttonClickHandler;
         }
 
         _tbToolbar = value;
-        control = _tbToolbar;
-        if (control is object)
+        toolBar = _tbToolbar;
+        if (toolBar is object)
         {
-            control.MouseEnter += handler;
-            control.ButtonClick += buttonClickHandler;
+            toolBar.MouseEnter += handler;
+            toolBar.ButtonClick += buttonClickHandler;
         }
     }
 }
@@ -1218,17 +1218,17 @@ internal virtual Button btnMacro8
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro8;
-        if (control is object)
+        var button = _btnMacro8;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro8 = value;
-        control = _btnMacro8;
-        if (control is object)
+        button = _btnMacro8;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1247,17 +1247,17 @@ internal virtual Button btnMacro7
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro7;
-        if (control is object)
+        var button = _btnMacro7;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro7 = value;
-        control = _btnMacro7;
-        if (control is object)
+        button = _btnMacro7;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1276,17 +1276,17 @@ internal virtual Button btnMacro6
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro6;
-        if (control is object)
+        var button = _btnMacro6;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro6 = value;
-        control = _btnMacro6;
-        if (control is object)
+        button = _btnMacro6;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1305,17 +1305,17 @@ internal virtual Button btnMacro5
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro5;
-        if (control is object)
+        var button = _btnMacro5;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro5 = value;
-        control = _btnMacro5;
-        if (control is object)
+        button = _btnMacro5;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1334,17 +1334,17 @@ internal virtual Button btnMacro4
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro4;
-        if (control is object)
+        var button = _btnMacro4;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro4 = value;
-        control = _btnMacro4;
-        if (control is object)
+        button = _btnMacro4;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1363,17 +1363,17 @@ internal virtual Button btnMacro3
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro3;
-        if (control is object)
+        var button = _btnMacro3;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro3 = value;
-        control = _btnMacro3;
-        if (control is object)
+        button = _btnMacro3;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1392,17 +1392,17 @@ internal virtual Button btnMacro2
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro2;
-        if (control is object)
+        var button = _btnMacro2;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro2 = value;
-        control = _btnMacro2;
-        if (control is object)
+        button = _btnMacro2;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1421,17 +1421,17 @@ internal virtual Button btnMacro1
     set
     {
         EventHandler handler = MacroButton_Click;
-        var control = _btnMacro1;
-        if (control is object)
+        var button = _btnMacro1;
+        if (button is object)
         {
-            control.Click -= handler;
+            button.Click -= handler;
         }
 
         _btnMacro1 = value;
-        control = _btnMacro1;
-        if (control is object)
+        button = _btnMacro1;
+        if (button is object)
         {
-            control.Click += handler;
+            button.Click += handler;
         }
     }
 }
@@ -1451,19 +1451,19 @@ internal virtual RichTextBox rtfTerminal
     {
         KeyEventHandler handler = rtfTerminal_KeyDown;
         KeyPressEventHandler keyPressHandler = rtfTerminal_KeyPress;
-        var control = _rtfTerminal;
-        if (control is object)
+        var richTextBox = _rtfTerminal;
+        if (richTextBox is object)
         {
-            control.KeyDown -= handler;
-            control.KeyPress -= keyPressHandler;
+            richTextBox.KeyDown -= handler;
+            richTextBox.KeyPress -= keyPressHandler;
         }
 
         _rtfTerminal = value;
-        control = _rtfTerminal;
-        if (control is object)
+        richTextBox = _rtfTerminal;
+        if (richTextBox is object)
         {
-            control.KeyDown += handler;
-            control.KeyPress += keyPressHandler;
+            richTextBox.KeyDown += handler;
+            richTextBox.KeyPress += keyPressHandler;
         }
     }
 }
@@ -1499,17 +1499,17 @@ internal virtual MenuItem mnuCommLocalEcho
     set
     {
         EventHandler handler = mnuCommLocalEcho_Click;
-        var control = _mnuCommLocalEcho;
-        if (control is object)
+        var menuItem = _mnuCommLocalEcho;
+        if (menuItem is object)
         {
-            control.Click -= handler;
+            menuItem.Click -= handler;
         }
 
         _mnuCommLocalEcho = value;
-        control = _mnuCommLocalEcho;
-        if (control is object)
+        menuItem = _mnuCommLocalEcho;
+        if (menuItem is object)
         {
-            control.Click += handler;
+            menuItem.Click += handler;
         }
     }
 }
