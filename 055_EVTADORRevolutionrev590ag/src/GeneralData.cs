@@ -126,8 +126,8 @@ namespace EVTADOR.Revolution.rev590ag
 			{
                 // Defaults are parsed with the invariant culture. A non-numeric default throws
                 // here, which skips the remaining fields and ReloadDefaults.
-                m_ConsecutiveNbr[DEFINDEX] =(int)Convert.ToInt32(this.GetDefaultValue(CONSNUM), CultureInfo.InvariantCulture);
-                m_ConsNbrStartup[DEFINDEX] =(int)Convert.ToInt32(this.GetDefaultValue(CONSTUP), CultureInfo.InvariantCulture);
+                m_ConsecutiveNbr[DEFINDEX] =Convert.ToInt32(this.GetDefaultValue(CONSNUM), CultureInfo.InvariantCulture);
+                m_ConsNbrStartup[DEFINDEX] =Convert.ToInt32(this.GetDefaultValue(CONSTUP), CultureInfo.InvariantCulture);
                 m_Regulatory[DEFINDEX] = this.GetDefaultValue(REGULAT);
                 m_PowerupMode[DEFINDEX] = this.GetDefaultValue(PWRUPMD);
                 m_StandbyDelay[DEFINDEX] = Convert.ToInt32(this.GetDefaultValue(SBYDLY), CultureInfo.InvariantCulture);
