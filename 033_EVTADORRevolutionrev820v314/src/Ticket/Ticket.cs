@@ -438,7 +438,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
             }
             set
             {
-                m_format.Value = (string) value;
+                m_format.Value = value;
             }
         }
 
@@ -456,7 +456,7 @@ namespace EVTADOR.Revolution.rev820.v314.Ticket
             {
                 if(this.m_port != null)
                 {
-                    m_port.Value = (string) value;
+                    m_port.Value = value;
                 }
             }
         }
