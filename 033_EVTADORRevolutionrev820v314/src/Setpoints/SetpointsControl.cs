@@ -1552,8 +1552,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 				// SP.TIME is stored as four digits, HHmm. For example, "0730" becomes 07:30 on
 				// today's date. An empty value sets midnight today. A value that cannot be parsed
 				// leaves the picker showing whatever it showed before.
-				string tmp = m_currentSetpoint["SP.TIME"].ToString();
-				if (tmp != null && tmp != String.Empty)
+				string storedTime = m_currentSetpoint["SP.TIME"].ToString();
+				if (storedTime != null && storedTime != String.Empty)
 				{
 					// Create a culture and change the ShortTimePattern for parsing
 					System.Globalization.DateTimeFormatInfo culture = new System.Globalization.DateTimeFormatInfo();
@@ -1561,7 +1561,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 					{
 						culture.ShortTimePattern = "HHmm";
 					}
-					todTime.Value = System.DateTime.ParseExact(tmp, "HHmm", culture);
+					todTime.Value = System.DateTime.ParseExact(storedTime, "HHmm", culture);
 				}
 				else
 				{
@@ -1578,8 +1578,8 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 			{
 				// SP.DURATION is stored as HHmmss. An empty value shows "000100", which is one
 				// minute. A value that cannot be parsed leaves the picker unchanged.
-				string tmp = m_currentSetpoint["SP.DURATION"].ToString();
-				if (tmp != null && tmp != String.Empty)
+				string storedDuration = m_currentSetpoint["SP.DURATION"].ToString();
+				if (storedDuration != null && storedDuration != String.Empty)
 				{
 					// Create a culture and change the ShortTimePattern for parsing
 					System.Globalization.DateTimeFormatInfo culture = new System.Globalization.DateTimeFormatInfo();
@@ -1587,7 +1587,7 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 					{
 						culture.ShortTimePattern = "HHmmss";
 					}
-					todDuration.Value = System.DateTime.ParseExact(tmp, "HHmmss", culture);
+					todDuration.Value = System.DateTime.ParseExact(storedDuration, "HHmmss", culture);
 				}
 				else
 				{
@@ -3898,11 +3898,11 @@ namespace EVTADOR.Revolution.rev820.v314.Setpoints
 			// culture. An empty stored value sets midnight today. A malformed stored value throws here.
 			if (m_currentSetpoint == null)
 				return;
-			string tmp = m_currentSetpoint["SP.TIME"].ToString();
-			if (tmp == null || tmp == String.Empty)
+			string storedTime = m_currentSetpoint["SP.TIME"].ToString();
+			if (storedTime == null || storedTime == String.Empty)
 				todTime.Value = System.DateTime.Today;
 			else
-				todTime.Value = System.DateTime.ParseExact(tmp, "HHmm", System.Globalization.CultureInfo.InvariantCulture);
+				todTime.Value = System.DateTime.ParseExact(storedTime, "HHmm", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private void todDuration_ValueChanged(object sender, System.EventArgs e)
