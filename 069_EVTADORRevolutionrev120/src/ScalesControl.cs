@@ -1,4 +1,4 @@
-// From 085_EVTADORRevolutionrev120plus/src/ScalesControl.cs (rev120plus's copy of 036_EVTADORRevolutionrev710v311/src/ScalesControl.cs and ScalesControl.2.cs), namespace renamed: the InterfaceHandler's Scale screen; no rev120 part holds it.
+// From 085_EVTADORRevolutionrev120plus/src/ScalesControl.cs (rev120plus's copy of 036_EVTADORRevolutionrev710v311/src/ScalesControl.cs and ScalesControl.Handlers.cs), namespace renamed: the InterfaceHandler's Scale screen; no rev120 part holds it.
 using System;
 using System.Drawing;
 using System.Globalization;

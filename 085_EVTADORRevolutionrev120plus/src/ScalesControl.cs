@@ -1,4 +1,4 @@
-// From 036_EVTADORRevolutionrev710v311/src/ScalesControl.cs and ScalesControl.2.cs (one file), namespace renamed, fitted to this ScalesData: PGA mode in the place of the tare function, a third filter stage in that of the analog filter, no RattleTrap. No rev120plus part holds the Scale screen.
+// From 036_EVTADORRevolutionrev710v311/src/ScalesControl.cs and ScalesControl.Handlers.cs (one file), namespace renamed, fitted to this ScalesData: PGA mode in the place of the tare function, a third filter stage in that of the analog filter, no RattleTrap. No rev120plus part holds the Scale screen.
 using System;
 using System.Drawing;
 using System.Globalization;

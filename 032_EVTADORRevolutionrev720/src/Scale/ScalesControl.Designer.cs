@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.2.cs, namespace renamed (its usings of namespaces that exist nowhere dropped): its InitializeComponent, without the field declarations and the designer's parameterless constructor that ScalesControl.cs holds, the Analog Input tab and the visibility box.
+// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.Controls.cs, namespace renamed (its usings of namespaces that exist nowhere dropped): its InitializeComponent, without the field declarations and the designer's parameterless constructor that ScalesControl.cs holds, the Analog Input tab and the visibility box.
 using System;
 using System.ComponentModel;
 using System.Drawing;

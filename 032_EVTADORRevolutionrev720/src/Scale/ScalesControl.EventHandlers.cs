@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.4.cs, namespace renamed; the 720 has no temperature scales or scale visibility setting, so their branches and handler are left out.
+// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.EventHandlers.cs, namespace renamed; the 720 has no temperature scales or scale visibility setting, so their branches and handler are left out.
 #pragma warning disable 1591
 
 using System;

@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.5.cs, namespace renamed; the 720 has no analog-input scales, so their sample-rate setting and the Analog Input tab's handlers are left out; its clipboard tests are Clipboard.ContainsText, which Mono answers for an empty clipboard too.
+// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.Configuration.cs, namespace renamed; the 720 has no analog-input scales, so their sample-rate setting and the Analog Input tab's handlers are left out; its clipboard tests are Clipboard.ContainsText, which Mono answers for an empty clipboard too.
 using System;
 using System.Drawing;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.3.cs, namespace renamed; the 720 has no totalizing, analog-input or temperature scales, so their tests and branches are left out.
+// From 033_EVTADORRevolutionrev820v314/src/Scale/ScalesControl.Loading.cs, namespace renamed; the 720 has no totalizing, analog-input or temperature scales, so their tests and branches are left out.
 using System;
 using System.Windows.Forms;
 using System.Globalization;
