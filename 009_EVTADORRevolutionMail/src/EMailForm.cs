@@ -1133,35 +1133,35 @@ namespace EVTADOR.Revolution.Mail
                     // handles opened by new Attachment(file).
                     using( MailMessage message = new MailMessage() )
                     {
-                        message.From = new MailAddress(txtFrom.Text.Trim());
-                        message.To.Add(txtTo.Text.Replace(';', ',').Trim());
-                        message.Subject = txtSubject.Text.Trim();
-                        message.Body = txtMessage.Text;
-
-                        foreach( ListViewItem item in lvwAttachments.Items )
-                        {
-                            var file = Conversions.ToString(item.Tag);
-                            // An attachment whose file has been moved or deleted since it was
-                            // added is left out without any notice.
-                            if( File.Exists(file) )
-                            {
-                                Attachment attachment = new Attachment(file);
-                                message.Attachments.Add(attachment);
-                            }
-                        }
-
-                        var smtp = new SmtpClient(host);
-                        smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-                        // The timeout is in milliseconds: 150000 ms is 150 seconds. Send is
-                        // synchronous, so the window does not respond for up to that long.
-                        smtp.Timeout = 150000;
-                        // The server is given the credentials of the signed-in Windows user. No
-                        // name or password is taken from the options.
-                        // Mono has no Windows logon credentials to hand the host (setting true throws there).
-                        smtp.UseDefaultCredentials = Environment.OSVersion.Platform != PlatformID.Unix;
-
                         try
                         {
+                            message.From = new MailAddress(txtFrom.Text.Trim());
+                            message.To.Add(txtTo.Text.Replace(';', ',').Trim());
+                            message.Subject = txtSubject.Text.Trim();
+                            message.Body = txtMessage.Text;
+
+                            foreach( ListViewItem item in lvwAttachments.Items )
+                            {
+                                var file = Conversions.ToString(item.Tag);
+                                // An attachment whose file has been moved or deleted since it was
+                                // added is left out without any notice.
+                                if( File.Exists(file) )
+                                {
+                                    Attachment attachment = new Attachment(file);
+                                    message.Attachments.Add(attachment);
+                                }
+                            }
+
+                            var smtp = new SmtpClient(host);
+                            smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
+                            // The timeout is in milliseconds: 150000 ms is 150 seconds. Send is
+                            // synchronous, so the window does not respond for up to that long.
+                            smtp.Timeout = 150000;
+                            // The server is given the credentials of the signed-in Windows user. No
+                            // name or password is taken from the options.
+                            // Mono has no Windows logon credentials to hand the host (setting true throws there).
+                            smtp.UseDefaultCredentials = Environment.OSVersion.Platform != PlatformID.Unix;
+
                             sbStatusbar.Panels[0].Text = My.Resources.Resources.Sending;
                             smtp.Send(message);
 

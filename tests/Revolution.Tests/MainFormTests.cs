@@ -420,6 +420,7 @@ namespace Revolution.Tests
                 NewDocument().View.Text = "GRADS=1234";
                 SaveAs("mailed.rev");
 
+                Assert.Equal("Unable to send the message", SendMailFromDialog("mnuFileSendTo_Click", "service at example.org"));
                 string status = SendMailFromDialog("mnuFileSendTo_Click", "service@example.org");
 
                 Assert.Equal("The message was sent successfully", status);
