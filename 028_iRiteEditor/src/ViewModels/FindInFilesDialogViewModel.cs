@@ -42,6 +42,7 @@ namespace iRiteEditor.ViewModels
         private bool _matchWord;
         private RelayCommand _openFolderDialogCommand;
         private IWindowsPrincipal _principal;
+        private readonly IProjectControlViewModel _projectManager;
 
         public FindInFilesDialogViewModel(ILog logger, IMessenger messenger, IWindowsPrincipal principal,
             IProgramSettings settings, IDocumentManager documentManager, IProjectControlViewModel projectManager)
@@ -76,6 +77,7 @@ namespace iRiteEditor.ViewModels
             _principal = principal;
             _settings = settings;
             _documentManger = documentManager;
+            _projectManager = projectManager;
 
             // Starts empty so the Find command's length check never reads null.
             FindText = "";
@@ -275,15 +277,19 @@ namespace iRiteEditor.ViewModels
             // *.920", and each is trimmed before use.
             var filetypes = _fileType.Split(',');
 
-            // The PROJECT_FILES choice does not match this test, so it falls through to the folder
-            // search below.
-            if (string.Compare(_findInFolder, OPEN_FILES, StringComparison.CurrentCultureIgnoreCase) == 0)
+            // PROJECT_FILES searches the open project's files; OPEN_FILES the open documents.
+            var project = string.Compare(_findInFolder, PROJECT_FILES, StringComparison.CurrentCultureIgnoreCase) == 0
+                ? _projectManager.Project
+                : null;
+            if (project != null || string.Compare(_findInFolder, OPEN_FILES, StringComparison.CurrentCultureIgnoreCase) == 0)
             {
                 var files = new Collection<string>();
-                // Documents without a file on disk, such as unsaved ones, are skipped.
-                foreach (var file in _documentManger.Documents.Where(document => File.Exists(document.FilePath)))
+                // Files not on disk, such as unsaved documents, are skipped.
+                foreach (var file in (project != null
+                    ? project.SourceFiles.Concat(project.IncludeFiles).Concat(project.IRevFiles).Concat(project.OtherFiles).Select(f => f.Path)
+                    : _documentManger.Documents.Select(document => document.FilePath)).Where(File.Exists))
                 {
-                    files.Add(file.FilePath);
+                    files.Add(file);
                 }
                 return from file in files
                     let lines = File.ReadAllLines(file).ToList()
