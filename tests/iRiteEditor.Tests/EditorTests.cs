@@ -285,6 +285,7 @@ namespace iRiteEditor.Tests
 
             _messenger.Send(new FindAndReplaceMessage(FindAndReplaceMessage.SHOW_FIND_REPLACE_DIALOG, "Show", true));
             dialog.ReplaceText = "Display";
+            dialog.RegularExpression = true;
             dialog.ReplaceButtonCommand.Execute(null);
             dialog.ReplaceAllButtonCommand.Execute(null);
             dialog.EntireBuffer = true;
@@ -295,6 +296,7 @@ namespace iRiteEditor.Tests
             Assert.All(helpers, h => Assert.Equal("Show", h.FindText));
             Assert.All(helpers, h => Assert.Equal("Display", h.ReplaceText));
             Assert.Equal(new[] { false, true, false }, helpers.Select(h => h.ReplaceSelection));
+            Assert.All(helpers, h => Assert.True(h.Criteria.IsRegularExpression));
         }
 
         /// <summary>

@@ -634,7 +634,7 @@ namespace iRiteEditor.ViewModels
 		public void FindNext()
 		{
 			if (_currentSearch != null)
-				Find(new SearchHelper(_currentSearch.RegexPattern, _currentSearch.WholeWordOnly, _currentSearch.IsCaseSensitive));
+				Find(new SearchHelper(_currentSearch.RegexPattern, _currentSearch.WholeWordOnly, _currentSearch.IsCaseSensitive, false, _currentSearch.IsRegularExpression));
 		}
 
 		public void FindPrevious()
@@ -644,7 +644,7 @@ namespace iRiteEditor.ViewModels
 				// Moves the caret back one word first, so the backward search does not find the
 				// match that is already selected.
 				GetSelectionManager()?.MoveToPreviousWord();
-				Find(new SearchHelper(_currentSearch.RegexPattern, _currentSearch.WholeWordOnly, _currentSearch.IsCaseSensitive, true));
+				Find(new SearchHelper(_currentSearch.RegexPattern, _currentSearch.WholeWordOnly, _currentSearch.IsCaseSensitive, true, _currentSearch.IsRegularExpression));
 			}
 		}
 

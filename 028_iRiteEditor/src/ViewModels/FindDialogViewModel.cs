@@ -77,9 +77,7 @@ namespace iRiteEditor.ViewModels
             {
                 return _okButtonCommand ?? (_okButtonCommand = new RelayCommand(() =>
                 {
-                    // RegularExpression is not passed on, so the search helper never gets that
-                    // option.
-                    var searchHelper = new SearchHelper(FindText, MatchWord, MatchCase, FindUpDirection);
+                    var searchHelper = new SearchHelper(FindText, MatchWord, MatchCase, FindUpDirection, RegularExpression);
                     // This sends through Messenger.Default, not the injected messenger, so
                     // receivers must be registered on the default one.
                     Messenger.Default.Send(new RibbonMessages(searchHelper, @"FIND"));
@@ -94,7 +92,7 @@ namespace iRiteEditor.ViewModels
             {
                 return _markAllButtonCommand ?? (_markAllButtonCommand = new RelayCommand(() =>
                 {
-                    var searchHelper = new SearchHelper(FindText, MatchWord, MatchCase, FindUpDirection);
+                    var searchHelper = new SearchHelper(FindText, MatchWord, MatchCase, FindUpDirection, RegularExpression);
                     Messenger.Default.Send(new RibbonMessages(searchHelper, @"FIND_ALL"));
                     Close();
                 }, () => { return !_findTextEmpty; }));

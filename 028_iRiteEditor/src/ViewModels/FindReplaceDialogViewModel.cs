@@ -184,7 +184,7 @@ namespace iRiteEditor.ViewModels
 					new RelayCommand(() =>
 							Messenger.Default.Send(
 							new RibbonMessages(
-								new SearchHelper(FindText, MatchWord, MatchCase),
+								new SearchHelper(FindText, MatchWord, MatchCase, false, RegularExpression),
 								"FIND")),
 					() => !_findTextEmpty));
 			}
@@ -203,7 +203,7 @@ namespace iRiteEditor.ViewModels
 					new RelayCommand(() =>
 							Messenger.Default.Send(
 							new RibbonMessages(
-								new SearchHelper(FindText, ReplaceText, MatchWord, MatchCase, false), 
+								new SearchHelper(FindText, ReplaceText, MatchWord, MatchCase, false, RegularExpression), 
 								"FIND_REPLACE")),
 					() => !_findTextEmpty));
 			}
@@ -223,7 +223,7 @@ namespace iRiteEditor.ViewModels
 							// request has gone out.
 							Messenger.Default.Send(
 							new RibbonMessages(
-								new SearchHelper(FindText, ReplaceText, MatchWord, MatchCase, SelectionSelected), 
+								new SearchHelper(FindText, ReplaceText, MatchWord, MatchCase, SelectionSelected, RegularExpression), 
 								"REPLACE_ALL"));
 							Close();
 						},

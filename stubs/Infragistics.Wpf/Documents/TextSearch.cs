@@ -21,6 +21,15 @@ namespace Infragistics.Documents
 		}
 
 		/// <summary>
+		/// With isRegularExpression, searchText is a .NET regular expression, matched as it is.
+		/// </summary>
+		public TextSearchCriteria(string searchText, bool wholeWordOnly, bool isCaseSensitive, bool searchBackward, bool isRegularExpression)
+			: this(searchText, wholeWordOnly, isCaseSensitive, searchBackward)
+		{
+			IsRegularExpression = isRegularExpression;
+		}
+
+		/// <summary>
 		/// The search text as it was given.
 		/// </summary>
 		public string RegexPattern { get; private set; }
@@ -31,6 +40,8 @@ namespace Infragistics.Documents
 
 		public bool SearchBackward { get; private set; }
 
+		public bool IsRegularExpression { get; private set; }
+
 		/// <summary>
 		/// Null for an empty search text, which matches nothing.
 		/// </summary>
@@ -38,7 +49,7 @@ namespace Infragistics.Documents
 		{
 			if (string.IsNullOrEmpty(RegexPattern))
 				return null;
-			string pattern = Regex.Escape(RegexPattern);
+			string pattern = IsRegularExpression ? RegexPattern : Regex.Escape(RegexPattern);
 			if (WholeWordOnly)
 				pattern = @"(?<!\w)" + pattern + @"(?!\w)";
 			return new Regex(pattern, IsCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);

@@ -14,19 +14,20 @@ namespace iRiteEditor.Models.Documents
         }
 
         /// <summary>
-        /// searchUp searches backwards from the caret.
+        /// searchUp searches backwards from the caret; with regularExpression, findText is a regular
+        /// expression.
         /// </summary>
-        public SearchHelper(string findText, bool matchWord, bool matchCase, bool searchUp)
+        public SearchHelper(string findText, bool matchWord, bool matchCase, bool searchUp, bool regularExpression = false)
         {
             FindText = findText;
-            Criteria = new TextSearchCriteria(findText, matchWord, matchCase, searchUp);
+            Criteria = new TextSearchCriteria(findText, matchWord, matchCase, searchUp, regularExpression);
         }
 
         /// <summary>
         /// replaceSelection limits Replace All to the selection.
         /// </summary>
-        public SearchHelper(string findText, string replaceText, bool matchWord, bool matchCase, bool replaceSelection)
-            : this(findText, matchWord, matchCase)
+        public SearchHelper(string findText, string replaceText, bool matchWord, bool matchCase, bool replaceSelection, bool regularExpression = false)
+            : this(findText, matchWord, matchCase, false, regularExpression)
         {
             ReplaceText = replaceText;
             ReplaceSelection = replaceSelection;
