@@ -285,11 +285,12 @@ namespace rev880.v302.Tests
         {
             var module = m_app.NewDocument<Indicator880>();
             module.Scale["SC.GRADS"].Value = 4321;
+            module.EthernetTCP["ETH.CLIENT.SFMT"].Value = "<G><CR><LF>";
             IPrintController pc = RevolutionApp.PrintDocumentOf((IChildPrint)module);
 
             string all = ((IChildPrint)module).GetPrintData(pc);
             foreach (string line in new[] { "Graduations: 4321", "Regulatory Mode: NTEP", "Industrial Regulatory Mode Settings", "Baud Rate", "Stream Positive Polarity",
-                "Setpoint Configuration", "Analog Output", "IP Address: 0.0.0.0", "Onboard Digital I/O #1: Off", "Gross Format" })
+                "Setpoint Configuration", "Analog Output", "IP Address: 0.0.0.0", "Onboard Digital I/O #1: Off", "Gross Format", "Stream Format: <G><CR><LF>" })
                 Assert.Contains(line, all);
 
             string section = ((IChildPrint)m_app.Open("Comm Ports")).GetPrintData(pc);

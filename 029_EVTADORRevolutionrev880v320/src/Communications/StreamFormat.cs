@@ -40,18 +40,17 @@ namespace EVTADOR.Revolution.rev880.v302.Communications
         {
             StringBuilder data = new StringBuilder(MaxPrintLength);
 
-            // Only the "#1" and "#2" suffixes print a stream format value, using the client and
-            // server parameters respectively. Any other suffix prints just a heading.
-            if (CommandSuffix == CommPortCollection.COMM_1_PORT_SUFFIX)
+            // Only the "SFMT1" and "SFMT2" suffixes print a stream format value, read from the
+            // Ethernet client and server settings respectively. Any other suffix prints just a heading.
+            if (CommandSuffix == "SFMT1")
             {
                 data.Append(String.Format("{0}Ethernet Client{1}\r\n", pc.SectionToken, CommandSuffix));
-                // Throws if Parameters holds no ETH_CLIENT_COMMAND entry.
-                data.Append("Stream Format: " + Parameters[ETH_CLIENT_COMMAND].ToString() + "\r\n");
+                data.Append("Stream Format: " + Indicator.EthernetTCP[ETH_CLIENT_COMMAND].ToString() + "\r\n");
             }
-            else if (CommandSuffix == CommPortCollection.COMM_2_PORT_SUFFIX)
+            else if (CommandSuffix == "SFMT2")
             {
                 data.Append(String.Format("{0}Ethernet Server{1}\r\n", pc.SectionToken, CommandSuffix));
-                data.Append("Stream Format: " + Parameters[ETH_SERVER_COMMAND].ToString() + "\r\n");
+                data.Append("Stream Format: " + Indicator.EthernetTCP[ETH_SERVER_COMMAND].ToString() + "\r\n");
             }
             else
             {
