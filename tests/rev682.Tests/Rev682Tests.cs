@@ -7,6 +7,7 @@ using IndicatorStandIn;
 using Revolution.Testing;
 using Xunit;
 using Indicator682 = EVTADOR.Revolution.rev682.v114.Indicator;
+using TicketType = EVTADOR.Revolution.rev682.v114.Ticket.TicketType;
 
 namespace rev682.Tests
 {
@@ -470,6 +471,14 @@ namespace rev682.Tests
             m_app.SaveAs(Path.Combine(m_folder, "swap.rev"));
             module.Setpoints.SwapSetpoints(3, 4);
             Assert.True(module.IsDirty);
+        }
+
+        /// <summary>The four print format ticket types are told apart, each by its own code.</summary>
+        [Fact]
+        public void ThePrintFormatTicketTypesAreDistinct()
+        {
+            Assert.Equal(new[] { "PrintFormat1", "PrintFormat2", "PrintFormat3", "PrintFormat4" },
+                new[] { TicketType.PrintFormat1, TicketType.PrintFormat2, TicketType.PrintFormat3, TicketType.PrintFormat4 }.Select(t => t.ToString()));
         }
     }
 }

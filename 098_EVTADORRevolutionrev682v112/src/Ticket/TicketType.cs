@@ -34,12 +34,9 @@ namespace EVTADOR.Revolution.rev682.v114.Ticket
         GPFMT,
         LDFMT,
         PrintFormat1 = 22,
-        PrintFormat2 = 22,
-        PrintFormat3 = 22,
-        PrintFormat4 = 22,
-        /// <summary>
-        /// No member takes 23 to 25.
-        /// </summary>
+        PrintFormat2 = 23,
+        PrintFormat3 = 24,
+        PrintFormat4 = 25,
         CountAverage = 26,
     }
 }
