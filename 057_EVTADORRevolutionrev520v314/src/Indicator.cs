@@ -227,7 +227,7 @@ namespace EVTADOR.Revolution.rev520.v314
         }
 
         /// <summary>
-        /// Imports the configuration data of the current file without checking its header
+        /// Imports the configuration data of the given file without checking its header
         /// </summary>
         /// <param name="filename">File name to import</param>
         /// <returns>True if the data was imported, False otherwise</returns>

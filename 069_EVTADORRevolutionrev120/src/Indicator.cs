@@ -327,7 +327,7 @@ namespace EVTADOR.Revolution.rev120
 		}
 
 		/// <summary>
-		/// Imports information from the current file into the calling object.
+		/// Imports information from the given file into the calling object.
 		/// </summary>
 		/// <param name="filename">The file to import.</param>
 		/// <returns>
