@@ -196,7 +196,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             var busEnabled = Indicator.BusEnabled;
 
             // *** We send one command at a time...
-            for (var ix = 0; ix < (sCmdArray.GetUpperBound(0)); ix++)
+            for (var ix = 0; ix <= sCmdArray.GetUpperBound(0); ix++)
             {
                 // *** Must trim the incoming command line (some have leading CRLF)
                 var sCmd = sCmdArray[ix].Trim();

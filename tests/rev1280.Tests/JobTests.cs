@@ -738,5 +738,26 @@ namespace rev1280.Tests
             Assert.Empty(module.Widgets);
             Assert.Equal(0, Ui.Field<ComboBox>(screen, "addedWidgetList").Items.Count);
         }
+
+        /// <summary>
+        /// The cyleDex's settings sent to the indicator: the last command goes out also when no
+        /// line break follows it.
+        /// </summary>
+        [Fact]
+        public void ACyleDexSendSendsTheLastCommandWithoutALineBreak()
+        {
+            using (var device = new StandInDevice())
+            {
+                var module = m_revolution.NewDocument<Rev1280>();
+                Connect(device);
+                var scale = module.JunctionBoxes.GetJunctionBox("#PORT1").CyleDex.ScalesChild[0];
+                EVTADOR.Revolution.rev1280.v308.cyleDex.DownloadErrorHandlerCallback stop = command => true;
+
+                Assert.True((bool)Ui.Call(scale, "TransmitParameters", m_revolution.Comm, stop, "SC1.GRADS=5000\r\nSC1.NAME=Hopper"));
+
+                Assert.Equal("5000", device.GetValue("SC1.GRADS"));
+                Assert.Equal("Hopper", device.GetValue("SC1.NAME"));
+            }
+        }
     }
 }
