@@ -759,5 +759,31 @@ namespace rev1280.Tests
                 Assert.Equal("Hopper", device.GetValue("SC1.NAME"));
             }
         }
+
+        /// <summary>
+        /// 12 Inch Display Editor: after a second line is turned vertical, clicking the first,
+        /// horizontal line shows its Width editable and its Height read-only.
+        /// </summary>
+        [Fact]
+        public void ClickingAHorizontalLineAfterAVerticalOneShowsItsWidthEditable()
+        {
+            m_revolution.NewDocument<Rev1280>();
+            Control screen = m_revolution.Open("12 Inch Display Editor");
+            ComboBox added = Ui.Field<ComboBox>(screen, "addedWidgetList");
+            Ui.Call(screen, "InsertNewWidget", WidgetType.LineWidget, new System.Drawing.Point(120, 142));
+            Ui.Call(screen, "InsertNewWidget", WidgetType.LineWidget, new System.Drawing.Point(120, 242));
+            var lines = added.Items.Cast<LineWidget>().ToArray();
+            lines[0].Left = 100;
+            lines[1].Left = 300;
+            lines[1].Orientation = 2;
+
+            Ui.Call(screen, "displayEditor_MouseDown", Ui.Field<PictureBox>(screen, "displayEditor"),
+                    new MouseEventArgs(MouseButtons.Left, 1, lines[0].DrawBounds.X + 20, lines[0].DrawBounds.Y, 0));
+
+            Assert.Same(lines[0], Ui.Field<PropertyGrid>(screen, "propertyGrid").SelectedObject);
+            var properties = System.ComponentModel.TypeDescriptor.GetProperties(lines[0]);
+            Assert.False(properties["Width"].IsReadOnly);
+            Assert.True(properties["Height"].IsReadOnly);
+        }
     }
 }

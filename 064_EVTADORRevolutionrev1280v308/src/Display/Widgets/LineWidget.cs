@@ -317,20 +317,24 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
         }
 
         /// <summary>
-        /// This does nothing, so the line's Alias keeps its declared read-only state.
+        /// The line's Alias keeps its declared read-only state. Height and Width share their
+        /// read-only state with every line, so it is set again here for this line's orientation.
         /// </summary>
         public override void SetReadOnly(bool value)
         {
+            SetReadOnly("Height", Orientation == 1);
+            SetReadOnly("Width", Orientation == 2);
         }
 
         /// <summary>
-        /// This writes a private field of ReadOnlyAttribute through reflection. If that field name
-        /// is not found, GetField returns null and SetValue throws.
+        /// This writes a private field of ReadOnlyAttribute through reflection: "isReadOnly" on
+        /// .NET Framework, the IsReadOnly property's backing field on Mono.
         /// </summary>
         private void SetReadOnly(string property, bool value)
         {
             var attribs = (ReadOnlyAttribute)TypeDescriptor.GetProperties(GetType())[property].Attributes[typeof(ReadOnlyAttribute)];
-            attribs.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribs, value);
+            (attribs.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+             ?? attribs.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)).SetValue(attribs, value);
         }
     }
 }
