@@ -982,6 +982,7 @@ namespace EVTADOR.Revolution.revqube2
                 m_Filename = filename;
                 m_isNew = false;
                 m_isDirty = false;
+                Result = true;
             }
             finally
             {

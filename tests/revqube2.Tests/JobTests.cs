@@ -136,7 +136,7 @@ namespace revqube2.Tests
                 Assert.Equal("<G> GROSS<T><NL>", Ui.Find<TextBox>(app.Open("Format Editor"), "txtFormat").Text);
             }
         }
-        /// <summary>Save As writes the setup under its ConfigHash and names the file in the title bar, Open reads it back (a changed Config is refused), and Import takes its values into a new setup.</summary>
+        /// <summary>Save As writes the setup under its ConfigHash and names the file in the title bar, Save reports success, Open reads it back (a changed Config is refused), and Import takes its values into a new setup.</summary>
         [Fact]
         public void SaveAndOpenRoundTripTheSetupAndImportTakesAnotherFilesValues()
         {
@@ -153,6 +153,7 @@ namespace revqube2.Tests
                 Assert.Contains("COM2.BAUD=19200", ConfigOf(file));
                 Assert.False(rev.IsDirty);
                 Assert.Contains("setup.rev", app.Form.Text);
+                Assert.True(rev.Save());
             }
             using (var app = new RevolutionApp(Dll))
             {
