@@ -483,7 +483,7 @@ namespace revqube3.Tests
             }
         }
 
-        /// <summary>The System Config screen's Auto Assign has the indicator assign its load cell boards (waiting for its answer) and shows the board IDs it then reads; Clear Assignments clears them.</summary>
+        /// <summary>The System Config screen's Auto Assign has the indicator assign its load cell boards (waiting for its answer) and shows the board IDs it then reads; Clear Assignments clears them; a lost link fails the step with a message.</summary>
         [Fact]
         public void TheSystemConfigScreenAssignsAndClearsTheLoadCellBoards()
         {
@@ -507,6 +507,11 @@ namespace revqube3.Tests
                 Assert.Contains("FCB.PBASSIGNID.FINISH", device.Commands);
                 Assert.Equal("", Ui.Find<TextBox>(screen, "tb_FCB_ID2").Text);
                 Assert.Contains("Board Assignments Were Cleared", string.Join(" | ", app.Messages));
+
+                device.Dispose();    // the link is lost: the step fails with its message and the buttons come back
+                Ui.Find<Button>(screen, "btn_AutoAssign").PerformClick();
+                Assert.Contains("Auto Assignment of Load Cell Boards Failed", string.Join(" | ", app.Messages));
+                Assert.True(Ui.Find<Button>(screen, "btn_AutoAssign").Enabled);
             }
         }
     }

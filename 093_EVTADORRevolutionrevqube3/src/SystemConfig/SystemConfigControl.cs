@@ -360,7 +360,7 @@ namespace EVTADOR.Revolution.revqube3.SystemConfig
 
         /// <summary>
         /// Sends the command and returns the device reply decoded as UTF-8, without its line ending. The delay is passed
-        /// through unchanged. Any exception reaches the caller, and only ManualAssignStart and
+        /// through unchanged. Any exception reaches the caller; each assignment step and
         /// LoadSystemInfo catch it.
         /// </summary>
         private string GetInfo(string command, int delay, IIndicatorComm indicatorComm)
@@ -454,33 +454,40 @@ namespace EVTADOR.Revolution.revqube3.SystemConfig
             // The boxes are blanked before the device is contacted, so they stay empty if the step
             // fails.
             ClearInfoControls();
-            // put cyleDex in config mode
-            string info = GetInfo("KNIX", 120, indicatorComm);
-            if(info != null && info.Contains("OK"))
+            try
             {
-                // wait around for new data
-                using (var dlg = new WaitForCommResponse(m_parentComm, "Auto assigning load cell boards.", "FCB.AUTOID", 1500))
+                // put cyleDex in config mode
+                string info = GetInfo("KNIX", 120, indicatorComm);
+                if(info != null && info.Contains("OK"))
                 {
-                    dlg.ShowDialog();
-                    // get result
-                    info = dlg.TheResults;
-                }
-                // The reply must be non-empty and longer than 15 characters to count as success. A
-                // 10-character reply, for example, is reported as a failed assignment and the
-                // boxes are not reloaded.
-                if(info != string.Empty && info.Length > 15)
-                {
-                    LoadSystemInfo(indicatorComm);
+                    // wait around for new data
+                    using (var dlg = new WaitForCommResponse(m_parentComm, "Auto assigning load cell boards.", "FCB.AUTOID", 1500))
+                    {
+                        dlg.ShowDialog();
+                        // get result
+                        info = dlg.TheResults;
+                    }
+                    // The reply must be non-empty and longer than 15 characters to count as success. A
+                    // 10-character reply, for example, is reported as a failed assignment and the
+                    // boxes are not reloaded.
+                    if(info != string.Empty && info.Length > 15)
+                    {
+                        LoadSystemInfo(indicatorComm);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Auto Assignment" + Error_Assign, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                
                 }
                 else
                 {
-                    MessageBox.Show("Auto Assignment" + Error_Assign, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Error_Config, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                
             }
-            else
+            catch
             {
-                MessageBox.Show(Error_Config, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Auto Assignment" + Error_Assign, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -535,27 +542,34 @@ namespace EVTADOR.Revolution.revqube3.SystemConfig
         private void ClearAssignments(IIndicatorComm indicatorComm)
         {
             ClearInfoControls();
-            // put cyleDex in config mode
-            string info = GetInfo("KNIX", 120, indicatorComm);
-            if (info != null && info.Contains("OK"))
+            try
             {
-                // send command to cyleDex to clear assign process
-                // wait around for new data
-                GetInfo("FCB.PBASSIGNID.START", 400, indicatorComm);
-                info = GetInfo("FCB.PBASSIGNID.FINISH", 200, indicatorComm);
-                if (info != null && info.Length > 15)
+                // put cyleDex in config mode
+                string info = GetInfo("KNIX", 120, indicatorComm);
+                if (info != null && info.Contains("OK"))
                 {
-                    LoadSystemInfo(indicatorComm);
-                    MessageBox.Show("Success - Board Assignments Were Cleared.", "Success!", MessageBoxButtons.OK);
+                    // send command to cyleDex to clear assign process
+                    // wait around for new data
+                    GetInfo("FCB.PBASSIGNID.START", 400, indicatorComm);
+                    info = GetInfo("FCB.PBASSIGNID.FINISH", 200, indicatorComm);
+                    if (info != null && info.Length > 15)
+                    {
+                        LoadSystemInfo(indicatorComm);
+                        MessageBox.Show("Success - Board Assignments Were Cleared.", "Success!", MessageBoxButtons.OK);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Clearing Assignment" + Error_Assign, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
                 else
                 {
-                    MessageBox.Show("Clearing Assignment" + Error_Assign, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Error_Config, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else
+            catch
             {
-                MessageBox.Show(Error_Config, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Clearing Assignment" + Error_Assign, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
