@@ -585,7 +585,7 @@ namespace EVTADOR.Revolution.revqube
                                 pos += Packet.DecodeString(out tmpSystemName, decodedPacket, pos, MAX_NAME_LENGTH);
                                 tmpIO.Name = tmpSystemName;
                             }
-                            else
+                            else if (tmpMode == DigitalIOMode.Input_Triggers_Serial_Output)
                             {
                                 // Reads system numbers until the terminator or MaxSystems. The
                                 // pos++ after the loop skips the terminator when the list is not
@@ -612,6 +612,22 @@ namespace EVTADOR.Revolution.revqube
                                     pos++;
                                 pos += Packet.DecodeString(out tmpPlatformName, decodedPacket, pos, MAX_NAME_LENGTH);
                                 tmpIO.Name = tmpPlatformName;
+                            }
+                            else
+                            {
+                                // Every other mode is an event: object, sub-object, operator,
+                                // setpoint float, then name, as BuildEventInitPacket writes it.
+                                float tmpSetpoint;
+                                pos += Packet.DecodeByte(out incomingByte, decodedPacket[pos]);
+                                tmpIO.EventObject = incomingByte;
+                                pos += Packet.DecodeByte(out incomingByte, decodedPacket[pos]);
+                                tmpIO.EventSubObject = incomingByte;
+                                pos += Packet.DecodeByte(out incomingByte, decodedPacket[pos]);
+                                tmpIO.EventOperator = incomingByte;
+                                pos += Packet.DecodeFloat(out tmpSetpoint, decodedPacket, pos);
+                                tmpIO.EventSetpoint = tmpSetpoint;
+                                pos += Packet.DecodeString(out tmpSystemName, decodedPacket, pos, MAX_NAME_LENGTH);
+                                tmpIO.Name = tmpSystemName;
                             }
                             this.Import(tmpIO);
                         }
