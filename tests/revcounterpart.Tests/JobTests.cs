@@ -350,6 +350,39 @@ namespace revcounterpart.Tests
             }
         }
 
+        /// <summary>A zero or span calibration the indicator refuses keeps the Calibration Wizard's Next disabled, so it stays on that step.</summary>
+        [Fact]
+        public void TheCalibrationWizardStaysOnAZeroOrSpanCalibrationTheIndicatorRefuses()
+        {
+            using (var device = Device("SC.LC.CD#1=8100", "SC.LC.CW#1=81000", "SC.LC.CZ#1=8100", "SC.WVAL#1=100"))
+            {
+                m_app.NewDocument<Counterpart>();
+                m_app.Connect(device);
+                m_app.Open("Scale");
+                bool nextAfterZero = true, nextAfterSpan = true;
+                Ui.WhenShown("CalibrationWizardForm", wizard =>
+                {
+                    Button next = Ui.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "500";
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();     // the stand-in does not know SC.WZERO#1
+                    nextAfterZero = next.Enabled;
+                    device.ModeCommands.Add("SC.WZERO#1");
+                    Ui.Find<Button>(wizard, "btnCalZero").PerformClick();
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnCalSpan").PerformClick();     // nor SC.WSPAN#1
+                    nextAfterSpan = next.Enabled;
+                    Ui.Find<Button>(wizard, "btnCancel").PerformClick();
+                });
+                m_app.Click("mnuToolsCalWizard_Click");
+                Assert.Contains("SC.WSPAN#1", device.Commands);
+                Assert.False(nextAfterZero);
+                Assert.False(nextAfterSpan);
+            }
+        }
+
         /// <summary>The Audit Trail screen's toolbar button reads the indicator's audit trail.</summary>
         [Fact]
         public void TheAuditTrailScreensRefreshButtonReadsTheAuditTrail()
