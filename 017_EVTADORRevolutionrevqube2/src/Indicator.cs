@@ -708,6 +708,8 @@ namespace EVTADOR.Revolution.revqube2
 
 
             indicatorData = indicatorData.Replace("\n", string.Empty);
+            if (indicatorData.Length < 2)
+                return indicatorData;
             return indicatorData.Substring(0, indicatorData.Length - 2);
         }
         public bool Import(string filename)

@@ -597,6 +597,8 @@ namespace EVTADOR.Revolution.rev810
         {
             indicatorData = indicatorData.Replace("\r", string.Empty);
             indicatorData = indicatorData.Replace("\n", string.Empty);
+            if (indicatorData.Length < 2)
+                return indicatorData;
             return indicatorData.Substring(0, indicatorData.Length - 2);
         }
 

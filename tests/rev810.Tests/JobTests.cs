@@ -146,6 +146,7 @@ namespace rev810.Tests
                 Assert.Contains("EDP.BAUD=2400", saved);
                 Assert.False(app.Indicator.IsDirty);
                 Assert.Contains("setup.rev", app.Form.Text);
+                Assert.True(app.Indicator.Save());
             }
             using (var app = new RevolutionApp(Dll))
             {
@@ -194,6 +195,22 @@ namespace rev810.Tests
                 Assert.Equal(EVTADOR.Revolution.rev810.eSptKind.eOff, rev.Setpoints.GetSetpoint(1).Kind);
                 var second = rev.Setpoints.GetSetpoint(2);
                 Assert.Equal(new object[] { EVTADOR.Revolution.rev810.eSptKind.eNet, 150.5f, "LOWER" }, new object[] { second.Kind, second.Value, second.Trip });
+            }
+        }
+
+        /// <summary>With the indicator in bus mode, Get Configuration drops each reply's two trailing bytes and takes a setting the dump leaves empty.</summary>
+        [Fact]
+        public void GetConfigurationInBusModeTakesAnEmptySetting()
+        {
+            using (var device = Device("lflew=? UNKNOWN COMMAND@@", "GRADS#1=10000@@", "GRADS#3=7000@@", "UID="))
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument<EVTADOR.Revolution.rev810.Indicator>();
+                app.Connect(device);
+                app.Click("mnuCommUpload_Click");
+
+                Assert.Contains("DUMPALL", device.Commands);
+                Assert.Equal("7000", Ui.Find<TextBox>(Scale(app, 3), "txtGraduations").Text);
             }
         }
 
