@@ -349,12 +349,11 @@ namespace EVTADOR.Revolution.rev710
 
 		#region Static List Accessor
         /// <summary>
-        /// Returns the shared on/off list, not m_ZeroOnlyStates, although the ZeroOnly property and
-        /// Load both use m_ZeroOnlyStates.
+        /// Returns m_ZeroOnlyStates, the list the ZeroOnly property and Load use.
         /// </summary>
         public TextList ZeroOnlyStates
         {
-            get { return m_onOffList; }
+            get { return m_ZeroOnlyStates; }
         }
 		
 		public TextList DecimalFormatList

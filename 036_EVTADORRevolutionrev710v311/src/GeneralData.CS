@@ -28,7 +28,7 @@ namespace EVTADOR.Revolution.rev710
         #region Properties
 
         private static TextList m_DateFormats;
-        public TextList ZeroOnlyStates { get { return m_onOffList; } }
+        public TextList ZeroOnlyStates { get { return m_ZeroOnlyStates; } }
 
         private static TextList m_DecimalFormats;
         public TextList DecimalFormatList 
