@@ -740,6 +740,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             this.CurrentFilename = filename;
             this.IsNew = false;
             this.m_isDirty = false;
+            retVal = true;
             return retVal;
         }
 
