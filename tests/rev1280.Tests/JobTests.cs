@@ -765,7 +765,7 @@ namespace rev1280.Tests
         /// horizontal line shows its Width editable and its Height read-only.
         /// </summary>
         [Fact]
-        public void ClickingAHorizontalLineAfterAVerticalOneShowsItsWidthEditable()
+        public void ClickingOrPickingAWidgetShowsItAndAHorizontalLineAfterAVerticalOneKeepsItsWidthEditable()
         {
             m_revolution.NewDocument<Rev1280>();
             Control screen = m_revolution.Open("12 Inch Display Editor");
@@ -784,6 +784,18 @@ namespace rev1280.Tests
             var properties = System.ComponentModel.TypeDescriptor.GetProperties(lines[0]);
             Assert.False(properties["Width"].IsReadOnly);
             Assert.True(properties["Height"].IsReadOnly);
+
+            Ui.Call(screen, "InsertNewWidget", WidgetType.LabelWidget, new System.Drawing.Point(120, 342));
+            var label = added.Items.OfType<LabelWidget>().Single();
+            label.Left = 300;
+            Ui.Call(screen, "displayEditor_MouseDown", Ui.Field<PictureBox>(screen, "displayEditor"),
+                    new MouseEventArgs(MouseButtons.Left, 1, label.DrawBounds.X + 2, label.DrawBounds.Y + 2, 0));
+            Assert.Same(label, Ui.Field<PropertyGrid>(screen, "propertyGrid").SelectedObject);
+
+            lines[1].Width = 1;
+            added.SelectedItem = lines[0];
+            Assert.Same(lines[0], Ui.Field<PropertyGrid>(screen, "propertyGrid").SelectedObject);
+            Assert.False(properties["Width"].IsReadOnly);
         }
     }
 }

@@ -938,6 +938,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.SevenInch
 			displayEditor.Focus();
 
 			m_selectedWidget = widget;
+			widget.SetReadOnly(false);
 			propertyGrid.SelectedObject = m_selectedWidget;
 			addedWidgetList.SelectedItem = widget;
 		}

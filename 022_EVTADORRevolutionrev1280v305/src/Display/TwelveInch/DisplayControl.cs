@@ -1361,6 +1361,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.TwelveInch
             }
             else
             {
+                widget.SetReadOnly(false);
                 propertyGrid.SelectedObject = widget;
                 addedWidgetList.SelectedItem = widget;
             }

@@ -193,9 +193,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
             // Attributes from TypeDescriptor are shared by the type, so this changes Alias for
             // every BargraphWidget, not just this instance.
             ReadOnlyAttribute attrib = (ReadOnlyAttribute)TypeDescriptor.GetProperties(GetType())[property].Attributes[typeof(ReadOnlyAttribute)];
-            // ReadOnlyAttribute exposes no setter, so its private isReadOnly field is set through
-            // reflection, which depends on that field name staying the same.
-            attrib.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attrib, value);
+            // ReadOnlyAttribute exposes no setter, so its private field ("isReadOnly" on .NET
+            // Framework, the backing field of IsReadOnly on Mono) is set through reflection.
+            (attrib.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic)
+             ?? attrib.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic)).SetValue(attrib, value);
         }
 
         /// <summary>

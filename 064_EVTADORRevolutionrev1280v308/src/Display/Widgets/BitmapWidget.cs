@@ -137,7 +137,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
             // Changes the shared attribute through reflection on the private isReadOnly field,
             // which affects Alias on every BitmapWidget.
             ReadOnlyAttribute attrib = (ReadOnlyAttribute)TypeDescriptor.GetProperties(GetType())[property].Attributes[typeof(ReadOnlyAttribute)];
-            attrib.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attrib, value);
+            (attrib.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic)
+             ?? attrib.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic)).SetValue(attrib, value);
         }
 
         /// <summary>

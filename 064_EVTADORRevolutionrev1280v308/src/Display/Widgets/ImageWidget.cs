@@ -196,7 +196,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets {
 		private void SetReadOnly(string property, bool value)
 		{
 			ReadOnlyAttribute attribute = (ReadOnlyAttribute)(TypeDescriptor.GetProperties(this.GetType())[property].Attributes[typeof(ReadOnlyAttribute)]);
-			attribute.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attribute, value);
+			(attribute.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+			 ?? attribute.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)).SetValue(attribute, value);
 		}
 
 		public override string GetPrintData(EVTADOR.Revolution.Interfaces.IPrintController pc)

@@ -197,13 +197,14 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
         }
 
         /// <summary>
-        /// This writes a private field of ReadOnlyAttribute through reflection. If that field name
-        /// is not found, GetField returns null and SetValue throws.
+        /// This writes a private field of ReadOnlyAttribute through reflection: "isReadOnly" on
+        /// .NET Framework, the IsReadOnly property's backing field on Mono.
         /// </summary>
         private void SetReadOnly(string property, bool value)
         {
             var attribs = (ReadOnlyAttribute)TypeDescriptor.GetProperties(GetType())[property].Attributes[typeof(ReadOnlyAttribute)];
-            attribs.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribs, value);
+            (attribs.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+             ?? attribs.GetType().GetField("<IsReadOnly>k__BackingField", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)).SetValue(attribs, value);
         }
 
         #region Properties

@@ -177,7 +177,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets {
 		private void SetReadOnly(string property, bool value) {
 			PropertyDescriptor descriptor = TypeDescriptor.GetProperties(GetType())[property];
 			ReadOnlyAttribute attribute = (ReadOnlyAttribute) descriptor.Attributes[typeof(ReadOnlyAttribute)];
-			FieldInfo fieldInfo = attribute.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+			FieldInfo fieldInfo = attribute.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance)
+			    ?? attribute.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
 			fieldInfo.SetValue(attribute, value);
 		}
 

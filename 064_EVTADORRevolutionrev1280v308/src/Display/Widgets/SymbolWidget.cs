@@ -205,7 +205,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Display.Widgets
             var readOnlyAttribute = (ReadOnlyAttribute)TypeDescriptor
                 .GetProperties(GetType())[property].Attributes[typeof(ReadOnlyAttribute)];
             FieldInfo fieldInfo = readOnlyAttribute.GetType().GetField("isReadOnly",
-                              BindingFlags.NonPublic | BindingFlags.Instance);
+                              BindingFlags.NonPublic | BindingFlags.Instance)
+                ?? readOnlyAttribute.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
             fieldInfo.SetValue(readOnlyAttribute, value);
         }
 
