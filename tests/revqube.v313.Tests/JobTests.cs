@@ -195,6 +195,15 @@ namespace revqube.v313.Tests
                 string tampered = Path.Combine(m_folder, "tampered.rev");
                 xml.Save(tampered);
                 Assert.False(app.Indicator.Load(tampered));
+
+                // Settings of a type the module does not save (a plain Hashtable) under a matching hash are refused before any is made.
+                var other = new MemoryStream();
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(other, new System.Collections.Hashtable { { "A", "B" } });
+                config.InnerText = Convert.ToBase64String(other.ToArray());
+                byte[] hash = System.Security.Cryptography.SHA1.Create().ComputeHash(new System.Text.UnicodeEncoding().GetBytes(config.InnerText));
+                ((XmlElement)xml.SelectSingleNode("//Indicator/ConfigHash")).SetAttribute("value", string.Join(" ", hash.Select(b => b.ToString())) + " ");
+                xml.Save(tampered);
+                Assert.Throws<System.Runtime.Serialization.SerializationException>(() => app.Indicator.Load(tampered));
             }
         }
 
