@@ -95,6 +95,34 @@ namespace rev882d.Tests
             Assert.Equal("IndicatorInfoControl", m_revolution.GoTo("Indicator Info").GetType().Name);
         }
 
+        /// <summary>
+        /// The Stream Editor lists the presets of a stream format file in its binary form (a list
+        /// of presets), and loads nothing from such a file whose list holds another type.
+        /// </summary>
+        [Fact]
+        public void TheStreamEditorListsABinaryFormatFilesPresetsAndRefusesOtherTypes()
+        {
+            m_revolution.NewDocument<Rev882d>();
+            string file = Path.Combine(Application.CommonAppDataPath, "streams880.dat");
+            byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            Func<object, string[]> listed = entry =>
+            {
+                using (var stream = File.Create(file))
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new System.Collections.ArrayList { entry });
+                m_revolution.Open("Scale");
+                return Ui.Field<ListBox>(m_revolution.Open("Stream Editor"), "lstFormats").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+            };
+            try
+            {
+                Assert.Equal(new[] { "Belt" }, listed(new EVTADOR.Revolution.rev882d.v1.Stream.UserStream { Name = "Belt" }));
+                Assert.Empty(listed(new System.Collections.Hashtable { { "Name", "Belt" } }));
+            }
+            finally
+            {
+                if (before != null) File.WriteAllBytes(file, before); else File.Delete(file);
+            }
+        }
+
         /// <summary>Communications, Connect to the stand-in answering as an 882D with a digital I/O and an analog output card.</summary>
         internal static void Connect(RevolutionApp revolution, StandInDevice device)
         {
