@@ -848,6 +848,7 @@ namespace EVTADOR.Revolution.rev520.v314
 							catch(Exception bf)
 							{
 								System.Diagnostics.Trace.WriteLine(bf.ToString());
+								if (fs != null) fs.Close();
 							}
 						}
 						catch(Exception bf)

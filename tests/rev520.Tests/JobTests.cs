@@ -401,6 +401,42 @@ namespace rev520.Tests
             }
         }
 
+        /// <summary>
+        /// The Stream Editor lists the presets of a stream format file in its binary form (a list
+        /// of presets), and loads nothing from such a file whose list holds another type.
+        /// </summary>
+        [Fact]
+        public void TheStreamEditorListsABinaryFormatFilesPresetsAndRefusesOtherTypes()
+        {
+            string file = Path.Combine(Application.CommonAppDataPath, "streams.dat");
+            byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            using (var app = new RevolutionApp(Dll))
+            {
+                app.NewDocument();
+                Func<object, string[]> listed = entry =>
+                {
+                    using (var stream = File.Create(file))
+                        new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new System.Collections.ArrayList { entry });
+                    app.Open("Program");
+                    return Ui.Find<ListBox>(app.Open("Stream Editor"), "lstFormats").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                };
+                try
+                {
+                    Assert.Equal(new[] { "Truck" }, listed(new EVTADOR.Revolution.rev520.v314.UserStream("Truck")));
+                    Assert.Empty(listed(new System.Collections.Hashtable { { "Name", "Truck" } }));
+
+                    // The refused file is not held open: a format saved next replaces it.
+                    Ui.WhenShown("InputBox", box => { Ui.Find<TextBox>(box, t => true).Text = "Mine"; Ui.Press(box, "OK"); });
+                    Ui.Call(app.Screen, "btnSaveFormatAs_Click", null, EventArgs.Empty);
+                    Assert.Contains("Mine", File.ReadAllText(file));
+                }
+                finally
+                {
+                    if (before != null) File.WriteAllBytes(file, before); else File.Delete(file);
+                }
+            }
+        }
+
         /// <summary>The Stream Editor's own toolbar inserts tokens and opens the weight token editor; a format saved under a name is listed and loads back.</summary>
         [Fact]
         public void TheStreamEditorsToolbarAndSavedFormatsWork()
