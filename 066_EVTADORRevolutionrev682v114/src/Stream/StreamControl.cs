@@ -528,9 +528,8 @@ namespace EVTADOR.Revolution.rev682.v114.Stream
 
         /// <summary>
         /// Restricts which types the legacy binary file may name. Returning null lets the formatter
-        /// resolve the type normally. That happens for types from this assembly, and from mscorlib
-        /// only for types in System.Collections or System.Collections.Generic, or in System when
-        /// the name does not contain "Delegate". Any other type throws, which ends the legacy load.
+        /// resolve the type normally. That happens for types from this assembly and, from mscorlib,
+        /// for the ArrayList the presets are kept in. Any other type throws, which ends the legacy load.
         /// </summary>
         private sealed class LegacyStreamsBinder : System.Runtime.Serialization.SerializationBinder
         {
@@ -548,9 +547,7 @@ namespace EVTADOR.Revolution.rev682.v114.Stream
                 var baseName = typeName.Split('[')[0];
                 var dot = baseName.LastIndexOf('.');
                 var ns = dot >= 0 ? baseName.Substring(0, dot) : string.Empty;
-                if (simpleName == "mscorlib" &&
-                    (ns == "System.Collections" || ns == "System.Collections.Generic" ||
-                     (ns == "System" && baseName.IndexOf("Delegate", StringComparison.Ordinal) < 0)))
+                if (simpleName == "mscorlib" && baseName == typeof(System.Collections.ArrayList).FullName)
                 {
                     return null;
                 }
