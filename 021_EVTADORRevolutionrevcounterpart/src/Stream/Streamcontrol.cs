@@ -1312,6 +1312,7 @@ namespace EVTADOR.Revolution.revcounterpart.Stream
                             catch(Exception ex)
                             {
                                 Trace.WriteLine(ex.ToString());
+                                if (userStreamStream != null) userStreamStream.Close();
                             }
                         }
                         catch(Exception ex)

@@ -478,6 +478,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Stream
                         catch (Exception bex)
                         {
                             Trace.WriteLine(bex.ToString());
+                            if (fileStream != null) fileStream.Close();
                         }
                     }
                 }

@@ -659,6 +659,7 @@ namespace EVTADOR.Revolution.rev680.v1.Stream
                             catch (Exception ex1)
                             {
                                 Trace.WriteLine(ex1.ToString());
+                                if (fs != null) fs.Close();
                             }
                         }
                         catch (Exception ex2)

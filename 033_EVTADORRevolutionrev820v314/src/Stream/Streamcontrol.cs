@@ -1329,6 +1329,7 @@ namespace EVTADOR.Revolution.rev820.v314.Stream
                             catch(Exception ex)
                             {
                                 Trace.WriteLine(ex.ToString());
+                                if (userStreamStream != null) userStreamStream.Close();
                             }
                         }
                         catch(Exception ex)

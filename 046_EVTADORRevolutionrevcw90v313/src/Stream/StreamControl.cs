@@ -1018,6 +1018,7 @@ namespace EVTADOR.Revolution.revcw90.v313.Stream
 							catch (Exception e)
 							{
 								Trace.WriteLine(e.ToString());
+								if (AFS != null) AFS.Close();
 							}
 						}
 						catch (Exception e)

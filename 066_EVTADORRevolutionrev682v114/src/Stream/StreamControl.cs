@@ -609,6 +609,7 @@ namespace EVTADOR.Revolution.rev682.v114.Stream
                             catch (Exception ex1)
                             {
                                 Trace.WriteLine(ex1.ToString());
+                                if (fs != null) fs.Close();
                             }
                         }
                         catch (Exception ex2)

@@ -304,6 +304,7 @@ namespace EVTADOR.Revolution.rev680.v116.Stream
                             catch (Exception ex1)
                             {
                                 Trace.WriteLine(ex1.ToString());
+                                if (stream != null) stream.Close();
                             }
                         }
                         catch (Exception ex)
