@@ -1266,22 +1266,6 @@ namespace EVTADOR.Revolution.rev720.Stream
 
 		#region Custom Stream Format Handling
 		/// <summary>
-		/// Admits only what the binary form of the stream format file holds, the list and its
-		/// presets; any other type throws, which ends the binary load.
-		/// </summary>
-		private sealed class UserStreamBinder : System.Runtime.Serialization.SerializationBinder
-		{
-			public override Type BindToType(string assemblyName, string typeName)
-			{
-				if (typeName == typeof(System.Collections.ArrayList).FullName)
-					return typeof(System.Collections.ArrayList);
-				if (typeName == typeof(UserStream).FullName)
-					return typeof(UserStream);
-				throw new System.Runtime.Serialization.SerializationException("Unexpected type in stream format file: " + typeName);
-			}
-		}
-
-		/// <summary>
 		/// Loads a list of user stored custom streams
 		/// </summary>
 		private void LoadUserStreams()
@@ -1317,7 +1301,7 @@ namespace EVTADOR.Revolution.rev720.Stream
                                 // If we don't set the FormatterAssemblyStyle to simple, we get unusual errors 
                                 //		(especially after making changes to this enum)
                                 bin.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-                                bin.Binder = new UserStreamBinder();
+                                bin.Binder = new StreamFormatFileBinder(typeof(UserStream));
 
                                 loadedStreams = (ArrayList)bin.Deserialize(userStreamStream);
                                 bin = null;

@@ -779,7 +779,7 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 								{
 									s.Seek(0, System.IO.SeekOrigin.Begin);
 									bformatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-									bformatter.Binder = new UserStreamBinder();
+									bformatter.Binder = new StreamFormatFileBinder(typeof(UserStream));
 									m_loadedStreams = (System.Collections.ArrayList)bformatter.Deserialize(s);
 									s.Close();
 									m_userStreams = new CustomStreams(m_loadedStreams);
@@ -822,22 +822,6 @@ namespace EVTADOR.Revolution.rev882d.v1.Stream
 			{
 				lstFormats.Items.Clear();
 				lstFormats.Items.AddRange(m_userStreams.ToArray());
-			}
-		}
-
-		/// <summary>
-		/// Admits only what the binary form of the stream format file holds, the list and its
-		/// presets; any other type throws, which ends the binary load.
-		/// </summary>
-		private sealed class UserStreamBinder : System.Runtime.Serialization.SerializationBinder
-		{
-			public override Type BindToType(string assemblyName, string typeName)
-			{
-				if (typeName == typeof(System.Collections.ArrayList).FullName)
-					return typeof(System.Collections.ArrayList);
-				if (typeName == typeof(UserStream).FullName)
-					return typeof(UserStream);
-				throw new System.Runtime.Serialization.SerializationException("Unexpected type in stream format file: " + typeName);
 			}
 		}
 

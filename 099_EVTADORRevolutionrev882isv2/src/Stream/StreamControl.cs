@@ -209,22 +209,6 @@ namespace EVTADOR.Revolution.rev882is.v2.Stream
 
 		#region CustomStreams Manager
 
-		/// <summary>
-		/// Admits only what the binary form of the stream format file holds, the list and its
-		/// presets; any other type throws, which ends the binary load.
-		/// </summary>
-		private sealed class UserStreamBinder : System.Runtime.Serialization.SerializationBinder
-		{
-			public override Type BindToType(string assemblyName, string typeName)
-			{
-				if (typeName == typeof(System.Collections.ArrayList).FullName)
-					return typeof(System.Collections.ArrayList);
-				if (typeName == typeof(UserStream).FullName)
-					return typeof(UserStream);
-				throw new System.Runtime.Serialization.SerializationException("Unexpected type in stream format file: " + typeName);
-			}
-		}
-
 		private void LoadUserStreams()
 		{
 			if (File.Exists(Support.AddFinalSlash(Application.CommonAppDataPath) + StreamControl.USER_STREAM_FILENAME)) 
@@ -246,7 +230,7 @@ namespace EVTADOR.Revolution.rev882is.v2.Stream
 							{
 								strmFile.Seek(0,SeekOrigin.Begin);
 								binFormatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-								binFormatter.Binder = new UserStreamBinder();
+								binFormatter.Binder = new StreamFormatFileBinder(typeof(UserStream));
 								this._loadedStreams = (ArrayList)binFormatter.Deserialize(strmFile);								
 								binFormatter = null; // release resources
 								strmFile.Close();
