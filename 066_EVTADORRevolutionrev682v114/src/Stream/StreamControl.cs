@@ -541,12 +541,9 @@ namespace EVTADOR.Revolution.rev682.v114.Stream
                     return null;
                 }
 
-                // Generic type names carry their arguments in brackets. Only the part before the
-                // first '[' is used to find the namespace, so
-                // "System.Collections.Generic.List`1[...]" gives "System.Collections.Generic".
+                // Generic type names carry their arguments in brackets; only the part before the
+                // first '[' names the type.
                 var baseName = typeName.Split('[')[0];
-                var dot = baseName.LastIndexOf('.');
-                var ns = dot >= 0 ? baseName.Substring(0, dot) : string.Empty;
                 if (simpleName == "mscorlib" && baseName == typeof(System.Collections.ArrayList).FullName)
                 {
                     return null;
