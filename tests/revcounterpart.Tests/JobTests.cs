@@ -350,7 +350,7 @@ namespace revcounterpart.Tests
             }
         }
 
-        /// <summary>A zero or span calibration the indicator refuses keeps the Calibration Wizard's Next disabled, so it stays on that step.</summary>
+        /// <summary>A zero, span or re-zero calibration the indicator refuses keeps the Calibration Wizard's Next disabled, so it stays on that step.</summary>
         [Fact]
         public void TheCalibrationWizardStaysOnAZeroOrSpanCalibrationTheIndicatorRefuses()
         {
@@ -359,11 +359,12 @@ namespace revcounterpart.Tests
                 m_app.NewDocument<Counterpart>();
                 m_app.Connect(device);
                 m_app.Open("Scale");
-                bool nextAfterZero = true, nextAfterSpan = true;
+                bool nextAfterZero = true, nextAfterSpan = true, nextAfterReZero = true;
                 Ui.WhenShown("CalibrationWizardForm", wizard =>
                 {
                     Button next = Ui.Find<Button>(wizard, "btnNext");
                     next.PerformClick();
+                    Ui.Find<CheckBox>(wizard, "chkUsingChains").Checked = true;
                     next.PerformClick();
                     Ui.Find<TextBox>(wizard, "txtTestWeight").Text = "500";
                     next.PerformClick();
@@ -374,12 +375,19 @@ namespace revcounterpart.Tests
                     next.PerformClick();
                     Ui.Find<Button>(wizard, "btnCalSpan").PerformClick();     // nor SC.WSPAN#1
                     nextAfterSpan = next.Enabled;
+                    device.ModeCommands.Add("SC.WSPAN#1");
+                    Ui.Find<Button>(wizard, "btnCalSpan").PerformClick();
+                    next.PerformClick();
+                    Ui.Find<Button>(wizard, "btnReZero").PerformClick();      // nor SC.REZERO#1
+                    nextAfterReZero = next.Enabled;
                     Ui.Find<Button>(wizard, "btnCancel").PerformClick();
                 });
                 m_app.Click("mnuToolsCalWizard_Click");
                 Assert.Contains("SC.WSPAN#1", device.Commands);
                 Assert.False(nextAfterZero);
                 Assert.False(nextAfterSpan);
+                Assert.Contains("SC.REZERO#1", device.Commands);
+                Assert.False(nextAfterReZero);
             }
         }
 
