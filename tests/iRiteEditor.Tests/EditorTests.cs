@@ -266,6 +266,7 @@ namespace iRiteEditor.Tests
             _messenger.Send(new FindAndReplaceMessage(FindAndReplaceMessage.SHOW_FIND_DIALOG, "Show"));
             dialog.MatchWord = true;
             dialog.FindUpDirection = true;
+            dialog.RegularExpression = true;
             dialog.OkButtonCommand.Execute(null);
             dialog.MarkAllButtonCommand.Execute(null);
 
@@ -275,6 +276,7 @@ namespace iRiteEditor.Tests
             Assert.True(criteria.WholeWordOnly);
             Assert.False(criteria.IsCaseSensitive);
             Assert.True(criteria.SearchBackward);
+            Assert.All(requests, r => Assert.True(((SearchHelper)r.Data).Criteria.IsRegularExpression));
         }
 
         [Fact]
