@@ -464,9 +464,12 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                 this.DiagnosticsChild = null;
                 this.LoadcellChild = null;
                 this.ScaleLoadcellAssignmentChild = null;
-                this.m_interfaceHandler.ChildChange -= this.InterfaceHandler_ChildChange;
-                this.m_interfaceHandler.Dispose();
-                this.m_interfaceHandler = null;
+                if (this.m_interfaceHandler != null)
+                {
+                    this.m_interfaceHandler.ChildChange -= this.InterfaceHandler_ChildChange;
+                    this.m_interfaceHandler.Dispose();
+                    this.m_interfaceHandler = null;
+                }
                 this.m_disposed = true;
             }
         }

@@ -761,6 +761,20 @@ namespace rev1280.Tests
         }
 
         /// <summary>
+        /// A cyleDex indicator whose screens were never opened is disposed.
+        /// </summary>
+        [Fact]
+        public void ACyleDexThatWasNeverOpenedIsDisposed()
+        {
+            var module = m_revolution.NewDocument<Rev1280>();
+            var cyleDex = module.JunctionBoxes.GetJunctionBox("#PORT1").CyleDex;
+
+            cyleDex.Dispose();
+
+            Assert.True(Ui.Field<bool>(cyleDex, "m_disposed"));
+        }
+
+        /// <summary>
         /// 12 Inch Display Editor: after a second line is turned vertical, clicking the first,
         /// horizontal line shows its Width editable and its Height read-only.
         /// </summary>
