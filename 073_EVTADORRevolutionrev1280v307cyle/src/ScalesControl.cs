@@ -2089,9 +2089,10 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 		}
 
 		/// <summary>
-		/// Returns true only when the indicator's reported calibration type, and then its load cell
-		/// count, each appear as a substring of this scale's local load cell assignment data. A
-		/// calibration type mismatch returns at once, so the load cell count is never requested.
+		/// Returns true only when the indicator's reported calibration type appears as a substring
+		/// of this scale's local load cell assignment data, and then its load cell list matches
+		/// that data's NCELLS line. A calibration type mismatch returns at once, so the load cell
+		/// list is never requested.
 		/// </summary>
 		private bool CheckCriticalParameters(IIndicatorComm IndicatorComm)
 		{
@@ -2123,7 +2124,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			{
 				datastring = "SC" + (m_currentScale.ScaleNumber+1) + ".NCELLS";
 				string LoadCellData =  IndicatorComm.GetData(datastring,1,true,true,Encoding.UTF8).Replace("\n","");
-				if ( currentData.IndexOf(LoadCellData) == -1)
+				if ( currentData.IndexOf(datastring + "=" + LoadCellData) == -1)
 				{
 					retVal = false;
 				}

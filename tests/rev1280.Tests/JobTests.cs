@@ -775,6 +775,32 @@ namespace rev1280.Tests
         }
 
         /// <summary>
+        /// cyleDex scale calibration checks the indicator's setup first: a load cell list that is
+        /// only the end of the scale's own list is a mismatch.
+        /// </summary>
+        [Fact]
+        public void ACyleDexCalibrationFindsALoadCellListThatDiffers()
+        {
+            using (var device = new StandInDevice())
+            {
+                var module = m_revolution.NewDocument<Rev1280>();
+                Connect(device);
+                var cyleDex = module.JunctionBoxes.GetJunctionBox("#PORT1").CyleDex;
+                var assignment = cyleDex.ScaleLoadcellAssignmentChild[0];
+                assignment.CalibrationType = "On";
+                assignment.AddLoadCell(cyleDex.LoadcellChild[0]);
+                assignment.AddLoadCell(cyleDex.LoadcellChild[1]);
+                device.Seed(new[] { "SC1.CALTYPE=ON", "SC1.NCELLS=2" });
+
+                using (var scales = new EVTADOR.Revolution.rev1280.v308.cyleDex.ScalesControl(cyleDex.ScalesChild))
+                {
+                    Ui.SetField(scales, "m_currentScale", cyleDex.ScalesChild[0]);
+                    Assert.False((bool)Ui.Call(scales, "CheckCriticalParameters", m_revolution.Comm));
+                }
+            }
+        }
+
+        /// <summary>
         /// 12 Inch Display Editor: after a second line is turned vertical, clicking the first,
         /// horizontal line shows its Width editable and its Height read-only.
         /// </summary>
