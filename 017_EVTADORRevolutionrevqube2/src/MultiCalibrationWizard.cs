@@ -1164,7 +1164,7 @@ namespace EVTADOR.Revolution.revqube2
 
 		/// <summary>
 		/// Copies the values read by GetNewCalibration into the shared scale data. Numeric fields
-		/// go through Parse in the current culture; a field read back as "" (a failed
+		/// go through Parse, fractions with a point as the indicator sends them; a field read back as "" (a failed
 		/// read) is skipped and keeps its old value. The linear values and counts are stored as the reply strings
 		/// unchanged.
 		/// </summary>
@@ -1173,13 +1173,13 @@ namespace EVTADOR.Revolution.revqube2
 			int i = 0;
 
 			if (m_newCalData.WeightValue.Length > 0)
-				m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+				m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue, System.Globalization.CultureInfo.InvariantCulture);
 			if (m_newCalData.ZeroCounts.Length > 0)
 				m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
 			if (m_newCalData.SpanCounts.Length > 0)
 				m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
 			if (m_newCalData.CalibrationMultiplier.Length > 0)
-				m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier);
+				m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier, System.Globalization.CultureInfo.InvariantCulture);
 			if (m_newCalData.TemporaryZero.Length > 0)
 				m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
 			
@@ -1198,7 +1198,7 @@ namespace EVTADOR.Revolution.revqube2
 			for (i = 0; i <= 15; i ++)
 			{
 				if (m_newLoadcellData.Trim[i].Length > 0)
-					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i]);
+					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i], System.Globalization.CultureInfo.InvariantCulture);
 				if (m_newLoadcellData.Zero[i].Length > 0)
 					m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_newLoadcellData.Zero[i]);
 			}

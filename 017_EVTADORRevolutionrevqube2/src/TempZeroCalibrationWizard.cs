@@ -694,16 +694,16 @@ namespace EVTADOR.Revolution.revqube2
 		private void WriteScaleSettings()
 		{
 			// A value whose read failed (an empty string) is skipped and keeps its old value.
-			// These parses use the current culture. Linear points are copied as
-			// strings and are never parsed.
+			// Fractions are parsed with a point, as the indicator sends them. Linear points are
+			// copied as strings and are never parsed.
 			if (m_newCalData.WeightValue.Length > 0)
-				m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+				m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue, System.Globalization.CultureInfo.InvariantCulture);
 			if (m_newCalData.ZeroCounts.Length > 0)
 				m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
 			if (m_newCalData.SpanCounts.Length > 0)
 				m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
 			if (m_newCalData.CalibrationMultiplier.Length > 0)
-				m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier);
+				m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier, System.Globalization.CultureInfo.InvariantCulture);
 
 			if (m_newCalData.TemporaryZero.Length > 0)
 				m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
@@ -723,7 +723,7 @@ namespace EVTADOR.Revolution.revqube2
 			for(int i=0; i<16; i++)
 			{
 				if (m_newLoadcellData.Trim[i].Length > 0)
-					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i]);
+					m_scaleData.Indicator.LoadcellChild[i].Trim = double.Parse(m_newLoadcellData.Trim[i], System.Globalization.CultureInfo.InvariantCulture);
 				if (m_newLoadcellData.Zero[i].Length > 0)
 					m_scaleData.Indicator.LoadcellChild[i].Zero = int.Parse(m_newLoadcellData.Zero[i]);
 			}

@@ -1600,26 +1600,40 @@ public class CalibrationWizardForm : Form
 	
 	private void WriteScaleSettings()
 	{
-		// Parse uses the current culture and throws on "", which is what GetParameterValue returns
-		// for a rejected read.
-		m_scaleData[m_scaleNumber].WeightValue	= Double.Parse(m_newCalData.WeightValue);
-		m_scaleData[m_scaleNumber].ZeroCounts	= Int32.Parse(m_newCalData.ZeroCounts);
-		m_scaleData[m_scaleNumber].SpanCounts	= Int32.Parse(m_newCalData.SpanCounts);
+		// The weight value is parsed with a point, as the indicator sends it. A rejected read
+		// (GetParameterValue's "") is skipped and keeps its old value.
+		if (m_newCalData.WeightValue.Length > 0)
+			m_scaleData[m_scaleNumber].WeightValue	= Double.Parse(m_newCalData.WeightValue, CultureInfo.InvariantCulture);
+		if (m_newCalData.ZeroCounts.Length > 0)
+			m_scaleData[m_scaleNumber].ZeroCounts	= Int32.Parse(m_newCalData.ZeroCounts);
+		if (m_newCalData.SpanCounts.Length > 0)
+			m_scaleData[m_scaleNumber].SpanCounts	= Int32.Parse(m_newCalData.SpanCounts);
 
-		// Linear values are stored as the raw indicator strings, without parsing.
+		// Linear values are stored as the raw indicator strings, without parsing; a rejected read
+		// is skipped.
 		if (m_indicatorSupportsLinear)
 		{
-			m_scaleData[m_scaleNumber].LinearValue1	= m_newLinearCalData.Weight[0];	
-			m_scaleData[m_scaleNumber].LinearValue2	= m_newLinearCalData.Weight[1];	
-			m_scaleData[m_scaleNumber].LinearValue3	= m_newLinearCalData.Weight[2];	
-			m_scaleData[m_scaleNumber].LinearValue4	= m_newLinearCalData.Weight[3];	
-			m_scaleData[m_scaleNumber].LinearValue5	= m_newLinearCalData.Weight[4];	
+			if (m_newLinearCalData.Weight[0].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue1	= m_newLinearCalData.Weight[0];	
+			if (m_newLinearCalData.Weight[1].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue2	= m_newLinearCalData.Weight[1];	
+			if (m_newLinearCalData.Weight[2].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue3	= m_newLinearCalData.Weight[2];	
+			if (m_newLinearCalData.Weight[3].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue4	= m_newLinearCalData.Weight[3];	
+			if (m_newLinearCalData.Weight[4].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue5	= m_newLinearCalData.Weight[4];	
 
-			m_scaleData[m_scaleNumber].LinearCounts1= m_newLinearCalData.Counts[0];
-			m_scaleData[m_scaleNumber].LinearCounts2= m_newLinearCalData.Counts[1];
-			m_scaleData[m_scaleNumber].LinearCounts3= m_newLinearCalData.Counts[2];
-			m_scaleData[m_scaleNumber].LinearCounts4= m_newLinearCalData.Counts[3];
-			m_scaleData[m_scaleNumber].LinearCounts5= m_newLinearCalData.Counts[4];
+			if (m_newLinearCalData.Counts[0].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts1= m_newLinearCalData.Counts[0];
+			if (m_newLinearCalData.Counts[1].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts2= m_newLinearCalData.Counts[1];
+			if (m_newLinearCalData.Counts[2].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts3= m_newLinearCalData.Counts[2];
+			if (m_newLinearCalData.Counts[3].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts4= m_newLinearCalData.Counts[3];
+			if (m_newLinearCalData.Counts[4].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts5= m_newLinearCalData.Counts[4];
 		}
 		
 	}

@@ -1944,7 +1944,7 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
             // A value whose read failed (an empty string) is skipped and keeps its old value. The
             // linear values and counts are copied as strings without parsing.
             if (m_newCalData.WeightValue.Length > 0)
-                m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+                m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue, System.Globalization.CultureInfo.InvariantCulture);
 			if (m_newCalData.ZeroCounts.Length > 0)
 				m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
 			if (m_newCalData.SpanCounts.Length > 0)

@@ -1744,11 +1744,11 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 
         private void WriteScaleSettings()
         {
-            // The weight value is parsed as a double and the counts as ints, with the current
-            // culture. Linear values and counts are stored as the raw indicator text. CALMULT,
+            // The weight value is parsed as a double, with a point as the indicator sends it, and
+            // the counts as ints. Linear values and counts are stored as the raw indicator text. CALMULT,
             // T.CD and the load cell trim and zero are read but not copied into the scale data.
             if (m_newCalData.WeightValue.Length > 0)
-                m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue);
+                m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue, System.Globalization.CultureInfo.InvariantCulture);
             if (m_newCalData.ZeroCounts.Length > 0)
                 m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
             if (m_newCalData.SpanCounts.Length > 0)

@@ -1743,7 +1743,7 @@ namespace EVTADOR.Revolution.revqube2
             {
                 // Each field is parsed separately. An empty or unparseable reading leaves that
                 // field's earlier local value in place instead of aborting the others.
-                m_scaleData[m_scaleNumber].WeightValue = Double.Parse(m_newCalData.WeightValue);
+                m_scaleData[m_scaleNumber].WeightValue = Double.Parse(m_newCalData.WeightValue, CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {

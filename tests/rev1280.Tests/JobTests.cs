@@ -801,6 +801,46 @@ namespace rev1280.Tests
         }
 
         /// <summary>
+        /// The cyleDex calibration wizards' Finish keeps the values the indicator reports: a value
+        /// it rejects keeps the scale's own, and a fraction is read with a point on a PC that writes
+        /// a comma.
+        /// </summary>
+        [Fact]
+        public void TheCyleDexCalibrationWizardsKeepTheValuesReadBackAtFinish()
+        {
+            using (var device = new StandInDevice())
+            {
+                var module = m_revolution.NewDocument<Rev1280>();
+                Connect(device);
+                var cyleDex = module.JunctionBoxes.GetJunctionBox("#PORT1").CyleDex;
+                var scale = cyleDex.ScalesChild[0];
+                device.Seed(new[] { "SC1.CD=8000", "SC1.CW=80000" });
+
+                using (var wizard = new EVTADOR.Revolution.rev1280.v308.cyleDex.CalibrationWizardForm(0, m_revolution.Comm, cyleDex.ScalesChild))
+                {
+                    Ui.Call(wizard, "GetNewCalibration");
+                    Ui.Call(wizard, "WriteScaleSettings");
+                }
+                Assert.Equal(8000, scale.ZeroCounts);
+                Assert.Equal(80000, scale.SpanCounts);
+
+                device.Seed(new[] { "SC1.WVAL=12.5" }.Concat(Enumerable.Range(1, 5).SelectMany(i => new[] { "SC1.WLIN.W" + i + "=0", "SC1.WLIN.V" + i + "=0" })));
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    using (var wizard = new EVTADOR.Revolution.rev1280.v308.cyleDex.TempZeroCalibrationWizard(0, m_revolution.Comm, cyleDex.ScalesChild))
+                        Ui.Call(wizard, "wizardWorksControl1_FinishButtonClick", null, null);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+                Assert.Equal(12.5, scale.WeightValue);
+            }
+        }
+
+        /// <summary>
         /// 12 Inch Display Editor: after a second line is turned vertical, clicking the first,
         /// horizontal line shows its Width editable and its Height read-only.
         /// </summary>
