@@ -231,7 +231,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
         /// <summary>
         /// Scale command values
         /// </summary>
-        public const string CMD_SC_AVERAGE_FILTER = @"Three Stage Filter";
+        public const string CMD_SC_AVERAGE_FILTER = @"AVG";
         
         /// <summary>
         /// Max components allowed for a scale, regardless of type.
