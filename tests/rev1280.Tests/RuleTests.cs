@@ -4,6 +4,7 @@ using System.Linq;
 using EVTADOR.Revolution.Interfaces;
 using EVTADOR.Revolution.Library;
 using EVTADOR.Revolution.rev1280.v308.Base;
+using EVTADOR.Revolution.rev1280.v308.Scale;
 using IndicatorStandIn;
 using Revolution.Testing;
 using Xunit;
@@ -126,6 +127,19 @@ namespace rev1280.Tests
             Assert.Equal("250", m_module.Setpoints.GetSetpoint(3)["SP.VALUE"].MachineValue);
             Assert.Equal("OFF", m_module.Setpoints.GetSetpoint(1)["SP.KIND"].MachineValue);
             Assert.Equal("12", m_module.GeneralFeatures["UID"].MachineValue);
+        }
+
+        /// <summary>
+        /// A legacy (920i) scale source sets the scale's kind: a serial source without its port
+        /// makes no scale.
+        /// </summary>
+        [Fact]
+        public void ALegacyScaleSourceSetsTheScalesKind()
+        {
+            var m_module = m_revolution.NewDocument<Rev1280>();
+            ((IIndicator)m_module).Convert("SC.SRC#1=S\r\n");
+
+            Assert.Equal("NONE", m_module.Scales.GetScaleData("#1")["SC.KIND"].MachineValue);
         }
 
         /// <summary>

@@ -984,9 +984,9 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                                 m_scaleType = ScaleOperatingType.LoadCell;
                                 int slot1280;
                                 int channel1280;
-                                // The "A" case indexes cmpntArr[1] without a length check, so a
-                                // bare "A" throws IndexOutOfRangeException.
-                                Convert920ChannelTo1280SlotChannel(cmpntArr[1], out slot1280, out channel1280);
+                                // A bare "A" has no channel and takes the unparseable channel's
+                                // slot 1, channel 1.
+                                Convert920ChannelTo1280SlotChannel(cmpntArr.Length > 1 ? cmpntArr[1] : null, out slot1280, out channel1280);
                                 this[CMD_SC_KIND].Value = @"ANALOG";
                                 this[CMD_SC_SLOT].Value = slot1280;
                                 this[CMD_SC_CHANNEL].Value = channel1280;
@@ -1030,12 +1030,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                             {
                                 m_scaleType = ScaleOperatingType.LegalSerial;
                                 this[CMD_SC_KIND].Value = @"LFT-SERIAL";
-                                // SC.COMM is set from cmpntArr[1] before the length check, so a
-                                // bare "S" throws IndexOutOfRangeException.
-                                this[CMD_SC_COMM].Value = cmpntArr[1];
                                 m_maxComponentsForType = 1;
                                 if (cmpntArr.Length > 1)
                                 {
+                                    this[CMD_SC_COMM].Value = cmpntArr[1];
                                     string id;
 
                                     // Source list format: S,n
