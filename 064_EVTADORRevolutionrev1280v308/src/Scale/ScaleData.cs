@@ -1013,8 +1013,16 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                             m_maxComponentsForType = MAX_SCALE_COMPONENTS;
                             break;
                         case "B": // Analog Input
-                            m_scaleType = ScaleOperatingType.AnalogInput;
-                            m_maxComponentsForType = 1;
+                            {
+                                m_scaleType = ScaleOperatingType.AnalogInput;
+                                int slot1280;
+                                int channel1280;
+                                Convert920ChannelTo1280SlotChannel(cmpntArr.Length > 1 ? cmpntArr[1] : null, out slot1280, out channel1280);
+                                this[CMD_SC_KIND].Value = @"ANALOG-INPUT";
+                                this[CMD_SC_SLOT].Value = slot1280;
+                                this[CMD_SC_CHANNEL].Value = channel1280;
+                                m_maxComponentsForType = 1;
+                            }
                             break;
                         case "P": // Program Scale
                             m_scaleType = ScaleOperatingType.ProgramScale;
