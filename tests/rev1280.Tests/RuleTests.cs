@@ -146,6 +146,25 @@ namespace rev1280.Tests
         }
 
         /// <summary>
+        /// An uploaded scale takes its sources from the indicator: a serial scale on TCP client 1
+        /// that client's component.
+        /// </summary>
+        [Fact]
+        public void AnUploadedScaleTakesItsSourcesFromTheIndicator()
+        {
+            var m_module = m_revolution.NewDocument<Rev1280>();
+            using (var device = new StandInDevice { Version = "3.08.00" })
+            {
+                m_revolution.Connect(device);
+                device.Seed(new[] { "HARDWARE=0,0,0,0,0,0", "SC.KIND#1=LFT-SERIAL", "SC.COMM#1=TCPC1" });
+                ScaleData serial = m_module.Scales.GetScaleData("#1");
+
+                Assert.True(serial.GetFromIndicator(m_revolution.Comm, true));
+                Assert.Equal(ScaleData.TCPCLIENT1_COMPONENT_ID, serial.GetScaleComponents()[0]);
+            }
+        }
+
+        /// <summary>
         /// A section is sent as one "NAME=VALUE" command per setting, each ended by CR; when the
         /// indicator refuses a line the download goes on or stops as the error handler answers.
         /// </summary>
