@@ -147,7 +147,7 @@ namespace rev1280.Tests
 
         /// <summary>
         /// An uploaded scale takes its sources from the indicator: a serial scale on TCP client 1
-        /// that client's component.
+        /// that client's component, a total scale just the source scales it has now.
         /// </summary>
         [Fact]
         public void AnUploadedScaleTakesItsSourcesFromTheIndicator()
@@ -156,11 +156,16 @@ namespace rev1280.Tests
             using (var device = new StandInDevice { Version = "3.08.00" })
             {
                 m_revolution.Connect(device);
-                device.Seed(new[] { "HARDWARE=0,0,0,0,0,0", "SC.KIND#1=LFT-SERIAL", "SC.COMM#1=TCPC1" });
-                ScaleData serial = m_module.Scales.GetScaleData("#1");
+                device.Seed(new[] { "HARDWARE=0,0,0,0,0,0", "SC.KIND#1=LFT-SERIAL", "SC.COMM#1=TCPC1", "SC.KIND#2=TOTAL", "SC.SOURCESCALES#2=3,4" });
+                ScaleData serial = m_module.Scales.GetScaleData("#1"), total = m_module.Scales.GetScaleData("#2");
 
                 Assert.True(serial.GetFromIndicator(m_revolution.Comm, true));
                 Assert.Equal(ScaleData.TCPCLIENT1_COMPONENT_ID, serial.GetScaleComponents()[0]);
+                Assert.True(total.GetFromIndicator(m_revolution.Comm, true));
+                device.Seed(new[] { "SC.SOURCESCALES#2=5" });
+                Assert.True(total.GetFromIndicator(m_revolution.Comm, true));
+                Assert.Equal(1, total.ComponentCount);
+                Assert.Equal(new[] { 5, 0, 0, 0, 0, 0, 0 }, total.GetScaleComponents());
             }
         }
 

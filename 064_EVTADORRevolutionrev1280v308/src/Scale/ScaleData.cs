@@ -742,12 +742,12 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                         // Split the string value of the scales that apply to this total scale.
                         string[] srcs = dicConfig[CMD_SC_CHILDSCALES + CommandSuffix].Split(new[] { ',' });
 
+                        Array.Clear(m_components, 0, m_components.Length);
+                        this.ComponentCount = 0;
                         //Copy the source values over.
                         for (int i = 0; i < srcs.Length; i++)
                         {
                             m_components[i] = int.Parse(srcs[i]);
-                            // The count is incremented rather than reset, so it accumulates on top
-                            // of whatever ComponentCount was before the load.
                             this.ComponentCount++;
                         }
 
@@ -831,6 +831,8 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                         // Split the string value of the scales that apply to this total scale.
                         string[] srcs = this[CMD_SC_CHILDSCALES].ToString().Split(new[] { ',' });
 
+                        Array.Clear(m_components, 0, m_components.Length);
+                        this.ComponentCount = 0;
                         //Copy the source values over.
                         for (int i = 0; i < srcs.Length; i++)
                         {
