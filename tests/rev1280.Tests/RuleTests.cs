@@ -145,6 +145,21 @@ namespace rev1280.Tests
             Assert.Equal(new[] { "ANALOG-INPUT", "2", "1" }, new[] { input["SC.KIND"].MachineValue, input["SC.SLOT"].MachineValue, input["SC.CHANNEL"].MachineValue });
         }
 
+        /// <summary>Removing one of a total scale's sources leaves a total of the others.</summary>
+        [Fact]
+        public void RemovingATotalScalesSourceLeavesATotalOfTheOthers()
+        {
+            var m_module = m_revolution.NewDocument<Rev1280>();
+            ScaleData total = m_module.Scales.GetScaleData("#1");
+            total.ScaleType = ScaleData.ScaleOperatingType.Total;
+            total.AddScaleComponent(2);
+            total.AddScaleComponent(3);
+            total.RemoveScaleComponent(2);
+
+            Assert.Equal("TOTAL", total["SC.KIND"].MachineValue);
+            Assert.Equal("3", total["SC.SOURCESCALES"].ToString());
+        }
+
         /// <summary>
         /// An uploaded scale takes its sources from the indicator: a serial scale on TCP client 1
         /// that client's component, a total scale just the source scales it has now.

@@ -1425,9 +1425,16 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                     }
                 }
             }
-            // SC.KIND is set to NONE even when nothing was removed, but m_scaleType is left
-            // unchanged.
-            Parameters[CMD_SC_KIND].Value = @"NONE";
+            // SC.KIND becomes NONE once no component is left; otherwise the settings are
+            // rewritten from the components that remain.
+            if (ComponentCount == 0)
+            {
+                Parameters[CMD_SC_KIND].Value = @"NONE";
+            }
+            else
+            {
+                SetScaleConfig();
+            }
         }
 
         /// <summary>
