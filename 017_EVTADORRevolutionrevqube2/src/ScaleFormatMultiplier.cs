@@ -94,6 +94,10 @@ namespace EVTADOR.Revolution.revqube2
                     myReturnValue = "N5";
                 else if (secondary == ConversionWeights.Ounces)
                     myReturnValue = "N5";
+                else if (secondary == ConversionWeights.Kilograms)
+                    myReturnValue = "N8";
+                else if (secondary == ConversionWeights.Pounds)
+                    myReturnValue = "N8";
             }
             else if (primary == ConversionWeights.Grams) {
                 if (secondary == ConversionWeights.Kilograms)

@@ -179,6 +179,10 @@ namespace EVTADOR.Revolution.rev710
                     formatString = "N5";
                 else if (secondary == ConversionWeights.Ounces)
                     formatString = "N5";
+                else if (secondary == ConversionWeights.Kilograms)
+                    formatString = "N8";
+                else if (secondary == ConversionWeights.Pounds)
+                    formatString = "N8";
 
             if (primary == ConversionWeights.TroyOunces)
                 if (secondary == ConversionWeights.TroyPounds)

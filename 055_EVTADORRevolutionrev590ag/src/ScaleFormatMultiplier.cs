@@ -403,6 +403,10 @@ namespace EVTADOR.Revolution.rev590ag
 					format = "N5";
 				else if (secondary == ConversionWeights.Ounces)
 					format = "N5";
+				else if (secondary == ConversionWeights.Kilograms)
+					format = "N8";
+				else if (secondary == ConversionWeights.Pounds)
+					format = "N8";
 			}
 			else if (primary == ConversionWeights.Grams)
 			{

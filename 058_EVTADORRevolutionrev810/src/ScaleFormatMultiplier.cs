@@ -402,6 +402,10 @@ namespace EVTADOR.Revolution.rev810
 					format = "N5";
 				else if (secondary == ConversionWeights.Ounces)
 					format = "N5";
+				else if (secondary == ConversionWeights.Kilograms)
+					format = "N8";
+				else if (secondary == ConversionWeights.Pounds)
+					format = "N8";
 			}
 			else if (primary == ConversionWeights.Grams)
 			{

@@ -141,6 +141,11 @@ namespace EVTADOR.Revolution.rev120plus {
 			} else if (primary == ConversionWeights.Grams) {
 				if (secondary == ConversionWeights.Kilograms)
 					strFormat = "N4";
+			} else if (primary == ConversionWeights.Grains) {
+				if (secondary == ConversionWeights.Kilograms)
+					strFormat = "N8";
+				else if (secondary == ConversionWeights.Pounds)
+					strFormat = "N8";
 			} else {
 				strFormat = "N6";
 			}

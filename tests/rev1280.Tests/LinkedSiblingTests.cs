@@ -67,6 +67,24 @@ namespace rev1280.Tests
         }
 
         /// <summary>
+        /// Scale, the secondary multiplier's Select button: Grains -> Kilograms gives the screen
+        /// 0.0000648 kg a grain, not a six-decimal 0.000065.
+        /// </summary>
+        [Fact]
+        public void TheMultiplierDialogGivesGrainsToKilogramsInFull()
+        {
+            m_revolution.NewDocument<Rev1280>();
+            Control screen = m_revolution.Open("Scale");
+            Ui.WhenShown("ScaleFormatMultiplierForm", form =>
+            {
+                Ui.Field<ListView>(form, "lvwUnits").Items.Cast<ListViewItem>().First(i => i.Text == "Grains -> Kilograms").Selected = true;
+                Ui.Press(form, "OK");
+            });
+            Ui.Call(screen, "btnSelectSecMultiplier_Click", null, EventArgs.Empty);
+            Assert.Equal(6.479891E-5, double.Parse(Ui.Field<TextBox>(screen, "txtSecMultiplier").Text, CultureInfo.CurrentCulture), 7);
+        }
+
+        /// <summary>
         /// Comm Ports, the cyleDex on port 1 under a decimal-comma culture: its scale's zero range
         /// is saved with a point, as the template and a reload read it.
         /// </summary>

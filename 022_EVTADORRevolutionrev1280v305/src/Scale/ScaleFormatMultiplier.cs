@@ -87,6 +87,10 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 					multiplier = "N5";
 				else if (secondary == ConversionWeights.Ounces)
 					multiplier = "N5";
+				else if (secondary == ConversionWeights.Kilograms)
+					multiplier = "N8";
+				else if (secondary == ConversionWeights.Pounds)
+					multiplier = "N8";
 			}
 			else if (primary == ConversionWeights.Grams)
 			{

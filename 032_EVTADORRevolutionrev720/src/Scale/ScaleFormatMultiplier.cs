@@ -104,6 +104,10 @@ namespace EVTADOR.Revolution.rev720.Scale
 					formattedString = "N5";
 				else if (secondary == ConversionWeights.Ounces)
 					formattedString = "N5";
+				else if (secondary == ConversionWeights.Kilograms)
+					formattedString = "N8";
+				else if (secondary == ConversionWeights.Pounds)
+					formattedString = "N8";
 			}
 			else if (primary == ConversionWeights.Grams)
 			{

@@ -120,6 +120,8 @@ namespace EVTADOR.Revolution.rev682.v114.Scale
                     {
                         case ConversionWeights.Grams: strFormat = "N5"; break;
                         case ConversionWeights.Ounces: strFormat = "N5"; break;
+                        case ConversionWeights.Kilograms: strFormat = "N8"; break;
+                        case ConversionWeights.Pounds: strFormat = "N8"; break;
                     }
                     break;
                 case ConversionWeights.Grams:
