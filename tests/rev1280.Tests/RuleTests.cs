@@ -131,18 +131,20 @@ namespace rev1280.Tests
 
         /// <summary>
         /// A legacy (920i) scale source sets the scale's kind: a serial source without its port
-        /// makes no scale, an analog input source "B,n" an analog input at n's slot and channel.
+        /// makes no scale, an analog input source "B,n" an analog input at n's slot and channel, a
+        /// serial source "S,n" a scale on port n.
         /// </summary>
         [Fact]
         public void ALegacyScaleSourceSetsTheScalesKind()
         {
             var m_module = m_revolution.NewDocument<Rev1280>();
-            ((IIndicator)m_module).Convert("SC.SRC#1=S\r\nSC.SRC#2=B,3\r\n");
+            ((IIndicator)m_module).Convert("SC.SRC#1=S\r\nSC.SRC#2=B,3\r\nSC.SRC#3=S,2\r\n");
 
             Assert.Equal("NONE", m_module.Scales.GetScaleData("#1")["SC.KIND"].MachineValue);
             ScaleData input = m_module.Scales.GetScaleData("#2");
             Assert.Equal(ScaleData.ScaleOperatingType.AnalogInput, input.ScaleType);
             Assert.Equal(new[] { "ANALOG-INPUT", "2", "1" }, new[] { input["SC.KIND"].MachineValue, input["SC.SLOT"].MachineValue, input["SC.CHANNEL"].MachineValue });
+            Assert.Equal("PORT2", m_module.Scales.GetScaleData("#3")["SC.COMM"].MachineValue);
         }
 
         /// <summary>Removing one of a total scale's sources leaves a total of the others.</summary>

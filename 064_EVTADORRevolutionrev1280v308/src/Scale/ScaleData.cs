@@ -1044,7 +1044,6 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                                 m_maxComponentsForType = 1;
                                 if (cmpntArr.Length > 1)
                                 {
-                                    this[CMD_SC_COMM].Value = cmpntArr[1];
                                     string id;
 
                                     // Source list format: S,n
@@ -1061,6 +1060,7 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
 
                                     // Figure out which port the component offset is defined to. 
                                     int portId = int.Parse(id, CultureInfo.InvariantCulture);
+                                    this[CMD_SC_COMM].Value = @"PORT" + portId.ToString(CultureInfo.InvariantCulture);
                                     // The legacy port's EDP.INPUT setting decides the final kind,
                                     // so "S" can become cyleDex, industrial serial, legal serial or
                                     // None. A port id that does not parse throws from int.Parse
