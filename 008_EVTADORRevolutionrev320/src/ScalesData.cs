@@ -427,7 +427,7 @@ namespace EVTADOR.Revolution.rev320.v204.Scales
 		{
 			// The invariant culture makes the separator '.' on every machine, so the digit count
 			// and the config text do not depend on the PC's locale.
-			string word = SecondaryMultiplier.ToString(CultureInfo.InvariantCulture);
+			string word = ((decimal)SecondaryMultiplier).ToString(CultureInfo.InvariantCulture);
 			int digits = 0;
 			StringBuilder sb = new StringBuilder();
 

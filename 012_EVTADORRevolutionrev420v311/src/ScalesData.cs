@@ -423,7 +423,7 @@ namespace EVTADOR.Revolution.rev420.v311
 		{
 			// The digit count is taken from the invariant-culture ToString() text of the user value,
 			// so the loop works on whatever characters that text holds.
-			string multStg = SecondaryMultiplier.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			string multStg = ((decimal)SecondaryMultiplier).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			int digitsCount = 0;
 			StringBuilder sbMult = new StringBuilder();
 			for (int index = 0; index < multStg.Length; index++)

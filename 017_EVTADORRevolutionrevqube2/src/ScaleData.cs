@@ -573,7 +573,7 @@ namespace EVTADOR.Revolution.revqube2
 		/// </summary>
 		public string GetFormattedSecondaryMultiplier()
 		{
-			string strValue = SecondaryMultiplier.ToString(CultureInfo.InvariantCulture);
+			string strValue = ((decimal)SecondaryMultiplier).ToString(CultureInfo.InvariantCulture);
 			int nCount = 0;
 			double testValue;
 			StringBuilder temp = new StringBuilder();

@@ -352,7 +352,7 @@ namespace EVTADOR.Revolution.rev710
         /// </summary>
         public string GetFormattedSecondaryMultiplier()
         {
-            string sMult = this.SecondaryMultiplier.ToString(CultureInfo.InvariantCulture);
+            string sMult = ((decimal)this.SecondaryMultiplier).ToString(CultureInfo.InvariantCulture);
             int nIntCount = 0;
             StringBuilder sbMult = new StringBuilder();
             for (int i = 0; i < sMult.Length; i++)

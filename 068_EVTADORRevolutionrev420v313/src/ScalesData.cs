@@ -346,13 +346,12 @@ namespace EVTADOR.Revolution.rev420.v313
             // The multiplier is rendered with the current culture, so the decimal separator may be
             // a comma. Only characters that parse as digits under the invariant culture are
             // counted, and separators are copied through without being counted.
-            string multiplier = SecondaryMultiplier.ToString();
+            string multiplier = ((decimal)SecondaryMultiplier).ToString();
 
             int countOfDigits = 0;
             StringBuilder sbFormatted = new StringBuilder();
 
-            // Characters after the cut are dropped even if they belong to an exponent. For
-            // example, 1.2345678E-05 becomes "1.23456", which loses the E-05 part.
+            // Characters after the cut are dropped. For example, 0.000012345678 becomes "0.00001".
             for (int i = 0; i < multiplier.Length; i++)
             {
                 string currentChar = multiplier.Substring(i, 1);

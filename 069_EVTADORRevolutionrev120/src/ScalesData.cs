@@ -391,9 +391,9 @@ namespace EVTADOR.Revolution.rev120
         {
             // ToString here uses the current culture, but each character is then tested with
             // invariant rules. A culture's decimal comma is therefore copied like any other
-            // separator and not counted. Exponent text such as "1E-05" is copied whole, with only
-            // its digits counted.
-            string multiplier = SecondaryMultiplier.ToString();
+            // separator and not counted. The decimal form never has an exponent, so 0.00001 stays
+            // "0.00001".
+            string multiplier = ((decimal)SecondaryMultiplier).ToString();
 
             int multCount = 0;
 

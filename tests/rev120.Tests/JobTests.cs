@@ -141,6 +141,7 @@ namespace rev120.Tests
                 module.NewDocument();
                 Ui.Choose(module.Open("Program"), "lstRegulatory", "OIML");
                 Ui.Choose(module.Open("Scale"), "lstPGAMode", "Off");
+                Ui.Find<TextBox>(module.Screen, "txtSecMultiplier").Text = "0.00001";
                 module.SaveAs(file);
                 Assert.Equal(file, module.Indicator.CurrentFilename);
                 Assert.False(module.Indicator.IsDirty);
@@ -153,6 +154,7 @@ namespace rev120.Tests
             string config = saved.SelectSingleNode("//Indicator/Config").InnerText;
             Assert.Contains("REGULAT=OIML\r\n", config);
             Assert.Contains("PGA=OFF\r\n", config);
+            Assert.Contains("SEC.MULT=0.00001\r\n", config);
             byte[] hash = SHA1.Create().ComputeHash(new UnicodeEncoding().GetBytes(config));
             Assert.Equal(string.Join(" ", hash.Select(b => b.ToString())), saved.SelectSingleNode("//Indicator/ConfigHash/@value").Value.Trim());
 

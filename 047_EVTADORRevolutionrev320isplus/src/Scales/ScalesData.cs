@@ -391,7 +391,7 @@ namespace EVTADOR.Revolution.rev320isplus.Scales
 		/// </summary>
 		public string GetFormattedSecondaryMultiplier()
 		{
-			string mult = this.SecondaryMultiplier.ToString(CultureInfo.InvariantCulture);
+			string mult = ((decimal)this.SecondaryMultiplier).ToString(CultureInfo.InvariantCulture);
 			double num;
 			int digitCount = 0;
 			StringBuilder result = new StringBuilder();
