@@ -1208,13 +1208,13 @@ namespace EVTADOR.Revolution.rev120plus
                 }
                 else if ( unitPrimary.ConvertType == ScaleFormatMultiplier.ConversionWeights.Grams )
                 {
-                    txtCapacity.Text = (60000000).ToString();
-                    cboCountBy.SelectedIndex = cboCountBy.FindStringExact("500");
+                    txtCapacity.Text = "10000";
+                    cboCountBy.SelectedIndex = cboCountBy.FindStringExact("2");
                 }
                 else if ( unitPrimary.ConvertType == ScaleFormatMultiplier.ConversionWeights.Ounces )
                 {
                     txtCapacity.Text = (1920000).ToString();
-                    cboCountBy.SelectedIndex = cboCountBy.FindStringExact("200");
+                    cboCountBy.SelectedIndex = cboCountBy.FindStringExact("50");
                 }
                 else // Stones
                 {

@@ -392,6 +392,13 @@ namespace rev120.Tests
                 {
                     Button next = Ui.Find<Button>(form, "btnNext");
                     next.PerformClick();                                                    // application
+                    // A truck scale in ounces or grams takes count-bys from the list.
+                    Ui.Find<RadioButton>(form, "optTruckScale").Checked = true;
+                    ComboBox primary = Ui.Find<ComboBox>(form, "cboPrimaryUnits");
+                    primary.SelectedIndex = primary.FindStringExact("Ounces");
+                    Assert.Equal("50", Text(form, "cboCountBy"));
+                    primary.SelectedIndex = primary.FindStringExact("Grams");
+                    Assert.Equal("5000", Text(form, "lblGraduations"));
                     Ui.Find<RadioButton>(form, "optBenchScale").Checked = true;
                     next.PerformClick();                                                    // units
                     foreach (var units in new[] { Tuple.Create("cboPrimaryUnits", "Kilograms"), Tuple.Create("cboSecondaryUnits", "Pounds") })
