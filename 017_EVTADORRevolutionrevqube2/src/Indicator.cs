@@ -687,9 +687,12 @@ namespace EVTADOR.Revolution.revqube2
                 m_loadcells = null;
                 m_loadcellAssignments.Dispose();
                 m_loadcellAssignments = null;
-               m_InterfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
-                m_InterfaceHandler.Dispose();
-                m_InterfaceHandler = null;
+                if (m_InterfaceHandler != null)
+                {
+                    m_InterfaceHandler.ChildChange -= new InterfaceHandler.ChildChangeEventHandler(InterfaceHandler_ChildChange);
+                    m_InterfaceHandler.Dispose();
+                    m_InterfaceHandler = null;
+                }
                 m_disposed = true;
             }
         }

@@ -69,6 +69,17 @@ namespace revqube2.Tests
             Assert.Contains("SC4.GRADS=10000", rev.ScalesChild[3].ToString());
         }
 
+        /// <summary>An indicator whose screens were never opened is disposed.</summary>
+        [Fact]
+        public void AnIndicatorThatWasNeverOpenedIsDisposed()
+        {
+            var rev = new EVTADOR.Revolution.revqube2.Indicator();
+
+            rev.Dispose();
+
+            Assert.True(Ui.Field<bool>(rev, "m_disposed"));
+        }
+
         /// <summary>A scale's cells are numbered from 1 in the setup (NONE for none): loading them assigns and marks those cells, and they are written back the same way.</summary>
         [Fact]
         public void AScalesLoadCellsAreListedFromOneOrNone()
