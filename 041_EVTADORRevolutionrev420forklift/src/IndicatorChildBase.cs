@@ -202,7 +202,7 @@ namespace EVTADOR.Revolution.rev420.forklift
                             {
                                 dataArray.SetValue(double.Parse(dataValue, CultureInfo.InvariantCulture), this.USRINDEX);
                             } break;
-                        case "Bool":
+                        case "Boolean":
                             {
                                 dataArray.SetValue(bool.Parse(dataValue), this.USRINDEX);
                             } break;

@@ -206,7 +206,7 @@ namespace EVTADOR.Revolution.rev520.v314
                             {
                                 dataArray.SetValue(double.Parse(dataValue, CultureInfo.InvariantCulture), this.USRINDEX);
                             } break;
-                        case "Bool":
+                        case "Boolean":
                             {
                                 dataArray.SetValue(bool.Parse(dataValue), this.USRINDEX);
                             } break;

@@ -290,7 +290,7 @@ namespace EVTADOR.Revolution.rev810
                     case "Double":
                         dataArray.SetValue(double.Parse(dataValue, CultureInfo.InvariantCulture), USRINDEX);
                         break;
-                    case "Bool":
+                    case "Boolean":
                         dataArray.SetValue(bool.Parse(dataValue), USRINDEX);
                         break;
                     case "Single":

@@ -298,7 +298,7 @@ namespace EVTADOR.Revolution.rev480.v311.Ticket
 					case "Double":
 						dataArray.SetValue(double.Parse(dataValue, CultureInfo.InvariantCulture), USRINDEX);
 						break;
-					case "Bool":
+					case "Boolean":
 						dataArray.SetValue(bool.Parse(dataValue), USRINDEX);
 						break;
 					case "Single":
