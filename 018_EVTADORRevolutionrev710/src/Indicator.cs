@@ -689,8 +689,8 @@ namespace EVTADOR.Revolution.rev710
 		}
 
 		/// <summary>
-		/// Reads the configuration of the chosen file into the current document, which keeps its own
-		/// file name and is marked dirty rather than clean.
+		/// Reads the configuration of the chosen file into the current document, which takes that
+		/// file's name and is marked dirty rather than clean.
 		/// </summary>
 		public bool Import( string filename )
 		{
@@ -716,7 +716,7 @@ namespace EVTADOR.Revolution.rev710
 
 
 				// set class vars
-				m_Filename = Filename;
+				m_Filename = filename;
 				m_isNew		= false;
 				m_isDirty	= true;
 

@@ -237,7 +237,7 @@ namespace EVTADOR.Revolution.rev420.forklift
                 // their basic settings when CustomLoad runs.
                 LoadChildCustomPersist(xmlDoc);
 
-                this.m_Filename = this.Filename;
+                this.m_Filename = filename;
                 this.m_isNew = false;
                 // An imported configuration counts as unsaved, unlike Load, which leaves the
                 // object clean.

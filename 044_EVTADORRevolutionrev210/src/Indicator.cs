@@ -603,8 +603,8 @@ namespace EVTADOR.Revolution.rev210
 		}
 
 		/// <summary>
-		/// Reads the configuration of the chosen file into the current document, which keeps its own
-		/// file name and is marked dirty rather than clean.
+		/// Reads the configuration of the chosen file into the current document, which takes that
+		/// file's name and is marked dirty rather than clean.
 		/// </summary>
 		public bool Import( string filename )
 		{
@@ -628,7 +628,7 @@ namespace EVTADOR.Revolution.rev210
 
 
 				// set class vars
-				m_Filename = Filename;
+				m_Filename = filename;
 				m_isNew		= false;
 				m_isDirty	= true;
 

@@ -287,6 +287,7 @@ namespace EVTADOR.Revolution.rev390.animalweigh
 					// Decode file.
 					m_general.Load(ParseConfigData(configData));
 					
+					this.m_filename = filename;
 					this.m_isNew = false;
 					// Imported data is marked dirty because it has not yet been written back to a
 					// file.

@@ -253,7 +253,7 @@ namespace EVTADOR.Revolution.rev520.v314
                 // their basic settings when CustomLoad runs.
                 LoadChildCustomPersist(xmlDoc);
 
-                this.m_Filename = this.Filename;
+                this.m_Filename = filename;
                 this.m_isNew = false;
                 // An imported configuration counts as unsaved, unlike Load, which leaves the
                 // object clean.

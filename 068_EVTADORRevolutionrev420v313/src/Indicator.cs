@@ -263,7 +263,7 @@ namespace EVTADOR.Revolution.rev420.v313
                 // their basic settings when CustomLoad runs.
                 LoadChildCustomPersist(xmlDoc);
 
-                this.m_Filename = this.Filename;
+                this.m_Filename = filename;
                 this.m_isNew = false;
                 // An imported configuration counts as unsaved, unlike Load, which leaves the
                 // object clean.

@@ -147,7 +147,7 @@ namespace rev210.Tests
             {
                 module.ImportFile(file);
                 Assert.Equal("100 %", Text(module.Screen, "lstZeroRange"));
-                Assert.NotEqual(file, module.Indicator.CurrentFilename);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
                 Assert.True(module.Indicator.IsDirty);
             }
         }

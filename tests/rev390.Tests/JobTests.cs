@@ -143,7 +143,7 @@ namespace rev390.Tests
             Assert.Equal("0", Text(m_revolution.Screen, "txtConsNbr"));
         }
 
-        /// <summary>File, Import takes the settings of the chosen file into the document, which stays unsaved.</summary>
+        /// <summary>File, Import takes the settings of the chosen file into the document, which takes its name and stays unsaved.</summary>
         [Fact]
         public void ImportTakesTheSettingsOfTheChosenFile()
         {
@@ -156,6 +156,7 @@ namespace rev390.Tests
             m_revolution.ImportFile(m_file);
             Assert.Equal("Delay", Text(m_revolution.Screen, "lstPowerup"));
             Assert.True(m_revolution.Indicator.IsDirty);
+            Assert.Equal(m_file, m_revolution.Indicator.CurrentFilename);
         }
 
         /// <summary>

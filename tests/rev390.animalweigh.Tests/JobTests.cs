@@ -122,7 +122,7 @@ namespace rev390.animalweigh.Tests
 
         }
 
-        /// <summary>File, Import takes the settings of the chosen file into the document, which stays unsaved.</summary>
+        /// <summary>File, Import takes the settings of the chosen file into the document, which takes its name and stays unsaved.</summary>
         [Fact]
         public void ImportTakesTheSettingsOfTheChosenFile()
         {
@@ -135,6 +135,7 @@ namespace rev390.animalweigh.Tests
             m_revolution.ImportFile(m_file);
             Assert.Equal("On", Texts(m_revolution.Screen, "lstAutoPrint")[0]);
             Assert.True(m_revolution.Indicator.IsDirty);
+            Assert.Equal(m_file, m_revolution.Indicator.CurrentFilename);
         }
 
         /// <summary>Connect reads the firmware version; Get Configuration fills both tabs from the DUMPALL.</summary>

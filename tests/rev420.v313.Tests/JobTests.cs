@@ -166,6 +166,7 @@ namespace rev420.v313.Tests
                 app.ImportFile(file);
                 Assert.Equal("5000", Ui.Find<TextBox>(app.Open("Scale"), "txtGraduations").Text);
                 Assert.True(app.Indicator.IsDirty);
+                Assert.Equal(file, app.Indicator.CurrentFilename);
             }
         }
 

@@ -184,7 +184,7 @@ namespace rev520.Tests
                 app.NewDocument();
                 app.ImportFile(file);
                 Assert.Equal("2400", Text(app.Open("Comm Ports"), "lstEDPBaud"));
-                Assert.NotEqual(file, app.Indicator.CurrentFilename);
+                Assert.Equal(file, app.Indicator.CurrentFilename);
                 Assert.True(app.Indicator.IsDirty);
             }
 

@@ -99,6 +99,7 @@ namespace rev710.Tests
                 module.ImportFile(file);
                 Assert.Equal("Net", Ui.Find<ComboBox>(module.Open("Analog Outputs"), "cboSource").Text);
                 Assert.True(module.Indicator.IsDirty);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
             }
         }
 

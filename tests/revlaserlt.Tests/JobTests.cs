@@ -171,7 +171,7 @@ namespace revlaserlt.Tests
                 app.ImportFile(file);
                 Assert.Equal("Port 3", Ui.Find<ListBox>(app.Open("Comm Ports"), "hostPortList").Text);
                 Assert.True(app.Indicator.IsDirty);
-                Assert.NotEqual(file, app.Indicator.CurrentFilename);
+                Assert.Equal(file, app.Indicator.CurrentFilename);
             }
         }
 

@@ -636,7 +636,7 @@ namespace EVTADOR.Revolution.revlaserlt
                 this.LoadChildren(configDictionary);
                 this.LoadChildCustomPersist(xmlDoc);
 
-                this.CurrentFilename = this.Filename;
+                this.CurrentFilename = filename;
                 this.IsNew = false;
                 // Marked dirty because the loaded content has not been saved by this object.
                 this.m_isDirty = true;
