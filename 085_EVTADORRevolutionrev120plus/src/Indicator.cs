@@ -358,7 +358,7 @@ namespace EVTADOR.Revolution.rev120plus
 
 					LoadChildCustomPersist(xmlDoc);
 					
-					this.m_filename = this.Filename;
+					this.m_filename = filename;
 					this.m_isNew = false;
 					// Imported data is marked dirty because it has not yet been written back to a
 					// file.

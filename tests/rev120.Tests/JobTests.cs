@@ -197,6 +197,7 @@ namespace rev120.Tests
                 module.ImportFile(file);
                 Assert.Equal("2400", Text(module.Open("Comm Ports"), "lstPRNBaud"));
                 Assert.True(module.Indicator.IsDirty);
+                Assert.Equal(file, module.Indicator.CurrentFilename);
             }
         }
 
