@@ -1166,7 +1166,7 @@ namespace EVTADOR.Revolution.revqube2
 		/// Copies the values read by GetNewCalibration into the shared scale data. Numeric fields
 		/// go through Parse, fractions with a point as the indicator sends them; a field read back as "" (a failed
 		/// read) is skipped and keeps its old value. The linear values and counts are stored as the reply strings
-		/// unchanged.
+		/// unchanged, and an empty one is skipped the same way.
 		/// </summary>
 		private void WriteScaleSettings()
 		{
@@ -1183,17 +1183,27 @@ namespace EVTADOR.Revolution.revqube2
 			if (m_newCalData.TemporaryZero.Length > 0)
 				m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
 			
-			m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
-			m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
-			m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
-			m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
-			m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
+			if (m_newLinearCalData.Weight[0].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
+			if (m_newLinearCalData.Weight[1].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
+			if (m_newLinearCalData.Weight[2].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
+			if (m_newLinearCalData.Weight[3].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
+			if (m_newLinearCalData.Weight[4].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
 
-			m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
-			m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
-			m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
-			m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
-			m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
+			if (m_newLinearCalData.Counts[0].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
+			if (m_newLinearCalData.Counts[1].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
+			if (m_newLinearCalData.Counts[2].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
+			if (m_newLinearCalData.Counts[3].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
+			if (m_newLinearCalData.Counts[4].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
 			
 			for (i = 0; i <= 15; i ++)
 			{

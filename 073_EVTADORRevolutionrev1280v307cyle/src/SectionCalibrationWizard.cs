@@ -1745,7 +1745,8 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
         private void WriteScaleSettings()
         {
             // The weight value is parsed as a double, with a point as the indicator sends it, and
-            // the counts as ints. Linear values and counts are stored as the raw indicator text. CALMULT,
+            // the counts as ints. Linear values and counts are stored as the raw indicator text. A
+            // value read back as "" (a failed read) is skipped and keeps its old value. CALMULT,
             // T.CD and the load cell trim and zero are read but not copied into the scale data.
             if (m_newCalData.WeightValue.Length > 0)
                 m_scaleData[m_scaleNumber].WeightValue = double.Parse(m_newCalData.WeightValue, System.Globalization.CultureInfo.InvariantCulture);
@@ -1753,16 +1754,26 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
                 m_scaleData[m_scaleNumber].ZeroCounts = int.Parse(m_newCalData.ZeroCounts);
             if (m_newCalData.SpanCounts.Length > 0)
                 m_scaleData[m_scaleNumber].SpanCounts = int.Parse(m_newCalData.SpanCounts);
-            m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
-            m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
-            m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
-            m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
-            m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
-            m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
-            m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
-            m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
-            m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
-            m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
+            if (m_newLinearCalData.Weight[0].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
+            if (m_newLinearCalData.Weight[1].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
+            if (m_newLinearCalData.Weight[2].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
+            if (m_newLinearCalData.Weight[3].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
+            if (m_newLinearCalData.Weight[4].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
+            if (m_newLinearCalData.Counts[0].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
+            if (m_newLinearCalData.Counts[1].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
+            if (m_newLinearCalData.Counts[2].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
+            if (m_newLinearCalData.Counts[3].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
+            if (m_newLinearCalData.Counts[4].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
         }
 
         private void wizardWorksControl1_FinishButtonClick(object sender, WizardWorks.WizardButtonClickEventArgs e)

@@ -707,17 +707,27 @@ namespace EVTADOR.Revolution.rev1280.v308.cyleDex
 			if (m_newCalData.TemporaryZero.Length > 0)
 				m_scaleData[m_scaleNumber].TempZeroCounts = int.Parse(m_newCalData.TemporaryZero);
 
-			m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
-			m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
-			m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
-			m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
-			m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
+			if (m_newLinearCalData.Weight[0].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
+			if (m_newLinearCalData.Weight[1].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
+			if (m_newLinearCalData.Weight[2].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
+			if (m_newLinearCalData.Weight[3].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
+			if (m_newLinearCalData.Weight[4].Length > 0)
+				m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
 
-			m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
-			m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
-			m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
-			m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
-			m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
+			if (m_newLinearCalData.Counts[0].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
+			if (m_newLinearCalData.Counts[1].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
+			if (m_newLinearCalData.Counts[2].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
+			if (m_newLinearCalData.Counts[3].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
+			if (m_newLinearCalData.Counts[4].Length > 0)
+				m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
 
 			for(int i=0; i<16; i++)
 			{

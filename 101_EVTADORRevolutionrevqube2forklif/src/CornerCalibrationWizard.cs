@@ -1764,7 +1764,7 @@ namespace EVTADOR.Revolution.revqube2
             }
             try
             {
-                m_scaleData[m_scaleNumber].CalibrationMultiplier = Int32.Parse(m_newCalData.CalibrationMultiplier);
+                m_scaleData[m_scaleNumber].CalibrationMultiplier = double.Parse(m_newCalData.CalibrationMultiplier, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -1772,16 +1772,26 @@ namespace EVTADOR.Revolution.revqube2
             //
             // Set the Locally stored linear values.
             //
-            m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
-            m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
-            m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
-            m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
-            m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
-            m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
-            m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
-            m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
-            m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
-            m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
+            if (m_newLinearCalData.Weight[0].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue1 = m_newLinearCalData.Weight[0];
+            if (m_newLinearCalData.Weight[1].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue2 = m_newLinearCalData.Weight[1];
+            if (m_newLinearCalData.Weight[2].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue3 = m_newLinearCalData.Weight[2];
+            if (m_newLinearCalData.Weight[3].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue4 = m_newLinearCalData.Weight[3];
+            if (m_newLinearCalData.Weight[4].Length > 0)
+                m_scaleData[m_scaleNumber].LinearValue5 = m_newLinearCalData.Weight[4];
+            if (m_newLinearCalData.Counts[0].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts1 = m_newLinearCalData.Counts[0];
+            if (m_newLinearCalData.Counts[1].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts2 = m_newLinearCalData.Counts[1];
+            if (m_newLinearCalData.Counts[2].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts3 = m_newLinearCalData.Counts[2];
+            if (m_newLinearCalData.Counts[3].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts4 = m_newLinearCalData.Counts[3];
+            if (m_newLinearCalData.Counts[4].Length > 0)
+                m_scaleData[m_scaleNumber].LinearCounts5 = m_newLinearCalData.Counts[4];
         }
 
         private void wizardWorksControl1_FinishButtonClick(object sender, WizardButtonClickEventArgs e)

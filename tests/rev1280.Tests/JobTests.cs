@@ -802,8 +802,8 @@ namespace rev1280.Tests
 
         /// <summary>
         /// The cyleDex calibration wizards' Finish keeps the values the indicator reports: a value
-        /// it rejects keeps the scale's own, and a fraction is read with a point on a PC that writes
-        /// a comma.
+        /// it rejects (a linear point too) keeps the scale's own, and a fraction is read with a point
+        /// on a PC that writes a comma.
         /// </summary>
         [Fact]
         public void TheCyleDexCalibrationWizardsKeepTheValuesReadBackAtFinish()
@@ -837,6 +837,12 @@ namespace rev1280.Tests
                     System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 }
                 Assert.Equal(12.5, scale.WeightValue);
+
+                device.Seed(new[] { "SC1.WLIN.V5=??", "SC1.WLIN.W5=??", "SC1.WLIN.W1=100" });
+                using (var wizard = new EVTADOR.Revolution.rev1280.v308.cyleDex.MultiCalibrationWizard(0, m_revolution.Comm, cyleDex.ScalesChild))
+                    Ui.Call(wizard, "wizardWorksControl1_FinishButtonClick", null, null);
+                Assert.Equal("0", scale.LinearValue5);
+                Assert.Equal("100", scale.LinearCounts1);
             }
         }
 

@@ -364,7 +364,7 @@ namespace revqube2.Tests
         public void TheCalibrationWizardCalibratesTheScaleThroughTheIndicator()
         {
             string[] linear = Enumerable.Range(1, 5).SelectMany(n => new[] { "SC1.WLIN.W" + n + "=0", "SC1.WLIN.V" + n + "=0" }).ToArray();
-            using (var device = Device(new[] { "SC1.CALTYPE=CORNER", "SC1.NCELLS=1,2", "SC1.CW=123456", "SC1.WVAL=500" }.Concat(linear).ToArray()))
+            using (var device = Device(new[] { "SC1.CALTYPE=CORNER", "SC1.NCELLS=1,2", "SC1.CW=123456", "SC1.WVAL=500", "SC1.CALMULT=1.25" }.Concat(linear).ToArray()))
             using (var app = new RevolutionApp(Dll))
             {
                 var rev = app.NewDocument<EVTADOR.Revolution.revqube2.Indicator>();
@@ -395,6 +395,7 @@ namespace revqube2.Tests
                 Assert.Contains("SC1.CALSPAN", device.Commands);
                 Assert.Equal(123456, rev.ScalesChild[0].SpanCounts);
                 Assert.Equal(500, rev.ScalesChild[0].WeightValue);
+                Assert.Equal(1.25, rev.ScalesChild[0].CalibrationMultiplier);
                 Assert.Equal("123456", Ui.Find<TextBox>(app.Screen, "uxSpanCoefficient").Text);
             }
         }
