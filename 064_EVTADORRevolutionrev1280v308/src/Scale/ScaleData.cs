@@ -814,16 +814,11 @@ namespace EVTADOR.Revolution.rev1280.v308.Scale
                     case ScaleOperatingType.LegalSerial:
                     case ScaleOperatingType.IndustrialSerial:
                     case ScaleOperatingType.SensocarDLC:
+                    case ScaleOperatingType.cyleDex:
                         // As in the configuration path, "PORTn" becomes component n and "TCPCn"
                         // becomes the TCP client's component 100 + n.
                         string commValue = Parameters[CMD_SC_COMM].ToString();
                         slot = commValue.StartsWith("TCPC") ? TCPCLIENT_COMPONENT_OFFSET + int.Parse(commValue.Substring(4)) : int.Parse(commValue.Replace("PORT", ""));
-                        m_components[0] = slot;
-                        this.ComponentCount = 1;
-                        break;
-                    case ScaleOperatingType.cyleDex:
-                        string cyleDexComm = Parameters[CMD_SC_COMM].ToString();
-                        slot = cyleDexComm.StartsWith("TCPC") ? TCPCLIENT_COMPONENT_OFFSET + int.Parse(cyleDexComm.Substring(4)) : int.Parse(cyleDexComm.Replace("PORT", ""));
                         m_components[0] = slot;
                         this.ComponentCount = 1;
                         break;
